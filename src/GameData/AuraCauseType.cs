@@ -1,0 +1,13 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is FromAura.
+	/// </summary>
+	public enum AuraCauseType
+	{
+		FromAura,
+		FromItem,
+		FromSkill,
+		FromAbility
+	}
+}

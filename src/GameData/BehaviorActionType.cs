@@ -1,0 +1,12 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero means no action.
+	/// </summary>
+	public enum BehaviorActionType
+	{
+		None,
+		Prime,
+		Opportunity
+	}
+}

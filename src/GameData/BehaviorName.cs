@@ -1,0 +1,11 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is Default.
+	/// </summary>
+	public enum BehaviorName
+	{
+		Default,
+		Berserk
+	}
+}

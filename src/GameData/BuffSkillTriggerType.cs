@@ -1,0 +1,13 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero means no skill trigger.
+	/// </summary>
+	public enum BuffSkillTriggerType
+	{
+		NONE,
+		NEXT,
+		SPECIFIED,
+		ALL
+	}
+}

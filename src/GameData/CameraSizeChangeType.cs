@@ -1,0 +1,11 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is Normal.
+	/// </summary>
+	public enum CameraSizeChangeType
+	{
+		Normal,
+		Curve
+	}
+}

@@ -1,0 +1,11 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is UseSkill.
+	/// </summary>
+	public enum ConditionEventType
+	{
+		UseSkill,
+		SwtichBehavior
+	}
+}

@@ -1,0 +1,11 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is Intensify.
+	/// </summary>
+	public enum CopyItemGrowUpType
+	{
+		Intensify,
+		StarUp
+	}
+}

@@ -1,0 +1,13 @@
+namespace GameData
+{
+	/// <summary>
+	/// Zero is None.
+	/// </summary>
+	public enum CopyItemUIType
+	{
+		None,
+		Attack,
+		BUFF,
+		Control
+	}
+}

@@ -1,0 +1,9 @@
+namespace GameData
+{
+    public enum LSActingType
+    {
+        Skill,
+        Active,
+        BeHit
+    }
+}

@@ -1,0 +1,108 @@
+using System.IO;
+using System.Xml;
+
+namespace GameData
+{
+    public class VideoLanguage : DataStructure
+    {
+        #region Serialize
+        [PartialSection("Serialize")]
+        public VideoTagLanguage videoTagLanguage;
+        #endregion
+
+        public override void Serialize(BinaryWriter bw)
+        {
+            base.Serialize(bw);
+
+            // A presence flag precedes the tag data so a null field can be written.
+            if (videoTagLanguage != null)
+            {
+                bw.Write(true);
+                videoTagLanguage.Serialize(bw);
+            }
+            else
+            {
+                bw.Write(false);
+            }
+        }
+
+        public override void Deserialize(BinaryReader br)
+        {
+            base.Deserialize(br);
+
+            if (br.ReadBoolean())
+            {
+                videoTagLanguage = new VideoTagLanguage();
+                videoTagLanguage.Deserialize(br);
+            }
+
+            Deserialize_End();
+        }
+
+		/// <summary>
+		/// Created here so Load and GetVideoTag can use videoTagLanguage without a null check.
+		/// </summary>
+		public VideoLanguage()
+		{
+			videoTagLanguage = new VideoTagLanguage();
+		}
+
+		public void Load()
+        {
+            LoadVideoFile(XmlFile.VideoLang);
+        }
+        //video词条没有根据区域配表，所以也不再有区域相关逻辑
+        private void LoadVideoFile(string strXml)
+        {
+            // Clearing first keeps tags from a previous load out of the result.
+            videoTagLanguage.Clear();
+
+            string str = ManagerLayer.Instance.dataLoader.LoadXmlFile(strXml);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(str);
+
+            // Throws if the document has no root "video" element, since rootNode is then null.
+            XmlNode rootNode = doc.SelectSingleNode("video");
+            XmlNodeList nodeLst = rootNode.ChildNodes;
+            int nLength = nodeLst.Count;
+            XmlElement subNode = null;
+
+            for (int i = 0; i < nLength; ++i)
+            {
+                subNode = nodeLst[i] as XmlElement;
+                // This walks siblings from each child, so with several "tag" elements the later
+                // ones are loaded more than once.
+                while (subNode != null)
+                {
+                    if (subNode.Name.Equals("tag"))
+                        LoadVideoTagLanguage(subNode);
+                    subNode = subNode.NextSibling as XmlElement;
+                }
+            }
+        }
+
+        private void LoadVideoTagLanguage(XmlElement xmlNode)
+        {
+            XmlElement subXmlNode = xmlNode.FirstChild as XmlElement;
+            // Each "tag" element replaces the whole list, so only the last processed one remains.
+            videoTagLanguage.lstVideoTags = new System.Collections.Generic.List<VideoTag>();
+            while (subXmlNode != null)
+            {
+                VideoTag tag = new VideoTag();
+                // Any result other than "win" counts as a loss, 0.
+                tag.result = subXmlNode.GetAttribute("result") == "win" ? 1 : 0;
+                // int.Parse throws if the attribute is missing or not a whole number.
+                tag.self_alive_hero_num = int.Parse(subXmlNode.GetAttribute("self_alive_hero_num"));
+                tag.enemy_alive_hero_num = int.Parse(subXmlNode.GetAttribute("enemy_alive_hero_num"));
+                tag.desc = subXmlNode.GetAttribute("desc");
+                videoTagLanguage.lstVideoTags.Add(tag);
+                subXmlNode = subXmlNode.NextSibling as XmlElement;
+            }
+        }
+
+        public string GetVideoTag(int result, int self_alive_hero_num, int enemy_alive_hero_num)
+        {
+            return videoTagLanguage.GetVideoTag(result, self_alive_hero_num, enemy_alive_hero_num);
+        }
+    }
+}

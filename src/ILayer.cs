@@ -1,0 +1,7 @@
+/// <summary>
+/// BaseLayer derives from this, so every layer is also an IMsgPipe.
+/// </summary>
+public class ILayer : IMsgPipe
+{
+	public ILayer() { } 
+} 

@@ -1,0 +1,533 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+namespace Tableload
+{ 
+	/// <summary>
+	/// Loads the level-up table: rows are grouped under their ID, and a row with an empty ID joins
+	/// the group of the last ID seen before it.
+	/// </summary>
+	public class CTblDemonLevel
+	{
+		public Dictionary<int, List<StrucCTblDemonLevel>> m_hTblDemonLevel = new Dictionary<int, List<StrucCTblDemonLevel>>();
+		Dictionary<int, string> anIndex = new Dictionary<int, string>();
+		
+		string filePath;
+		List<string> oVecLines;
+		/// <summary>
+		/// Keyed by row object reference, so each row keeps the column indexes that were blank in
+		/// the source and SaveToFile can write them back blank.
+		/// </summary>
+		Dictionary<StrucCTblDemonLevel, List<int>> spaceList = new Dictionary<StrucCTblDemonLevel, List<int>>();
+		public StringBuilder sb;
+		public List<string> keyList = new List<string>{"ID","Level","AttrPercent","Consume","ReturnItem","MainAttrUnLockNum","SubAttrUnLockNum","MainPoolId","SubPoolId"};
+
+        byte[] textBytes;
+        /// <summary>
+        /// Only caches the bytes; LoadFromFile then uses them instead of reading from disk, and in
+        /// that case filePath is not set, so SaveToFile does nothing.
+        /// </summary>
+        public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
+        {
+            var fileUrl = m_strFile.Replace("$area$", area);
+            tablemgr.Instance.tableHelper.LoadBundleFileAsync(fileUrl, (bytes) =>
+            {
+                textBytes = bytes;
+                if (callback != null)
+                    callback.Invoke(m_strFile);
+            });
+        }
+
+        public bool LoadFromFile(string path = "", string area="land")
+		{
+			m_hTblDemonLevel.Clear();
+			spaceList.Clear();
+			oVecLines = new List<string>();
+			
+            var fileUrl = m_strFile.Replace("$area$", area);
+            if (textBytes == null)
+            {
+                textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, fileUrl);
+                // Substring(9) cuts the first nine characters of the URL before adding ".txt", so
+                // the saved path only lines up while m_strFile keeps that prefix.
+                filePath = path + fileUrl.Substring(9) + ".txt";
+            }
+
+			if (textBytes == null)
+				return false;
+
+            Stream stream = new MemoryStream(textBytes);
+
+			StreamReader sr = new StreamReader(stream);
+			string strLine = sr.ReadLine();
+			// The first line is kept as is and only written back by SaveToFile; the second line
+			// holds the column names and data starts at line three.
+			oVecLines.Add(strLine);
+			while (strLine != null)
+			{
+				strLine = sr.ReadLine();
+				// A blank line is logged but still added, so its row number in later messages
+				// stays right; it then parses as a row with an empty ID.
+				if (strLine != null && string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
+				if (strLine != null) oVecLines.Add(strLine);
+			}
+			sr.Close();
+            //行第1列和定义的不符，说明列发生变化，需要重新生成CS文件和table.cs
+            string[] aIndex = oVecLines[1].Split('\t');
+			// A count mismatch is only logged and loading goes on; unknown names are mapped to
+			// NODEFINE below and their cells are skipped.
+			if (aIndex.Length != keyList.Count)
+			{
+				LSLog.Log(LSLogTag.Error, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
+			}
+            //读代码定义叫字段
+			for (uint _i = 0; _i < aIndex.Length; _i++)
+			{
+				string str = aIndex[_i];
+				//发现新加的列，说明需要重新生成CS和Table.cs
+				if (!this.keyList.Contains(str))
+				{
+					LSLog.Log(LSLogTag.Error, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, aIndex[_i]));
+					str = "NODEFINE";
+				}
+				// anIndex lives across loads, so a shorter header leaves stale entries at higher
+				// indexes, and SaveToFile still writes a column for them.
+				if (anIndex.ContainsKey((int) _i))
+				{
+					anIndex[(int)_i] = str;
+				} 
+				else
+				{
+					anIndex.Add((int)_i, str);
+				} 
+			}
+
+			for (uint _i = 2; _i < oVecLines.Count; _i++)
+			{
+				//第i行的字符串
+				string[] oArray = oVecLines[(int) _i].Split('\t');
+				StrucCTblDemonLevel oStruct = new StrucCTblDemonLevel();
+                //遍历行中的列
+				for (int jj = 0, len = oArray.Length; jj < len; jj++)
+				{
+
+                    string strData = oArray[jj];
+
+					//无效列，不遍历
+					if (jj > anIndex.Count - 1)
+					{ 
+						continue;
+					} 
+
+                    //第jj列是什么字段
+					string strField = anIndex[(int)jj];
+
+					switch (strField)
+					{
+
+						case "ID":
+							if (strData.Length > 0)    //每行第1列的int
+							{ 
+								// A failed parse leaves the field at 0 (the TryParse out value),
+								// so a bad ID is treated like an empty one and joins the previous
+								// group.
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nID);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nID");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nID = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								// The row object is the key, so the first empty cell makes the
+								// list and later empty cells of the same row are added to it.
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "Level":
+							if (strData.Length > 0)    //每行第2列的int
+							{ 
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nLevel);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nLevel");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nLevel = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "AttrPercent":
+							if (aIndex.Length > jj)   //每行第3列的string
+							{ 
+								oStruct.m_strAttrPercent = strData;
+
+							}
+				
+						break;
+						
+						case "Consume":
+							if (aIndex.Length > jj)   //每行第4列的string
+							{ 
+								oStruct.m_strConsume = strData;
+
+							}
+				
+						break;
+						
+						case "ReturnItem":
+							if (aIndex.Length > jj)   //每行第5列的string
+							{ 
+								oStruct.m_strReturnItem = strData;
+
+							}
+				
+						break;
+						
+						case "MainAttrUnLockNum":
+							if (strData.Length > 0)    //每行第6列的int
+							{ 
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nMainAttrUnLockNum);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nMainAttrUnLockNum");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nMainAttrUnLockNum = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "SubAttrUnLockNum":
+							if (strData.Length > 0)    //每行第7列的int
+							{ 
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nSubAttrUnLockNum);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nSubAttrUnLockNum");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nSubAttrUnLockNum = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "MainPoolId":
+							if (strData.Length > 0)    //每行第8列的int
+							{ 
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nMainPoolId);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nMainPoolId");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nMainPoolId = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "SubPoolId":
+							if (strData.Length > 0)    //每行第9列的int
+							{ 
+								bool bTryParse = int.TryParse(strData, out oStruct.m_nSubPoolId);
+								if (!bTryParse)
+								{
+								if (!String.IsNullOrEmpty(strData))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, _i + 1, "nSubPoolId");
+								}
+
+							} 
+							else
+							{
+								oStruct.m_nSubPoolId = 0;
+
+								//记录数据为空的列
+								List<int> vecString;
+								if (spaceList.TryGetValue(oStruct, out vecString))
+								{
+									vecString.Add(jj);
+								}
+								else
+								{
+									vecString = new List<int>();
+									vecString.Add(jj);
+									spaceList.Add(oStruct, vecString);
+								}
+							}
+	
+				
+						break;
+						
+						case "NODEFINE": break;
+					} 
+
+				} 
+
+				// One bad key stops the whole load with false, and the rows before it stay in the
+				// table.
+				if (!_AddItem(oStruct.m_nID, oStruct))
+				    return false;
+
+			} 
+
+			LSLog.Log(LSLogTag.Error, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
+			// Clearing the cache makes the next load read from disk again unless PreLoadFileBundle
+			// runs first.
+			textBytes = null;
+			return true;
+		} 
+
+		public void SaveToFile()
+		{
+			if (string.IsNullOrEmpty(filePath))
+				return;
+			
+			sb = new StringBuilder();
+
+            sb.Append(oVecLines[0]);
+			sb.AppendLine();
+			sb.Append(oVecLines[1]);
+			sb.AppendLine();
+
+
+			//保存每行记录
+			foreach (KeyValuePair<int, List<StrucCTblDemonLevel>> item in this.m_hTblDemonLevel)
+			{
+				for (int i = 0; i < item.Value.Count; i++)
+				{
+				StrucCTblDemonLevel oStruct = item.Value[i];
+				List<int> vecString;
+                bool space = spaceList.TryGetValue(oStruct, out vecString);
+
+					for (int ii = 0, len = anIndex.Count; ii < len; ii++)
+					{
+						//过滤相同列
+						if ((i != 0 || ii != 0) && space && vecString.Contains(ii))
+						{
+							sb.Append("");
+						}
+						else
+						{
+						//每行的字符串
+						switch (anIndex[ii])
+						{
+
+							case "ID":	
+								// Follow-on rows in a group leave the ID blank, which is how they
+								// are regrouped on the next load.
+								if (i == 0)
+									sb.Append(oStruct.m_nID.ToString());
+								else
+									sb.Append(""); 
+								break;
+							
+							case "Level":	
+								sb.Append(oStruct.m_nLevel.ToString()); 
+								break;
+							
+							case "AttrPercent":	
+								sb.Append(oStruct.m_strAttrPercent.ToString()); 
+								break;
+							
+							case "Consume":	
+								sb.Append(oStruct.m_strConsume.ToString()); 
+								break;
+							
+							case "ReturnItem":	
+								sb.Append(oStruct.m_strReturnItem.ToString()); 
+								break;
+							
+							case "MainAttrUnLockNum":	
+								sb.Append(oStruct.m_nMainAttrUnLockNum.ToString()); 
+								break;
+							
+							case "SubAttrUnLockNum":	
+								sb.Append(oStruct.m_nSubAttrUnLockNum.ToString()); 
+								break;
+							
+							case "MainPoolId":	
+								sb.Append(oStruct.m_nMainPoolId.ToString()); 
+								break;
+							
+							case "SubPoolId":	
+								sb.Append(oStruct.m_nSubPoolId.ToString()); 
+								break;
+							
+							//忽略的列
+							case "NODEFINE":
+								sb.Append(""); 
+								break;
+						} 
+						}
+
+						//每行最后一列不加tab
+						if (ii < anIndex.Count - 1)
+							sb.Append("\t");
+						else
+						{
+							sb.Append("\r\n");	   //换行
+						}
+
+					} 
+				}
+			} 
+
+			File.SetAttributes(filePath, FileAttributes.Normal);
+			
+			// Writes UTF-16 (Encoding.Unicode) and replaces the file.
+			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
+			sw.Write(sb);
+			sw.Close();
+			sw.Dispose();
+		}
+
+		/// <summary>
+		/// Static and never reset by LoadFromFile, so a reload whose first row has an empty ID
+		/// takes the last key from the earlier load.
+		/// </summary>
+		public static int m_nLastKey = 0;
+		//根据key，获取列表结构
+		public List<StrucCTblDemonLevel> Get(int nID)
+		{
+			if (m_hTblDemonLevel.ContainsKey(nID))
+				return m_hTblDemonLevel[nID];
+			else
+			{
+				return null;
+			}
+
+		} 
+
+
+		//存一条记录
+		public bool _AddItem(int nID, StrucCTblDemonLevel poItem)
+		{
+			//处理行首列为空的情况
+			if (nID == 0)
+			{
+				// Example: rows with IDs 5, empty, empty become three entries under key 5, and
+				// each gets m_nID = 5.
+				nID = m_nLastKey;
+				if (nID == 0)
+				{
+					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
+					return false;
+				} 
+				else
+				{
+					poItem.m_nID = nID;
+					this.Get(nID).Add(poItem);
+					return true;
+				}
+
+			} 
+			else
+			{
+				//原始key和原来发生冲突
+				if (this.Get(nID) != null)
+				{
+					LSLog.LogErrorFormat(string.Format("Load File {0} failed, nID:{1} is repeated!", m_strFile, nID));
+					return false;
+				}
+				else
+				{
+					List<StrucCTblDemonLevel> vecString = new List<StrucCTblDemonLevel>();
+					vecString.Add(poItem);
+					this.m_hTblDemonLevel.Add(nID, vecString);
+					m_nLastKey = nID;
+
+				}
+
+			} 
+			return true;
+		} 
+		public static string m_strFile = "gamedata/tbdata/table/demonlevel";
+		
+	} 
+} 

@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using System.Xml.Serialization;
+using System.Linq;
+using GFrameworkTable;
+using libClient;
+using GameData;
+
+namespace Tableload
+{
+	public class CTblPkSteakWinGradeAdd
+	{
+        public static string m_strFile = @"gamedata/tbdata/table/pkstreakwingradeadd";
+        public Dictionary<int, StrucCTblPkSteakWinGradeAdd> m_hTblPkSteakWinGradeAdd = new Dictionary<int, StrucCTblPkSteakWinGradeAdd>();
+        Dictionary<int, string> anIndex = new Dictionary<int, string>();//按列对应数据
+        Dictionary<StrucCTblPkSteakWinGradeAdd, List<int>> spaceList = new Dictionary<StrucCTblPkSteakWinGradeAdd, List<int>>();//列是否允许空
+        
+        public List<string> keyList = new List<string> { "StreakWinTimes" , "GradeAdd" };
+        private string filePath = null;
+        private List<string> oVecLines=null;
+        
+        public StringBuilder sb;
+        
+        
+        private byte[] textBytes = null;
+
+        /// <summary>
+        /// 预加载Bundle文件
+        /// </summary>
+        /// <param name="path">文件路径</param>
+        /// <param name="area">区域</param>
+        public void PreLoadFileBundle(string path = "", string area="land", System.Action<string> callback = null)
+        {
+            var final = m_strFile.Replace("$area$", area);
+
+            tablemgr.Instance.tableHelper.LoadBundleFileAsync(final, (byte[] bytes) =>
+            {
+                textBytes = bytes;
+                callback?.Invoke(m_strFile);
+            });
+        }
+
+        public bool LoadFromFile(string path = "",  string area="land")
+        {
+	    m_hTblPkSteakWinGradeAdd.Clear();
+	    spaceList.Clear();
+	    
+			oVecLines = new List<string>();
+			var finalStrFile = m_strFile.Replace("$area$", area);
+			
+			if (textBytes == null)
+			{
+                textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, finalStrFile);
+				filePath = path + finalStrFile.Substring(9) + ".txt";
+			}
+			
+			
+			if (textBytes == null)
+			   return false;
+			   
+    		Stream stream = new MemoryStream(textBytes);
+	    	StreamReader reader = new StreamReader(stream);
+	    
+	    	String line = reader.ReadLine();
+	    	oVecLines.Add(line);
+	    	while (line!=null)
+	    	{
+	    		line = reader.ReadLine();
+	    		if (line != null && string.IsNullOrEmpty(line.Trim()))
+	    			LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count + 1);
+	    		if (line != null) 
+	    			oVecLines.Add(line);
+	    	}
+	    	reader.Close();
+	    	
+	    	
+	    	
+	    	//create index map
+	    	string[] szLine = oVecLines[1].Split('\t');
+	    	if (szLine.Length != keyList.Count)
+	    	{
+	    		LSLog.Log(LSLogTag.DataTable, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
+	    	}
+	    	
+	    	for (uint i = 0; i < szLine.Length; i++)
+        	{
+                string key = szLine[i];
+                if (!keyList.Contains(key))
+                {
+                    LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, szLine[i]));
+                    key = "NODEFINE";
+                }
+        		
+        		if (anIndex.ContainsKey((int)i))
+        		{
+        			anIndex[(int)i] = key;
+        		}else
+        		{
+        			anIndex.Add((int)i, key);
+        		}
+        	}
+	    	
+	    	
+	    	
+	        for ( uint i=2;i<oVecLines.Count;++i)
+	        {
+	        	string[] lines = oVecLines[(int)i].Split( '\t' );
+	        	
+	        	//初始化
+				StrucCTblPkSteakWinGradeAdd poItem = new StrucCTblPkSteakWinGradeAdd(); 
+				for (int j = 0, len = lines.Length; j < len; j++)
+				{
+				    string v = lines[j];
+				    if (j > anIndex.Count-1)
+                        break;//还有PROTECTCOL的超列
+				    	
+		        	switch(anIndex[j])
+		        	{
+		        	case "StreakWinTimes":
+						if(0 < v.Length)
+						{
+	#if !UNITY_5_5 && !UNITY_5_6 && !UNITY_5_7 && !UNITY_5_8 && !UNITY_5_9 && !UNITY_5_10 && !UNITY_5_11 && !UNITY_5_12 && !UNITY_2017_1 && !UNITY_2017_2
+		                	if( false == int.TryParse( v, out poItem.m_nStreakWinTimes)) 
+		                	{
+				    			if (string.IsNullOrEmpty(v) == false)
+									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile, i + 1, "nStreakWinTimes");
+		                	}
+	#else 
+		                	int.TryParse( v, out poItem.m_nStreakWinTimes);
+	#endif
+						}else
+						{
+							poItem.m_nStreakWinTimes = 0;
+							//添加空列记录
+							List<int> spaceCols;
+							if (spaceList.TryGetValue(poItem, out spaceCols))
+							{
+								spaceCols.Add(j);
+							}else
+							{
+		                    	spaceCols = new List<int>();
+					    		spaceCols.Add(j);
+					    		spaceList.Add(poItem, spaceCols);
+							}
+							//标记起来已备WriteTable用
+						}
+		                break;
+		        	case "GradeAdd":
+						if(0 < v.Length)
+						{
+	#if !UNITY_5_5 && !UNITY_5_6 && !UNITY_5_7 && !UNITY_5_8 && !UNITY_5_9 && !UNITY_5_10 && !UNITY_5_11 && !UNITY_5_12 && !UNITY_2017_1 && !UNITY_2017_2
+		                	if( false == int.TryParse( v, out poItem.m_nGradeAdd)) 
+		                	{
+				    			if (string.IsNullOrEmpty(v) == false)
+									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile, i + 1, "nGradeAdd");
+		                	}
+	#else 
+		                	int.TryParse( v, out poItem.m_nGradeAdd);
+	#endif
+						}else
+						{
+							poItem.m_nGradeAdd = 0;
+							//添加空列记录
+							List<int> spaceCols;
+							if (spaceList.TryGetValue(poItem, out spaceCols))
+							{
+								spaceCols.Add(j);
+							}else
+							{
+		                    	spaceCols = new List<int>();
+					    		spaceCols.Add(j);
+					    		spaceList.Add(poItem, spaceCols);
+							}
+							//标记起来已备WriteTable用
+						}
+		                break;
+	                case "NODEFINE"://无需解析
+	                    break;
+		        	}
+				}
+				
+		        if ( false == _AddItem(poItem.m_nStreakWinTimes, poItem) )
+		        {
+		        	return false;
+		        }
+	        }
+	        
+	        LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count,keyList.Count));
+			//不需要再保留
+			textBytes = null;
+	        return true;
+		}
+
+        public void SaveToFile()
+        {
+            if (string.IsNullOrEmpty(filePath))
+                return;
+
+            sb = new StringBuilder();
+            sb.Append(oVecLines[0]);
+            sb.AppendLine();
+            sb.Append(oVecLines[1]);
+            sb.AppendLine();
+            
+	        foreach (var pair in m_hTblPkSteakWinGradeAdd)
+	        {
+	        	var poItem = pair.Value;
+            	List<int> spaceCols;
+            	var isSpace = spaceList.TryGetValue(poItem, out spaceCols);
+	            for (int i = 0,len = anIndex.Count; i < len; ++i)
+	            {
+            		if (isSpace && spaceCols.Contains(i))
+    				{
+    					sb.Append("");//有标记的空列
+    				}
+    				else
+    				{
+    				switch (anIndex[i])
+                {
+                 	case "StreakWinTimes": 
+                    		sb.Append(poItem.m_nStreakWinTimes.ToString());
+						break;
+                 	case "GradeAdd": 
+                    		sb.Append(poItem.m_nGradeAdd.ToString());
+						break;
+                    case "NODEFINE":
+                        sb.Append("");
+                        break;
+                }
+    				}
+    				
+                if (i < anIndex.Count-1)
+                    sb.Append("\t");
+                else
+                {
+                    sb.Append("\r\n");
+                }
+	            }
+	        }
+
+            File.SetAttributes(filePath, FileAttributes.Normal);
+	        StreamWriter file = new StreamWriter(filePath, false, Encoding.Unicode);
+	        file.Write(sb);
+            file.Close();
+            file.Dispose();
+        }
+
+        public StrucCTblPkSteakWinGradeAdd Get(int nStreakWinTimes)
+        {
+            return m_hTblPkSteakWinGradeAdd.ContainsKey(nStreakWinTimes) ? m_hTblPkSteakWinGradeAdd[nStreakWinTimes] : null;
+        }
+        
+        public bool _AddItem(int nStreakWinTimes, StrucCTblPkSteakWinGradeAdd poItem)
+        {
+            if (Get(nStreakWinTimes) != null)
+            {
+    			LSLog.LogErrorFormat(string.Format("Load File {0} failed, nStreakWinTimes {1} repeat", m_strFile, (uint)nStreakWinTimes));
+    			return false;
+            }
+
+            m_hTblPkSteakWinGradeAdd.Add(nStreakWinTimes, poItem);
+            return true;
+        }
+        
+
+	}
+}
