@@ -1,5 +1,3 @@
-using Map;
-using libLockstep;
 using Tableload;
 
 

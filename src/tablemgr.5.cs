@@ -2,8 +2,6 @@ using System;
 
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
-using tbltools;
-using UnityEngine;
 
 using System.Security.Cryptography;
 

@@ -1,20 +1,11 @@
-using pbc;
-using GameFramework;
 using ProtoBuf;
-using ProtoBuf.cs;
-using protocol.game;
 using System;
+using System.Reflection;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using UnityEngine;
-using UnityGameFramework.Runtime;
 
 public partial class tablemgr
 {
-    System.String m_path;
-    System.String m_area;
-    Action<float, string> m_callback;
-
     /// <summary>
     /// Runs only once every preload has finished and only the first time; the flag is set before
     /// awaiting, so a second call during loading does nothing.
@@ -41,6 +32,30 @@ public partial class tablemgr
             });
 
             await Task.Run(() => Thread_LoadAllTables(m_path, m_area, progress));
+        }
+    }
+
+    /// <summary>
+    /// Worker side of the async load: loads every table from the bytes its preload parked, in the
+    /// order of the fields (the order LoadAllTables uses), and stops at the first that fails.
+    /// After each table it reports object[]{index, file}, index counting from 1.
+    /// </summary>
+    void Thread_LoadAllTables(string path, string area, IProgress<object> progress)
+    {
+        int index = 0;
+        foreach (FieldInfo field in GetType().GetFields())
+        {
+            if (field.FieldType.Namespace != "Tableload")
+                continue;
+            object table = field.GetValue(this);
+            string file = (string)field.FieldType.GetField("m_strFile").GetValue(null);
+            if (!(bool)field.FieldType.GetMethod("LoadFromFile").Invoke(table, new object[] { path, area }))
+            {
+                LSLog.LogError("Read " + field.Name.Substring(3) + " Tabel Error!");
+                return;
+            }
+            index = index + 1;
+            progress.Report(new object[] { index, file });
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Xml;
 
-using GFramework;
 
 public partial class tablemgr 
 {

@@ -1,5 +1,4 @@
 using System;
-using GFramework;
 
 public partial class tablemgr
 {

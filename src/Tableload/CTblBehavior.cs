@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using libLockstep;
 namespace Tableload {
     /// <summary>
     /// Loads the behaviour table into m_hTblBehavior, keyed by TemplateID, where one key may own

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using libx;
-using GFramework;
 
 namespace Tableload
 {

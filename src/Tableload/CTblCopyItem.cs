@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Tableload;
 using System.Collections.Generic;
-using Company.MiniGames;
 
 
 
@@ -117,7 +116,7 @@ namespace Tableload
 			if (Lines.Length != keyList.Count)
 			{
 				//注意:这里的使用方式是通过关键字做映射,在表格修改时并不需要修改代码,而如此处的情况发生了表的栏目修改,而并不重新生成代码的情况,必须重新导出代码,否则极可能会发生日志栏目错位！
-				LSLog.Log(Company.MiniGames.LSLogTag.TargetServer, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
+				LSLog.Log(LSLogTag.TargetServer, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 
 			for (uint i = 0; i < Lines.Length; ++i)
@@ -127,7 +126,7 @@ namespace Tableload
 				string key = Lines[i];                
 				if (!keyList.Contains(key))
 				{                    
-					LSLog.Log(Company.MiniGames.LSLogTag.TargetServer, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, Lines[i]));
+					LSLog.Log(LSLogTag.TargetServer, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, Lines[i]));
 					key = "NODEFINE";
 				}
                 // Entries are overwritten in place, so a reload with the same or more columns
@@ -1009,7 +1008,7 @@ namespace Tableload
 			}
 			// The reported line count includes the first line and the header row. Example: 2 data
 			// rows give "4 lines".
-			LSLog.Log(Company.MiniGames.LSLogTag.TargetServer, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
+			LSLog.Log(LSLogTag.TargetServer, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Drops the cached bytes so that the next LoadFromFile reads fresh data instead of
             // reparsing this load.
             textBytes = null; 

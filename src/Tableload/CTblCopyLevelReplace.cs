@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GData;
 
 namespace Tableload{
     /// <summary>
@@ -139,7 +138,7 @@ namespace Tableload{
             {
                 // This fallback read runs only when PreLoadFileBundle has not already supplied the
                 // bytes.
-                textBytes = GData.tablemgr.Instance.tableHelper.LoadTableTxt(path, newPath);
+                textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, newPath);
                 // "gamedata/" is 9 characters, so Substring(9) drops it. For example, a path of
                 // "x/" gives "x/tbdata/table/copyLevelReplace.txt", and this is the file
                 // SaveToFile overwrites.

@@ -1,4 +1,3 @@
-using GFrameworkMgr;
 using System;
 using System.Collections.Generic;
 using System.IO;

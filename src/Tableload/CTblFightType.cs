@@ -1,5 +1,4 @@
 using GameData;
-using GameFramework;
 using System;
 using System.Collections.Generic;
 using System.IO;

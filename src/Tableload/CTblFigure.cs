@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 
 
-using GFramework;
 namespace Tableload
 {
     /// <summary>

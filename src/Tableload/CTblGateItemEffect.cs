@@ -3,7 +3,6 @@ using System.IO;
 using GameData;
 using System.Collections.Generic;
 using System.Text;
-using Proto;
 
 namespace Tableload
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
-using Lockstep.Logging;
 using GameData;
 using Tableload;
 using System.Text;

@@ -2,7 +2,6 @@ using System.IO;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Logic;
 
 namespace Tableload
 {

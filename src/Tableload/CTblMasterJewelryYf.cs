@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using GameFramework;
 using GameData;
-using GF = GameFramework;
 
 namespace Tableload
 {

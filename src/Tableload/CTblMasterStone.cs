@@ -1,5 +1,4 @@
 using System;
-using CTables;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;

@@ -5,31 +5,6 @@ using System.Text;
 
 namespace Tableload
 {
-	//Table字段结构类
-	[Serializable]
-	public class StrucCTblMoba3v3BuddyUpgrade
-	{
-		public int	m_nlevel;
-		public int	m_nexp;
-		public string	m_strpost;
-		public string	m_strbuffs;
-		public string	m_strabilities;
-		public int	m_nunlockskill;
-		public int	m_nstars;
-		public string	m_strpost2;
-		public StrucCTblMoba3v3BuddyUpgrade()
-		{
-			m_nlevel = 0;
-			m_nexp = 0;
-			m_strpost = "";
-			m_strbuffs = "";
-			m_strabilities = "";
-			m_nunlockskill = 0;
-			m_nstars = 0;
-			m_strpost2 = "";
-		}
-	}
-
 	//Tab表主类
 	public class CTblMoba3v3BuddyUpgrade
 	{

@@ -1,7 +1,6 @@
 /**
  * auto generate, don't edit it!!
  **/
-using Pribevo.Lockstep.Protocol;
 
 using System;	
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using GameData;
-using TableUtil;
-using LSCore;
 namespace Tableload
 {
 	/// <summary>

@@ -4,8 +4,6 @@ using System.Text;
 using System.IO;
 using System.Xml.Serialization;
 using System.Linq;
-using GFrameworkTable;
-using libClient;
 using GameData;
 
 namespace  Tableload 

@@ -46,7 +46,7 @@ namespace Tableload
         public void PreLoadFileBundle(string path = "", string area = "land", System.Action<string> callback = null)
         {
             string str2 = m_strFile.Replace("$area$", area);
-            GameData.Utility.tablemgr.Instance.tableHelper.LoadBundleFileAsync(str2, (bytes) 
+            tablemgr.Instance.tableHelper.LoadBundleFileAsync(str2, (bytes) 
 		=>
             {
                 textBytes = bytes;
@@ -61,7 +61,7 @@ namespace Tableload
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
             {
-                textBytes = GameData.Utility.tablemgr.Instance.tableHelper.LoadTableTxt(path, file);
+                textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, file);
                 // Substring(9) drops the first nine characters of the table path. For example,
                 // "gamedata/tbdata/table/pkstreakwinscoreadd" becomes path +
                 // "tbdata/table/pkstreakwinscoreadd.txt".
@@ -81,7 +81,7 @@ namespace Tableload
                 // Blank rows are logged with their 1-based row number but still kept. They then go
                 // through the row parser like any other line.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
-                    table.LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
+                    LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                 if (line != null)
                     oVecLines.Add(line);
             }
@@ -90,14 +90,14 @@ namespace Tableload
             string[] columnArr = oVecLines[1].Split('\t');
             if (columnArr.Length != keyList.Count)
             {
-                table.LSLog.Log(table.LSLogTag.NET, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
+                LSLog.Log(LSLogTag.NET, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
             }
             for (uint i = 0; i < columnArr.Length; i++)
             {
                 string keyStr = columnArr[i];
                 if (!keyList.Contains(keyStr))
                 {
-                    table.LSLog.Log(table.LSLogTag.NET, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, columnArr[i]));
+                    LSLog.Log(LSLogTag.NET, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, columnArr[i]));
                     // Unknown columns are ignored on load and written back blank on save.
                     keyStr = "NODEFINE";
                 }
@@ -138,7 +138,7 @@ namespace Tableload
                                     if (false == int.TryParse(strValue, out oTblItem.m_nStreakTimes))
                                     {
                                         if (!string.IsNullOrEmpty(strValue))
-                                            table.LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nStreakTimes");
+                                            LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nStreakTimes");
                                     }
                                 }
                                 else
@@ -166,7 +166,7 @@ namespace Tableload
                                     if (false == int.TryParse(strValue, out oTblItem.m_nScore))
                                     {
                                         if (!string.IsNullOrEmpty(strValue))
-                                            table.LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nScore");
+                                            LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nScore");
                                     }
                                 }
                                 else
@@ -193,7 +193,7 @@ namespace Tableload
                                 if (false == int.TryParse(strValue, out oTblItem.m_nRatio))
                                 {
                                     if (!string.IsNullOrEmpty(strValue))
-                                        table.LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nRatio");
+                                        LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, j + 1, "nRatio");
                                 }
                             }
                             else
@@ -227,7 +227,7 @@ namespace Tableload
                     return false;
                 }
             }
-            table.LSLog.Log(table.LSLogTag.NET, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
+            LSLog.Log(LSLogTag.NET, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Dropping the cached bytes makes the next load read from source again, unless another
             // preload runs first.
             textBytes = null;
@@ -315,7 +315,7 @@ namespace Tableload
         {
             if (Get(nStreakTimes) != null)
             {
-                table.LSLog.LogErrorFormat(string.Format("Load File {0} failed, nStreakTimes {1} repeat", m_strFile, (uint)nStreakTimes));
+                LSLog.LogErrorFormat(string.Format("Load File {0} failed, nStreakTimes {1} repeat", m_strFile, (uint)nStreakTimes));
                 return false;
             }
             m_hTblPkWinStreakScoreAdd.Add(nStreakTimes, poItem);

@@ -5,23 +5,9 @@ using System.Text;
 using System.IO;
 using LitJson;
 using System.Xml.Serialization;
-using libLockstep;
 
 namespace Tableload
 {
-    [Serializable]
-    public class StrucCTblRobotBuddy
-    {
-        public int m_nLevel;
-        public string m_strBuddyList;
-        public StrucCTblRobotBuddy()
-        {
-            m_nLevel = 0;
-            m_strBuddyList = "";
-        }
-
-    };
-
     /// <summary>
     /// Table of robot buddy lists keyed by level, loaded from a tab-separated file whose first line
     /// is kept as is and whose second line names the columns.

@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using LitJson;
 using System.Xml.Serialization;
-using libLockstep;
 
 namespace Tableload
 {

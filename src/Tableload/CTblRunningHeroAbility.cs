@@ -36,7 +36,7 @@ namespace Tableload
             // The path holds no "$area$" placeholder, so the area argument has no effect on which
             // file is used.
             string file = m_strFile.Replace("$area$", area);
-            TableLoadHelper tableHelper = tablemgr.Instance.tableHelper;
+            TableHelper tableHelper = tablemgr.Instance.tableHelper;
             // The callback runs once the bytes arrive; a later LoadFromFile then parses these
             // bytes instead of reading the table again.
             tableHelper.LoadBundleFileAsync(file, (ins) => { textBytes = ins; callback?.Invoke(m_strFile); });
@@ -50,7 +50,7 @@ namespace Tableload
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
             {
-                TableLoadHelper tableHelper = tablemgr.Instance.tableHelper;
+                TableHelper tableHelper = tablemgr.Instance.tableHelper;
                 textBytes = tableHelper.LoadTableTxt(path, file);
                 // filePath is only set on this branch, so after a bundle preload it stays empty
                 // and SaveToFile returns without writing.

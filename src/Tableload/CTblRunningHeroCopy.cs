@@ -41,7 +41,7 @@ namespace Tableload
         public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
         {
             string file = m_strFile.Replace("$area$", area);
-            TableLoadHelper tableHelper = tablemgr.Instance.tableHelper;
+            TableHelper tableHelper = tablemgr.Instance.tableHelper;
             tableHelper.LoadBundleFileAsync(file, (ins) => { textBytes = ins; callback?.Invoke(m_strFile); });
         }
 
@@ -53,7 +53,7 @@ namespace Tableload
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
             {
-                TableLoadHelper tableHelper = tablemgr.Instance.tableHelper;
+                TableHelper tableHelper = tablemgr.Instance.tableHelper;
                 textBytes = tableHelper.LoadTableTxt(path, file);
                 // Substring(9) drops the first nine characters of the bundle path to build the
                 // path on disk; filePath stays empty when the bytes came from a preload.

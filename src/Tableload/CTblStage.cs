@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
-using libLockstep;
 using GameData;
 
 namespace Tableload

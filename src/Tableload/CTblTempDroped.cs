@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Tangzx.ABSystem;
 using System;
 using System.IO;
 using System.Text;

@@ -1,4 +1,3 @@
-using libLockstep;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using GameData;
-using Lockstep.Client.GFCModule;
 namespace Tableload
 {
     /// <summary>

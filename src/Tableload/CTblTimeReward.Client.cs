@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using UnityEngine;
-using SLua;
-using Lua = SLua.LuaSvr;
 
 namespace Tableload
 {

@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine;
-using SLua;
-using Lua = SLua.LuaSvr;
 
 namespace Tableload
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using LS;
-using Lockstep;
 using Tableload;
 
 namespace Tableload

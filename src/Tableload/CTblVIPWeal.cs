@@ -1,9 +1,7 @@
-using GFramework;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using libEPointSDK;
 using LitJson;
 namespace Tableload
 {

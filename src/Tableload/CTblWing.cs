@@ -1,12 +1,8 @@
-using GFramework.protocol;
-using GFramework.protocol1;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Tableload;
-using tcp.share;
-using cc;
 
 namespace Tableload
 {

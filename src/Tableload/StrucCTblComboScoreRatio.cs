@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using libx;
-using GFramework;
 
 namespace Tableload
 {

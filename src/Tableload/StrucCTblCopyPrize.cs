@@ -1,5 +1,4 @@
 using System;
-using CSUtils;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;

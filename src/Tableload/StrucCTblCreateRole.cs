@@ -1,5 +1,4 @@
 using System;
-using CSUtils;
 using System.IO;
 
 namespace Tableload

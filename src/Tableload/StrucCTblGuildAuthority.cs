@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml.Serialization;
-using Lockstep.Logging;
 using GameData;
 using Tableload;
 

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using Framework;
-using GFramework;
 using GameData;
 
 namespace Tableload

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using Framework;
-using GFramework;
 using GameData;
 
 namespace Tableload

@@ -1,7 +1,6 @@
 using System;
 using GameData;
 using System.IO;
-using Protocol;
 namespace Tableload
 {
     /// <summary>

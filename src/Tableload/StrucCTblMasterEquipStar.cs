@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Lockstep.Math;
 
 
 namespace Tableload

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using GameFramework;
 using GameData;
-using GF = GameFramework;
 
 namespace Tableload
 {

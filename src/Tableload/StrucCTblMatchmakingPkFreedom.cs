@@ -1,5 +1,4 @@
 using System;
-using CTables;
 using System.IO;
 
 namespace Tableload {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using GameData;
-using TableUtil;
-using LSCore;
 
 namespace Tableload
 {

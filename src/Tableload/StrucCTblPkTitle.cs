@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using GFrameworkTable;
-using libClient;
 using GameData;
 
 namespace  Tableload 

@@ -1,5 +1,4 @@
 using System;
-using Tableload.Variant;
 
 namespace Tableload
 {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Tableload.LengthResolver;
 
 namespace Tableload
 {

@@ -1,4 +1,3 @@
-using libLockstep;
 using System.IO;
 
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System;
-using LockstepTW;
 
 namespace Tableload
 {

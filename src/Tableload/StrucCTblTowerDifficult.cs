@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using LS;
-using Lockstep;
 
 namespace Tableload
 {

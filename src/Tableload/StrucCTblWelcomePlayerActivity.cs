@@ -1,7 +1,5 @@
-using GFramework;
 using System;
 using System.IO;
-using libEPointSDK;
 using LitJson;
 namespace Tableload
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using TABLELOAD;
 using System;
 using System.Linq;
 using System.Reflection.Emit;

@@ -2,7 +2,6 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using System;
-using LockstepTW;
 
 namespace Tableload
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using GameData;
-using LockstepTutorial;
-using StringUtils;
 
 namespace Tableload
 {

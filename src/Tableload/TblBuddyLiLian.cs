@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using LSCore;
 using System.Collections.Generic;
 
 namespace Tableload

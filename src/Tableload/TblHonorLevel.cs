@@ -3,7 +3,6 @@ using GameData;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Protocol;
 using System.Linq;
 namespace Tableload
 {

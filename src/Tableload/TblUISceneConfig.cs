@@ -1,13 +1,6 @@
 namespace Tableload{
 using System;
 
-/// <summary>
-/// Loading and lookup come from the StrucTableBattle base with this record type.
-/// </summary>
-public class CTblUISceneConfig : StrucTableBattle<CTblUISceneConfig, StrucCTblUISceneConfig>
-{
-}//end CTblUISceneConfig
-
 [System.Serializable]
 public class StrucCTblUISceneConfig
 {

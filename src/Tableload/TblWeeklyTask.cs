@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Linq;
-using wcp;
-using wcx;
-using Google.Protobuf.Collections;
 using System.Runtime.CompilerServices;
-using tablemgr = GameData.TableManager;
-using LZ4;
 
 namespace Tableload
 {

@@ -1,4 +1,3 @@
-using GFramework;
 using GameData;
 using System;
 using System.Text;

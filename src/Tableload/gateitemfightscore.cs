@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using GameData;
 using System.Text;
-using Proto;
 namespace Tableload
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lockstep.Math;
 using System.IO;
 using System;
 using GameData;
