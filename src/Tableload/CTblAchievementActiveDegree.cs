@@ -299,10 +299,9 @@ public class CTblAchievementActiveDegree
                     {
                         if (spaceList.TryGetValue(oItem, out oList) && oList.Contains(j))
                         {
-                            // Appending an empty string only serves to keep the column as a blank
-                            // cell; the continue still reaches no separator, so the tab or line
-                            // end for this column is skipped.
-                            sb.Append("");
+                            // A blank cell is written as its separator alone (tab or line end), since
+                            // the continue skips the separator step below; the columns keep their place.
+                            sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                     }

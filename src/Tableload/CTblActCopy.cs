@@ -538,7 +538,7 @@ public class CTblActCopy
                 // round-trips from filling blanks.
                 if (spaceList.TryGetValue(oItem, out oList) && oList.Contains(j))
                 {
-                    sb.Append("");
+                    sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                     continue;
                 }
                 switch (anIndex[j])

@@ -503,7 +503,7 @@ namespace Tableload
                     // A cell that was blank on load is written empty, not as the 0 stored in the
                     // record.
                     if (bBreak && oVecBreakVarLine.Contains(i)) {
-                        sb.Append("");
+                        sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[i])

@@ -329,7 +329,7 @@ namespace Tableload
                     // Cell 0 of a group's first row is always written, even when marked blank, so
                     // the group key stays in the file.
                     if ((t != 0 || i != 0) && bBreak && oVecBreakVarLine.Contains(i)) {
-                        sb.Append("");
+                        sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[i])

@@ -1840,7 +1840,7 @@ namespace Tableload
                     // file.
                     if (spaceCol == true && cols.Contains((int)nColId))
                     {
-                        sb.Append("");
+                        sb.Append(nColId < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[nColId])

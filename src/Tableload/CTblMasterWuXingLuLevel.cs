@@ -268,7 +268,7 @@ namespace Tableload {
                         // row defines the key for the continuation rows below it.
                         if ((i != 0 || j != 0) && isSpace && spaces.Contains(j))
                         {
-                            sb.Append("");
+                            sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                         switch (anIndex[j])

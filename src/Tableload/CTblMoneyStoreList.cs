@@ -283,7 +283,7 @@ namespace Tableload
                         // field holds now.
                         if (isSpace && values.Contains(i))
                         {
-                            sb.Append("");
+                            sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                         switch (anIndex[i])

@@ -334,7 +334,7 @@ namespace Tableload
                         // was blank in the source, so the group key survives a save.
                         if ((index != 0 || i != 0) && isSpace && values.Contains(i))
                         {
-                            sb.Append("");
+                            sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                         switch (anIndex[i])

@@ -219,7 +219,7 @@ namespace Tableload
                         {
                             if (spaceTag.Contains(k))
                             {
-                                sb.Append("");
+                                sb.Append(k < anIndex.Count - 1 ? "\t" : "\r\n");
                                 continue;
                             }
                         }

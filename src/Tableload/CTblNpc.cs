@@ -365,7 +365,7 @@ public class CTblNpc
             for (int i = 0, max = anIndex.Count; i < max; ++i)
             {
                 // Restores cells that were empty in the source instead of writing "0".
-                if(exsit && temp.Contains(i)){ sb.Append(""); continue;}
+                if(exsit && temp.Contains(i)){ sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n"); continue;}
                 switch (anIndex[i])
                 {
                 case "ID":

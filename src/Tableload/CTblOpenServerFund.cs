@@ -199,7 +199,7 @@ public class CTblOpenServerFund
             for (int i = 0, max = anIndex.Count; i < max; ++i)
             {
                 // Cells recorded as empty on load stay empty instead of becoming "0".
-                if(exsit && temp.Contains(i)){ sb.Append(""); continue;}
+                if(exsit && temp.Contains(i)){ sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n"); continue;}
                 switch (anIndex[i])
                 {
                 case "ID":

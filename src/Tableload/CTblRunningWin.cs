@@ -225,7 +225,7 @@ namespace Tableload
                     // was parsed to.
                     if(bE && pos.Contains(j))
                     {
-                        sb.Append("");
+                        sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[j])

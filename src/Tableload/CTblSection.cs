@@ -607,10 +607,9 @@ namespace Tableload
                 {
                     if(bE && pos.Contains(j))
                     {
-                        // A blank cell still gets its tab below, because continue skips that step.
-                        // Writing a blank cell with continue would drop the separator and shift
-                        // later columns left.
-                        sb.Append("");
+                        // A blank cell is written as its separator alone (tab or line end), since
+                        // the continue skips the separator step below; the columns keep their place.
+                        sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[j])

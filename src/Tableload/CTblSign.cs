@@ -256,7 +256,7 @@ namespace Tableload
                             // defaulted zeros out of the file.
                             if (space && spaceLines.Contains((int) i))
                             {
-                                sb.Append("");
+                                sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                                 continue;
                             }
                         }

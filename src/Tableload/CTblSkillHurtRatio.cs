@@ -190,7 +190,7 @@ namespace Tableload
                 {
                     if (space && spaceLines.Contains((int)i))
                     {
-                        sb.Append("");
+                        sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[i])

@@ -1595,13 +1595,11 @@ namespace Tableload
                 {
                     // Blank numeric cells from the load are written back as empty text, so a load
                     // followed by a save keeps them blank. The tab or line end after the cell is
-                    // still written, because continue skips only the switch. Without that, the
-                    // columns would shift.
+                    // written in the branch, because continue skips the separator step too.
                     if (isContainSpace && cnt.Contains(colIndex))
                     {
-                        // This appends nothing. It only marks the branch; the separator for this
-                        // column is added after the continue below.
-                        sb.Append("");
+                        // The blank cell is its separator alone.
+                        sb.Append(colIndex < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
 

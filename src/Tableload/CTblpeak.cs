@@ -332,7 +332,7 @@ public class CTblpeak
             // header and not keyList.
             for (int i = 0, max = anIndex.Count; i < max; ++i)
             {
-                if(exsit && temp.Contains(i)){ sb.Append(""); continue;}
+                if(exsit && temp.Contains(i)){ sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n"); continue;}
                 switch (anIndex[i])
                 {
                 case "CopyID":

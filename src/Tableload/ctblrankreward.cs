@@ -262,7 +262,7 @@ namespace Tableload
                         {
                             if (bNeedSpace && fields.Contains(ii))
                             {
-                                sb.Append("");
+                                sb.Append(ii < anIndex.Count - 1 ? "\t" : "\r\n");
                                 continue;
                             }
                         }

@@ -333,7 +333,7 @@ namespace Tableload {
                         // after it depend on it.
                         if ((i != 0 || j != 0) && isSpace && spaces.Contains(j))
                         {
-                            sb.Append("");
+                            sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                         switch (anIndex[j])

@@ -271,7 +271,7 @@ namespace Tableload {
                     // recorded blank cell, including Level, is written empty.
                     if ( isSpace && spaces.Contains(j))
                     {
-                        sb.Append("");
+                        sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[j])
