@@ -6,12 +6,6 @@ using System.Net.Sockets;
 using System.Collections.Generic;
 using System.Net;
 using System.Collections;
-public enum TCPType
-{
-    None,
-    GateServer,
-    Watch,//观战
-}
 
 /// <summary>
 /// 掌管游戏中客户端和服务器之间的交互。

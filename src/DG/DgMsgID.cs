@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using GFrameworkMsg;
 
 //定义消息ID的方法很简单, 需要如下两个步骤即可
 //1. 首先将要定义的消息包含到下面的DgMsgID 枚举中去,  同时添加类似如下注释

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using GFramework;
-using libLockstep;
 using protocol;
 
 namespace GameData

@@ -18,294 +18,294 @@ namespace protocol {
 	/// <summary>
 	/// 关于 C/S 的心跳协议(Login、PvP、HeroesWar、Copy通用)
 	/// </summary>
-	public virtual void PingServer(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPingServerRequest request, global::System.Action<global::protocol.C2GPingServerResponse> done) {
+	public virtual void PingServer(global::protocol.IRpcController controller, global::protocol.C2GPingServerRequest request, global::System.Action<global::protocol.C2GPingServerResponse> done) {
 	}
 	/// <summary>
 	/// Like every default handler here, the body is empty and never invokes done. A call that
 	/// nobody overrides therefore gets no reply through this path.
 	/// </summary>
-	public virtual void PingReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPingRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PingReq(global::protocol.IRpcController controller, global::protocol.C2GPingRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void PingNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CPingNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PingNtf(global::protocol.IRpcController controller, global::protocol.G2CPingNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void PongReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPongRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PongReq(global::protocol.IRpcController controller, global::protocol.C2GPongRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void PongNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CPongNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PongNtf(global::protocol.IRpcController controller, global::protocol.G2CPongNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 停止游戏
 	/// </summary>
-	public virtual void StopGame(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GStopGameRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void StopGame(global::protocol.IRpcController controller, global::protocol.C2GStopGameRequest request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 启动游戏
 	/// </summary>
-	public virtual void StartGame(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GStartGameRequest request, global::System.Action<global::protocol.C2GStartGameResponse> done) {
+	public virtual void StartGame(global::protocol.IRpcController controller, global::protocol.C2GStartGameRequest request, global::System.Action<global::protocol.C2GStartGameResponse> done) {
 	}
-	public virtual void ScenarioStartReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GScenarioStartRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ScenarioStartReq(global::protocol.IRpcController controller, global::protocol.C2GScenarioStartRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void ScenarioFinishReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GScenarioFinishRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ScenarioFinishReq(global::protocol.IRpcController controller, global::protocol.C2GScenarioFinishRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void ScenarioFinishNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CScenarioFinishNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ScenarioFinishNtf(global::protocol.IRpcController controller, global::protocol.G2CScenarioFinishNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 玩家副本信息
 	/// </summary>
-	public virtual void CopyBattleInfo(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBattleInfoRequest request, global::System.Action<global::protocol.C2GBattleInfoResponse> done) {
+	public virtual void CopyBattleInfo(global::protocol.IRpcController controller, global::protocol.C2GBattleInfoRequest request, global::System.Action<global::protocol.C2GBattleInfoResponse> done) {
 	}
 	/// <summary>
 	/// 获得的副本积分　
 	/// </summary>
-	public virtual void GetScoreNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CGetScoreNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void GetScoreNtf(global::protocol.IRpcController controller, global::protocol.G2CGetScoreNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void GuildPkResult2ObserverNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CGuildPkResult2ObserverNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void GuildPkResult2ObserverNtf(global::protocol.IRpcController controller, global::protocol.G2CGuildPkResult2ObserverNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 怪或者玩家自杀
 	/// </summary>
-	public virtual void CopyEntityDead(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GEntityDeadRequest request, global::System.Action<global::protocol.C2GEntityDeadResponse> done) {
+	public virtual void CopyEntityDead(global::protocol.IRpcController controller, global::protocol.C2GEntityDeadRequest request, global::System.Action<global::protocol.C2GEntityDeadResponse> done) {
 	}
 	/// <summary>
 	/// C2G 玩家复活请求
 	/// </summary>
-	public virtual void ReviveReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GReviveRequest request, global::System.Action<global::protocol.C2GReviveResponse> done) {
+	public virtual void ReviveReq(global::protocol.IRpcController controller, global::protocol.C2GReviveRequest request, global::System.Action<global::protocol.C2GReviveResponse> done) {
 	}
 	/// <summary>
 	/// 捡物
 	/// </summary>
-	public virtual void CopyPickDropItem(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPickDropItemRequest request, global::System.Action<global::protocol.C2GPickDropItemResponse> done) {
+	public virtual void CopyPickDropItem(global::protocol.IRpcController controller, global::protocol.C2GPickDropItemRequest request, global::System.Action<global::protocol.C2GPickDropItemResponse> done) {
 	}
 	/// <summary>
 	/// 使用物品
 	/// </summary>
-	public virtual void CopyUseDropItem(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GUseDropItemRequest request, global::System.Action<global::protocol.C2GUseDropItemResponse> done) {
+	public virtual void CopyUseDropItem(global::protocol.IRpcController controller, global::protocol.C2GUseDropItemRequest request, global::System.Action<global::protocol.C2GUseDropItemResponse> done) {
 	}
-	public virtual void CopyPickDropNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CPickDropNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void CopyPickDropNtf(global::protocol.IRpcController controller, global::protocol.G2CPickDropNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 攻击伤害
 	/// </summary>
-	public virtual void AttackHurtReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GAttackHurtRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void AttackHurtReq(global::protocol.IRpcController controller, global::protocol.C2GAttackHurtRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void AttackHurtNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CAttackHurtNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void AttackHurtNtf(global::protocol.IRpcController controller, global::protocol.G2CAttackHurtNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 游戏通用逻辑
 	/// </summary>
-	public virtual void PlayerHurtInfoReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPlayerHurtInfoRequest request, global::System.Action<global::protocol.C2GPlayerHurtInfoResponse> done) {
+	public virtual void PlayerHurtInfoReq(global::protocol.IRpcController controller, global::protocol.C2GPlayerHurtInfoRequest request, global::System.Action<global::protocol.C2GPlayerHurtInfoResponse> done) {
 	}
-	public virtual void EnterBattle(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GEnterBattleRequest request, global::System.Action<global::protocol.C2GEnterBattleResponse> done) {
+	public virtual void EnterBattle(global::protocol.IRpcController controller, global::protocol.C2GEnterBattleRequest request, global::System.Action<global::protocol.C2GEnterBattleResponse> done) {
 	}
 	/// <summary>
 	/// Each enter variant has its own request and reply pair at indices 21 to 24. The dispatcher
 	/// does not fall back from one variant to another.
 	/// </summary>
-	public virtual void EnterAsyncBattle(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GEnterAsyncBattleRequest request, global::System.Action<global::protocol.C2GEnterAsyncBattleResponse> done) {
+	public virtual void EnterAsyncBattle(global::protocol.IRpcController controller, global::protocol.C2GEnterAsyncBattleRequest request, global::System.Action<global::protocol.C2GEnterAsyncBattleResponse> done) {
 	}
-	public virtual void EnterHeroesWarBattle(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GEnterHeroesWarBattleRequest request, global::System.Action<global::protocol.C2GEnterHeroesWarBattleResponse> done) {
+	public virtual void EnterHeroesWarBattle(global::protocol.IRpcController controller, global::protocol.C2GEnterHeroesWarBattleRequest request, global::System.Action<global::protocol.C2GEnterHeroesWarBattleResponse> done) {
 	}
-	public virtual void EnterDynamicBattle(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GEnterDynamicBattleRequest request, global::System.Action<global::protocol.C2GEnterDynamicBattleResponse> done) {
+	public virtual void EnterDynamicBattle(global::protocol.IRpcController controller, global::protocol.C2GEnterDynamicBattleRequest request, global::System.Action<global::protocol.C2GEnterDynamicBattleResponse> done) {
 	}
-	public virtual void LeaveDynamicBattle(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GLeaveDynamicBattleRequest request, global::System.Action<global::protocol.C2GLeaveDynamicBattleResponse> done) {
+	public virtual void LeaveDynamicBattle(global::protocol.IRpcController controller, global::protocol.C2GLeaveDynamicBattleRequest request, global::System.Action<global::protocol.C2GLeaveDynamicBattleResponse> done) {
 	}
-	public virtual void LoadingProgressReq(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GLoadingProgressRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void LoadingProgressReq(global::protocol.IRpcController controller, global::protocol.C2GLoadingProgressRequest request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void LoadingProgressNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CLoadingProgressNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void LoadingProgressNtf(global::protocol.IRpcController controller, global::protocol.G2CLoadingProgressNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void EnterGame(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CEnterBattleNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void EnterGame(global::protocol.IRpcController controller, global::protocol.G2CEnterBattleNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void LeaveGame(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CLeaveBattleNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void LeaveGame(global::protocol.IRpcController controller, global::protocol.G2CLeaveBattleNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void PlayerOffLineNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CPlayerOffLineNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PlayerOffLineNtf(global::protocol.IRpcController controller, global::protocol.G2CPlayerOffLineNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void PlayerOnLineNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CPlayerOnLineNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PlayerOnLineNtf(global::protocol.IRpcController controller, global::protocol.G2CPlayerOnLineNtf request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void KickOutPlayer(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CKickOutPlayerNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void KickOutPlayer(global::protocol.IRpcController controller, global::protocol.G2CKickOutPlayerNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// Reconnect (33) and CanReconnect (34) each have typed replies. ReportReconnectData (41)
 	/// replies with Void.
 	/// </summary>
-	public virtual void Reconnect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GReconnectRequest request, global::System.Action<global::protocol.C2GReconnectResponse> done) {
+	public virtual void Reconnect(global::protocol.IRpcController controller, global::protocol.C2GReconnectRequest request, global::System.Action<global::protocol.C2GReconnectResponse> done) {
 	}
-	public virtual void CanReconnect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GCanReconnectRequest request, global::System.Action<global::protocol.C2GCanReconnectResponse> done) {
+	public virtual void CanReconnect(global::protocol.IRpcController controller, global::protocol.C2GCanReconnectRequest request, global::System.Action<global::protocol.C2GCanReconnectResponse> done) {
 	}
 	/// <summary>
 	/// 团队击杀得分提醒
 	/// </summary>
-	public virtual void TeamKillScoreNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CTeamKillScoreNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void TeamKillScoreNtf(global::protocol.IRpcController controller, global::protocol.G2CTeamKillScoreNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 积分更新
 	/// </summary>
-	public virtual void BattleScoreRequest(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBattleScoreRequest request, global::System.Action<global::protocol.G2CBattleScoreResponse> done) {
+	public virtual void BattleScoreRequest(global::protocol.IRpcController controller, global::protocol.G2CBattleScoreRequest request, global::System.Action<global::protocol.G2CBattleScoreResponse> done) {
 	}
 	/// <summary>
 	/// 积分排名
 	/// </summary>
-	public virtual void BossDamageNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBossDamageNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BossDamageNtf(global::protocol.IRpcController controller, global::protocol.G2CBossDamageNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 玩家上报pingValue
 	/// </summary>
-	public virtual void ReportPing(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPlayerReportPingRequest request, global::System.Action<global::protocol.C2GPlayerReportPingResponse> done) {
+	public virtual void ReportPing(global::protocol.IRpcController controller, global::protocol.C2GPlayerReportPingRequest request, global::System.Action<global::protocol.C2GPlayerReportPingResponse> done) {
 	}
 	/// <summary>
 	/// 获得副本积分(暂用在newbie副本)
 	/// </summary>
-	public virtual void GetScore(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GGetScoreRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void GetScore(global::protocol.IRpcController controller, global::protocol.C2GGetScoreRequest request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 上报校验和
 	/// </summary>
-	public virtual void ReportValidationData(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GReportValidationDataRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ReportValidationData(global::protocol.IRpcController controller, global::protocol.C2GReportValidationDataRequest request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 上报重连数据
 	/// </summary>
-	public virtual void ReportReconnectData(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GReportReconnectDataRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ReportReconnectData(global::protocol.IRpcController controller, global::protocol.C2GReportReconnectDataRequest request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 通过关卡－更新进度
 	/// </summary>
-	public virtual void PassStage(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GPassStageRequest request, global::System.Action<global::protocol.Void> done) {
+	public virtual void PassStage(global::protocol.IRpcController controller, global::protocol.C2GPassStageRequest request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// Dispatched at index 43 with a Void reply.
 	/// </summary>
-	public virtual void MyBuddyKill(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GMyBuddyKill request, global::System.Action<global::protocol.Void> done) {
+	public virtual void MyBuddyKill(global::protocol.IRpcController controller, global::protocol.C2GMyBuddyKill request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 聊天
 	/// </summary>
-	public virtual void BattleChat(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBattleChat request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BattleChat(global::protocol.IRpcController controller, global::protocol.C2GBattleChat request, global::System.Action<global::protocol.Void> done) {
 	}
-	public virtual void BattleChatNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBattleChatNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BattleChatNtf(global::protocol.IRpcController controller, global::protocol.G2CBattleChatNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 通知服务器准备buddy选择
 	/// </summary>
-	public virtual void BuddySelectingNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectingNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectingNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectingNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// buddy选择请求
 	/// </summary>
-	public virtual void BuddySelect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBuddySelectRequest request, global::System.Action<global::protocol.G2CBuddySelectResponse> done) {
+	public virtual void BuddySelect(global::protocol.IRpcController controller, global::protocol.C2GBuddySelectRequest request, global::System.Action<global::protocol.G2CBuddySelectResponse> done) {
 	}
 	/// <summary>
 	/// buddy选择通知
 	/// </summary>
-	public virtual void BuddySelectNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// buddy焦点改变
 	/// </summary>
-	public virtual void BuddySelectFocusPos(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBuddySelectFocusPosRequest request, global::System.Action<global::protocol.G2CBuddySelectFocusPosResponse> done) {
+	public virtual void BuddySelectFocusPos(global::protocol.IRpcController controller, global::protocol.C2GBuddySelectFocusPosRequest request, global::System.Action<global::protocol.G2CBuddySelectFocusPosResponse> done) {
 	}
 	/// <summary>
 	/// buddy焦点改变-通知
 	/// </summary>
-	public virtual void BuddySelectFocusPosNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectFocusPosNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectFocusPosNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectFocusPosNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// buddy随机
 	/// </summary>
-	public virtual void BuddySelectRandom(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBuddySelectRandomRequest request, global::System.Action<global::protocol.G2CBuddySelectRandomResponse> done) {
+	public virtual void BuddySelectRandom(global::protocol.IRpcController controller, global::protocol.C2GBuddySelectRandomRequest request, global::System.Action<global::protocol.G2CBuddySelectRandomResponse> done) {
 	}
 	/// <summary>
 	/// buddy随机通知
 	/// </summary>
-	public virtual void BuddySelectRandomNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectRandomNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectRandomNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectRandomNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 全员buddy确认完成/不完成
 	/// </summary>
-	public virtual void BuddySelectAllConfirmNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectAllConfirmNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectAllConfirmNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectAllConfirmNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// buddy确认
 	/// </summary>
-	public virtual void BuddySelectConfirm(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GBuddySelectConfirmReqest request, global::System.Action<global::protocol.G2CBuddySelectConfirmResponse> done) {
+	public virtual void BuddySelectConfirm(global::protocol.IRpcController controller, global::protocol.C2GBuddySelectConfirmReqest request, global::System.Action<global::protocol.G2CBuddySelectConfirmResponse> done) {
 	}
 	/// <summary>
 	/// buddy确认通知
 	/// </summary>
-	public virtual void BuddySelectConfirmNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectConfirmNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectConfirmNtf(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectConfirmNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// gate选择
 	/// </summary>
-	public virtual void GateSelect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GSelectGateRequest request, global::System.Action<global::protocol.G2CSelectGateResponse> done) {
+	public virtual void GateSelect(global::protocol.IRpcController controller, global::protocol.C2GSelectGateRequest request, global::System.Action<global::protocol.G2CSelectGateResponse> done) {
 	}
 	/// <summary>
 	/// 武器buff选择
 	/// </summary>
-	public virtual void ArtifactSelect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GSelectArtifactRequest request, global::System.Action<global::protocol.G2CSelectArtifactResponse> done) {
+	public virtual void ArtifactSelect(global::protocol.IRpcController controller, global::protocol.C2GSelectArtifactRequest request, global::System.Action<global::protocol.G2CSelectArtifactResponse> done) {
 	}
 	/// <summary>
 	/// 武器buff选择 通知
 	/// </summary>
-	public virtual void ArtifactSelectNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CArtifactSelectNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void ArtifactSelectNtf(global::protocol.IRpcController controller, global::protocol.G2CArtifactSelectNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 通知服务器准备map选择
 	/// </summary>
-	public virtual void MapSelectingNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CMapSelectingNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void MapSelectingNtf(global::protocol.IRpcController controller, global::protocol.G2CMapSelectingNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// map选择请求
 	/// </summary>
-	public virtual void MapSelect(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GMapSelectRequest request, global::System.Action<global::protocol.C2GMapSelectResponse> done) {
+	public virtual void MapSelect(global::protocol.IRpcController controller, global::protocol.C2GMapSelectRequest request, global::System.Action<global::protocol.C2GMapSelectResponse> done) {
 	}
 	/// <summary>
 	/// map选择通知
 	/// </summary>
-	public virtual void MapSelectNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CMapSelectNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void MapSelectNtf(global::protocol.IRpcController controller, global::protocol.G2CMapSelectNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// map焦点改变
 	/// </summary>
-	public virtual void MapSelectFocusPos(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GMapSelectFocusPosRequest request, global::System.Action<global::protocol.C2GMapSelectFocusPosResponse> done) {
+	public virtual void MapSelectFocusPos(global::protocol.IRpcController controller, global::protocol.C2GMapSelectFocusPosRequest request, global::System.Action<global::protocol.C2GMapSelectFocusPosResponse> done) {
 	}
 	/// <summary>
 	/// map焦点改变-通知
 	/// </summary>
-	public virtual void MapSelectFocusPosNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CMapSelectFocusPosNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void MapSelectFocusPosNtf(global::protocol.IRpcController controller, global::protocol.G2CMapSelectFocusPosNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 通知服务器buddy选择还未完成请继续等待
 	/// </summary>
-	public virtual void BuddySelectWaitFinaly(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CBuddySelectWaitFinalyNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void BuddySelectWaitFinaly(global::protocol.IRpcController controller, global::protocol.G2CBuddySelectWaitFinalyNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 通知服务器map选择还未完成请继续等待
 	/// </summary>
-	public virtual void MapSelectWaitFinaly(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CMapSelectWaitFinalyNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void MapSelectWaitFinaly(global::protocol.IRpcController controller, global::protocol.G2CMapSelectWaitFinalyNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 逻辑日志
 	/// </summary>
-	public virtual void FrameLog(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GFrameLogRequest request, global::System.Action<global::protocol.C2GFrameLogResponse> done) {
+	public virtual void FrameLog(global::protocol.IRpcController controller, global::protocol.C2GFrameLogRequest request, global::System.Action<global::protocol.C2GFrameLogResponse> done) {
 	}
 	/// <summary>
 	/// 上报逻辑校验ID
 	/// </summary>
-	public virtual void FrameCheckReport(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GFrameCheckReportRequest request, global::System.Action<global::protocol.C2GFrameCheckReportResponse> done) {
+	public virtual void FrameCheckReport(global::protocol.IRpcController controller, global::protocol.C2GFrameCheckReportRequest request, global::System.Action<global::protocol.C2GFrameCheckReportResponse> done) {
 	}
 	/// <summary>
 	/// 放弃PK
 	/// </summary>
-	public virtual void GiveUpNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CGiveUpNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void GiveUpNtf(global::protocol.IRpcController controller, global::protocol.G2CGiveUpNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 	/// <summary>
 	/// 战斗结果报告
 	/// </summary>
-	public virtual void ReportBattleEnd(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2GReportBattleEndRequest request, global::System.Action<global::protocol.C2GReportBattleEndResponse> done) {
+	public virtual void ReportBattleEnd(global::protocol.IRpcController controller, global::protocol.C2GReportBattleEndRequest request, global::System.Action<global::protocol.C2GReportBattleEndResponse> done) {
 	}
 	/// <summary>
 	/// 逻辑不同步/同步恢复
 	/// </summary>
-	public virtual void FrameUnSyncNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.G2CFrameUnSyncNtf request, global::System.Action<global::protocol.Void> done) {
+	public virtual void FrameUnSyncNtf(global::protocol.IRpcController controller, global::protocol.G2CFrameUnSyncNtf request, global::System.Action<global::protocol.Void> done) {
 	}
 
     /// <summary>
@@ -316,7 +316,7 @@ namespace protocol {
     /// </summary>
     public override void CallMethod(
         uint method_index, 
-        global::Google.ProtocolBuffers.IRpcController controller,
+        global::protocol.IRpcController controller,
         global::ProtoBuf.IExtensible request,
         global::System.Action<global::ProtoBuf.IExtensible> done) {
       // The case number is the method index on the wire, and the same number must name the same
@@ -328,309 +328,309 @@ namespace protocol {
 			// Index 0 is the only heartbeat call with a typed reply. PingReq, PingNtf, PongReq and
 			// PongNtf all reply with Void.
 			this.PingServer(controller, (global::protocol.C2GPingServerRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GPingServerResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GPingServerResponse>(done));
 			break;
 		case 1:
 			this.PingReq(controller, (global::protocol.C2GPingRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 2:
 			this.PingNtf(controller, (global::protocol.G2CPingNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 3:
 			this.PongReq(controller, (global::protocol.C2GPongRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 4:
 			this.PongNtf(controller, (global::protocol.G2CPongNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 5:
 			this.StopGame(controller, (global::protocol.C2GStopGameRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 6:
 			this.StartGame(controller, (global::protocol.C2GStartGameRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GStartGameResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GStartGameResponse>(done));
 			break;
 		case 7:
 			this.ScenarioStartReq(controller, (global::protocol.C2GScenarioStartRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 8:
 			this.ScenarioFinishReq(controller, (global::protocol.C2GScenarioFinishRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 9:
 			this.ScenarioFinishNtf(controller, (global::protocol.G2CScenarioFinishNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 10:
 			this.CopyBattleInfo(controller, (global::protocol.C2GBattleInfoRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GBattleInfoResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GBattleInfoResponse>(done));
 			break;
 		case 11:
 			this.GetScoreNtf(controller, (global::protocol.G2CGetScoreNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 12:
 			this.GuildPkResult2ObserverNtf(controller, (global::protocol.G2CGuildPkResult2ObserverNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 13:
 			this.CopyEntityDead(controller, (global::protocol.C2GEntityDeadRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GEntityDeadResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GEntityDeadResponse>(done));
 			break;
 		case 14:
 			this.ReviveReq(controller, (global::protocol.C2GReviveRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GReviveResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GReviveResponse>(done));
 			break;
 		case 15:
 			this.CopyPickDropItem(controller, (global::protocol.C2GPickDropItemRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GPickDropItemResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GPickDropItemResponse>(done));
 			break;
 		case 16:
 			this.CopyUseDropItem(controller, (global::protocol.C2GUseDropItemRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GUseDropItemResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GUseDropItemResponse>(done));
 			break;
 		case 17:
 			this.CopyPickDropNtf(controller, (global::protocol.G2CPickDropNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 18:
 			this.AttackHurtReq(controller, (global::protocol.C2GAttackHurtRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 19:
 			this.AttackHurtNtf(controller, (global::protocol.G2CAttackHurtNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 20:
 			this.PlayerHurtInfoReq(controller, (global::protocol.C2GPlayerHurtInfoRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GPlayerHurtInfoResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GPlayerHurtInfoResponse>(done));
 			break;
 		case 21:
 			this.EnterBattle(controller, (global::protocol.C2GEnterBattleRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GEnterBattleResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GEnterBattleResponse>(done));
 			break;
 		case 22:
 			this.EnterAsyncBattle(controller, (global::protocol.C2GEnterAsyncBattleRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GEnterAsyncBattleResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GEnterAsyncBattleResponse>(done));
 			break;
 		case 23:
 			this.EnterHeroesWarBattle(controller, (global::protocol.C2GEnterHeroesWarBattleRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GEnterHeroesWarBattleResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GEnterHeroesWarBattleResponse>(done));
 			break;
 		case 24:
 			this.EnterDynamicBattle(controller, (global::protocol.C2GEnterDynamicBattleRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GEnterDynamicBattleResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GEnterDynamicBattleResponse>(done));
 			break;
 		case 25:
 			this.LeaveDynamicBattle(controller, (global::protocol.C2GLeaveDynamicBattleRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GLeaveDynamicBattleResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GLeaveDynamicBattleResponse>(done));
 			break;
 		case 26:
 			this.LoadingProgressReq(controller, (global::protocol.C2GLoadingProgressRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 27:
 			this.LoadingProgressNtf(controller, (global::protocol.G2CLoadingProgressNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 28:
 			// Index 28 dispatches G2CEnterBattleNtf to EnterGame, and index 29 dispatches
 			// G2CLeaveBattleNtf to LeaveGame. Handler names and message names differ here, so look
 			// up by index and not by name.
 			this.EnterGame(controller, (global::protocol.G2CEnterBattleNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 29:
 			this.LeaveGame(controller, (global::protocol.G2CLeaveBattleNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 30:
 			this.PlayerOffLineNtf(controller, (global::protocol.G2CPlayerOffLineNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 31:
 			this.PlayerOnLineNtf(controller, (global::protocol.G2CPlayerOnLineNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 32:
 			this.KickOutPlayer(controller, (global::protocol.G2CKickOutPlayerNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 33:
 			this.Reconnect(controller, (global::protocol.C2GReconnectRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GReconnectResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GReconnectResponse>(done));
 			break;
 		case 34:
 			this.CanReconnect(controller, (global::protocol.C2GCanReconnectRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GCanReconnectResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GCanReconnectResponse>(done));
 			break;
 		case 35:
 			this.TeamKillScoreNtf(controller, (global::protocol.G2CTeamKillScoreNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 36:
 			// G2CBattleScoreRequest carries a G2C prefix yet is dispatched with a typed reply,
 			// G2CBattleScoreResponse. Its index, 36, must stay matched to that reply type in
 			// GetResponsePrototype.
 			this.BattleScoreRequest(controller, (global::protocol.G2CBattleScoreRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CBattleScoreResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CBattleScoreResponse>(done));
 			break;
 		case 37:
 			this.BossDamageNtf(controller, (global::protocol.G2CBossDamageNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 38:
 			this.ReportPing(controller, (global::protocol.C2GPlayerReportPingRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GPlayerReportPingResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GPlayerReportPingResponse>(done));
 			break;
 		case 39:
 			this.GetScore(controller, (global::protocol.C2GGetScoreRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 40:
 			this.ReportValidationData(controller, (global::protocol.C2GReportValidationDataRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 41:
 			this.ReportReconnectData(controller, (global::protocol.C2GReportReconnectDataRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 42:
 			this.PassStage(controller, (global::protocol.C2GPassStageRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 43:
 			// C2GMyBuddyKill and C2GBattleChat are used directly as request types, without a
 			// Request suffix. The prototype cases 43 and 44 must construct these same types.
 			this.MyBuddyKill(controller, (global::protocol.C2GMyBuddyKill)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 44:
 			this.BattleChat(controller, (global::protocol.C2GBattleChat)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 45:
 			this.BattleChatNtf(controller, (global::protocol.G2CBattleChatNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 46:
 			this.BuddySelectingNtf(controller, (global::protocol.G2CBuddySelectingNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 47:
 			// The buddy selection replies use a G2C prefix while the requests use C2G. The map
 			// selection replies at indices 60 and 62 use C2G instead. Match the reply types
 			// exactly as written.
 			this.BuddySelect(controller, (global::protocol.C2GBuddySelectRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectResponse>(done));
 			break;
 		case 48:
 			this.BuddySelectNtf(controller, (global::protocol.G2CBuddySelectNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 49:
 			this.BuddySelectFocusPos(controller, (global::protocol.C2GBuddySelectFocusPosRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectFocusPosResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectFocusPosResponse>(done));
 			break;
 		case 50:
 			this.BuddySelectFocusPosNtf(controller, (global::protocol.G2CBuddySelectFocusPosNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 51:
 			this.BuddySelectRandom(controller, (global::protocol.C2GBuddySelectRandomRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectRandomResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectRandomResponse>(done));
 			break;
 		case 52:
 			this.BuddySelectRandomNtf(controller, (global::protocol.G2CBuddySelectRandomNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 53:
 			this.BuddySelectAllConfirmNtf(controller, (global::protocol.G2CBuddySelectAllConfirmNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 54:
 			// The request type name is spelled C2GBuddySelectConfirmReqest. The cast and the
 			// prototype both use this exact spelling, so renaming the type means changing both
 			// places.
 			this.BuddySelectConfirm(controller, (global::protocol.C2GBuddySelectConfirmReqest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectConfirmResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CBuddySelectConfirmResponse>(done));
 			break;
 		case 55:
 			this.BuddySelectConfirmNtf(controller, (global::protocol.G2CBuddySelectConfirmNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 56:
 			this.GateSelect(controller, (global::protocol.C2GSelectGateRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CSelectGateResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CSelectGateResponse>(done));
 			break;
 		case 57:
 			this.ArtifactSelect(controller, (global::protocol.C2GSelectArtifactRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.G2CSelectArtifactResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.G2CSelectArtifactResponse>(done));
 			break;
 		case 58:
 			this.ArtifactSelectNtf(controller, (global::protocol.G2CArtifactSelectNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 59:
 			this.MapSelectingNtf(controller, (global::protocol.G2CMapSelectingNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 60:
 			// The map selection reply types carry the C2G prefix, unlike the buddy selection
 			// replies.
 			this.MapSelect(controller, (global::protocol.C2GMapSelectRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GMapSelectResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GMapSelectResponse>(done));
 			break;
 		case 61:
 			this.MapSelectNtf(controller, (global::protocol.G2CMapSelectNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 62:
 			this.MapSelectFocusPos(controller, (global::protocol.C2GMapSelectFocusPosRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GMapSelectFocusPosResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GMapSelectFocusPosResponse>(done));
 			break;
 		case 63:
 			this.MapSelectFocusPosNtf(controller, (global::protocol.G2CMapSelectFocusPosNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 64:
 			// Indices 64 and 65 are notices with Void replies. The handler names leave out the Ntf
 			// suffix that the message types carry.
 			this.BuddySelectWaitFinaly(controller, (global::protocol.G2CBuddySelectWaitFinalyNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 65:
 			this.MapSelectWaitFinaly(controller, (global::protocol.G2CMapSelectWaitFinalyNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 66:
 			this.FrameLog(controller, (global::protocol.C2GFrameLogRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GFrameLogResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GFrameLogResponse>(done));
 			break;
 		case 67:
 			// Indices 66 and 67 return typed replies, while FrameUnSyncNtf at index 70 replies
 			// with Void.
 			this.FrameCheckReport(controller, (global::protocol.C2GFrameCheckReportRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GFrameCheckReportResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GFrameCheckReportResponse>(done));
 			break;
 		case 68:
 			this.GiveUpNtf(controller, (global::protocol.G2CGiveUpNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
 		case 69:
 			this.ReportBattleEnd(controller, (global::protocol.C2GReportBattleEndRequest)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2GReportBattleEndResponse>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2GReportBattleEndResponse>(done));
 			break;
 		case 70:
 			// Index 70 is currently the last entry. A new call takes the next free number in all
 			// three switches, so that existing indices keep their meaning.
 			this.FrameUnSyncNtf(controller, (global::protocol.G2CFrameUnSyncNtf)request, 
-				global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+				global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 			break;
         // Only indices 0 to 70 have handlers. Any other index, such as one from a peer with a
         // longer table, throws here and does not fail silently.
@@ -958,7 +958,7 @@ namespace protocol {
     /// Builds the sending side of the same service over the given channel. The channel is passed
     /// through to the stub unchanged.
     /// </summary>
-    public static C2GBattleService_Stub CreateStub(global::Google.ProtocolBuffers.IRpcChannel channel) {
+    public static C2GBattleService_Stub CreateStub(global::protocol.IRpcChannel channel) {
       return new C2GBattleService_Stub(channel);
     }
   } // end class C2GBattleService

@@ -3,7 +3,7 @@ namespace protocol
     /// <summary>
     /// 成就
     /// </summary>
-    public class C2SAchievementService : global::Google.ProtocolBuffers.IService
+    public class C2SAchievementService : global::protocol.IService
     {
         /// <summary>
         /// Service index 20 identifies this service on the wire; together with a method index it
@@ -18,7 +18,7 @@ namespace protocol
         /// 成就列表
         /// </summary>
         public virtual void AchievementList (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SAchievementListRequest request, 
             global::System.Action<global::protocol.C2SAchievementListResponse> done)
         {
@@ -28,7 +28,7 @@ namespace protocol
         /// Claims an achievement reward at index 1.
         /// </summary>
         public virtual void Draw (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SAchievementDrawRequest request, 
             global::System.Action<global::protocol.C2SAchievementDrawResponse> done)
         {
@@ -38,7 +38,7 @@ namespace protocol
         /// 活跃度信息
         /// </summary>
         public virtual void ActiveDegreeInfo (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SAchievementActiveDegreeInfoRequest request, 
             global::System.Action<global::protocol.C2SAchievementActiveDegreeInfoResponse> done)
         {
@@ -48,7 +48,7 @@ namespace protocol
         /// 领取活跃度
         /// </summary>
         public virtual void ActiveDegree (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SDrawActiveDegreeRewardRequest request, 
             global::System.Action<global::protocol.C2SDrawActiveDegreeRewardResponse> done)
         {
@@ -58,7 +58,7 @@ namespace protocol
         /// 成就变化通知
         /// </summary>
         public virtual void AchievementChangeNtf (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.S2CAchievementChangeNtf request, 
             global::System.Action<global::protocol.Void> done)
         {
@@ -68,7 +68,7 @@ namespace protocol
         /// 完成成就
         /// </summary>
             public virtual void FinishAchievement (
-                global::Google.ProtocolBuffers.IRpcController controller,
+                global::protocol.IRpcController controller,
                 global::protocol.C2SFinishAchievementRequest request,
                 global::System.Action<global::protocol.C2SFinishAchievementResponse> done)
             {
@@ -78,7 +78,7 @@ namespace protocol
                 /// 成就移除通知
                 /// </summary>
             public virtual void RemoveAchievementNtf(
-                global::Google.ProtocolBuffers.IRpcController controller,
+                global::protocol.IRpcController controller,
                 global::protocol.S2CRemoveAchievementNtf request,
                 global::System.Action<global::protocol.Void> done)
             {
@@ -91,7 +91,7 @@ namespace protocol
         /// </summary>
         public override void CallMethod(
             uint method_index, 
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::ProtoBuf.IExtensible request,
             global::System.Action<global::ProtoBuf.IExtensible> done)
         {
@@ -100,37 +100,37 @@ namespace protocol
             switch(method_index) {
                 case 0:
                     this.AchievementList(controller, (global::protocol.C2SAchievementListRequest) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementListResponse>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementListResponse>(
                             done));
                     break;
                 case 1:
                     this.Draw(controller, (global::protocol.C2SAchievementDrawRequest) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementDrawResponse>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementDrawResponse>(
                             done));
                     break;
                 case 2:
                     this.ActiveDegreeInfo(controller, (global::protocol.C2SAchievementActiveDegreeInfoRequest) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementActiveDegreeInfoResponse>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SAchievementActiveDegreeInfoResponse>(
                             done));
                     break;
                 case 3:
                     this.ActiveDegree(controller, (global::protocol.C2SDrawActiveDegreeRewardRequest) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2SDrawActiveDegreeRewardResponse>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SDrawActiveDegreeRewardResponse>(
                             done));
                     break;
                 case 4:
                     this.AchievementChangeNtf(controller, (global::protocol.S2CAchievementChangeNtf) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(
                             done));
                     break;
 
                 case 5:
                     // SpecializeCallback narrows the untyped done to this method's response type;
                     // the type must match GetResponsePrototype case 5.
-                    FinishAchievement(controller, (global::protocol.C2SFinishAchievementRequest)request, global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<C2SFinishAchievementResponse>(done));
+                    FinishAchievement(controller, (global::protocol.C2SFinishAchievementRequest)request, global::protocol.RpcUtil.SpecializeCallback<C2SFinishAchievementResponse>(done));
                     break;
                 case 6:
-                    RemoveAchievementNtf(controller, (global::protocol.S2CRemoveAchievementNtf)request, global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+                    RemoveAchievementNtf(controller, (global::protocol.S2CRemoveAchievementNtf)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
                     break;
 
                 // Any index outside 0 to 6 throws rather than being ignored.
@@ -196,7 +196,7 @@ namespace protocol
         /// <summary>
         /// Builds a client stub that sends every call over the given channel.
         /// </summary>
-        public static C2SAchievementService_Stub CreateStub(global::Google.ProtocolBuffers.IRpcChannel channel)
+        public static C2SAchievementService_Stub CreateStub(global::protocol.IRpcChannel channel)
         {
             return new C2SAchievementService_Stub(channel);
         }
@@ -208,14 +208,14 @@ namespace protocol
     /// </summary>
     public class C2SAchievementService_Stub : global::protocol.C2SAchievementService
     {
-        private readonly global::Google.ProtocolBuffers.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
         
-        public C2SAchievementService_Stub(global::Google.ProtocolBuffers.IRpcChannel channel)
+        public C2SAchievementService_Stub(global::protocol.IRpcChannel channel)
         {
             this.channel = channel;
         }
         
-        public global::Google.ProtocolBuffers.IRpcChannel Channel
+        public global::protocol.IRpcChannel Channel
         {
             get {
                 return this.channel;
@@ -223,7 +223,7 @@ namespace protocol
         }
         
         public override void AchievementList(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SAchievementListRequest request, 
             global::System.Action<global::protocol.C2SAchievementListResponse> done)
         {
@@ -232,60 +232,60 @@ namespace protocol
             uint method_index = (uint) 0;
             global::protocol.C2SAchievementListResponse response = new global::protocol.C2SAchievementListResponse();
             channel.CallMethod<global::protocol.C2SAchievementListRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementListResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementListResponse>(
                     done, response));
         }
         
         public override void Draw(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SAchievementDrawRequest request, 
             global::System.Action<global::protocol.C2SAchievementDrawResponse> done)
         {
             uint method_index = (uint) 1;
             global::protocol.C2SAchievementDrawResponse response = new global::protocol.C2SAchievementDrawResponse();
             channel.CallMethod<global::protocol.C2SAchievementDrawRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementDrawResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementDrawResponse>(
                     done, response));
         }
         
         public override void ActiveDegreeInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SAchievementActiveDegreeInfoRequest request, 
             global::System.Action<global::protocol.C2SAchievementActiveDegreeInfoResponse> done)
         {
             uint method_index = (uint) 2;
             global::protocol.C2SAchievementActiveDegreeInfoResponse response = new global::protocol.C2SAchievementActiveDegreeInfoResponse();
             channel.CallMethod<global::protocol.C2SAchievementActiveDegreeInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementActiveDegreeInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementActiveDegreeInfoResponse>(
                     done, response));
         }
         
         public override void ActiveDegree(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SDrawActiveDegreeRewardRequest request, 
             global::System.Action<global::protocol.C2SDrawActiveDegreeRewardResponse> done)
         {
             uint method_index = (uint) 3;
             global::protocol.C2SDrawActiveDegreeRewardResponse response = new global::protocol.C2SDrawActiveDegreeRewardResponse();
             channel.CallMethod<global::protocol.C2SDrawActiveDegreeRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawActiveDegreeRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawActiveDegreeRewardResponse>(
                     done, response));
         }
         
         public override void AchievementChangeNtf(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.S2CAchievementChangeNtf request, 
             global::System.Action<global::protocol.Void> done)
         {
             uint method_index = (uint) 4;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CAchievementChangeNtf>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
 
         public override void FinishAchievement(
-                global::Google.ProtocolBuffers.IRpcController controller,
+                global::protocol.IRpcController controller,
                 global::protocol.C2SFinishAchievementRequest request,
                 global::System.Action<global::protocol.C2SFinishAchievementResponse> done)
         {
@@ -293,11 +293,11 @@ namespace protocol
             uint method_index = (uint)5;
             global::protocol.C2SFinishAchievementResponse response = new global::protocol.C2SFinishAchievementResponse();
             channel.CallMethod<global::protocol.C2SFinishAchievementRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SFinishAchievementResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SFinishAchievementResponse>(
                     done, response));
         }
             public override void RemoveAchievementNtf(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.S2CRemoveAchievementNtf request,
             global::System.Action<global::protocol.Void> done)
         {
@@ -305,7 +305,7 @@ namespace protocol
             uint method_index = (uint)6;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CRemoveAchievementNtf>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
     }

@@ -1,5 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021
-using pb = global::Google.Protobuf;
+using pb = global::protocol;
 
 namespace protocol {
 	/// <summary>
@@ -88,7 +88,7 @@ namespace protocol {
 			this.channel = channel;
 		}
 
-		public global::Google.Protobuf.IRpcChannel Channel {
+		public global::protocol.IRpcChannel Channel {
 			get { return channel; }
 		}
 

@@ -1,5 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021
-using pb = global::Google.Protobuf;
+using pb = global::protocol;
 
 namespace protocol {
 	/// <summary>

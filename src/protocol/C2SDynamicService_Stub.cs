@@ -9,12 +9,12 @@ namespace protocol
         /// The channel is fixed at construction and every call on this stub goes through it, so one
         /// stub always talks over one connection.
         /// </summary>
-        private readonly global::Google.ProtocolBuffers.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
         
         /// <summary>
         /// No null check is made here, so a null channel only fails later, on the first call.
         /// </summary>
-        public C2SDynamicService_Stub(global::Google.ProtocolBuffers.IRpcChannel channel)
+        public C2SDynamicService_Stub(global::protocol.IRpcChannel channel)
         {
             this.channel = channel;
         }
@@ -22,7 +22,7 @@ namespace protocol
         /// <summary>
         /// Exposes the channel so callers can reach the same connection this stub sends on.
         /// </summary>
-        public global::Google.ProtocolBuffers.IRpcChannel Channel
+        public global::protocol.IRpcChannel Channel
         {
             get {
                 return this.channel;
@@ -33,7 +33,7 @@ namespace protocol
         /// 请求 PK 信息
         /// </summary>
         public override void PKAllInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SPKAllInfoRequest request, 
             global::System.Action<global::protocol.C2SPKAllInfoResponse> done)
         {
@@ -47,7 +47,7 @@ namespace protocol
             // GeneralizeCallback adapts the typed done to the untyped callback the channel
             // expects, so done receives the filled response as its concrete type.
             channel.CallMethod<global::protocol.C2SPKAllInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SPKAllInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SPKAllInfoResponse>(
                     done, response));
         }
         
@@ -55,7 +55,7 @@ namespace protocol
         /// 请求英杰联合信息
         /// </summary>
         public override void TeamAllInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2STeamAllInfoRequest request, 
             global::System.Action<global::protocol.C2STeamAllInfoResponse> done)
         {
@@ -64,7 +64,7 @@ namespace protocol
             uint method_index = (uint) 1;
             global::protocol.C2STeamAllInfoResponse response = new global::protocol.C2STeamAllInfoResponse();
             channel.CallMethod<global::protocol.C2STeamAllInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2STeamAllInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STeamAllInfoResponse>(
                     done, response));
         }
         
@@ -72,7 +72,7 @@ namespace protocol
         /// 进行动态关卡评分
         /// </summary>
         public override void DynamicGetScore(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SGetDynamicScoreRequest request, 
             global::System.Action<global::protocol.C2SGetDynamicScoreResponse> done)
         {
@@ -81,7 +81,7 @@ namespace protocol
             uint method_index = (uint) 2;
             global::protocol.C2SGetDynamicScoreResponse response = new global::protocol.C2SGetDynamicScoreResponse();
             channel.CallMethod<global::protocol.C2SGetDynamicScoreRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SGetDynamicScoreResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SGetDynamicScoreResponse>(
                     done, response));
         }
         
@@ -89,7 +89,7 @@ namespace protocol
         /// 重置英杰联合
         /// </summary>
         public override void ResetTeam(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SResetTeamRequest request, 
             global::System.Action<global::protocol.C2SResetTeamResponse> done)
         {
@@ -98,7 +98,7 @@ namespace protocol
             uint method_index = (uint) 3;
             global::protocol.C2SResetTeamResponse response = new global::protocol.C2SResetTeamResponse();
             channel.CallMethod<global::protocol.C2SResetTeamRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SResetTeamResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetTeamResponse>(
                     done, response));
         }
         
@@ -106,14 +106,14 @@ namespace protocol
         /// 英杰等级联合信息
         /// </summary>
         public override void LevelTeamAllInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SLevelTeamAllInfoRequest request, 
             global::System.Action<global::protocol.C2SLevelTeamAllInfoResponse> done)
         {
             uint method_index = (uint) 4;
             global::protocol.C2SLevelTeamAllInfoResponse response = new global::protocol.C2SLevelTeamAllInfoResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamAllInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamAllInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamAllInfoResponse>(
                     done, response));
         }
         
@@ -121,7 +121,7 @@ namespace protocol
         /// 英杰等级联合扫荡
         /// </summary>
         public override void WipeoutLevelTeam(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SWipeoutLevelTeamRequest request, 
             global::System.Action<global::protocol.C2SWipeoutLevelTeamResponse> done)
         {
@@ -130,7 +130,7 @@ namespace protocol
             uint method_index = (uint) 5;
             global::protocol.C2SWipeoutLevelTeamResponse response = new global::protocol.C2SWipeoutLevelTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutLevelTeamRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutLevelTeamResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutLevelTeamResponse>(
                     done, response));
         }
         
@@ -138,14 +138,14 @@ namespace protocol
         /// 英杰等级联合友军名单
         /// </summary>
         public override void LevelTeamFriendList(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SLevelTeamFriendListRequest request, 
             global::System.Action<global::protocol.C2SLevelTeamFriendListResponse> done)
         {
             uint method_index = (uint) 6;
             global::protocol.C2SLevelTeamFriendListResponse response = new global::protocol.C2SLevelTeamFriendListResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamFriendListRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamFriendListResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamFriendListResponse>(
                     done, response));
         }
         
@@ -153,14 +153,14 @@ namespace protocol
         /// 等级联合领取章节奖励
         /// </summary>
         public override void SectionReward(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SSectionRewardRequest request, 
             global::System.Action<global::protocol.C2SSectionRewardResponse> done)
         {
             uint method_index = (uint) 7;
             global::protocol.C2SSectionRewardResponse response = new global::protocol.C2SSectionRewardResponse();
             channel.CallMethod<global::protocol.C2SSectionRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SSectionRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SSectionRewardResponse>(
                     done, response));
         }
         
@@ -168,7 +168,7 @@ namespace protocol
         /// 英杰购买次数
         /// </summary>
         public override void BuyTimes(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SLevelTeamBuyTimesRequest request, 
             global::System.Action<global::protocol.C2SLevelTeamBuyTimesResponse> done)
         {
@@ -177,7 +177,7 @@ namespace protocol
             uint method_index = (uint) 8;
             global::protocol.C2SLevelTeamBuyTimesResponse response = new global::protocol.C2SLevelTeamBuyTimesResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamBuyTimesRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamBuyTimesResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamBuyTimesResponse>(
                     done, response));
         }
         
@@ -185,7 +185,7 @@ namespace protocol
         /// 动态关卡评分通知
         /// </summary>
         public override void DynamicGetScoreNtf(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SGetDynamicScoreResponse request, 
             global::System.Action<global::protocol.Void> done)
         {
@@ -196,7 +196,7 @@ namespace protocol
             // fills a response object.
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.C2SGetDynamicScoreResponse>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
         
@@ -204,14 +204,14 @@ namespace protocol
         /// 噩梦联合信息
         /// </summary>
         public override void NightmareTeamInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SNightmareTeamInfoRequest request, 
             global::System.Action<global::protocol.C2SNightmareTeamInfoResponse> done)
         {
             uint method_index = (uint) 10;
             global::protocol.C2SNightmareTeamInfoResponse response = new global::protocol.C2SNightmareTeamInfoResponse();
             channel.CallMethod<global::protocol.C2SNightmareTeamInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareTeamInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareTeamInfoResponse>(
                     done, response));
         }
         
@@ -219,14 +219,14 @@ namespace protocol
         /// 噩梦联合扫荡
         /// </summary>
         public override void WipeoutNightmareTeam(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SWipeoutNightmareTeamRequest request, 
             global::System.Action<global::protocol.C2SWipeoutNightmareTeamResponse> done)
         {
             uint method_index = (uint) 11;
             global::protocol.C2SWipeoutNightmareTeamResponse response = new global::protocol.C2SWipeoutNightmareTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutNightmareTeamRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutNightmareTeamResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutNightmareTeamResponse>(
                     done, response));
         }
         
@@ -234,14 +234,14 @@ namespace protocol
         /// 重置噩梦联合
         /// </summary>
         public override void ResetNightmare(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SResetNightmareRequest request, 
             global::System.Action<global::protocol.C2SResetNightmareResponse> done)
         {
             uint method_index = (uint) 12;
             global::protocol.C2SResetNightmareResponse response = new global::protocol.C2SResetNightmareResponse();
             channel.CallMethod<global::protocol.C2SResetNightmareRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SResetNightmareResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetNightmareResponse>(
                     done, response));
         }
         
@@ -249,14 +249,14 @@ namespace protocol
         /// 噩梦联合领取三星奖励
         /// </summary>
         public override void NightmareThreeStarReward(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SNightmareThreeStarRewardRequest request, 
             global::System.Action<global::protocol.C2SNightmareThreeStarRewardResponse> done)
         {
             uint method_index = (uint) 13;
             global::protocol.C2SNightmareThreeStarRewardResponse response = new global::protocol.C2SNightmareThreeStarRewardResponse();
             channel.CallMethod<global::protocol.C2SNightmareThreeStarRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareThreeStarRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareThreeStarRewardResponse>(
                     done, response));
         }
         
@@ -264,14 +264,14 @@ namespace protocol
         /// 神话玩法信息
         /// </summary>
         public override void MythicInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMythicInfoRequest request, 
             global::System.Action<global::protocol.C2SMythicInfoResponse> done)
         {
             uint method_index = (uint) 14;
             global::protocol.C2SMythicInfoResponse response = new global::protocol.C2SMythicInfoResponse();
             channel.CallMethod<global::protocol.C2SMythicInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicInfoResponse>(
                     done, response));
         }
         
@@ -279,14 +279,14 @@ namespace protocol
         /// 神话玩法随词条
         /// </summary>
         public override void MythicWords(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMythicWordRequest request, 
             global::System.Action<global::protocol.C2SMythicWordResponse> done)
         {
             uint method_index = (uint) 15;
             global::protocol.C2SMythicWordResponse response = new global::protocol.C2SMythicWordResponse();
             channel.CallMethod<global::protocol.C2SMythicWordRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicWordResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicWordResponse>(
                     done, response));
         }
         
@@ -294,7 +294,7 @@ namespace protocol
         /// 神话词条随机完毕通知
         /// </summary>
         public override void MythicWordsNtf(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.S2CMythicWordNtf request, 
             global::System.Action<global::protocol.Void> done)
         {
@@ -302,7 +302,7 @@ namespace protocol
             uint method_index = (uint) 16;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CMythicWordNtf>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
         
@@ -310,14 +310,14 @@ namespace protocol
         /// 神话玩法随机副本
         /// </summary>
         public override void MythicChangeCopy(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMythicChangeCopyRequest request, 
             global::System.Action<global::protocol.C2SMythicChangeCopyResponse> done)
         {
             uint method_index = (uint) 17;
             global::protocol.C2SMythicChangeCopyResponse response = new global::protocol.C2SMythicChangeCopyResponse();
             channel.CallMethod<global::protocol.C2SMythicChangeCopyRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicChangeCopyResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicChangeCopyResponse>(
                     done, response));
         }
         
@@ -325,14 +325,14 @@ namespace protocol
         /// 神话玩法领取奖励
         /// </summary>
         public override void MythicDrawReward(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMythicDrawRewardRequest request, 
             global::System.Action<global::protocol.C2SMythicDrawRewardResponse> done)
         {
             uint method_index = (uint) 18;
             global::protocol.C2SMythicDrawRewardResponse response = new global::protocol.C2SMythicDrawRewardResponse();
             channel.CallMethod<global::protocol.C2SMythicDrawRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicDrawRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicDrawRewardResponse>(
                     done, response));
         }
         
@@ -340,14 +340,14 @@ namespace protocol
         /// 精英联合信息
         /// </summary>
         public override void EliteTeamInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SEliteTeamInfoRequest request, 
             global::System.Action<global::protocol.C2SEliteTeamInfoResponse> done)
         {
             uint method_index = (uint) 19;
             global::protocol.C2SEliteTeamInfoResponse response = new global::protocol.C2SEliteTeamInfoResponse();
             channel.CallMethod<global::protocol.C2SEliteTeamInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteTeamInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteTeamInfoResponse>(
                     done, response));
         }
         
@@ -355,14 +355,14 @@ namespace protocol
         /// 精英联合扫荡
         /// </summary>
         public override void WipeoutEliteTeam(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SWipeoutEliteTeamRequest request, 
             global::System.Action<global::protocol.C2SWipeoutEliteTeamResponse> done)
         {
             uint method_index = (uint) 20;
             global::protocol.C2SWipeoutEliteTeamResponse response = new global::protocol.C2SWipeoutEliteTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutEliteTeamRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutEliteTeamResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutEliteTeamResponse>(
                     done, response));
         }
         
@@ -370,14 +370,14 @@ namespace protocol
         /// 重置精英联合
         /// </summary>
         public override void ResetElite(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SResetEliteTeamRequest request, 
             global::System.Action<global::protocol.C2SResetEliteTeamResponse> done)
         {
             uint method_index = (uint) 21;
             global::protocol.C2SResetEliteTeamResponse response = new global::protocol.C2SResetEliteTeamResponse();
             channel.CallMethod<global::protocol.C2SResetEliteTeamRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SResetEliteTeamResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetEliteTeamResponse>(
                     done, response));
         }
         
@@ -385,14 +385,14 @@ namespace protocol
         /// 精英联合领取三星奖励
         /// </summary>
         public override void EliteThreeStarReward(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SEliteThreeStarRewardRequest request, 
             global::System.Action<global::protocol.C2SEliteThreeStarRewardResponse> done)
         {
             uint method_index = (uint) 22;
             global::protocol.C2SEliteThreeStarRewardResponse response = new global::protocol.C2SEliteThreeStarRewardResponse();
             channel.CallMethod<global::protocol.C2SEliteThreeStarRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteThreeStarRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteThreeStarRewardResponse>(
                     done, response));
         }
         
@@ -400,7 +400,7 @@ namespace protocol
         /// 完成战斗继承
         /// </summary>
         public override void SectionInheritFinish(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SSectionInheritFinishRequest request, 
             global::System.Action<global::protocol.Void> done)
         {
@@ -408,7 +408,7 @@ namespace protocol
             uint method_index = (uint) 23;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.C2SSectionInheritFinishRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
         
@@ -416,14 +416,14 @@ namespace protocol
         /// 3v3信息
         /// </summary>
         public override void Moba3v3Info(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMoba3v3AllInfoRequest request, 
             global::System.Action<global::protocol.C2SMoba3v3AllInfoResponse> done)
         {
             uint method_index = (uint) 24;
             global::protocol.C2SMoba3v3AllInfoResponse response = new global::protocol.C2SMoba3v3AllInfoResponse();
             channel.CallMethod<global::protocol.C2SMoba3v3AllInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3AllInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3AllInfoResponse>(
                     done, response));
         }
         
@@ -431,14 +431,14 @@ namespace protocol
         /// 购买3v3副本挑战次数
         /// </summary>
         public override void Moba3v3BuyTime(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMoba3v3BuyTimeRequest request, 
             global::System.Action<global::protocol.C2SMoba3v3BuyTimeResponse> done)
         {
             uint method_index = (uint) 25;
             global::protocol.C2SMoba3v3BuyTimeResponse response = new global::protocol.C2SMoba3v3BuyTimeResponse();
             channel.CallMethod<global::protocol.C2SMoba3v3BuyTimeRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3BuyTimeResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3BuyTimeResponse>(
                     done, response));
         }
         
@@ -446,7 +446,7 @@ namespace protocol
         /// 神话组队下线托管
         /// </summary>
         public override void MythicNoteOff(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SMythicTeamNoteOffRequest request, 
             global::System.Action<global::protocol.S2CMythicTeamNoteOffResponse> done)
         {
@@ -455,7 +455,7 @@ namespace protocol
             uint method_index = (uint) 26;
             global::protocol.S2CMythicTeamNoteOffResponse response = new global::protocol.S2CMythicTeamNoteOffResponse();
             channel.CallMethod<global::protocol.C2SMythicTeamNoteOffRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.S2CMythicTeamNoteOffResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.S2CMythicTeamNoteOffResponse>(
                     done, response));
         }
         
@@ -463,14 +463,14 @@ namespace protocol
         /// 巅峰竞技信息
         /// </summary>
         public override void TopSportsInfo(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2STopSportsAllInfoRequest request, 
             global::System.Action<global::protocol.C2STopSportsAllInfoResponse> done)
         {
             uint method_index = (uint) 27;
             global::protocol.C2STopSportsAllInfoResponse response = new global::protocol.C2STopSportsAllInfoResponse();
             channel.CallMethod<global::protocol.C2STopSportsAllInfoRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsAllInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsAllInfoResponse>(
                     done, response));
         }
         
@@ -478,14 +478,14 @@ namespace protocol
         /// 巅峰竞技领取排名奖励
         /// </summary>
         public override void TopSportsRankRewards(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2STopSportsRankRewardsRequest request, 
             global::System.Action<global::protocol.C2STopSportsRankRewardsResponse> done)
         {
             uint method_index = (uint) 28;
             global::protocol.C2STopSportsRankRewardsResponse response = new global::protocol.C2STopSportsRankRewardsResponse();
             channel.CallMethod<global::protocol.C2STopSportsRankRewardsRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsRankRewardsResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsRankRewardsResponse>(
                     done, response));
         }
         
@@ -493,7 +493,7 @@ namespace protocol
         /// 组队副本次数变化通知
         /// </summary>
         public override void TeamCopyCountNtf(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.S2CTeamCopyCountNtf request, 
             global::System.Action<global::protocol.Void> done)
         {
@@ -501,7 +501,7 @@ namespace protocol
             uint method_index = (uint) 29;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CTeamCopyCountNtf>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
         
@@ -509,14 +509,14 @@ namespace protocol
         /// 花刀续玩领取奖励
         /// </summary>
         public override void DrawSectionReward(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SDrawSectionRewardRequest request, 
             global::System.Action<global::protocol.C2SDrawSectionRewardResponse> done)
         {
             uint method_index = (uint) 30;
             global::protocol.C2SDrawSectionRewardResponse response = new global::protocol.C2SDrawSectionRewardResponse();
             channel.CallMethod<global::protocol.C2SDrawSectionRewardRequest>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawSectionRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawSectionRewardResponse>(
                     done, response));
         }
 
@@ -524,7 +524,7 @@ namespace protocol
         /// 日志记录战斗开始情况
         /// </summary>
         public override void LogPlayBattleRecord(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SLogPlayBattleRecordRequest request,
             global::System.Action<global::protocol.C2SLogPlayBattleRecordResponse> done)
         {
@@ -533,7 +533,7 @@ namespace protocol
             var method_index = (uint)31;
             global::protocol.C2SLogPlayBattleRecordResponse response = new global::protocol.C2SLogPlayBattleRecordResponse();
             channel.CallMethod<global::protocol.C2SLogPlayBattleRecordRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SLogPlayBattleRecordResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLogPlayBattleRecordResponse>(
                     done, response));
         }
 
@@ -541,7 +541,7 @@ namespace protocol
             /// 提交客户端日志
             /// </summary>
         public override void SubmitClientLog(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SSubmitClientLogRequest request,
             global::System.Action<global::protocol.Void> done)
         {
@@ -549,7 +549,7 @@ namespace protocol
             global::protocol.Void response = new global::protocol.Void();
             // Submitting client logs returns Void, so the caller learns nothing beyond completion.
             channel.CallMethod<global::protocol.C2SSubmitClientLogRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.Void>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
                     done, response));
         }
 
@@ -557,7 +557,7 @@ namespace protocol
         /// 新神话信息
         /// </summary>
         public override void NewMythicInfo(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SNewMythicInfoRequest request,
             global::System.Action<global::protocol.C2SNewMythicInfoResponse> done)
         {
@@ -566,7 +566,7 @@ namespace protocol
             var method_index = (uint)33;
             global::protocol.C2SNewMythicInfoResponse response = new global::protocol.C2SNewMythicInfoResponse();
             channel.CallMethod<global::protocol.C2SNewMythicInfoRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicInfoResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicInfoResponse>(
                     done, response));
         }
 
@@ -574,14 +574,14 @@ namespace protocol
         /// 点击刷词条
         /// </summary>
         public override void  NewMythicWords(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SNewMythicWordRequest request,
             global::System.Action<global::protocol.C2SNewMythicWordResponse> done)
         {
             var method_index = (uint)34;
             global::protocol.C2SNewMythicWordResponse response = new global::protocol.C2SNewMythicWordResponse();
             channel.CallMethod<global::protocol.C2SNewMythicWordRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicWordResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicWordResponse>(
                     done, response));
         }
         
@@ -589,14 +589,14 @@ namespace protocol
         /// 领取奖励
         /// </summary>
         public override void NewMythicDrawReward(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SNewMythicDrawRewardRequest request,
             global::System.Action<global::protocol.C2SNewMythicDrawRewardResponse> done)
         {
             var method_index = (uint)35;
             global::protocol.C2SNewMythicDrawRewardResponse response = new global::protocol.C2SNewMythicDrawRewardResponse();
             channel.CallMethod<global::protocol.C2SNewMythicDrawRewardRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicDrawRewardResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNewMythicDrawRewardResponse>(
                     done, response));
         }
 
@@ -604,7 +604,7 @@ namespace protocol
         /// 帧日志
         /// </summary>
         public override void FrameLog(
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SFrameLogRequest request,
             global::System.Action<global::protocol.C2SFrameLogResponse> done)
         {
@@ -613,7 +613,7 @@ namespace protocol
             var method_index = (uint)36;
             global::protocol.C2SFrameLogResponse response = new global::protocol.C2SFrameLogResponse();
             channel.CallMethod<global::protocol.C2SFrameLogRequest>(service_index, method_index, controller, request, response,
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SFrameLogResponse>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SFrameLogResponse>(
                     done, response));
         }
 

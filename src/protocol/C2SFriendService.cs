@@ -1,6 +1,5 @@
 using System;
 using protocol;
-using RpcLib;
 
 namespace protocol {
   /// <summary>

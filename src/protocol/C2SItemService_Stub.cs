@@ -1,7 +1,6 @@
 #region Designer generated code
 
 using System;
-using Com.Proto;
 
 namespace protocol {
   /// <summary>

@@ -7,17 +7,17 @@ namespace protocol
 	/// </summary>
 	public class C2SProfileService_Stub : protocol.C2SProfileService
 	{
-		private readonly global::Google.Protobuf.IRpcChannel channel;
+		private readonly global::protocol.IRpcChannel channel;
 
-		public C2SProfileService_Stub(global::Google.Protobuf.IRpcChannel channel) {
+		public C2SProfileService_Stub(global::protocol.IRpcChannel channel) {
 			this.channel = channel;
 		}
 
-		public global::Google.Protobuf.IRpcChannel Channel {
+		public global::protocol.IRpcChannel Channel {
 			get { return channel; }
 		}
 
-		public override void GetProfiles(global::Google.Protobuf.IRpcController controller,
+		public override void GetProfiles(global::protocol.IRpcController controller,
 		    protocol.C2SGetProfilesRequest request, global::System.Action<protocol.C2SGetProfilesResponse> done)
 		{
 			// Method indices must match the dispatch order on the receiving side; index 0 is
@@ -27,24 +27,24 @@ namespace protocol
 			// callback sees it.
 			var response = new protocol.C2SGetProfilesResponse();
 			channel.CallMethod(service_index, method_index, controller, request, response,
-			    	global::Google.Protobuf.RpcUtil.GeneralizeCallback(done, response));
+			    	global::protocol.RpcUtil.GeneralizeCallback(done, response));
 		}
 
-		public override void GetMasterInfo(global::Google.Protobuf.IRpcController controller,
+		public override void GetMasterInfo(global::protocol.IRpcController controller,
 		    protocol.C2SGetMasterInfoRequest request, global::System.Action<protocol.C2SGetMasterInfoResponse> done)
 		{
 			const uint method_index = 1;
 			var response = new protocol.C2SGetMasterInfoResponse();
 			channel.CallMethod(service_index, method_index, controller, request, response,
-			    	global::Google.Protobuf.RpcUtil.GeneralizeCallback(done, response));
+			    	global::protocol.RpcUtil.GeneralizeCallback(done, response));
 		}
-		public override void GetMasterIconInfo(global::Google.Protobuf.IRpcController controller,
+		public override void GetMasterIconInfo(global::protocol.IRpcController controller,
 		    protocol.C2SGetMasterIconInfoRequest request, global::System.Action<protocol.C2SGetMasterIconInfoResponse> done)
 		{
 			const uint method_index = 2;
 			var response = new protocol.C2SGetMasterIconInfoResponse();
 			channel.CallMethod(service_index, method_index, controller, request, response,
-			    	global::Google.Protobuf.RpcUtil.GeneralizeCallback(done, response));
+			    	global::protocol.RpcUtil.GeneralizeCallback(done, response));
 		}
 
 	

@@ -3,7 +3,7 @@ namespace protocol
     /// <summary>
     /// Leaderboard service with a single call, at method index 0.
     /// </summary>
-    public class C2SRankService : global::Google.ProtocolBuffers.IService
+    public class C2SRankService : global::protocol.IService
     {
         public C2SRankService()
         {
@@ -13,7 +13,7 @@ namespace protocol
         }
         
         public virtual void GetRank2 (
-            global::Google.ProtocolBuffers.IRpcController controller,
+            global::protocol.IRpcController controller,
             global::protocol.C2SGetRank2Request request, 
             global::System.Action<global::protocol.C2SGetRank2Response> done)
         {
@@ -24,14 +24,14 @@ namespace protocol
         /// </summary>
         public override void CallMethod(
             uint method_index, 
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::ProtoBuf.IExtensible request,
             global::System.Action<global::ProtoBuf.IExtensible> done)
         {
             switch(method_index) {
                 case 0:
                     this.GetRank2(controller, (global::protocol.C2SGetRank2Request) request,
-                        global::Google.ProtocolBuffers.RpcUtil.SpecializeCallback<global::protocol.C2SGetRank2Response>(
+                        global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SGetRank2Response>(
                             done));
                     break;
                 default:
@@ -65,7 +65,7 @@ namespace protocol
         /// <summary>
         /// Builds a client stub that sends rank requests over the given channel.
         /// </summary>
-        public static C2SRankService_Stub CreateStub(global::Google.ProtocolBuffers.IRpcChannel channel)
+        public static C2SRankService_Stub CreateStub(global::protocol.IRpcChannel channel)
         {
             return new C2SRankService_Stub(channel);
         }
@@ -73,14 +73,14 @@ namespace protocol
     
     public class C2SRankService_Stub : global::protocol.C2SRankService
     {
-        private readonly global::Google.ProtocolBuffers.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
         
-        public C2SRankService_Stub(global::Google.ProtocolBuffers.IRpcChannel channel)
+        public C2SRankService_Stub(global::protocol.IRpcChannel channel)
         {
             this.channel = channel;
         }
         
-        public global::Google.ProtocolBuffers.IRpcChannel Channel
+        public global::protocol.IRpcChannel Channel
         {
             get {
                 return this.channel;
@@ -88,7 +88,7 @@ namespace protocol
         }
         
         public override void GetRank2(
-            global::Google.ProtocolBuffers.IRpcController controller, 
+            global::protocol.IRpcController controller, 
             global::protocol.C2SGetRank2Request request, 
             global::System.Action<global::protocol.C2SGetRank2Response> done)
         {
@@ -96,7 +96,7 @@ namespace protocol
             uint method_index = (uint) 0;
             global::protocol.C2SGetRank2Response response = new global::protocol.C2SGetRank2Response();
             channel.CallMethod<global::protocol.C2SGetRank2Request>(service_index, method_index, controller, request, response, 
-                global::Google.ProtocolBuffers.RpcUtil.GeneralizeCallback<global::protocol.C2SGetRank2Response>(
+                global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SGetRank2Response>(
                     done, response));
         }
     }

@@ -9,14 +9,14 @@ namespace protocol
     {
 
 
-        private readonly global::SocketSerializer.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
 
-        public C2SCopyService_Stub(global::SocketSerializer.IRpcChannel channel) 
+        public C2SCopyService_Stub(global::protocol.IRpcChannel channel) 
         {
             this.channel = channel;
         }
 
-        public global::SocketSerializer.IRpcChannel Channel 
+        public global::protocol.IRpcChannel Channel 
         {
             get 
 			{
@@ -29,81 +29,81 @@ namespace protocol
         /// then pass it both to the channel, which fills it, and to GeneralizeCallback, which hands
         /// that same object to done.
         /// </summary>
-        public override void CopyInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyInfoRequest request, global::System.Action<global::protocol.C2SCopyInfoResponse> done) 
+        public override void CopyInfo(global::protocol.IRpcController controller, global::protocol.C2SCopyInfoRequest request, global::System.Action<global::protocol.C2SCopyInfoResponse> done) 
         {
             uint method_index = 0;
             global::protocol.C2SCopyInfoResponse created_response = new global::protocol.C2SCopyInfoResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void CopyAllInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyAllInfoRequest request, global::System.Action<global::protocol.C2SCopyAllInfoResponse> done) 
+        public override void CopyAllInfo(global::protocol.IRpcController controller, global::protocol.C2SCopyAllInfoRequest request, global::System.Action<global::protocol.C2SCopyAllInfoResponse> done) 
         {
             uint method_index = 1;
             global::protocol.C2SCopyAllInfoResponse created_response = new global::protocol.C2SCopyAllInfoResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void CopyBattle(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyBattleRequest request, global::System.Action<global::protocol.C2SCopyBattleResponse> done) 
+        public override void CopyBattle(global::protocol.IRpcController controller, global::protocol.C2SCopyBattleRequest request, global::System.Action<global::protocol.C2SCopyBattleResponse> done) 
         {
             uint method_index = 2;
             global::protocol.C2SCopyBattleResponse created_response = new global::protocol.C2SCopyBattleResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void CopyScore(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyScoreRequest request, global::System.Action<global::protocol.C2SCopyScoreResponse> done) 
+        public override void CopyScore(global::protocol.IRpcController controller, global::protocol.C2SCopyScoreRequest request, global::System.Action<global::protocol.C2SCopyScoreResponse> done) 
         {
             uint method_index = 3;
             global::protocol.C2SCopyScoreResponse created_response = new global::protocol.C2SCopyScoreResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void DrawGroupReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyDrawGroupRewardRequest request, global::System.Action<global::protocol.C2SCopyDrawGroupRewardResponse> done) 
+        public override void DrawGroupReward(global::protocol.IRpcController controller, global::protocol.C2SCopyDrawGroupRewardRequest request, global::System.Action<global::protocol.C2SCopyDrawGroupRewardResponse> done) 
         {
             uint method_index = 4;
             global::protocol.C2SCopyDrawGroupRewardResponse created_response = new global::protocol.C2SCopyDrawGroupRewardResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void WipeOut(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyWipeoutRequest request, global::System.Action<global::protocol.C2SCopyWipeoutResponse> done) 
+        public override void WipeOut(global::protocol.IRpcController controller, global::protocol.C2SCopyWipeoutRequest request, global::System.Action<global::protocol.C2SCopyWipeoutResponse> done) 
         {
             uint method_index = 5;
             global::protocol.C2SCopyWipeoutResponse created_response = new global::protocol.C2SCopyWipeoutResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void ResetWipeOut(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyResetWipeoutRequest request, global::System.Action<global::protocol.C2SCopyResetWipeoutResponse> done) 
+        public override void ResetWipeOut(global::protocol.IRpcController controller, global::protocol.C2SCopyResetWipeoutRequest request, global::System.Action<global::protocol.C2SCopyResetWipeoutResponse> done) 
         {
             uint method_index = 6;
             global::protocol.C2SCopyResetWipeoutResponse created_response = new global::protocol.C2SCopyResetWipeoutResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void ThreeStarReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyThreeStarRewardRequest request, global::System.Action<global::protocol.C2SCopyThreeStarRewardResponse> done) 
+        public override void ThreeStarReward(global::protocol.IRpcController controller, global::protocol.C2SCopyThreeStarRewardRequest request, global::System.Action<global::protocol.C2SCopyThreeStarRewardResponse> done) 
         {
             uint method_index = 7;
             global::protocol.C2SCopyThreeStarRewardResponse created_response = new global::protocol.C2SCopyThreeStarRewardResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-		public override void CopyClick(global::SocketSerializer.IRpcController controller, global::protocol.C2SCopyClickRequest request, global::System.Action<global::protocol.C2SCopyClickResponse> done) 
+		public override void CopyClick(global::protocol.IRpcController controller, global::protocol.C2SCopyClickRequest request, global::System.Action<global::protocol.C2SCopyClickResponse> done) 
         {
             uint method_index = 8;
             global::protocol.C2SCopyClickResponse created_response = new global::protocol.C2SCopyClickResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-		public override void GroupUnlockAnimation(global::SocketSerializer.IRpcController controller, global::protocol.C2SGroupUnlockAnimationRequest request, global::System.Action<global::protocol.C2SGroupUnlockAnimationResponse> done) 
+		public override void GroupUnlockAnimation(global::protocol.IRpcController controller, global::protocol.C2SGroupUnlockAnimationRequest request, global::System.Action<global::protocol.C2SGroupUnlockAnimationResponse> done) 
         {
             uint method_index = 9;
             global::protocol.C2SGroupUnlockAnimationResponse created_response = new global::protocol.C2SGroupUnlockAnimationResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-		public override void GroupPos(global::SocketSerializer.IRpcController controller, global::protocol.C2SGroupPosRequest request, global::System.Action<global::protocol.C2SGroupPosResponse> done) 
+		public override void GroupPos(global::protocol.IRpcController controller, global::protocol.C2SGroupPosRequest request, global::System.Action<global::protocol.C2SGroupPosResponse> done) 
         {
             uint method_index = 10;
             global::protocol.C2SGroupPosResponse created_response = new global::protocol.C2SGroupPosResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
     }
@@ -115,7 +115,7 @@ namespace protocol
     /// index (4) in all four places; renumbering existing entries changes which handler and message
     /// types the other side picks.
     /// </summary>
-    public class C2SMailService : global::SocketSerializer.IService 
+    public class C2SMailService : global::protocol.IService 
     {
         /// <summary>
         /// Dispatches an incoming call by index. The request is cast to the concrete type for that
@@ -123,21 +123,21 @@ namespace protocol
         /// SpecializeCallback narrows the untyped done callback to the typed one the handler
         /// expects.
         /// </summary>
-        public override void CallMethod(uint method_index, global::SocketSerializer.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done) 
+        public override void CallMethod(uint method_index, global::protocol.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done) 
 		{
 			switch(method_index) 
             {
 				case 0:
-					this.MailList(controller, (global::protocol.C2SMailListRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMailListResponse>(done));
+					this.MailList(controller, (global::protocol.C2SMailListRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMailListResponse>(done));
 					break;
 				case 1:
-					this.ReadMail(controller, (global::protocol.C2SReadMailRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SReadMailResponse>(done));
+					this.ReadMail(controller, (global::protocol.C2SReadMailRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SReadMailResponse>(done));
 					break;
 				case 2:
-					this.GetMailReward(controller, (global::protocol.C2SGetMailRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SGetMailRewardResponse>(done));
+					this.GetMailReward(controller, (global::protocol.C2SGetMailRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SGetMailRewardResponse>(done));
 					break;
 				case 3:
-					this.DeleteMail(controller, (global::protocol.C2SDeleteMailRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SDeleteMailResponse>(done));
+					this.DeleteMail(controller, (global::protocol.C2SDeleteMailRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SDeleteMailResponse>(done));
 					break;
 				default:
 					// Any index outside 0 to 3 ends up here. The three switches share the same
@@ -193,7 +193,7 @@ namespace protocol
 		/// Returns a client-side stub that sends calls over the given channel instead of handling
 		/// them locally.
 		/// </summary>
-		public static C2SMailService_Stub CreateStub(global::SocketSerializer.IRpcChannel channel) 
+		public static C2SMailService_Stub CreateStub(global::protocol.IRpcChannel channel) 
         {
 			return new global::protocol.C2SMailService_Stub(channel);
 		}
@@ -213,19 +213,19 @@ namespace protocol
         /// The base handlers are empty and never invoke done. A subclass that handles a call
         /// overrides the method; the stub overrides all four so that each one sends a request.
         /// </summary>
-        public virtual void MailList(global::SocketSerializer.IRpcController controller, global::protocol.C2SMailListRequest request, global::System.Action<global::protocol.C2SMailListResponse> done)
+        public virtual void MailList(global::protocol.IRpcController controller, global::protocol.C2SMailListRequest request, global::System.Action<global::protocol.C2SMailListResponse> done)
         {
         }
         
-        public virtual void ReadMail(global::SocketSerializer.IRpcController controller, global::protocol.C2SReadMailRequest request, global::System.Action<global::protocol.C2SReadMailResponse> done)
+        public virtual void ReadMail(global::protocol.IRpcController controller, global::protocol.C2SReadMailRequest request, global::System.Action<global::protocol.C2SReadMailResponse> done)
         {
         }
         
-        public virtual void GetMailReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SGetMailRewardRequest request, global::System.Action<global::protocol.C2SGetMailRewardResponse> done)
+        public virtual void GetMailReward(global::protocol.IRpcController controller, global::protocol.C2SGetMailRewardRequest request, global::System.Action<global::protocol.C2SGetMailRewardResponse> done)
         {
         }
         
-        public virtual void DeleteMail(global::SocketSerializer.IRpcController controller, global::protocol.C2SDeleteMailRequest request, global::System.Action<global::protocol.C2SDeleteMailResponse> done)
+        public virtual void DeleteMail(global::protocol.IRpcController controller, global::protocol.C2SDeleteMailRequest request, global::System.Action<global::protocol.C2SDeleteMailResponse> done)
         {
         }
         
@@ -240,17 +240,17 @@ namespace protocol
     {
 
 
-        private readonly global::SocketSerializer.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
 
         /// <summary>
         /// The channel is stored once and never replaced; every call of this stub goes through it.
         /// </summary>
-        public C2SMailService_Stub(global::SocketSerializer.IRpcChannel channel) 
+        public C2SMailService_Stub(global::protocol.IRpcChannel channel) 
         {
             this.channel = channel;
         }
 
-        public global::SocketSerializer.IRpcChannel Channel 
+        public global::protocol.IRpcChannel Channel 
         {
             get 
 			{
@@ -262,35 +262,35 @@ namespace protocol
         /// Each override sends its own fixed index, which must equal the case number for the same
         /// call in the base switches (MailList 0, ReadMail 1, GetMailReward 2, DeleteMail 3).
         /// </summary>
-        public override void MailList(global::SocketSerializer.IRpcController controller, global::protocol.C2SMailListRequest request, global::System.Action<global::protocol.C2SMailListResponse> done) 
+        public override void MailList(global::protocol.IRpcController controller, global::protocol.C2SMailListRequest request, global::System.Action<global::protocol.C2SMailListResponse> done) 
         {
             uint method_index = 0;
             // The response object is created before sending. The channel fills it, and
             // GeneralizeCallback hands this same object to done, so done receives the filled
             // object itself and not a copy made later.
             global::protocol.C2SMailListResponse created_response = new global::protocol.C2SMailListResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void ReadMail(global::SocketSerializer.IRpcController controller, global::protocol.C2SReadMailRequest request, global::System.Action<global::protocol.C2SReadMailResponse> done) 
+        public override void ReadMail(global::protocol.IRpcController controller, global::protocol.C2SReadMailRequest request, global::System.Action<global::protocol.C2SReadMailResponse> done) 
         {
             uint method_index = 1;
             global::protocol.C2SReadMailResponse created_response = new global::protocol.C2SReadMailResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void GetMailReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SGetMailRewardRequest request, global::System.Action<global::protocol.C2SGetMailRewardResponse> done) 
+        public override void GetMailReward(global::protocol.IRpcController controller, global::protocol.C2SGetMailRewardRequest request, global::System.Action<global::protocol.C2SGetMailRewardResponse> done) 
         {
             uint method_index = 2;
             global::protocol.C2SGetMailRewardResponse created_response = new global::protocol.C2SGetMailRewardResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
-        public override void DeleteMail(global::SocketSerializer.IRpcController controller, global::protocol.C2SDeleteMailRequest request, global::System.Action<global::protocol.C2SDeleteMailResponse> done) 
+        public override void DeleteMail(global::protocol.IRpcController controller, global::protocol.C2SDeleteMailRequest request, global::System.Action<global::protocol.C2SDeleteMailResponse> done) 
         {
             uint method_index = 3;
             global::protocol.C2SDeleteMailResponse created_response = new global::protocol.C2SDeleteMailResponse();
-            this.channel.CallMethod(service_index, method_index, controller, request, created_response, SocketSerializer.RpcUtil.GeneralizeCallback(done, created_response));
+            this.channel.CallMethod(service_index, method_index, controller, request, created_response, protocol.RpcUtil.GeneralizeCallback(done, created_response));
         }
 
     }
@@ -301,132 +301,132 @@ namespace protocol
     /// with protocol.Void. As with the mail service, an index must mean the same call in every
     /// switch and in the stub, and a new call takes index 37.
     /// </summary>
-    public class C2SDynamicService : global::SocketSerializer.IService 
+    public class C2SDynamicService : global::protocol.IService 
     {
         /// <summary>
         /// Casts and dispatches by index. The response type given to SpecializeCallback for each
         /// case must equal what GetResponsePrototype returns for the same index.
         /// </summary>
-        public override void CallMethod(uint method_index, global::SocketSerializer.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done) 
+        public override void CallMethod(uint method_index, global::protocol.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done) 
 		{
 			switch(method_index) 
             {
 				case 0:
-					this.PKAllInfo(controller, (global::protocol.C2SPKAllInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SPKAllInfoResponse>(done));
+					this.PKAllInfo(controller, (global::protocol.C2SPKAllInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SPKAllInfoResponse>(done));
 					break;
 				case 1:
-					this.TeamAllInfo(controller, (global::protocol.C2STeamAllInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2STeamAllInfoResponse>(done));
+					this.TeamAllInfo(controller, (global::protocol.C2STeamAllInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2STeamAllInfoResponse>(done));
 					break;
 				case 2:
-					this.DynamicGetScore(controller, (global::protocol.C2SGetDynamicScoreRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SGetDynamicScoreResponse>(done));
+					this.DynamicGetScore(controller, (global::protocol.C2SGetDynamicScoreRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SGetDynamicScoreResponse>(done));
 					break;
 				case 3:
-					this.ResetTeam(controller, (global::protocol.C2SResetTeamRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SResetTeamResponse>(done));
+					this.ResetTeam(controller, (global::protocol.C2SResetTeamRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SResetTeamResponse>(done));
 					break;
 				case 4:
-					this.LevelTeamAllInfo(controller, (global::protocol.C2SLevelTeamAllInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamAllInfoResponse>(done));
+					this.LevelTeamAllInfo(controller, (global::protocol.C2SLevelTeamAllInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamAllInfoResponse>(done));
 					break;
 				case 5:
-					this.WipeoutLevelTeam(controller, (global::protocol.C2SWipeoutLevelTeamRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutLevelTeamResponse>(done));
+					this.WipeoutLevelTeam(controller, (global::protocol.C2SWipeoutLevelTeamRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutLevelTeamResponse>(done));
 					break;
 				case 6:
-					this.LevelTeamFriendList(controller, (global::protocol.C2SLevelTeamFriendListRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamFriendListResponse>(done));
+					this.LevelTeamFriendList(controller, (global::protocol.C2SLevelTeamFriendListRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamFriendListResponse>(done));
 					break;
 				case 7:
-					this.SectionReward(controller, (global::protocol.C2SSectionRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SSectionRewardResponse>(done));
+					this.SectionReward(controller, (global::protocol.C2SSectionRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SSectionRewardResponse>(done));
 					break;
 				case 8:
-					this.BuyTimes(controller, (global::protocol.C2SLevelTeamBuyTimesRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamBuyTimesResponse>(done));
+					this.BuyTimes(controller, (global::protocol.C2SLevelTeamBuyTimesRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SLevelTeamBuyTimesResponse>(done));
 					break;
 				// Index 9 takes C2SGetDynamicScoreResponse as its request type, the same type that
 				// index 2 returns as its response, and answers with Void.
 				case 9:
-					this.DynamicGetScoreNtf(controller, (global::protocol.C2SGetDynamicScoreResponse)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+					this.DynamicGetScoreNtf(controller, (global::protocol.C2SGetDynamicScoreResponse)request, protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 					break;
 				case 10:
-					this.NightmareTeamInfo(controller, (global::protocol.C2SNightmareTeamInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SNightmareTeamInfoResponse>(done));
+					this.NightmareTeamInfo(controller, (global::protocol.C2SNightmareTeamInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SNightmareTeamInfoResponse>(done));
 					break;
 				case 11:
-					this.WipeoutNightmareTeam(controller, (global::protocol.C2SWipeoutNightmareTeamRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutNightmareTeamResponse>(done));
+					this.WipeoutNightmareTeam(controller, (global::protocol.C2SWipeoutNightmareTeamRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutNightmareTeamResponse>(done));
 					break;
 				case 12:
-					this.ResetNightmare(controller, (global::protocol.C2SResetNightmareRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SResetNightmareResponse>(done));
+					this.ResetNightmare(controller, (global::protocol.C2SResetNightmareRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SResetNightmareResponse>(done));
 					break;
 				case 13:
-					this.NightmareThreeStarReward(controller, (global::protocol.C2SNightmareThreeStarRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SNightmareThreeStarRewardResponse>(done));
+					this.NightmareThreeStarReward(controller, (global::protocol.C2SNightmareThreeStarRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SNightmareThreeStarRewardResponse>(done));
 					break;
 				case 14:
-					this.MythicInfo(controller, (global::protocol.C2SMythicInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMythicInfoResponse>(done));
+					this.MythicInfo(controller, (global::protocol.C2SMythicInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMythicInfoResponse>(done));
 					break;
 				case 15:
-					this.MythicWords(controller, (global::protocol.C2SMythicWordRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMythicWordResponse>(done));
+					this.MythicWords(controller, (global::protocol.C2SMythicWordRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMythicWordResponse>(done));
 					break;
 				// Index 16 receives an S2CMythicWordNtf message and answers with Void.
 				case 16:
-					this.MythicWordsNtf(controller, (global::protocol.S2CMythicWordNtf)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+					this.MythicWordsNtf(controller, (global::protocol.S2CMythicWordNtf)request, protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 					break;
 				case 17:
-					this.MythicChangeCopy(controller, (global::protocol.C2SMythicChangeCopyRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMythicChangeCopyResponse>(done));
+					this.MythicChangeCopy(controller, (global::protocol.C2SMythicChangeCopyRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMythicChangeCopyResponse>(done));
 					break;
 				case 18:
-					this.MythicDrawReward(controller, (global::protocol.C2SMythicDrawRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMythicDrawRewardResponse>(done));
+					this.MythicDrawReward(controller, (global::protocol.C2SMythicDrawRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMythicDrawRewardResponse>(done));
 					break;
 				case 19:
-					this.EliteTeamInfo(controller, (global::protocol.C2SEliteTeamInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SEliteTeamInfoResponse>(done));
+					this.EliteTeamInfo(controller, (global::protocol.C2SEliteTeamInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SEliteTeamInfoResponse>(done));
 					break;
 				case 20:
-					this.WipeoutEliteTeam(controller, (global::protocol.C2SWipeoutEliteTeamRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutEliteTeamResponse>(done));
+					this.WipeoutEliteTeam(controller, (global::protocol.C2SWipeoutEliteTeamRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SWipeoutEliteTeamResponse>(done));
 					break;
 				case 21:
-					this.ResetElite(controller, (global::protocol.C2SResetEliteTeamRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SResetEliteTeamResponse>(done));
+					this.ResetElite(controller, (global::protocol.C2SResetEliteTeamRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SResetEliteTeamResponse>(done));
 					break;
 				case 22:
-					this.EliteThreeStarReward(controller, (global::protocol.C2SEliteThreeStarRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SEliteThreeStarRewardResponse>(done));
+					this.EliteThreeStarReward(controller, (global::protocol.C2SEliteThreeStarRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SEliteThreeStarRewardResponse>(done));
 					break;
 				case 23:
-					this.SectionInheritFinish(controller, (global::protocol.C2SSectionInheritFinishRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+					this.SectionInheritFinish(controller, (global::protocol.C2SSectionInheritFinishRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 					break;
 				case 24:
-					this.Moba3v3Info(controller, (global::protocol.C2SMoba3v3AllInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMoba3v3AllInfoResponse>(done));
+					this.Moba3v3Info(controller, (global::protocol.C2SMoba3v3AllInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMoba3v3AllInfoResponse>(done));
 					break;
 				case 25:
-					this.Moba3v3BuyTime(controller, (global::protocol.C2SMoba3v3BuyTimeRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SMoba3v3BuyTimeResponse>(done));
+					this.Moba3v3BuyTime(controller, (global::protocol.C2SMoba3v3BuyTimeRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SMoba3v3BuyTimeResponse>(done));
 					break;
 				// Index 26 answers with S2CMythicTeamNoteOffResponse, not a C2S response type;
 				// GetResponsePrototype returns the same type for this index.
 				case 26:
-					this.MythicNoteOff(controller, (global::protocol.C2SMythicTeamNoteOffRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.S2CMythicTeamNoteOffResponse>(done));
+					this.MythicNoteOff(controller, (global::protocol.C2SMythicTeamNoteOffRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.S2CMythicTeamNoteOffResponse>(done));
 					break;
 				case 27:
-					this.TopSportsInfo(controller, (global::protocol.C2STopSportsAllInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2STopSportsAllInfoResponse>(done));
+					this.TopSportsInfo(controller, (global::protocol.C2STopSportsAllInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2STopSportsAllInfoResponse>(done));
 					break;
 				case 28:
-					this.TopSportsRankRewards(controller, (global::protocol.C2STopSportsRankRewardsRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2STopSportsRankRewardsResponse>(done));
+					this.TopSportsRankRewards(controller, (global::protocol.C2STopSportsRankRewardsRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2STopSportsRankRewardsResponse>(done));
 					break;
 				// Index 29 receives an S2CTeamCopyCountNtf message and answers with Void.
 				case 29:
-					this.TeamCopyCountNtf(controller, (global::protocol.S2CTeamCopyCountNtf)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+					this.TeamCopyCountNtf(controller, (global::protocol.S2CTeamCopyCountNtf)request, protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 					break;
 				case 30:
-					this.DrawSectionReward(controller, (global::protocol.C2SDrawSectionRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SDrawSectionRewardResponse>(done));
+					this.DrawSectionReward(controller, (global::protocol.C2SDrawSectionRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SDrawSectionRewardResponse>(done));
 					break;
 				case 31:
-					this.LogPlayBattleRecord(controller, (global::protocol.C2SLogPlayBattleRecordRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SLogPlayBattleRecordResponse>(done));
+					this.LogPlayBattleRecord(controller, (global::protocol.C2SLogPlayBattleRecordRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SLogPlayBattleRecordResponse>(done));
 					break;
 				case 32:
-					this.SubmitClientLog(controller, (global::protocol.C2SSubmitClientLogRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
+					this.SubmitClientLog(controller, (global::protocol.C2SSubmitClientLogRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.Void>(done));
 					break;
 				case 33:
-					this.NewMythicInfo(controller, (global::protocol.C2SNewMythicInfoRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicInfoResponse>(done));
+					this.NewMythicInfo(controller, (global::protocol.C2SNewMythicInfoRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicInfoResponse>(done));
 					break;
 				case 34:
-					this.NewMythicWords(controller, (global::protocol.C2SNewMythicWordRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicWordResponse>(done));
+					this.NewMythicWords(controller, (global::protocol.C2SNewMythicWordRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicWordResponse>(done));
 					break;
 				case 35:
-					this.NewMythicDrawReward(controller, (global::protocol.C2SNewMythicDrawRewardRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicDrawRewardResponse>(done));
+					this.NewMythicDrawReward(controller, (global::protocol.C2SNewMythicDrawRewardRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SNewMythicDrawRewardResponse>(done));
 					break;
 				case 36:
-					this.FrameLog(controller, (global::protocol.C2SFrameLogRequest)request, SocketSerializer.RpcUtil.SpecializeCallback<global::protocol.C2SFrameLogResponse>(done));
+					this.FrameLog(controller, (global::protocol.C2SFrameLogRequest)request, protocol.RpcUtil.SpecializeCallback<global::protocol.C2SFrameLogResponse>(done));
 					break;
 				// Any index outside 0 to 36 throws here.
 				default:
@@ -612,7 +612,7 @@ namespace protocol
 		/// <summary>
 		/// Returns a client-side stub for this service bound to the given channel.
 		/// </summary>
-		public static C2SDynamicService_Stub CreateStub(global::SocketSerializer.IRpcChannel channel) 
+		public static C2SDynamicService_Stub CreateStub(global::protocol.IRpcChannel channel) 
         {
 			return new global::protocol.C2SDynamicService_Stub(channel);
 		}
@@ -630,151 +630,151 @@ namespace protocol
         /// The base handlers are empty and never call done. A subclass overrides only the calls it
         /// serves.
         /// </summary>
-        public virtual void PKAllInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SPKAllInfoRequest request, global::System.Action<global::protocol.C2SPKAllInfoResponse> done)
+        public virtual void PKAllInfo(global::protocol.IRpcController controller, global::protocol.C2SPKAllInfoRequest request, global::System.Action<global::protocol.C2SPKAllInfoResponse> done)
         {
         }
         
-        public virtual void TeamAllInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2STeamAllInfoRequest request, global::System.Action<global::protocol.C2STeamAllInfoResponse> done)
+        public virtual void TeamAllInfo(global::protocol.IRpcController controller, global::protocol.C2STeamAllInfoRequest request, global::System.Action<global::protocol.C2STeamAllInfoResponse> done)
         {
         }
         
-        public virtual void DynamicGetScore(global::SocketSerializer.IRpcController controller, global::protocol.C2SGetDynamicScoreRequest request, global::System.Action<global::protocol.C2SGetDynamicScoreResponse> done)
+        public virtual void DynamicGetScore(global::protocol.IRpcController controller, global::protocol.C2SGetDynamicScoreRequest request, global::System.Action<global::protocol.C2SGetDynamicScoreResponse> done)
         {
         }
         
-        public virtual void ResetTeam(global::SocketSerializer.IRpcController controller, global::protocol.C2SResetTeamRequest request, global::System.Action<global::protocol.C2SResetTeamResponse> done)
+        public virtual void ResetTeam(global::protocol.IRpcController controller, global::protocol.C2SResetTeamRequest request, global::System.Action<global::protocol.C2SResetTeamResponse> done)
         {
         }
         
-        public virtual void LevelTeamAllInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SLevelTeamAllInfoRequest request, global::System.Action<global::protocol.C2SLevelTeamAllInfoResponse> done)
+        public virtual void LevelTeamAllInfo(global::protocol.IRpcController controller, global::protocol.C2SLevelTeamAllInfoRequest request, global::System.Action<global::protocol.C2SLevelTeamAllInfoResponse> done)
         {
         }
         
-        public virtual void WipeoutLevelTeam(global::SocketSerializer.IRpcController controller, global::protocol.C2SWipeoutLevelTeamRequest request, global::System.Action<global::protocol.C2SWipeoutLevelTeamResponse> done)
+        public virtual void WipeoutLevelTeam(global::protocol.IRpcController controller, global::protocol.C2SWipeoutLevelTeamRequest request, global::System.Action<global::protocol.C2SWipeoutLevelTeamResponse> done)
         {
         }
         
-        public virtual void LevelTeamFriendList(global::SocketSerializer.IRpcController controller, global::protocol.C2SLevelTeamFriendListRequest request, global::System.Action<global::protocol.C2SLevelTeamFriendListResponse> done)
+        public virtual void LevelTeamFriendList(global::protocol.IRpcController controller, global::protocol.C2SLevelTeamFriendListRequest request, global::System.Action<global::protocol.C2SLevelTeamFriendListResponse> done)
         {
         }
         
-        public virtual void SectionReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SSectionRewardRequest request, global::System.Action<global::protocol.C2SSectionRewardResponse> done)
+        public virtual void SectionReward(global::protocol.IRpcController controller, global::protocol.C2SSectionRewardRequest request, global::System.Action<global::protocol.C2SSectionRewardResponse> done)
         {
         }
         
-        public virtual void BuyTimes(global::SocketSerializer.IRpcController controller, global::protocol.C2SLevelTeamBuyTimesRequest request, global::System.Action<global::protocol.C2SLevelTeamBuyTimesResponse> done)
+        public virtual void BuyTimes(global::protocol.IRpcController controller, global::protocol.C2SLevelTeamBuyTimesRequest request, global::System.Action<global::protocol.C2SLevelTeamBuyTimesResponse> done)
         {
         }
         
-        public virtual void DynamicGetScoreNtf(global::SocketSerializer.IRpcController controller, global::protocol.C2SGetDynamicScoreResponse request, global::System.Action<global::protocol.Void> done)
+        public virtual void DynamicGetScoreNtf(global::protocol.IRpcController controller, global::protocol.C2SGetDynamicScoreResponse request, global::System.Action<global::protocol.Void> done)
         {
         }
         
-        public virtual void NightmareTeamInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SNightmareTeamInfoRequest request, global::System.Action<global::protocol.C2SNightmareTeamInfoResponse> done)
+        public virtual void NightmareTeamInfo(global::protocol.IRpcController controller, global::protocol.C2SNightmareTeamInfoRequest request, global::System.Action<global::protocol.C2SNightmareTeamInfoResponse> done)
         {
         }
         
-        public virtual void WipeoutNightmareTeam(global::SocketSerializer.IRpcController controller, global::protocol.C2SWipeoutNightmareTeamRequest request, global::System.Action<global::protocol.C2SWipeoutNightmareTeamResponse> done)
+        public virtual void WipeoutNightmareTeam(global::protocol.IRpcController controller, global::protocol.C2SWipeoutNightmareTeamRequest request, global::System.Action<global::protocol.C2SWipeoutNightmareTeamResponse> done)
         {
         }
         
-        public virtual void ResetNightmare(global::SocketSerializer.IRpcController controller, global::protocol.C2SResetNightmareRequest request, global::System.Action<global::protocol.C2SResetNightmareResponse> done)
+        public virtual void ResetNightmare(global::protocol.IRpcController controller, global::protocol.C2SResetNightmareRequest request, global::System.Action<global::protocol.C2SResetNightmareResponse> done)
         {
         }
         
-        public virtual void NightmareThreeStarReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SNightmareThreeStarRewardRequest request, global::System.Action<global::protocol.C2SNightmareThreeStarRewardResponse> done)
+        public virtual void NightmareThreeStarReward(global::protocol.IRpcController controller, global::protocol.C2SNightmareThreeStarRewardRequest request, global::System.Action<global::protocol.C2SNightmareThreeStarRewardResponse> done)
         {
         }
         
-        public virtual void MythicInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SMythicInfoRequest request, global::System.Action<global::protocol.C2SMythicInfoResponse> done)
+        public virtual void MythicInfo(global::protocol.IRpcController controller, global::protocol.C2SMythicInfoRequest request, global::System.Action<global::protocol.C2SMythicInfoResponse> done)
         {
         }
         
-        public virtual void MythicWords(global::SocketSerializer.IRpcController controller, global::protocol.C2SMythicWordRequest request, global::System.Action<global::protocol.C2SMythicWordResponse> done)
+        public virtual void MythicWords(global::protocol.IRpcController controller, global::protocol.C2SMythicWordRequest request, global::System.Action<global::protocol.C2SMythicWordResponse> done)
         {
         }
         
-        public virtual void MythicWordsNtf(global::SocketSerializer.IRpcController controller, global::protocol.S2CMythicWordNtf request, global::System.Action<global::protocol.Void> done)
+        public virtual void MythicWordsNtf(global::protocol.IRpcController controller, global::protocol.S2CMythicWordNtf request, global::System.Action<global::protocol.Void> done)
         {
         }
         
-        public virtual void MythicChangeCopy(global::SocketSerializer.IRpcController controller, global::protocol.C2SMythicChangeCopyRequest request, global::System.Action<global::protocol.C2SMythicChangeCopyResponse> done)
+        public virtual void MythicChangeCopy(global::protocol.IRpcController controller, global::protocol.C2SMythicChangeCopyRequest request, global::System.Action<global::protocol.C2SMythicChangeCopyResponse> done)
         {
         }
         
-        public virtual void MythicDrawReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SMythicDrawRewardRequest request, global::System.Action<global::protocol.C2SMythicDrawRewardResponse> done)
+        public virtual void MythicDrawReward(global::protocol.IRpcController controller, global::protocol.C2SMythicDrawRewardRequest request, global::System.Action<global::protocol.C2SMythicDrawRewardResponse> done)
         {
         }
         
-        public virtual void EliteTeamInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SEliteTeamInfoRequest request, global::System.Action<global::protocol.C2SEliteTeamInfoResponse> done)
+        public virtual void EliteTeamInfo(global::protocol.IRpcController controller, global::protocol.C2SEliteTeamInfoRequest request, global::System.Action<global::protocol.C2SEliteTeamInfoResponse> done)
         {
         }
         
-        public virtual void WipeoutEliteTeam(global::SocketSerializer.IRpcController controller, global::protocol.C2SWipeoutEliteTeamRequest request, global::System.Action<global::protocol.C2SWipeoutEliteTeamResponse> done)
+        public virtual void WipeoutEliteTeam(global::protocol.IRpcController controller, global::protocol.C2SWipeoutEliteTeamRequest request, global::System.Action<global::protocol.C2SWipeoutEliteTeamResponse> done)
         {
         }
         
-        public virtual void ResetElite(global::SocketSerializer.IRpcController controller, global::protocol.C2SResetEliteTeamRequest request, global::System.Action<global::protocol.C2SResetEliteTeamResponse> done)
+        public virtual void ResetElite(global::protocol.IRpcController controller, global::protocol.C2SResetEliteTeamRequest request, global::System.Action<global::protocol.C2SResetEliteTeamResponse> done)
         {
         }
         
-        public virtual void EliteThreeStarReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SEliteThreeStarRewardRequest request, global::System.Action<global::protocol.C2SEliteThreeStarRewardResponse> done)
+        public virtual void EliteThreeStarReward(global::protocol.IRpcController controller, global::protocol.C2SEliteThreeStarRewardRequest request, global::System.Action<global::protocol.C2SEliteThreeStarRewardResponse> done)
         {
         }
         
-        public virtual void SectionInheritFinish(global::SocketSerializer.IRpcController controller, global::protocol.C2SSectionInheritFinishRequest request, global::System.Action<global::protocol.Void> done)
+        public virtual void SectionInheritFinish(global::protocol.IRpcController controller, global::protocol.C2SSectionInheritFinishRequest request, global::System.Action<global::protocol.Void> done)
         {
         }
         
-        public virtual void Moba3v3Info(global::SocketSerializer.IRpcController controller, global::protocol.C2SMoba3v3AllInfoRequest request, global::System.Action<global::protocol.C2SMoba3v3AllInfoResponse> done)
+        public virtual void Moba3v3Info(global::protocol.IRpcController controller, global::protocol.C2SMoba3v3AllInfoRequest request, global::System.Action<global::protocol.C2SMoba3v3AllInfoResponse> done)
         {
         }
         
-        public virtual void Moba3v3BuyTime(global::SocketSerializer.IRpcController controller, global::protocol.C2SMoba3v3BuyTimeRequest request, global::System.Action<global::protocol.C2SMoba3v3BuyTimeResponse> done)
+        public virtual void Moba3v3BuyTime(global::protocol.IRpcController controller, global::protocol.C2SMoba3v3BuyTimeRequest request, global::System.Action<global::protocol.C2SMoba3v3BuyTimeResponse> done)
         {
         }
         
-        public virtual void MythicNoteOff(global::SocketSerializer.IRpcController controller, global::protocol.C2SMythicTeamNoteOffRequest request, global::System.Action<global::protocol.S2CMythicTeamNoteOffResponse> done)
+        public virtual void MythicNoteOff(global::protocol.IRpcController controller, global::protocol.C2SMythicTeamNoteOffRequest request, global::System.Action<global::protocol.S2CMythicTeamNoteOffResponse> done)
         {
         }
         
-        public virtual void TopSportsInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2STopSportsAllInfoRequest request, global::System.Action<global::protocol.C2STopSportsAllInfoResponse> done)
+        public virtual void TopSportsInfo(global::protocol.IRpcController controller, global::protocol.C2STopSportsAllInfoRequest request, global::System.Action<global::protocol.C2STopSportsAllInfoResponse> done)
         {
         }
         
-        public virtual void TopSportsRankRewards(global::SocketSerializer.IRpcController controller, global::protocol.C2STopSportsRankRewardsRequest request, global::System.Action<global::protocol.C2STopSportsRankRewardsResponse> done)
+        public virtual void TopSportsRankRewards(global::protocol.IRpcController controller, global::protocol.C2STopSportsRankRewardsRequest request, global::System.Action<global::protocol.C2STopSportsRankRewardsResponse> done)
         {
         }
         
-        public virtual void TeamCopyCountNtf(global::SocketSerializer.IRpcController controller, global::protocol.S2CTeamCopyCountNtf request, global::System.Action<global::protocol.Void> done)
+        public virtual void TeamCopyCountNtf(global::protocol.IRpcController controller, global::protocol.S2CTeamCopyCountNtf request, global::System.Action<global::protocol.Void> done)
         {
         }
         
-        public virtual void DrawSectionReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SDrawSectionRewardRequest request, global::System.Action<global::protocol.C2SDrawSectionRewardResponse> done)
+        public virtual void DrawSectionReward(global::protocol.IRpcController controller, global::protocol.C2SDrawSectionRewardRequest request, global::System.Action<global::protocol.C2SDrawSectionRewardResponse> done)
         {
         }
         
-        public virtual void LogPlayBattleRecord(global::SocketSerializer.IRpcController controller, global::protocol.C2SLogPlayBattleRecordRequest request, global::System.Action<global::protocol.C2SLogPlayBattleRecordResponse> done)
+        public virtual void LogPlayBattleRecord(global::protocol.IRpcController controller, global::protocol.C2SLogPlayBattleRecordRequest request, global::System.Action<global::protocol.C2SLogPlayBattleRecordResponse> done)
         {
         }
         
-        public virtual void SubmitClientLog(global::SocketSerializer.IRpcController controller, global::protocol.C2SSubmitClientLogRequest request, global::System.Action<global::protocol.Void> done)
+        public virtual void SubmitClientLog(global::protocol.IRpcController controller, global::protocol.C2SSubmitClientLogRequest request, global::System.Action<global::protocol.Void> done)
         {
         }
         
-        public virtual void NewMythicInfo(global::SocketSerializer.IRpcController controller, global::protocol.C2SNewMythicInfoRequest request, global::System.Action<global::protocol.C2SNewMythicInfoResponse> done)
+        public virtual void NewMythicInfo(global::protocol.IRpcController controller, global::protocol.C2SNewMythicInfoRequest request, global::System.Action<global::protocol.C2SNewMythicInfoResponse> done)
         {
         }
         
-        public virtual void NewMythicWords(global::SocketSerializer.IRpcController controller, global::protocol.C2SNewMythicWordRequest request, global::System.Action<global::protocol.C2SNewMythicWordResponse> done)
+        public virtual void NewMythicWords(global::protocol.IRpcController controller, global::protocol.C2SNewMythicWordRequest request, global::System.Action<global::protocol.C2SNewMythicWordResponse> done)
         {
         }
         
-        public virtual void NewMythicDrawReward(global::SocketSerializer.IRpcController controller, global::protocol.C2SNewMythicDrawRewardRequest request, global::System.Action<global::protocol.C2SNewMythicDrawRewardResponse> done)
+        public virtual void NewMythicDrawReward(global::protocol.IRpcController controller, global::protocol.C2SNewMythicDrawRewardRequest request, global::System.Action<global::protocol.C2SNewMythicDrawRewardResponse> done)
         {
         }
         
-        public virtual void FrameLog(global::SocketSerializer.IRpcController controller, global::protocol.C2SFrameLogRequest request, global::System.Action<global::protocol.C2SFrameLogResponse> done)
+        public virtual void FrameLog(global::protocol.IRpcController controller, global::protocol.C2SFrameLogRequest request, global::System.Action<global::protocol.C2SFrameLogResponse> done)
         {
         }
         

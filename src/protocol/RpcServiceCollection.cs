@@ -1,5 +1,4 @@
 using System;
-using Framework;
 using ProtoBuf;
 
 namespace protocol

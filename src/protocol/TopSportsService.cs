@@ -22,11 +22,11 @@ namespace protocol
 		/// The default handlers do nothing and never invoke done. Only the methods a subclass
 		/// overrides produce a reply.
 		/// </summary>
-		public virtual void TopSportsFinalPlayerList(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalPlayersRequest request, global::System.Action<global::protocol.C2STopSportsFinalPlayersResponse> done)
+		public virtual void TopSportsFinalPlayerList(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalPlayersRequest request, global::System.Action<global::protocol.C2STopSportsFinalPlayersResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalInvite(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalInviteRequest request, global::System.Action<global::protocol.C2STopSportsFinalInviteResponse> done)
+		public virtual void TopSportsFinalInvite(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalInviteRequest request, global::System.Action<global::protocol.C2STopSportsFinalInviteResponse> done)
 		{
 		}
 		
@@ -34,47 +34,47 @@ namespace protocol
 		/// Notifications (indices 2, 5, 7 and 11) take a server-to-client message as their request
 		/// and answer with Void.
 		/// </summary>
-		public virtual void TopSportsFinalInviteNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalInviteNtf request, global::System.Action<global::protocol.Void> done)
+		public virtual void TopSportsFinalInviteNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalInviteNtf request, global::System.Action<global::protocol.Void> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalEnter(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalEnterRequest request, global::System.Action<global::protocol.C2STopSportsFinalEnterResponse> done)
+		public virtual void TopSportsFinalEnter(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalEnterRequest request, global::System.Action<global::protocol.C2STopSportsFinalEnterResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalLeave(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalLeaveRequest request, global::System.Action<global::protocol.C2STopSportsFinalLeaveResponse> done)
+		public virtual void TopSportsFinalLeave(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalLeaveRequest request, global::System.Action<global::protocol.C2STopSportsFinalLeaveResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsInfoNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalInfoNtf request, global::System.Action<global::protocol.Void> done)
+		public virtual void TopSportsInfoNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalInfoNtf request, global::System.Action<global::protocol.Void> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalKick(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalKickRequest request, global::System.Action<global::protocol.C2STopSportsFinalKickResponse> done)
+		public virtual void TopSportsFinalKick(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalKickRequest request, global::System.Action<global::protocol.C2STopSportsFinalKickResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalKickNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalKickNtf request, global::System.Action<global::protocol.Void> done)
+		public virtual void TopSportsFinalKickNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalKickNtf request, global::System.Action<global::protocol.Void> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalReady(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalReadyRequest request, global::System.Action<global::protocol.C2STopSportsFinalReadyResponse> done)
+		public virtual void TopSportsFinalReady(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalReadyRequest request, global::System.Action<global::protocol.C2STopSportsFinalReadyResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsExchangeCamp(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsExchangeCampReqeust request, global::System.Action<global::protocol.C2STopSportsExchangeCampResponse> done)
+		public virtual void TopSportsExchangeCamp(global::protocol.IRpcController controller, global::protocol.C2STopSportsExchangeCampReqeust request, global::System.Action<global::protocol.C2STopSportsExchangeCampResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalStart(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalStartRequest request, global::System.Action<global::protocol.C2STopSportsFinalStartResponse> done)
+		public virtual void TopSportsFinalStart(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalStartRequest request, global::System.Action<global::protocol.C2STopSportsFinalStartResponse> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalStartNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalStartNtf request, global::System.Action<global::protocol.Void> done)
+		public virtual void TopSportsFinalStartNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalStartNtf request, global::System.Action<global::protocol.Void> done)
 		{
 		}
 		
-		public virtual void TopSportsFinalModifyScore(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalModifyScoreRequest request, global::System.Action<global::protocol.C2STopSportsFinalModifyScoreResponse> done)
+		public virtual void TopSportsFinalModifyScore(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalModifyScoreRequest request, global::System.Action<global::protocol.C2STopSportsFinalModifyScoreResponse> done)
 		{
 		}
 		
@@ -86,7 +86,7 @@ namespace protocol
 		/// InvalidCastException if request is not the type listed for that index.
 		/// SpecializeCallback turns the untyped done into the handler's typed callback.
 		/// </summary>
-		public override void CallMethod(uint method_index, global::Google.ProtocolBuffers.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done)
+		public override void CallMethod(uint method_index, global::protocol.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done)
 		{
 			switch (method_index)
 			{
@@ -247,7 +247,7 @@ namespace protocol
 		
 		public IRpcChannel Channel { get { return channel; } }
 		
-		public override void TopSportsFinalPlayerList(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalPlayersRequest request, global::System.Action<global::protocol.C2STopSportsFinalPlayersResponse> done)
+		public override void TopSportsFinalPlayerList(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalPlayersRequest request, global::System.Action<global::protocol.C2STopSportsFinalPlayersResponse> done)
 		{
 			uint _method_index = 0;
 			// A new response instance is created per call and given both to the channel and to the
@@ -256,14 +256,14 @@ namespace protocol
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalPlayersResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalInvite(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalInviteRequest request, global::System.Action<global::protocol.C2STopSportsFinalInviteResponse> done)
+		public override void TopSportsFinalInvite(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalInviteRequest request, global::System.Action<global::protocol.C2STopSportsFinalInviteResponse> done)
 		{
 			uint _method_index = 1;
 			var _response = new global::protocol.C2STopSportsFinalInviteResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalInviteResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalInviteNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalInviteNtf request, global::System.Action<global::protocol.Void> done)
+		public override void TopSportsFinalInviteNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalInviteNtf request, global::System.Action<global::protocol.Void> done)
 		{
 			// This notification slot sends with a Void response, like indices 5, 7 and 11.
 			uint _method_index = 2;
@@ -271,49 +271,49 @@ namespace protocol
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.Void>(done, _response));
 		}
 		
-		public override void TopSportsFinalEnter(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalEnterRequest request, global::System.Action<global::protocol.C2STopSportsFinalEnterResponse> done)
+		public override void TopSportsFinalEnter(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalEnterRequest request, global::System.Action<global::protocol.C2STopSportsFinalEnterResponse> done)
 		{
 			uint _method_index = 3;
 			var _response = new global::protocol.C2STopSportsFinalEnterResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalEnterResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalLeave(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalLeaveRequest request, global::System.Action<global::protocol.C2STopSportsFinalLeaveResponse> done)
+		public override void TopSportsFinalLeave(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalLeaveRequest request, global::System.Action<global::protocol.C2STopSportsFinalLeaveResponse> done)
 		{
 			uint _method_index = 4;
 			var _response = new global::protocol.C2STopSportsFinalLeaveResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalLeaveResponse>(done, _response));
 		}
 		
-		public override void TopSportsInfoNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalInfoNtf request, global::System.Action<global::protocol.Void> done)
+		public override void TopSportsInfoNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalInfoNtf request, global::System.Action<global::protocol.Void> done)
 		{
 			uint _method_index = 5;
 			var _response = new global::protocol.Void();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.Void>(done, _response));
 		}
 		
-		public override void TopSportsFinalKick(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalKickRequest request, global::System.Action<global::protocol.C2STopSportsFinalKickResponse> done)
+		public override void TopSportsFinalKick(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalKickRequest request, global::System.Action<global::protocol.C2STopSportsFinalKickResponse> done)
 		{
 			uint _method_index = 6;
 			var _response = new global::protocol.C2STopSportsFinalKickResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalKickResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalKickNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalKickNtf request, global::System.Action<global::protocol.Void> done)
+		public override void TopSportsFinalKickNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalKickNtf request, global::System.Action<global::protocol.Void> done)
 		{
 			uint _method_index = 7;
 			var _response = new global::protocol.Void();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.Void>(done, _response));
 		}
 		
-		public override void TopSportsFinalReady(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalReadyRequest request, global::System.Action<global::protocol.C2STopSportsFinalReadyResponse> done)
+		public override void TopSportsFinalReady(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalReadyRequest request, global::System.Action<global::protocol.C2STopSportsFinalReadyResponse> done)
 		{
 			uint _method_index = 8;
 			var _response = new global::protocol.C2STopSportsFinalReadyResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalReadyResponse>(done, _response));
 		}
 		
-		public override void TopSportsExchangeCamp(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsExchangeCampReqeust request, global::System.Action<global::protocol.C2STopSportsExchangeCampResponse> done)
+		public override void TopSportsExchangeCamp(global::protocol.IRpcController controller, global::protocol.C2STopSportsExchangeCampReqeust request, global::System.Action<global::protocol.C2STopSportsExchangeCampResponse> done)
 		{
 			// This method uses the request type name exactly as the message class is named.
 			uint _method_index = 9;
@@ -321,21 +321,21 @@ namespace protocol
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsExchangeCampResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalStart(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalStartRequest request, global::System.Action<global::protocol.C2STopSportsFinalStartResponse> done)
+		public override void TopSportsFinalStart(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalStartRequest request, global::System.Action<global::protocol.C2STopSportsFinalStartResponse> done)
 		{
 			uint _method_index = 10;
 			var _response = new global::protocol.C2STopSportsFinalStartResponse();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsFinalStartResponse>(done, _response));
 		}
 		
-		public override void TopSportsFinalStartNtf(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.S2CTopSportsFinalStartNtf request, global::System.Action<global::protocol.Void> done)
+		public override void TopSportsFinalStartNtf(global::protocol.IRpcController controller, global::protocol.S2CTopSportsFinalStartNtf request, global::System.Action<global::protocol.Void> done)
 		{
 			uint _method_index = 11;
 			var _response = new global::protocol.Void();
 			channel.CallMethod(service_index, _method_index, controller, request, _response, RpcUtil.GeneralizeCallback<global::protocol.Void>(done, _response));
 		}
 		
-		public override void TopSportsFinalModifyScore(global::Google.ProtocolBuffers.IRpcController controller, global::protocol.C2STopSportsFinalModifyScoreRequest request, global::System.Action<global::protocol.C2STopSportsFinalModifyScoreResponse> done)
+		public override void TopSportsFinalModifyScore(global::protocol.IRpcController controller, global::protocol.C2STopSportsFinalModifyScoreRequest request, global::System.Action<global::protocol.C2STopSportsFinalModifyScoreResponse> done)
 		{
 			uint _method_index = 12;
 			var _response = new global::protocol.C2STopSportsFinalModifyScoreResponse();

@@ -6,7 +6,7 @@ namespace protocol
     /// Server-side contract for the buddy task calls. The five virtual methods are empty, so a
     /// subclass must override the ones it serves, or a dispatched call never invokes its callback.
     /// </summary>
-    public class C2SBuddyTaskService : global::ProtoBuf.IService
+    public class C2SBuddyTaskService : global::protocol.IService
     {
         public C2SBuddyTaskService()
         {
@@ -15,23 +15,23 @@ namespace protocol
             this.service_index = (uint)28;
         }
 
-        public virtual void GetBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
+        public virtual void GetBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
         {
         }
 
-        public virtual void PickBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SPickBuddyTaskRequest request, global::System.Action<global::protocol.C2SPickBuddyTaskResponse> done)
+        public virtual void PickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SPickBuddyTaskRequest request, global::System.Action<global::protocol.C2SPickBuddyTaskResponse> done)
         {
         }
 
-        public virtual void RefreshBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SRefreshBuddyTaskRequest request, global::System.Action<global::protocol.C2SRefreshBuddyTaskResponse> done)
+        public virtual void RefreshBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SRefreshBuddyTaskRequest request, global::System.Action<global::protocol.C2SRefreshBuddyTaskResponse> done)
         {
         }
 
-        public virtual void DrawBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SDrawBuddyTaskRewardRequest request, global::System.Action<global::protocol.C2SDrawBuddyTaskRewardResponse> done)
+        public virtual void DrawBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SDrawBuddyTaskRewardRequest request, global::System.Action<global::protocol.C2SDrawBuddyTaskRewardResponse> done)
         {
         }
 
-        public virtual void QuickBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SQuickBuddyTaskRequest request, global::System.Action<global::protocol.C2SQuickBuddyTaskResponse> done)
+        public virtual void QuickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SQuickBuddyTaskRequest request, global::System.Action<global::protocol.C2SQuickBuddyTaskResponse> done)
         {
         }
 
@@ -40,7 +40,7 @@ namespace protocol
         /// GetRequestPrototype, GetResponsePrototype and the stub methods; renumbering one without
         /// the others sends a request to the wrong handler.
         /// </summary>
-        public override void CallMethod(uint method_index, global::ProtoBuf.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done)
+        public override void CallMethod(uint method_index, global::protocol.IRpcController controller, global::ProtoBuf.IExtensible request, global::System.Action<global::ProtoBuf.IExtensible> done)
         {
             switch (method_index)
             {
@@ -49,27 +49,27 @@ namespace protocol
                     // The cast throws InvalidCastException if the request was built for a
                     // different index, so the caller must have decoded it with the prototype for
                     // this same index.
-                    this.GetBuddyTask(controller, (global::protocol.C2SBuddyTaskRequest)request, global::ProtoBuf.RpcUtil.SpecializeCallback<global::protocol.C2SBuddyTaskResponse>(done));
+                    this.GetBuddyTask(controller, (global::protocol.C2SBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SBuddyTaskResponse>(done));
                     break;
                 }
                 case (uint)1:
                 {
-                    this.PickBuddyTask(controller, (global::protocol.C2SPickBuddyTaskRequest)request, global::ProtoBuf.RpcUtil.SpecializeCallback<global::protocol.C2SPickBuddyTaskResponse>(done));
+                    this.PickBuddyTask(controller, (global::protocol.C2SPickBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SPickBuddyTaskResponse>(done));
                     break;
                 }
                 case (uint)2:
                 {
-                    this.RefreshBuddyTask(controller, (global::protocol.C2SRefreshBuddyTaskRequest)request, global::ProtoBuf.RpcUtil.SpecializeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done));
+                    this.RefreshBuddyTask(controller, (global::protocol.C2SRefreshBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done));
                     break;
                 }
                 case (uint)3:
                 {
-                    this.DrawBuddyTask(controller, (global::protocol.C2SDrawBuddyTaskRewardRequest)request, global::ProtoBuf.RpcUtil.SpecializeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done));
+                    this.DrawBuddyTask(controller, (global::protocol.C2SDrawBuddyTaskRewardRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done));
                     break;
                 }
                 case (uint)4:
                 {
-                    this.QuickBuddyTask(controller, (global::protocol.C2SQuickBuddyTaskRequest)request, global::ProtoBuf.RpcUtil.SpecializeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done));
+                    this.QuickBuddyTask(controller, (global::protocol.C2SQuickBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done));
                     break;
                 }
                 default:
@@ -128,7 +128,7 @@ namespace protocol
         /// <summary>
         /// Returns a stub whose calls go out over the given channel instead of running locally.
         /// </summary>
-        public static global::protocol.C2SBuddyTaskService_Stub CreateStub(global::ProtoBuf.IRpcChannel channel)
+        public static global::protocol.C2SBuddyTaskService_Stub CreateStub(global::protocol.IRpcChannel channel)
         {
             return new global::protocol.C2SBuddyTaskService_Stub(channel);
         }
@@ -142,16 +142,16 @@ namespace protocol
     public class C2SBuddyTaskService_Stub : global::protocol.C2SBuddyTaskService
     {
 
-        private readonly global::ProtoBuf.IRpcChannel channel;
+        private readonly global::protocol.IRpcChannel channel;
 
-        public C2SBuddyTaskService_Stub(ProtoBuf.IRpcChannel channel)
+        public C2SBuddyTaskService_Stub(protocol.IRpcChannel channel)
         {
             // The channel is stored as given, without a null check; a null channel only fails
             // later, at the first call.
             this.channel = channel;
         }
 
-        public global::ProtoBuf.IRpcChannel Channel
+        public global::protocol.IRpcChannel Channel
         {
             get
             {
@@ -159,7 +159,7 @@ namespace protocol
             }
         }
         
-        public override void GetBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
+        public override void GetBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
         {
             uint method_index = (uint)0;
             // A new response object is made for each call, so concurrent calls never share one.
@@ -167,37 +167,37 @@ namespace protocol
             // GeneralizeCallback pairs done with this response, so the channel fills the object
             // and done receives that same typed instance. The service_index set in the base
             // constructor picks the service on the far end.
-            this.channel.CallMethod<global::protocol.C2SBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::ProtoBuf.RpcUtil.GeneralizeCallback<global::protocol.C2SBuddyTaskResponse>(done, response));
+            this.channel.CallMethod<global::protocol.C2SBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SBuddyTaskResponse>(done, response));
         }
         
-        public override void PickBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SPickBuddyTaskRequest request, global::System.Action<global::protocol.C2SPickBuddyTaskResponse> done)
+        public override void PickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SPickBuddyTaskRequest request, global::System.Action<global::protocol.C2SPickBuddyTaskResponse> done)
         {
             uint method_index = (uint)1;
             global::protocol.C2SPickBuddyTaskResponse response = new global::protocol.C2SPickBuddyTaskResponse();
-            this.channel.CallMethod<global::protocol.C2SPickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::ProtoBuf.RpcUtil.GeneralizeCallback<global::protocol.C2SPickBuddyTaskResponse>(done, response));
+            this.channel.CallMethod<global::protocol.C2SPickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SPickBuddyTaskResponse>(done, response));
         }
         
-        public override void RefreshBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SRefreshBuddyTaskRequest request, global::System.Action<global::protocol.C2SRefreshBuddyTaskResponse> done)
+        public override void RefreshBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SRefreshBuddyTaskRequest request, global::System.Action<global::protocol.C2SRefreshBuddyTaskResponse> done)
         {
             uint method_index = (uint)2;
             global::protocol.C2SRefreshBuddyTaskResponse response = new global::protocol.C2SRefreshBuddyTaskResponse();
-            this.channel.CallMethod<global::protocol.C2SRefreshBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::ProtoBuf.RpcUtil.GeneralizeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done, response));
+            this.channel.CallMethod<global::protocol.C2SRefreshBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done, response));
         }
         
-        public override void DrawBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SDrawBuddyTaskRewardRequest request, global::System.Action<global::protocol.C2SDrawBuddyTaskRewardResponse> done)
+        public override void DrawBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SDrawBuddyTaskRewardRequest request, global::System.Action<global::protocol.C2SDrawBuddyTaskRewardResponse> done)
         {
             // Index 3 is the reward draw; the method is named DrawBuddyTask but its request and
             // response types are the DrawBuddyTaskReward ones.
             uint method_index = (uint)3;
             global::protocol.C2SDrawBuddyTaskRewardResponse response = new global::protocol.C2SDrawBuddyTaskRewardResponse();
-            this.channel.CallMethod<global::protocol.C2SDrawBuddyTaskRewardRequest>(this.service_index, method_index, controller, request, response, global::ProtoBuf.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done, response));
+            this.channel.CallMethod<global::protocol.C2SDrawBuddyTaskRewardRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done, response));
         }
         
-        public override void QuickBuddyTask(global::ProtoBuf.IRpcController controller, global::protocol.C2SQuickBuddyTaskRequest request, global::System.Action<global::protocol.C2SQuickBuddyTaskResponse> done)
+        public override void QuickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SQuickBuddyTaskRequest request, global::System.Action<global::protocol.C2SQuickBuddyTaskResponse> done)
         {
             uint method_index = (uint)4;
             global::protocol.C2SQuickBuddyTaskResponse response = new global::protocol.C2SQuickBuddyTaskResponse();
-            this.channel.CallMethod<global::protocol.C2SQuickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::ProtoBuf.RpcUtil.GeneralizeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done, response));
+            this.channel.CallMethod<global::protocol.C2SQuickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done, response));
         }
     }
     
