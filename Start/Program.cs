@@ -18,6 +18,9 @@ static class Program
                 case "area": app.area = value; break;
                 case "async": app.asyncLoad = bool.Parse(value); break;
                 case "save": app.saveTo = value; break;
+                case "host": app.host = value; break;
+                case "port": app.port = int.Parse(value); break;
+                case "server": app.serverId = int.Parse(value); break;
                 case "frames": frames = int.Parse(value); break;
                 default: Console.Error.WriteLine("unknown setting: " + arg); return 2;
             }

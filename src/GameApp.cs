@@ -16,11 +16,16 @@ public class GameApp
     public bool asyncLoad = false;
     /// <summary>When set, the tables are loaded from a copy of the data folder made here, saved back and reloaded.</summary>
     public string saveTo = null;
+    /// <summary>The gate server; port 0 starts no network.</summary>
+    public string host = "127.0.0.1";
+    public int port = 0;
+    public int serverId = 1;
 
     public bool Running { get; private set; }
     public bool Failed { get; private set; }
 
     bool tablesLoaded = false;
+    GateConnection gate;
 
     public bool Start()
     {
@@ -61,11 +66,22 @@ public class GameApp
             asyncLoad = false;
             OnTablesLoaded();
         }
+        if (gate != null)
+        {
+            RpcNet.Instance.Update();
+            if (gate.IsConnectTown())
+                Running = false;
+        }
     }
 
     public void Stop()
     {
         Running = false;
+        if (gate != null)
+        {
+            RpcNet.Instance.Close(ServerType.GateServer);
+            RpcNet.Instance.ReleaseInstance();
+        }
         tablemgr.empty();
     }
 
@@ -83,6 +99,15 @@ public class GameApp
                 return Fail("tables: reload of the saved tables failed");
             Console.Write("tables (reloaded) ");
             PrintTables();
+        }
+
+        GameData.ManagerLayer.Instance = new GameData.ManagerLayer(new GameData.FileDataLoader(dataPath), new LocalUtils());
+
+        if (port > 0)
+        {
+            gate = GateConnection.Start(host, port, serverId);
+            gate.OnClose = type => Fail("gate: closed " + type);
+            return true;
         }
         Running = false;
         return true;

@@ -606,7 +606,9 @@ public class TcpProtocol : net.Connection
     {
         try
         {
-            if (m_mySocket != null)
+            // A receive still pending on a socket that a reconnect closed ends here, so it can't
+            // report a close on the new socket.
+            if (m_mySocket != null && result.AsyncState == m_mySocket)
             {
                 int nSize = 0;
                 nSize = m_mySocket.EndReceive(result);
@@ -637,7 +639,7 @@ public class TcpProtocol : net.Connection
                         // A local close during processing must not re-arm the receive on a closed
                         // socket.
                         if (state == NetState.NotConnected) return;
-                        m_mySocket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, null);
+                        m_mySocket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, m_mySocket);
                     }
                 }
             }
@@ -864,7 +866,7 @@ public class TcpProtocol : net.Connection
             {
                 // The receive buffer is cleared before the first receive of a connection.
                 Array.Clear(m_tempReseive, 0, m_tempReseive.Length);
-                m_mySocket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, null);
+                m_mySocket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, m_mySocket);
             }
             catch (SocketException se)
             {
