@@ -3,6 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Crypto.Parameters;
 
 public class EncryptUtil
 {
@@ -121,6 +125,8 @@ public class EncryptUtil
         int blockSize = 256)
     {
         byte[] bData = Encoding.UTF8.GetBytes(data);
+        if (blockSize != 128 && mode == CipherMode.ECB)
+            return Rijndael(true, key, bData, padding, blockSize);
 
         //AES加密
         RijndaelManaged chipher = new RijndaelManaged();
@@ -147,6 +153,8 @@ public class EncryptUtil
     public static string Decrypt_AES(string key, byte[] data, CipherMode mode = CipherMode.ECB, PaddingMode padding = PaddingMode.PKCS7,
         int blockSize = 256)
     {
+        if (blockSize != 128 && mode == CipherMode.ECB)
+            return Encoding.UTF8.GetString(Rijndael(false, key, data, padding, blockSize));
         //AES解密
         RijndaelManaged chipher = new RijndaelManaged();
         chipher.Key = Encoding.UTF8.GetBytes(key);
@@ -156,6 +164,17 @@ public class EncryptUtil
         // Needs the same key, mode, padding and block size as encryption. A mismatch usually
         // throws during unpadding or gives garbled text.
         return Encoding.UTF8.GetString(chipher.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+    }
+
+    /// RijndaelManaged takes only a 128-bit block on this runtime; other block sizes (ECB) run on
+    /// BouncyCastle's RijndaelEngine, with the same key and padding rules.
+    private static byte[] Rijndael(bool encrypt, string key, byte[] data, PaddingMode padding, int blockSize)
+    {
+        IBlockCipherPadding pad = padding == PaddingMode.PKCS7 ? new Pkcs7Padding() : padding == PaddingMode.Zeros ? new ZeroBytePadding()
+            : padding == PaddingMode.ANSIX923 ? new X923Padding() : padding == PaddingMode.ISO10126 ? new ISO10126d2Padding() : null;
+        BufferedBlockCipher cipher = pad == null ? new BufferedBlockCipher(new RijndaelEngine(blockSize)) : new PaddedBufferedBlockCipher(new RijndaelEngine(blockSize), pad);
+        cipher.Init(encrypt, new KeyParameter(Encoding.UTF8.GetBytes(key)));
+        return cipher.DoFinal(data);
     }
 
     public static string GetParamDict2String(Dictionary<string, string> paramDict)

@@ -1,5 +1,3 @@
-using LockStepLogic;
-
 public class LSDefineBridge
 {
     public static int LS_COORD_SCALE = 10000;

@@ -3,7 +3,7 @@
 /// </summary>
 /// 
 using GameData;
-using net.Controller;
+using DG;
 using ProtoBuf;
 using protocol;
 using System;

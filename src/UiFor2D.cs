@@ -59,9 +59,8 @@ public class XmlMgr
         settings.Indent = true;  //用来指定是否缩进的。当为真时,节点就可以按照相应的层次缩进
         settings.IndentChars = ("\t");  //"\t"-----代表缩进的格式
         settings.NewLineChars = "\r\n";
-        // The check is against a directory named like the file, so it is true for an ordinary file
-        // path. A path with no '/' gives LastIndexOf -1, and Substring then throws.
-        if (!Directory.Exists(path))
+        // The folder is the part before the last '/'; a path with none is written where it is.
+        if (path.LastIndexOf('/') > 0 && !Directory.Exists(path.Substring(0, path.LastIndexOf('/'))))
         {
             Directory.CreateDirectory(path.Substring(0, path.LastIndexOf('/')));
         }
@@ -322,12 +321,11 @@ public class XplResourselistOriginal
                 return;
             }
             int i = 0;
-            // The counter i also steps over non-element nodes such as comments or whitespace. When
-            // one of those sits before the target, the removed node can differ from the removed
-            // list entry, and `as` may yield null.
+            // The counter i counts element children only, as m_oBundles does; comments are skipped.
             for (int nodeIndex = 0; nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
             {
-                XmlElement element = elementNode.ChildNodes[nodeIndex] as XmlElement;
+                if (!(elementNode.ChildNodes[nodeIndex] is XmlElement element))
+                    continue;
                 if (i == index)
                 {
                     elementNode.RemoveChild(element);
@@ -552,7 +550,8 @@ public class XplResourselistOriginal
                 int i = 0;
                 for (int nodeIndex = 0; nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
                 {
-                    XmlElement element = elementNode.ChildNodes[nodeIndex] as XmlElement;
+                    if (!(elementNode.ChildNodes[nodeIndex] is XmlElement element))
+                        continue;
                     if (i == index)
                     {
                         elementNode.RemoveChild(element);

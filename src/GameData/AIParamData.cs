@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using libLockstep;
 using protocol;
 using Tableload;
 

@@ -1,4 +1,3 @@
-using __Translator__;
 using System.Collections.Generic;
 using System.IO;
 

@@ -1,6 +1,4 @@
 using System.IO;
-using libLockstep;
-using NodeMsgFlow;
 
 
 namespace GameData

@@ -1,7 +1,7 @@
 namespace GameData
 {
     using System.Collections.Generic;
-    using XplActTemplate;
+    using static GameData.XplActTemplate;
 
     public class AttackBoxData
     {

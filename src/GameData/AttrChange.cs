@@ -1,7 +1,5 @@
-using GameFramework.DependencyInject; 
 using GameData; 
 using protocol;
-using libLockstep;
 
 namespace GameData {
 /// <summary>

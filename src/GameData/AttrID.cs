@@ -538,6 +538,11 @@ namespace GameData
 		Attr_Buddy_Xuezi,
 		Attr_Final_DamageIgnor = 21000,
 		Attr_FiveShield_DamageReduce = 21001,
+		/// <summary>
+		/// Resonance attributes run from e_sealstrong up to but not including chartsecondclass.
+		/// </summary>
+		e_sealstrong = 22001,
+		chartsecondclass = 23001,
 		Attr_AddEquipGongji = 31001,
 		/// <summary>
 		/// Upper bound one above the highest code, 31001.

@@ -2,12 +2,8 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using Tableload;
-using Framework;
-using GameFramework.Mgr;
 using System.IO;
 using GameData;
-using GameFramework;
-using libLockstep;
 
 
 namespace GameData

@@ -73,10 +73,10 @@ namespace GameData
 
         public void Print()
         {
-            Debug.Log("------Audio Data-----id="+strAudioID);
+            LSLog.Log(LSLogTag.COMMON, "------Audio Data-----id="+strAudioID);
             foreach (KeyValuePair<string, AudioResInfo> kv in m_resInfoDict)
             {
-                Debug.Log("Region " + kv.Key + " AssetID" + kv.Value.strAssetID + " volume " +kv.Value.fVolume);
+                LSLog.Log(LSLogTag.COMMON, "Region " + kv.Key + " AssetID" + kv.Value.strAssetID + " volume " +kv.Value.fVolume);
             }
         }
 

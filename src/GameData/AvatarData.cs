@@ -5,8 +5,6 @@ namespace GameData
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.IO;
-    using Core;
-    using tabledata;
     using Tableload;
 
     /// <summary>

@@ -1,5 +1,3 @@
-using LSCommon;
-using Msg.ClientMessage;
 using System;
 using System.IO;
 namespace GameData

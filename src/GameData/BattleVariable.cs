@@ -3,8 +3,7 @@ namespace GameData
     using protocol;
     using System;
     using System.Collections.Generic;
-    using XplCommon;
-    using XplHomoSkillConfigTemplate;
+    using static GameData.XplCommon;
 
     /// <summary>
     /// Value type, so copies share the reference members such as the lists and the combo array. Use

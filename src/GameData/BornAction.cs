@@ -1,7 +1,7 @@
 namespace GameData
 {
 	/// <summary>
-	/// Count is 14, one past the last real action.
+	/// Count is 15, one past the last real action.
 	/// </summary>
 	public enum BornAction
 	{
@@ -19,6 +19,7 @@ namespace GameData
 		Vehicle,
 		JumpDown,
 		WalkOutside,
+		Drop,
 		Count
 	}
 }

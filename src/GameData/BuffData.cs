@@ -2,7 +2,6 @@ using ProtoBuf;
 
 namespace GameData
 {
-    using Core;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using System;
+using GFramework;
 
 namespace GameData
 {
@@ -138,7 +139,7 @@ namespace GameData
 
 		public virtual void Overwrite(CCRandom other)
 		{
-			if (GameData.OverwriteManager.HasOverwrite(this))
+			if (OverwriteManager.HasOverwrite(this))
 				return ;
 			if (other.mt_ == null)
 			{
@@ -162,7 +163,7 @@ namespace GameData
 			if (this.mt_ == null)
 			{
 				if (other.mt_ != null)
-					GameData.OverwriteManager.PushErrorOverwrite(string.Format("{0}-mt_", path), "null", "not null");
+					OverwriteManager.PushErrorOverwrite(string.Format("{0}-mt_", path), "null", "not null");
 			}
 			else
 			{
@@ -170,7 +171,7 @@ namespace GameData
 			}
 			if (!(this.mti_ == other.mti_))
 			{
-				GameData.OverwriteManager.PushErrorOverwrite(string.Format("{0}-mti_", path), this.mti_.ToString(), other.mti_.ToString());
+				OverwriteManager.PushErrorOverwrite(string.Format("{0}-mti_", path), this.mti_.ToString(), other.mti_.ToString());
 			}
 		}
 		

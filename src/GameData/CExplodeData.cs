@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using lc;
-using Analyst;
 
 namespace GameData
 {

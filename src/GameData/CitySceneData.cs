@@ -1,13 +1,8 @@
-using Lockstep.Math;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using TALNEZOGame;
-using Lockstep.Game;
 using Tableload;
-using UnityEngine;
-using Object = UnityEngine.Object;
 
 namespace GameData
 {

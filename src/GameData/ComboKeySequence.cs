@@ -115,8 +115,8 @@ namespace GameData
             bool CanBeMirroCloned = false;
             for(int i = 0; i < m_ComboKeyUnits.Count; i++)
             {
-                if (m_ComboKeyUnits[i].GetKey() == (int)GUIKey.EKEY_DPAD_LEFT
-                    || m_ComboKeyUnits[i].GetKey() == (int)GUIKey.EKEY_DPAD_RIGHT)
+                if (m_ComboKeyUnits[i].GetKey() == (int)InputKeyDefine.EINPUTKEY_LEFT
+                    || m_ComboKeyUnits[i].GetKey() == (int)InputKeyDefine.EINPUTKEY_RIGHT)
                 {
                     CanBeMirroCloned = true;
                     break;
@@ -136,10 +136,10 @@ namespace GameData
                 // The copied units keep their runtime state (accumulated time, break, pass);
                 // AppendComboKeyUnit then renumbers them and relinks the front unit.
                 ComboKeyUnit kuitClone = new ComboKeyUnit(ref kuit);
-                if (kuitClone.GetKey() == (int)GUIKey.EKEY_DPAD_LEFT)
-                    kuitClone.SetKey((int)GUIKey.EKEY_DPAD_RIGHT);
-                else if (kuitClone.GetKey() == (int)GUIKey.EKEY_DPAD_RIGHT)
-                    kuitClone.SetKey((int)GUIKey.EKEY_DPAD_LEFT);
+                if (kuitClone.GetKey() == (int)InputKeyDefine.EINPUTKEY_LEFT)
+                    kuitClone.SetKey((int)InputKeyDefine.EINPUTKEY_RIGHT);
+                else if (kuitClone.GetKey() == (int)InputKeyDefine.EINPUTKEY_RIGHT)
+                    kuitClone.SetKey((int)InputKeyDefine.EINPUTKEY_LEFT);
 
                 pMirroClone.AppendComboKeyUnit(kuitClone);
             }

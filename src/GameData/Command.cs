@@ -135,11 +135,11 @@ namespace GameData
 
         public override string ToString()
         {
-            if (type == (byte)eEngineCommand.COMMAND_Common)
+            if (type == (byte)CommandType.Common)
             {
                 return "[CommonCmd][input=" + input + ",angle=" + moveAngle + "]";
             }
-            else if (type == (byte)eEngineCommand.COMMAND_SwitchBrother)
+            else if (type == (byte)CommandType.SwitchBrother)
             {
                 return "[SwitchBrotherCmd][templateID=" + brotherTemplateID + "]";
             }

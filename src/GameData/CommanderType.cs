@@ -8,6 +8,10 @@ namespace GameData
 		CT_SoliderArray = 1,
 		CT_SummonPoint,
 		CT_Skill,
-		CT_DeadSummon
+		CT_DeadSummon,
+		Single = CT_SoliderArray,
+		Summon = CT_SummonPoint,
+		SkillMonster = CT_Skill,
+		DeadMonster = CT_DeadSummon
 	}
 }

@@ -306,7 +306,7 @@ namespace GameData
         /// </summary>
         private Dictionary<int, Tableload.StrucCTblGateItemLevel> ParseLvUpTemplateID(int id)
         {
-            List<Tableload.StrucCTblGateItemLevel> lst = Tableload.tablemgr.Instance.g_oTblGateItemLevel.Get(id);
+            List<Tableload.StrucCTblGateItemLevel> lst = tablemgr.Instance.g_oTblGateItemLevel.Get(id);
             Dictionary<int, Tableload.StrucCTblGateItemLevel> dic = new Dictionary<int, Tableload.StrucCTblGateItemLevel>(lst.Count);
             foreach (var item in lst)
             {

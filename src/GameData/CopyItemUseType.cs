@@ -11,6 +11,7 @@ namespace GameData
 		CopyItem_UseType_PawnStructure,
 		CopyItem_UseType_Buff,
 		CopyItem_UseType_TakeOut,
-		CopyItem_UseType_GodWeapon
+		CopyItem_UseType_GodWeapon,
+		Skill = CopyItem_UseType_Skill
 	}
 }

@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using GFramework;
 using Tableload;
 using protocol;
-using DataBuffer;
 
 namespace GameData
 {

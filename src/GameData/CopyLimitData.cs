@@ -1,5 +1,3 @@
-using TALNEZOGame;
-using Lockstep.Game;
 using System.Collections.Generic;
 
 namespace GameData

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using GameFramework.DependencyInject; 
 using GameData; 
 using protocol;
-using libLockstep; 
 
 namespace GameData {
 

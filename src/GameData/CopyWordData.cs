@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityGF;
 using Tableload;
 
 namespace GameData
@@ -112,7 +111,7 @@ namespace GameData
         /// <summary>
         /// An unknown word falls back to applying to both boss and small monsters.
         /// </summary>
-        public override EnAffixType GetWordAffixType(int wordId)
+        public EnAffixType GetWordAffixType(int wordId)
         {
             CopyWordInfo value = null;
             if (m_dicCopyWords.TryGetValue(wordId, out value))
@@ -126,7 +125,7 @@ namespace GameData
 		/// <summary>
 		/// Returns 0 when the word is unknown, so callers must treat 0 as "no buff".
 		/// </summary>
-		public override int GetWordToBuffId(int id)
+		public int GetWordToBuffId(int id)
 		{
 			CopyWordInfo value = null;
 			if (m_dicCopyWords.TryGetValue(id, out value))

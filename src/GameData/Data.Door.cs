@@ -1,4 +1,3 @@
-using GameFramework.FileSystem;
 using System;
 using System.Collections.Generic;
 using System.IO;

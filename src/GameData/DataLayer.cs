@@ -4,13 +4,6 @@ using System.IO;
 
 using LitJson;
 using GFramework;
-using protocal.protocal1;
-using NetWork;
-using NetWork.Parameters;
-using protocol.message;
-using BT;
-using message = protocal.message;
-using ACTSystem;
 
 namespace GameData
 {

@@ -1,5 +1,3 @@
-using System.CodeDom;
-using Game;
 
 namespace GameData {
     public partial class GuidMaker : GFramework.ISnapshotData {

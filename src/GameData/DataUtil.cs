@@ -4,7 +4,7 @@ namespace GameData
 {
     // Reads and writes the values of the binary data streams (table rows, StaticData caches).
     // A string is written as BinaryWriter.Write(string) writes it, so either side may use either call.
-    public static class DataUtil
+    public static partial class DataUtil
     {
         public static void Write(BinaryWriter bw, string value)
         {

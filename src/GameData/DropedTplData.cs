@@ -1,7 +1,6 @@
 using System.IO;
 using System.Collections.Generic;
 using GFramework;
-using Lockstep;
 
 namespace GameData {
 	/// <summary>

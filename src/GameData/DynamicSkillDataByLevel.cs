@@ -1,7 +1,5 @@
-using __Translator__;
 using GFramework;
 using System.Collections.Generic;
-using XplActTemplate;
 
 namespace GameData
 {

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Collections.Generic;
-using tsf4g_tdr_csharp;
-using protocol.server;
 using GFramework;
 
 namespace GameData

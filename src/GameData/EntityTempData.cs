@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Tableload;
-using XmlConfig;
-using static XplCommon;
+using static GameData.XplCommon;
 
 namespace GameData
 {

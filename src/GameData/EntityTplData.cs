@@ -10,9 +10,8 @@ using Data.Msg;
 
 using Tableload;
 
-using XplCommon;
-using XplMissileTemplate;
-using XplSkillTemplateNew;
+using static GameData.XplCommon;
+using static GameData.XplSkillTemplateNew;
 
 namespace GameData
 {
@@ -668,7 +667,7 @@ namespace GameData
             if (!(this is HeroTplData))
                 return;
             SkillTemplateData skillTplData = DataLayer.Instance.skillTplata;
-            List<int> skillList = dicListSkill[(int)GameLogic.SkSlot.SK_ATK_LONG];
+            List<int> skillList = dicListSkill[0];
             List<StructSkillTemplateNew> skillsData = new List<StructSkillTemplateNew>();
             StructSkillTemplateNew pSkillTemp = null;
             foreach (int skillId in skillList)

@@ -69,7 +69,7 @@ namespace GameData {
                 ItemData itemdata = new ItemData();
                 itemdata.m_nItemID = i;
                 itemdata.UpdateItemData(false);
-                if (itemdata.m_nType == (int)itemType.item_fragment && itemdata.m_nResourceShowType == 1) 
+                if (itemdata.m_nType == (int)ItemType.Item_Type_Frag && itemdata.m_nResourceShowType == 1) 
                 {
                     // guid is set to the item ID so that each entry has a distinct key in the
                     // resource view.
@@ -1021,7 +1021,7 @@ namespace GameData {
                 strTemp = strArr[i].Split(';');
                 nID = int.Parse(strTemp[0]);
                 value = int.Parse(strTemp[1]);
-                refData.SetAttrDouble((AttrID)nID, (double)value);
+                refData.SetAttrDouble((AttrID)nID, value);
             }
         }
 

@@ -5,16 +5,19 @@ namespace GameData
 {
     /// <summary>
     /// Reads the game data from the data folder given at construction: XML and text files by their
-    /// path under it, the acting files under the same folder. A file that is not there gives the base
-    /// loader's empty result, and a warning names it.
+    /// path under it, the acting files under the same folder. The binaries the tables write of
+    /// themselves (SerializeSingle) are read from the binary folder, the data folder unless another
+    /// is given. A file that is not there gives the base loader's empty result, and a warning names it.
     /// </summary>
     public class FileDataLoader : GameDataLoader
     {
         private string m_strRoot;
+        private string m_strBineryRoot;
 
-        public FileDataLoader(string dataRoot)
+        public FileDataLoader(string dataRoot, string bineryRoot = null)
         {
             m_strRoot = Path.GetFullPath(dataRoot).Replace('\\', '/').TrimEnd('/');
+            m_strBineryRoot = bineryRoot == null ? m_strRoot : Path.GetFullPath(bineryRoot).Replace('\\', '/').TrimEnd('/');
         }
 
         public override bool FileExist(string strFile)
@@ -34,7 +37,7 @@ namespace GameData
 
         public override byte[] LoadBineryData(string bineryFileName)
         {
-            string strPath = GetDataPath(bineryFileName);
+            string strPath = m_strBineryRoot + "/" + bineryFileName.Replace('\\', '/').TrimStart('/');
             if (!File.Exists(strPath))
             {
                 LSLog.LogWarning("data file not found: " + strPath);

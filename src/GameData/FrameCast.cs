@@ -105,8 +105,8 @@ namespace GameData
                 // Converts to frames. For example value 25, mask 100 and FRAME_RATE 30 give
                 // 25*30/100 = 7 after integer division. When mask is 0 or negative, value is
                 // treated as unscaled. The multiply comes first, so a large value can overflow.
-                if (mask > 0) return value * libLockstep.Config.FRAME_RATE / mask;
-                else return value * libLockstep.Config.FRAME_RATE;
+                if (mask > 0) return value * LSDefine.LS_FRAME_RATE / mask;
+                else return value * LSDefine.LS_FRAME_RATE;
             }
         }
 
@@ -116,8 +116,8 @@ namespace GameData
             {
                 // This is the inverse direction: value*mask/FRAME_RATE, with integer division, so
                 // small results truncate to 0.
-                if (mask > 0) return value * mask / libLockstep.Config.FRAME_RATE;
-                else return value / libLockstep.Config.FRAME_RATE;
+                if (mask > 0) return value * mask / LSDefine.LS_FRAME_RATE;
+                else return value / LSDefine.LS_FRAME_RATE;
             }
         }
 	}

@@ -1,9 +1,6 @@
-using UnityGF;
 using System;
 using System.Collections.Generic;
-using GameTable;
 using Tableload;
-using packet;
 
 namespace GameData
 {

@@ -2,13 +2,13 @@
 
 using System.IO;
 using System.Xml;
-using GallalinCommon;
+using static GameData.XplCommon;
 
 #endregion
 
 namespace GameData
 {
-    public partial class GallalinActTemplate
+    public partial class XplActTemplate
     {
         public partial class StructActTemplate
         {

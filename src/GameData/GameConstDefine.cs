@@ -1188,7 +1188,8 @@ namespace GameData
         /// <summary>
         /// 按时间
         /// </summary>
-        Time
+        Time,
+        Interval = Time
     }
 
     public enum GlobalRedPoint

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.XPath;
 using GFramework;
-using Orcas;
-using GallalinCommon;
+using static GameData.XplCommon;
 using System.Linq.Expressions;
 
 

@@ -1,5 +1,4 @@
 using GFramework;
-using Framework;
 using System.Security.Cryptography;
 
 namespace GameData

@@ -20,6 +20,9 @@ public enum eCampKind
 	CAMP_TEAM6 = 10,
 	CAMP_TEAM7 = 11,
 	CAMP_TEAM8 = 12,
+	CAMP_PVP_1 = CAMP_TEAM1,
+	CAMP_PVP_8 = CAMP_TEAM8,
+	CAMP_MIN = BC_INVALID,
     CAMP_Watch = 20,
 }
 
@@ -616,6 +619,18 @@ public enum eGroupType
 	EGT_PVM_HARD = 24, //冒险模式
 	EGT_Boss_war = 25,//Boss战
 	EGT_HeroesWar = 26,//星域之战
+	// the names PvmData reads the group types by
+	NormalType = EGT_PVM,
+	ArrayType = EGT_LevelTeam,
+	OfflinePK = EGT_OfflinePk,
+	Elite = EGT_Elite,
+	MoneyType = EGT_Money,
+	ExperienceType = EGT_Exp,
+	NightmareType = EGT_Nightmare,
+	GuildBossType = EGT_Guild,
+	GuildChallengeBossType = EGT_GuildChallenge,
+	OfflinePkHeroWar = EGT_HeroesWar,
+	MillionArenaType = 27,//百万竞技场
 
 }
 

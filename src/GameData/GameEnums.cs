@@ -242,6 +242,7 @@ namespace GameData
         RedPointType_Text = 2,
         RedPointType_Num = 3,
         RedPointType_Box = 4,
+        RedPointType_Alarm = 5,
     }
 
     public enum Region

@@ -1,6 +1,5 @@
-using __Translator__;
 using System.IO;
-using XplActTemplate;
+using static GameData.XplActTemplate;
 
 namespace GameData
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using GF.Data;
-using GF.ProtobufExchange;
 using LitJson;
 using System.Linq;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using GFramework;
 using Tableload;
-using DataBuffer;
 using protocol;
 
 //称谓静态数据

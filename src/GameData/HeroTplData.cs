@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Tableload;
 using System.IO;
-using Lockstep.Math;
 
 namespace GameData
 {

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
-using GameData.Tableload;
+using Tableload;
 
 namespace GameData
 {
-    using GFramework;
     public class ItemData : BaseItem
     {
         [PartialSection("Serialize")]

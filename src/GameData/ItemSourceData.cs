@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Xml;
-using GF.Data;
-using GF.ProtobufExchange;
 using LitJson;
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using GFramework;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using GFramework;
 using System.Collections.Generic;
 
 namespace GameData

@@ -1,6 +1,5 @@
 namespace GameData
 {
-    using nm;
     using protocol;
     using System;
     using System.Collections.Generic;

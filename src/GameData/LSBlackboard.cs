@@ -1,4 +1,3 @@
-using FP = LSCore.Fix64;
 
 namespace GameData
 {

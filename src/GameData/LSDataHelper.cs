@@ -1,5 +1,3 @@
-using GFramework;
-using libLockstep;
 using System.Collections.Generic;
 using protocol;
 

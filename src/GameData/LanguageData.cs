@@ -3,9 +3,6 @@ namespace GameData
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using SDK.Lib;
-    using NetSocket;
-    using LinkCode;
 
 #region 多语言数据
 /// <summary>

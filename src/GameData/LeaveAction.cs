@@ -9,7 +9,8 @@ namespace GameData
         Walk,
         Run,
         Jump,
-        Skill
+        Skill,
+        Drop
     }
 
 }

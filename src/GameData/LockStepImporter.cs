@@ -1,4 +1,3 @@
-using libLockstep;
 
 namespace GameData
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Collections.Generic;
-using GFramework;
 
 namespace GameData
 {

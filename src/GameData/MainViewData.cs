@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using protocol;
 using Tableload;
+using DG;
 
 namespace GameData
 {

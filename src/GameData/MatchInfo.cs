@@ -1,5 +1,4 @@
 using System;
-using UnityGF;
 using Tableload;
 
 namespace GameData

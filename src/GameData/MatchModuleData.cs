@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Tableload;
-using UnityGF;
 
 namespace GameData
 {

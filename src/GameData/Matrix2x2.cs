@@ -1,6 +1,5 @@
 using System.IO;
 using ProtoBuf;
-using SocketSerializer;
 
 namespace GameData {
 	/// <summary>

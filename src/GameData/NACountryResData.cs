@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using GFramework;
 
 namespace GameData
 {
@@ -313,9 +312,8 @@ namespace GameData
                     bool letInDefault = int.Parse(xmlElementLanguage.GetAttribute("default")) == 1;
                     int letOpenState = int.Parse(xmlElementLanguage.GetAttribute("open_state"));
                     int letFontSize = int.Parse(xmlElementLanguage.GetAttribute("font_size"));
-                    // spacingX is parsed as an integer and stored as a float, so a fractional
-                    // value such as "1.5" throws.
-                    float spacingX = int.Parse(xmlElementLanguage.GetAttribute("spacingX"));
+                    // spacingX is parsed as an integer, so a fractional value such as "1.5" throws.
+                    int spacingX = int.Parse(xmlElementLanguage.GetAttribute("spacingX"));
                     SettingData letSetting = new SettingData();
                     letSetting.id = letId;
                     letSetting.name = letName;

@@ -30,7 +30,7 @@ namespace GameData
         {
             //异步副本表配置
             m_dictAsyncCopyInfo = new Dictionary<int, AsyncCopyInfo>();
-            var iterAsync = Tableload.tablemgr.Instance.g_oTblAsyncCopy.m_hTblAsyncCopy.GetEnumerator();
+            var iterAsync = tablemgr.Instance.g_oTblAsyncCopy.m_hTblAsyncCopy.GetEnumerator();
             while (iterAsync.MoveNext())
             {
                 Tableload.StrucCTblAsyncCopy asyncData = iterAsync.Current.Value;

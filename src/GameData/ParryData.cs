@@ -1,4 +1,3 @@
-using __Translator__;
 using GFramework;
 
 namespace GameData

@@ -66,7 +66,7 @@ namespace GameData
         //////////////----------------------------using for UI--------------------------------
         public Tableload.StrucCTblPkTitle GetCurPkTitleByPositionID(int nPositionID)
         {
-            return Tableload.tablemgr.Instance.g_oTblPkTitle.Get(nPositionID);
+            return tablemgr.Instance.g_oTblPkTitle.Get(nPositionID);
         }
         /// <summary>
         /// Walks titles in table order and stops at the first whose exp exceeds the given amount,
@@ -78,7 +78,7 @@ namespace GameData
         {
             int curPositionID = 0;
 
-            Dictionary<int, Tableload.StrucCTblPkTitle> pkTitleList = Tableload.tablemgr.Instance.g_oTblPkTitle.m_hTblPkTitle;
+            Dictionary<int, Tableload.StrucCTblPkTitle> pkTitleList = tablemgr.Instance.g_oTblPkTitle.m_hTblPkTitle;
             Tableload.StrucCTblPkTitle pkTitle = null;
 
             foreach (KeyValuePair<int, Tableload.StrucCTblPkTitle> pkTitleIter in pkTitleList)
@@ -98,7 +98,7 @@ namespace GameData
                 }
             }
 
-            return Tableload.tablemgr.Instance.g_oTblPkTitle.Get(curPositionID);
+            return tablemgr.Instance.g_oTblPkTitle.Get(curPositionID);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace GameData
         public Tableload.StrucCTblPkTitle GetNextPkTitle(int nJungongExp)
         {
             int nPositionID = 0;
-            Dictionary<int, Tableload.StrucCTblPkTitle> pkTitleList = Tableload.tablemgr.Instance.g_oTblPkTitle.m_hTblPkTitle;
+            Dictionary<int, Tableload.StrucCTblPkTitle> pkTitleList = tablemgr.Instance.g_oTblPkTitle.m_hTblPkTitle;
             Tableload.StrucCTblPkTitle pkTitle = null;
             foreach (KeyValuePair<int, Tableload.StrucCTblPkTitle> pkTitleIter in pkTitleList)
             {
@@ -118,7 +118,7 @@ namespace GameData
                     break;
                 }
             }
-            return Tableload.tablemgr.Instance.g_oTblPkTitle.Get(nPositionID);
+            return tablemgr.Instance.g_oTblPkTitle.Get(nPositionID);
         }
         /// <summary>
         //------------------------------------固定秒赛季数据解析----------------------------------
@@ -127,7 +127,7 @@ namespace GameData
         {
             m_sectionIDList.Clear();
             m_dictSectionData.Clear();
-            var iterSection = Tableload.tablemgr.Instance.g_oTblSection.m_hTblSection.GetEnumerator();
+            var iterSection = tablemgr.Instance.g_oTblSection.m_hTblSection.GetEnumerator();
             while (iterSection.MoveNext())
             {
                 // Rows whose loop reward is "0" are left out of both the id list and the lookup.
@@ -162,7 +162,7 @@ namespace GameData
         {
             bool needSetMin = false;
             m_listForceSyncData.Clear();
-            var iter = Tableload.tablemgr.Instance.g_oTblForceSync.m_hTblForceSync.GetEnumerator();
+            var iter = tablemgr.Instance.g_oTblForceSync.m_hTblForceSync.GetEnumerator();
             while (iter.MoveNext())
             {
                 ForceSyncData syncData = new ForceSyncData();
@@ -218,7 +218,7 @@ namespace GameData
         void ParseKofReward()
         {
             m_listKofReward.Clear();
-            var iter = Tableload.tablemgr.Instance.g_oTblKofReward.m_hTblKofReward.GetEnumerator();
+            var iter = tablemgr.Instance.g_oTblKofReward.m_hTblKofReward.GetEnumerator();
             while (iter.MoveNext())
             {
                 Kof_Reward pkReward = new Kof_Reward();

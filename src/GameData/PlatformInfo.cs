@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using GFramework;
 
 namespace GameData
 {
@@ -14,9 +13,9 @@ namespace GameData
         public string platformName; //平台名字
 
         // <platform>  // 对应 PlatformInfo
-        // <moduleSystem>  //对应 PlatformModuleSysInfo
+        // <moduleSystem>  //对应 PlatformModuleData
         [PartialSection("Serialize")]
-        public Dictionary<string, PlatformModuleSysInfo> m_moduleDict = new Dictionary<string, PlatformModuleSysInfo>();
+        public Dictionary<string, PlatformModuleData> m_moduleDict = new Dictionary<string, PlatformModuleData>();
 
         /// <summary>
         /// Parameterless constructor used when the record is built for Deserialize.
@@ -33,8 +32,8 @@ namespace GameData
 
             for (int i = 0; i < node.ChildNodes.Count; i++)
             {
-                PlatformModuleSysInfo moduleInfo = new PlatformModuleSysInfo(node.ChildNodes[i]);
-                m_moduleDict.Add(moduleInfo.moduleSystemName, moduleInfo);
+                PlatformModuleData moduleInfo = new PlatformModuleData(node.ChildNodes[i]);
+                m_moduleDict.Add(moduleInfo.moduleName, moduleInfo);
             }
         }
         
@@ -82,14 +81,14 @@ namespace GameData
             if (m_moduleDictCount == -1) { }
             else
             {
-                m_moduleDict = new Dictionary<string, PlatformModuleSysInfo>(m_moduleDictCount);
+                m_moduleDict = new Dictionary<string, PlatformModuleData>(m_moduleDictCount);
                 for (int i = 0; i < m_moduleDictCount; ++i)
                 {
                     string theKey = DataUtil.ReadString(br);
-                    PlatformModuleSysInfo theValue = null;
+                    PlatformModuleData theValue = null;
                     if (br.ReadBoolean())
                     {
-                        theValue = new PlatformModuleSysInfo();
+                        theValue = new PlatformModuleData();
                         theValue.Deserialize(br);
                     }
                     m_moduleDict.Add(theKey, theValue);
@@ -102,7 +101,7 @@ namespace GameData
         /// The key is lower-cased before the lookup, so modules must be stored under lower-case
         /// names to be found. Returns null when the module is absent.
         /// </summary>
-        public PlatformModuleSysInfo GetModuleInfo(string moduleName)
+        public PlatformModuleData GetModuleInfo(string moduleName)
         {
             var key = moduleName.ToLower();
             if (m_moduleDict.ContainsKey(key))

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GFramework;
-using NetMsg;
 using System.Xml.Serialization;
 using tsf4g_tdr_csharp;
 using ErrorType = tsf4g_tdr_csharp.TdrError.ErrorType;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using GFramework;
 using Tableload;
 using protocol;
-using DataBuffer;
 
 namespace GameData
 {

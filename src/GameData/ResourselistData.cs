@@ -1,11 +1,6 @@
 using System;
-using Framework.Data;
-using NetSocket;
 using ProtoBuf;
-using Framework;
-using GameLoader.Utils;
 using System.IO;
-using SDK.Lib;
 using System.Xml;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GFramework;
 
 
 namespace GameData

@@ -1,4 +1,3 @@
-using GFrameWork;
 using System.IO;
 
 namespace GameData

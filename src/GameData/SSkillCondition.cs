@@ -1,6 +1,6 @@
 using System.Collections;
 using System.IO;
-using XPlugin.XplSkillTemplateNew;
+using static GameData.XplSkillTemplateNew;
 
 namespace GameData
 {

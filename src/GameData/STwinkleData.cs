@@ -1,6 +1,4 @@
 using System.IO;
-using GFramework;
-using Serializer;
 
 namespace GameData
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using GallalinCommon;
 
 namespace GameData
 {
@@ -223,87 +222,87 @@ namespace GameData
                         int nType = int.Parse(child.GetAttribute("Type"));
                         switch (nType)
                         {
-                            case (int)eScenceOpType.SOT_TriggerType_BossLife:
+                            case (int)ScenarioTriggerType.SEET_ON_BOOSHP:
                                 {
                                     AddBossHpTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_BossLifeLoop:
+                            case (int)ScenarioTriggerType.SEET_ON_BOOSHP_LOOP:
                                 {
                                     AddBossHpLoopTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_StageEnter:
+                            case (int)ScenarioTriggerType.SEET_ON_ENTER_SCENE:
                                 {
                                     AddEnterSceneTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_MonsterCount:
+                            case (int)ScenarioTriggerType.SEET_ON_MONSTERCOUNT:
                                 {
                                     AddMonsterCountTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_StagePosRange:
+                            case (int)ScenarioTriggerType.SEET_ON_MOVE:
                                 {
                                     AddMoveTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_EntityAppear:
+                            case (int)ScenarioTriggerType.SEET_ON_ENTITYAPPEAR:
                                 {
                                     AddEntityAppearTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_Guide:
+                            case (int)ScenarioTriggerType.SEET_ON_GUIDE:
                                 {
                                     AddGuideTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_MonsterDeath:
+                            case (int)ScenarioTriggerType.SEET_MONSTER_DEATH:
                                 {
                                     AddMonsterDeathTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_PartMonsterDeath:
+                            case (int)ScenarioTriggerType.SEET_PARTMONSTER_DEATH:
                                 {
                                     AddPartMonsterDeathTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_PushMap:
+                            case (int)ScenarioTriggerType.SEET_PUSHMAP:
                                 {
                                     AddPushMapTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_PartEnd:
+                            case (int)ScenarioTriggerType.SEET_ON_PARTEND:
                                 {
                                     AddPartEndTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_HeroEnterEnd:
+                            case (int)ScenarioTriggerType.SEET_ON_HEROENTEREND:
                                 {
                                     AddHeroEnterEndTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_RurderEnd:
+                            case (int)ScenarioTriggerType.SSET_ON_RUDERDEAD:
                                 {
                                     AddRuderEndSceneTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_DoorOpen:
+                            case (int)ScenarioTriggerType.SSET_DOOROPEN:
                                 {
                                     AddDoorOpenTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_StageLeave:
+                            case (int)ScenarioTriggerType.SEET_ON_LEAVE_SCENE:
                                 {
                                     AddLeaveStageTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_CopyLeave:
+                            case (int)ScenarioTriggerType.SEET_ON_LEAVE_COPY:
                                 {
                                     AddLeaveCopyTrigger(stage, child);
                                 }
                                 break;
-                            case (int)eScenceOpType.SOT_TriggerType_ScenarioEnd:
+                            case (int)ScenarioTriggerType.SEET_ON_SCENARIO_END:
                                 {
                                     AddScenarioEndTrigger(stage, child);
                                 }
@@ -999,7 +998,7 @@ namespace GameData
                     return false;
                 }
 
-                actorUnit.cameraShakeParam = new ActCameraShake();
+                actorUnit.cameraShakeParam = new XplCommon.ActCameraShake();
                 actorUnit.cameraShakeParam.m_bShake = true;
                 actorUnit.cameraShakeParam.m_fDuration = float.Parse(strParams[0]);
                 actorUnit.cameraShakeParam.m_fDebilityDuration = float.Parse(strParams[1]);

@@ -196,7 +196,7 @@ namespace GameData
         /// Only the exact text "1" counts as true; "true", " 1" and a missing attribute all give
         /// false.
         /// </summary>
-        protected bool IntToBool(string strOne)
+        protected internal static bool IntToBool(string strOne)
         {
             if (string.IsNullOrEmpty(strOne))
                 return false;

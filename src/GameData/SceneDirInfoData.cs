@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using GameData.Tableload;
+using Tableload;
 
 namespace GameData
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using Skill;
-using UtilityTable;
 using Tableload;
-using XplSkillTemplateNew;
-using GFramework;
+using static GameData.XplSkillTemplateNew;
 
 namespace GameData
 {

@@ -50,7 +50,7 @@ namespace GameData
 			List<ItemDataClass> listItem = ItemDataClass.ParseReward(s_consume);
 			foreach (ItemDataClass dataClass in listItem)
 			{
-				if (dataClass.id == (int)XmlTypeEnum.Enum_ResTypeID.G_Gold)
+				if (dataClass.id == ItemDefine.g_Item_JB_ID)
 				{
 					return dataClass.count;
 				}

@@ -1,7 +1,4 @@
-using LPacker.Table;
-using Skill;
 using System.Collections.Generic;
-using UtilityTable;
 
 namespace GameData
 {

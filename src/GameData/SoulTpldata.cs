@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GFrameWork;
 using Tableload;
 using System.IO;
 

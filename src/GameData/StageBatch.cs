@@ -112,7 +112,7 @@ namespace GameData
             EntityTempData entityTempData = DataLayer.Instance.entityTempData;
             foreach (var item in dictEntityInfo)
             {
-                EntityTemp tempNew = entityTempData.GetEntityTempByID(item.Value.nTemplateID);
+                EntityTplData tempNew = entityTempData.GetEntityTempByID(item.Value.nTemplateID);
                 if (tempNew == null)
                 {
                     LSLog.LogError("摆怪表中配置了不存在的模板ID:" + item.Value.nTemplateID);

@@ -1,6 +1,4 @@
 using System;
-using GFramework;
-using libLockstep;
 using System.Reflection;
 using protocol;
 

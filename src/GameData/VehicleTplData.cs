@@ -1,7 +1,6 @@
 using System.IO;
-using XplCommon;
+using static GameData.XplCommon;
 using System.Collections.Generic;
-using FixMath.NET;
 namespace GameData
 {
     public enum eVehicleType

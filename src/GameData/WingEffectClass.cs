@@ -1,7 +1,7 @@
 using System.IO;
 using System.Collections.Generic;
 using System;
-using XplCommon;
+using static GameData.XplCommon;
 
 namespace GameData
 {

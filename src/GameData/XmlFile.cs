@@ -18,7 +18,7 @@ namespace GameData
         // 规则表
         public static string RuleLang { get { return "language/xml/Rule_language.xml"; } }
         // 加载界面提示
-        public static string LoadingTips { get { return "language/xml/LoadingTips_language"; } }
+        public static string LoadingTips { get { return "language/xml/LoadingTips_language.xml"; } }
         //客户端提示背景图文本
         public static string PromptLang { get { return "language/xml/PromptData.xml"; } }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 #if HotFix
-using GFramework;
 #endif
 namespace GameData
 {
@@ -1263,15 +1262,6 @@ namespace GameData
                     public partial class KeepSprintToTarget
                     {
                         public XmlDocument xmlDoc { get; set; }
-                        public XmlElement elementNode { get; set; }
-
-
-                        public int m_nVel;
-                        public int m_nDuration;
-                        public int m_nSuccessActionIdex;
-                        public int m_nFailActionIdex;
-                        public int m_nSearchArea;
-                        public int m_nTriggerArea;
 
                     };
                     #endregion KeepSprintToTarget

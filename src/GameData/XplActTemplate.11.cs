@@ -2,27 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using LitJson;
-using libCSharpHelper;
 using System.IO;
-using GFramework.data;
-using GFramework.system;
 
 namespace GameData
 {
-	public class XplActTemplate
+	public partial class XplActTemplate
 	{
 		
-			[Serializable]
-			public class StructActTemplate
+			public partial class StructActTemplate
 			{
-				[Serializable]
-				public class FrameData
+				public partial class FrameData
 				{
-					[Serializable]
-					public class Event
+					public partial class Event
 					{
-						[Serializable]
-						public class KeepSprintToTarget
+						public partial class KeepSprintToTarget
 						{
 							public XmlElement elementNode { get; set; } 
 							public System.Int32 m_nVel = 0;

@@ -4,7 +4,6 @@ namespace GameData
     using System.Collections.Generic;
     using System.Xml;
 
-    using GFramework;
 
     using protocol;
 

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Xml;
 using System.IO;
-using LZ4pcl;
-using LS;
-using XplCommon;
+using static GameData.XplCommon;
 
 namespace GameData
 {

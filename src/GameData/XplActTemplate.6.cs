@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Xml;
-using Lockstep.Math;
 using System;
 using GameData;
 using System.IO;
-using XplCommon;
+using static GameData.XplCommon;
 
 namespace GameData {
     public partial class XplActTemplate {

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Xml;
-using XplCommon;
-using XplSkill;
+using static GameData.XplCommon;
 
 
 namespace GameData

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using GFrameworkEditor;
-using GameFramework;
-using GameFramework.ArmyAnt;
 using protocol;
 using LitJson;
 

@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using GameData.ServerData;
-using Lockstep.Data;
-using Lockstep.Math;
 
 namespace GameData {
 

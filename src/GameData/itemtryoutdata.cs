@@ -1,6 +1,4 @@
-using Tableload.mysql;
 using Tableload;
-using Logic;
 namespace GameData
 {
     using System.Collections.Generic;

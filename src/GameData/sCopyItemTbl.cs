@@ -1,11 +1,8 @@
-using Framework.Data;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Tableload;
-using LZ4;
-using Framework;
 
 namespace GameData
 {

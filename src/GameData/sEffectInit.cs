@@ -1,5 +1,4 @@
 using System;
-using SDK.Lib;
 
 namespace GameData
 {

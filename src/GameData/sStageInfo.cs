@@ -1,4 +1,3 @@
-using GFrameWork;
 using System.Collections.Generic;
 using System.IO;
 

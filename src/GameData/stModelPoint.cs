@@ -1,5 +1,5 @@
 using System.IO;
-using XplCommon;
+using static GameData.XplCommon;
 
 namespace GameData
 {

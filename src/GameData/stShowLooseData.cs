@@ -1,8 +1,5 @@
-using Framework.Data;
 using System.IO;
 using Tableload;
-using LZ4;
-using Framework;
 
 namespace GameData
 {
