@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 
@@ -16,6 +17,8 @@ public class GameApp
     public bool asyncLoad = false;
     /// <summary>When set, the tables are loaded from a copy of the data folder made here, saved back and reloaded.</summary>
     public string saveTo = null;
+    /// <summary>The folder the data classes' own binaries (SerializeSingle) are written to and read from.</summary>
+    public string bineryPath = Path.Combine(Path.GetTempPath(), "gameclient-bin") + "/";
     /// <summary>The gate server; port 0 starts no network.</summary>
     public string host = "127.0.0.1";
     public int port = 0;
@@ -26,6 +29,7 @@ public class GameApp
 
     bool tablesLoaded = false;
     GateConnection gate;
+    public GameData.DataLayer dataLayer;
 
     public bool Start()
     {
@@ -66,6 +70,11 @@ public class GameApp
             asyncLoad = false;
             OnTablesLoaded();
         }
+        if (dataLayer != null)
+        {
+            dataLayer.Update();
+            dataLayer.LateUpdate();
+        }
         if (gate != null)
         {
             RpcNet.Instance.Update();
@@ -82,6 +91,12 @@ public class GameApp
             RpcNet.Instance.Close(ServerType.GateServer);
             RpcNet.Instance.ReleaseInstance();
         }
+        if (dataLayer != null)
+        {
+            foreach (GameData.DataBase data in dataLayer.dictStaticData.Values)
+                ((GameData.StaticData)data).Finalized();
+            dataLayer.Finalized();
+        }
         tablemgr.empty();
     }
 
@@ -92,16 +107,19 @@ public class GameApp
         {
             tablemgr.Instance.SaveAllTables();
             Console.WriteLine("tables: saved into {0}", saveTo);
-            TableHelper helper = tablemgr.Instance.tableHelper;
-            tablemgr.empty();
-            tablemgr.Instance.tableHelper = helper;
-            if (!tablemgr.Instance.LoadAllTables(saveTo, area))
+            if (!ReloadTables())
                 return Fail("tables: reload of the saved tables failed");
             Console.Write("tables (reloaded) ");
             PrintTables();
         }
 
-        GameData.ManagerLayer.Instance = new GameData.ManagerLayer(new GameData.FileDataLoader(dataPath), new LocalUtils());
+        if (BuildData().Count > 0)
+            return Fail("data: the data layer failed");
+        // The binary round trip: a second DataLayer reads the same entries back from the stream.
+        // The first build released the tables it parsed, so they are loaded again first.
+        GameData.DataSerialize stream = dataLayer.binerySerialize;
+        if (!ReloadTables() || BuildData(stream).Count > 0)
+            return Fail("data: the data layer read back from the stream failed");
 
         if (port > 0)
         {
@@ -111,6 +129,73 @@ public class GameApp
         }
         Running = false;
         return true;
+    }
+
+    bool ReloadTables()
+    {
+        TableHelper helper = tablemgr.Instance.tableHelper;
+        tablemgr.empty();
+        tablemgr.Instance.tableHelper = helper;
+        return tablemgr.Instance.LoadAllTables(dataPath, area);
+    }
+
+    /// <summary>
+    /// Builds the game data after the tables: the ManagerLayer on the data folder, the DataLayer, then
+    /// each queued data class in turn. With an empty stream a class is built from the tables and XML
+    /// files and written to the stream; given a stream that holds data, it is read back from it.
+    /// Returns the names of the classes that failed.
+    /// </summary>
+    public List<string> BuildData(GameData.DataSerialize stream = null)
+    {
+        GameData.ManagerLayer.Instance = new GameData.ManagerLayer(new GameData.FileDataLoader(dataPath, bineryPath), new LocalUtils());
+        dataLayer = new GameData.DataLayer();
+        if (stream != null)
+            dataLayer.binerySerialize = stream;
+        GameData.DataLayer.Instance = dataLayer;
+        dataLayer.Initialize();
+        bool fromStream = dataLayer.HasStreamData();
+        Queue<GameData.DataBase> queue = dataLayer.GetNeetParseDataQue();
+        List<string> failed = new List<string>();
+        int total = queue.Count;
+        while (queue.Count > 0)
+        {
+            GameData.StaticData data = (GameData.StaticData)queue.Dequeue();
+            string name = data.GetType().Name;
+            try
+            {
+                data.Initialize();
+                if (fromStream)
+                    data.Deserialize();
+                else
+                {
+                    // Serialized even when the load throws, so the stream keeps one section a class.
+                    try { data.LoadGameData(); }
+                    finally { data.Serialize(); data.SerializeSingle(bineryPath); }
+                }
+                Console.WriteLine("data: {0}: {1} entries{2}", name, CountEntries(data), fromStream ? " (from the stream)" : "");
+            }
+            catch (Exception e)
+            {
+                failed.Add(name);
+                LSLog.LogError("data: " + name + " failed: " + e);
+            }
+            if (dataLayer.progressBack != null)
+                dataLayer.progressBack(name, (float)(total - queue.Count) / total);
+        }
+        Console.WriteLine("data: {0} classes built, {1} failed, stream {2} bytes", total - failed.Count, failed.Count, dataLayer.GetStreamWriter().BaseStream.Length);
+        return failed;
+    }
+
+    /// <summary>The entries a data class holds: the items of its own collection fields.</summary>
+    static int CountEntries(GameData.StaticData data)
+    {
+        int entries = 0;
+        foreach (FieldInfo field in data.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        {
+            if (field.GetValue(data) is ICollection collection)
+                entries += collection.Count;
+        }
+        return entries;
     }
 
     static void PrintTables()

@@ -1418,10 +1418,10 @@ namespace GameData
             // Once this is set, LoadSkillActingSkill reads per-model acting from binaries instead
             // of parsing XML.
             formStream = true;
-            // Throws KeyNotFoundException if the cached stream has no "default_acting" entry.
+            // Throws KeyNotFoundException if the cached stream has no default acting entry.
             // Every template with an empty act file name is pointed at this acting set, so it has
             // to be resolved before the loops below run.
-            m_dictActing = m_dictAllActiveAct["default_acting"];
+            m_dictActing = m_dictAllActiveAct[XmlFile.ActingDef];
             foreach (var kv in m_dictBuddyData)
             {
                 HeroTplData data = kv.Value;

@@ -26,7 +26,7 @@ namespace GameData
         /// Ends with '/' so a file name can be appended directly.
         /// </summary>
         public static string BeHitMapPath = "behitmap/";//默认路径
-        public static string ActingDef = "Battle/Entity/common/default_acting.xml";//表现默认状态
+        public static string ActingDef = "Battle/Entity/common/default_acting";//表现默认状态
         //behit缺省map
         public static string BeHitMapAirDef = "behitmap/default_air.xml";
         public static string BeHitMapGroundDef = "behitmap/default_ground.xml";

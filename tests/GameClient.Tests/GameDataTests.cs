@@ -8,53 +8,17 @@ using Xunit;
 public class GameDataTests
 {
     /// <summary>
-    /// What the start runs after the tables: the ManagerLayer on the data folder, the DataLayer, then
-    /// every queued table in turn (built from the tables and XML and written to the stream, or read
-    /// back from a stream that holds data). Returns the names of the tables that failed.
+    /// What the start runs after the tables (GameApp.BuildData): the ManagerLayer on the data folder,
+    /// the DataLayer, then every queued class in turn. Returns the names of the classes that failed.
     /// </summary>
     static List<string> BuildDataLayer(string dataPath, DataSerialize stream, string bineryDir)
     {
-        ManagerLayer.Instance = new ManagerLayer(new FileDataLoader(dataPath, bineryDir), new LocalUtils());
-        DataLayer dl = new DataLayer();
-        if (stream != null)
-            dl.binerySerialize = stream;
-        DataLayer.Instance = dl;
-        dl.Initialize();
-        bool fromStream = dl.HasStreamData();
-        List<string> failed = new List<string>();
-        Queue<DataBase> queue = dl.GetNeetParseDataQue();
-        while (queue.Count > 0)
-        {
-            StaticData data = (StaticData)queue.Dequeue();
-            try
-            {
-                data.Initialize();
-                if (fromStream)
-                    data.Deserialize();
-                else
-                {
-                    try { data.LoadGameData(); }
-                    finally { data.Serialize(); data.SerializeSingle(bineryDir); }
-                }
-            }
-            catch (Exception e)
-            {
-                failed.Add(data.GetType().Name);
-                Console.WriteLine("data: {0} failed: {1}", data.GetType().Name, e);
-            }
-        }
-        return failed;
+        return new GameApp { dataPath = dataPath, bineryPath = bineryDir }.BuildData(stream);
     }
-
-    // Read back from the stream, EntityTempData fails: its Deserialize_End looks up the
-    // "default_acting" acting set, which LoadGameData stores under XmlFile.ActingDef.
-    static readonly string[] NotReadBack = { "EntityTempData" };
 
     static string DataWithRows()
     {
         string copy = TestData.Copy();
-        File.AppendAllText(copy + "tbdata/table/country_code.txt", "1\tchina\tChina\t1\t156\tflag_cn\tflags\tCN\n2\thidden\tHidden\t0\t1\tflag_xx\tflags\tXX\n");
-        File.AppendAllText(copy + "tbdata/table/masterhalidom.txt", "5001\t0\tRing\ticon\tatlas\t1\t1;100\tdesc\t0\n\t1\tRing\ticon\tatlas\t1\t1;200\tdesc\t0\n");
         Assert.True(TestData.LoadTables(copy));
         return copy;
     }
@@ -102,7 +66,7 @@ public class GameDataTests
         File.WriteAllText(data + "Common/EffectList.xml", "<EffectList/>");
         List<string> failed = BuildDataLayer(data, stream, bin);
 
-        Assert.Equal(NotReadBack, failed);
+        Assert.Empty(failed);
         DataLayer dl = DataLayer.Instance;
         BinaryReader reader = dl.GetStreamReader();
         Assert.Equal(reader.BaseStream.Length, reader.BaseStream.Position);

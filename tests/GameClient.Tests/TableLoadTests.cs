@@ -33,9 +33,9 @@ public class TableLoadTests
         Assert.True(TestData.LoadTables(copy));
         Tableload.StrucCTblNpc npc = tablemgr.Instance.g_oTblNpc.Get(1);
         Assert.Equal(0, npc.m_nCity);
-        Assert.Equal("10|0|20", npc.m_strXYZ);
+        Assert.Equal("10,0,20", npc.m_strXYZ);
         Assert.Equal(1, npc.m_nCamp);
-        Assert.Equal("1\t1001\tGuide\t\t10|0|20\t2\t0\tWelcome\tBye\tHello\tidle\t50\t90\t1",
+        Assert.Equal("1\t1001\tGuide\t\t10,0,20\t2\t0\tWelcome\tBye\tHello\tidle\t50\t90\t1",
             File.ReadAllLines(copy + "tbdata/table/npc.txt")[2]);
     }
 
