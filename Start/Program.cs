@@ -21,6 +21,7 @@ static class Program
                 case "host": app.host = value; break;
                 case "port": app.port = int.Parse(value); break;
                 case "server": app.serverId = int.Parse(value); break;
+                case "guide": app.guideSerial = int.Parse(value); break;
                 case "frames": frames = int.Parse(value); break;
                 default: Console.Error.WriteLine("unknown setting: " + arg); return 2;
             }

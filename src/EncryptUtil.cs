@@ -167,7 +167,7 @@ public class EncryptUtil
     }
 
     /// RijndaelManaged takes only a 128-bit block on this runtime; other block sizes (ECB) run on
-    /// BouncyCastle's RijndaelEngine, with the same key and padding rules.
+    /// BouncyCastle's RijndaelEngine with the same key and padding.
     private static byte[] Rijndael(bool encrypt, string key, byte[] data, PaddingMode padding, int blockSize)
     {
         IBlockCipherPadding pad = padding == PaddingMode.PKCS7 ? new Pkcs7Padding() : padding == PaddingMode.Zeros ? new ZeroBytePadding()

@@ -23,6 +23,8 @@ public class GameApp
     public string host = "127.0.0.1";
     public int port = 0;
     public int serverId = 1;
+    /// <summary>A guide serial whose steps are finished once the session is open, then read back from the server (0: none).</summary>
+    public int guideSerial = 0;
 
     public bool Running { get; private set; }
     public bool Failed { get; private set; }
@@ -30,6 +32,8 @@ public class GameApp
     bool tablesLoaded = false;
     GateConnection gate;
     public GameData.DataLayer dataLayer;
+    LSGuideManager guide;
+    GameData.GuideSerialData guideData;
 
     public bool Start()
     {
@@ -78,8 +82,19 @@ public class GameApp
         if (gate != null)
         {
             RpcNet.Instance.Update();
-            if (gate.IsConnectTown())
-                Running = false;
+            if (guide == null && gate.IsConnectTown())
+                StartGuide();
+            if (guide != null)
+            {
+                guide.Update();
+                if (guideData == null)
+                    Running = false;
+                else if (guideData.nowFinishCount > 0)
+                {
+                    Console.WriteLine("guide: serial {0} read back from the server: finished {1} time(s)", guideSerial, guideData.nowFinishCount);
+                    Running = false;
+                }
+            }
         }
     }
 
@@ -129,6 +144,33 @@ public class GameApp
         }
         Running = false;
         return true;
+    }
+
+    /// <summary>
+    /// The tutorial progress, once the session is open: asks the server for it, and with a guide
+    /// serial set, finishes that serial's steps (each reported to the server), drops the local count
+    /// and asks again, so the count comes back from the server.
+    /// </summary>
+    void StartGuide()
+    {
+        guide = new LSGuideManager();
+        guide.SetMessenger(Global.Messenger);
+        guide.InitGuideInfo();
+        if (guideSerial == 0)
+            return;
+        guideData = dataLayer.guideNewData.GetGuideSerialStepDataById(guideSerial);
+        if (guideData == null)
+        {
+            Fail("guide: no serial " + guideSerial);
+            return;
+        }
+        guide.StartGuide(guideData.stepList[0]);
+        foreach (GameData.GuideOneStepData step in guideData.stepList)
+            guide.FinishGuideStep(step);
+        Console.WriteLine("guide: serial {0} finished and reported", guideSerial);
+        guide.GMResetGuideSerial(guideSerial);
+        guide.Clear();
+        guide.InitGuideInfo();
     }
 
     bool ReloadTables()

@@ -235,5 +235,106 @@ namespace GameClient.Tests
             Assert.False(JsonPack.GetPackByJson(tampered, out h, out body, true));
             Assert.Null(JsonPack.GetPackHead(tampered, out h, true));
         }
+
+        [Fact]
+        public void SevenDaysLogin_RowsBecomeRewardDaysAndTheTableIsReleased()
+        {
+            string copy = TestData.Copy();
+            File.WriteAllText(copy + "tbdata/table/sevendayslogin.txt", "TblSevenDaysLogin\nID\tReward\tRewardIsUseSprite\tAtlas\tSprite\tItemDesc\n"
+                + "1\t1001;5|1002;2\t0\tatlas_day\tday1\tfirst day\n"
+                + "2\t1003;1\t1\t0\t0\tsecond day\n");
+            Assert.True(TestData.LoadTables(copy));
+            GameData.DataLayer before = GameData.DataLayer.Instance;
+            GameData.DataLayer.Instance = new GameData.DataLayer();
+            try
+            {
+                Dictionary<int, JalreRia.SevenDaysLoginRewardData> days = GameData.DataLayer.Instance.sevenDaysLoginData.mSevenDaysRewardData;
+                Assert.Equal(2, days.Count);
+                Assert.Equal(new[] { 1001, 1002 }, days[1].rewardLst.Select(i => i.m_nItemID));
+                Assert.Equal(new long[] { 5, 2 }, days[1].rewardLst.Select(i => i.count));
+                Assert.True(days[1].bIsUseSprite);
+                Assert.False(days[2].bIsUseSprite);
+                Assert.Equal("day1", days[1].sprite);
+                Assert.Null(tablemgr.Instance.g_oTblSevenDaysLogin);
+            }
+            finally
+            {
+                GameData.DataLayer.Instance = before;
+            }
+        }
+
+        // The device's network as RpcNet.SafeSend sees it.
+        private class Reachable : AbstractUtils
+        {
+            public override bool IsNetworkReachable()
+            {
+                return true;
+            }
+        }
+
+        // Runs the game loop until the condition holds or five seconds pass.
+        static bool Pump(Func<bool> until)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!until())
+            {
+                if (watch.ElapsedMilliseconds > 5000)
+                    return false;
+                RpcNet.Instance.Update();
+                System.Threading.Thread.Sleep(5);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void Guide_FinishedSerialIsReportedToTheServerAndReadBack()
+        {
+            string copy = TestData.Copy();
+            File.WriteAllText(copy + "tbdata/table/guideserial.txt", "TblGuideSerial\nid\tname\tpriority\tCondition\tPreSerialId\tMutexGuideId\tCount\tSkip\tException\tKeyStep\tGuide_Mode\tCopyId\n"
+                + "3\tbag\t1\t0\t0\t0\t1\t0\t0\t0\t0\t0\n");
+            File.WriteAllText(copy + "tbdata/table/land/guidestep.txt", "TblGuideStep\nid\tSerialId\tname\teventid\tguidetype\thandletype\tuichild\tuichildpos\tUIContent\tSoundGuide\tdyuiscrollviewevent\tdyuikey\tdyuichild\tchildUIType\tduration\twaitTime\tUnlockNewFuncParam\n"
+                + "31\t3\topen\t7\t1\t0\t0\t0\ttext\t0\t0\t0\t0\t0\t0\t0\t0\n"
+                + "32\t3\tclose\t8\t1\t0\t0\t0\ttext\t0\t0\t0\t0\t0\t0\t0\t0\n");
+            Assert.True(TestData.LoadTables(copy));
+            GameData.DataLayer dataBefore = GameData.DataLayer.Instance;
+            GameData.ManagerLayer managerBefore = GameData.ManagerLayer.Instance;
+            GameData.DataLayer.Instance = new GameData.DataLayer();
+            GameData.ManagerLayer.Instance = new GameData.ManagerLayer(null, new Reachable());
+            GameServer.Server server = new GameServer.Server(0);
+            GateConnection gate = null;
+            try
+            {
+                GameData.GuideSerialData serial = GameData.DataLayer.Instance.guideNewData.GetGuideSerialStepDataById(3);
+                gate = GateConnection.Start("127.0.0.1", server.Port, 1);
+                Assert.True(Pump(() => gate.IsConnectTown()), "no session");
+
+                LSGuideManager guide = new LSGuideManager();
+                guide.SetMessenger(Global.Messenger);
+                List<bool> starts = new List<bool>();
+                guide.OnStartGuide = starts.Add;
+                guide.StartGuide(serial.stepList[0]);
+                guide.FinishGuideStep(serial.stepList[0]);
+                Assert.Equal(0, serial.nowFinishCount);
+                Assert.True(guide.isInForceGuide);
+                guide.FinishGuideStep(serial.stepList[1]);
+                Assert.Equal(1, serial.nowFinishCount);
+                Assert.Equal(new[] { true, false }, starts);
+                Assert.Equal(32, guide.GetFinalGuideStepID(3));
+
+                // The local count is dropped; the server's record brings it back.
+                guide.GMResetGuideSerial(3);
+                guide.InitGuideInfo();
+                Assert.True(Pump(() => serial.nowFinishCount == 1), "guide progress not read back");
+            }
+            finally
+            {
+                if (gate != null)
+                    gate.Finalized();
+                RpcNet.Instance.ReleaseInstance();
+                server.Stop();
+                GameData.DataLayer.Instance = dataBefore;
+                GameData.ManagerLayer.Instance = managerBefore;
+            }
+        }
     }
 }
