@@ -22,4 +22,14 @@ public class TableTests
         Assert.NotNull(tablemgr.Instance.g_oTblCopyTips.Get(101));
         Assert.Empty(tablemgr.Instance.g_oTblSceneGroundMove.m_hTblSceneGroundMove);
     }
+
+    [Fact]
+    public void CloneCopiesARowDeeply()
+    {
+        var row = new Tableload.StrucCTblArea { m_nID = 7, m_strlink = "127.0.0.1" };
+        Tableload.StrucCTblArea copy = LSUtils.Clone(row);
+        Assert.NotSame(row, copy);
+        Assert.Equal(7, copy.m_nID);
+        Assert.Equal("127.0.0.1", copy.m_strlink);
+    }
 }
