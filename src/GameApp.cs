@@ -31,7 +31,7 @@ public class GameApp
 
     bool tablesLoaded = false;
     GateConnection gate;
-    public GameData.DataLayer dataLayer;
+    GameData.DataLayer dataLayer;
     LSGuideManager guide;
     GameData.GuideSerialData guideData;
 
@@ -221,8 +221,6 @@ public class GameApp
                 failed.Add(name);
                 LSLog.LogError("data: " + name + " failed: " + e);
             }
-            if (dataLayer.progressBack != null)
-                dataLayer.progressBack(name, (float)(total - queue.Count) / total);
         }
         Console.WriteLine("data: {0} classes built, {1} failed, stream {2} bytes", total - failed.Count, failed.Count, dataLayer.GetStreamWriter().BaseStream.Length);
         return failed;

@@ -8,7 +8,6 @@ public class LinkList<T>
     public Node<T> Head
     {
         get { return head; }
-        set { head = value; }
     }
 
     public void Append(T item)

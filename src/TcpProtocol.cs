@@ -6,6 +6,15 @@ using System.Net.Sockets;
 using System.Collections.Generic;
 using System.Net;
 using System.Collections;
+#if OTHER_VERSION
+// Another copy of TCPType (TCPType.cs is built).
+public enum TCPType
+{
+    None,
+    GateServer,
+    Watch,//观战
+}
+#endif
 
 /// <summary>
 /// 掌管游戏中客户端和服务器之间的交互。
@@ -608,10 +617,11 @@ public class TcpProtocol : net.Connection
         {
             // A receive still pending on a socket that a reconnect closed ends here, so it can't
             // report a close on the new socket.
-            if (m_mySocket != null && result.AsyncState == m_mySocket)
+            Socket socket = result.AsyncState as Socket;
+            if (socket != null && socket == m_mySocket)
             {
                 int nSize = 0;
-                nSize = m_mySocket.EndReceive(result);
+                nSize = socket.EndReceive(result);
 
                 // A zero-byte read means the peer closed the connection; it is only reported as a
                 // server close if the state still says Connected, so a local close is not reported
@@ -639,7 +649,7 @@ public class TcpProtocol : net.Connection
                         // A local close during processing must not re-arm the receive on a closed
                         // socket.
                         if (state == NetState.NotConnected) return;
-                        m_mySocket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, m_mySocket);
+                        socket.BeginReceive(m_tempReseive, 0, BUFFER_SIZE, SocketFlags.None, OnReceivCallback, socket);
                     }
                 }
             }

@@ -6,6 +6,13 @@ using System.Threading.Tasks;
 
 public partial class tablemgr
 {
+#if OTHER_VERSION
+    // Another declaration of the fields tablemgr.cs declares.
+    System.String m_path;
+    System.String m_area;
+    Action<float, string> m_callback;
+#endif
+
     /// <summary>
     /// Runs only once every preload has finished and only the first time; the flag is set before
     /// awaiting, so a second call during loading does nothing.

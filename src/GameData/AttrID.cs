@@ -539,7 +539,8 @@ namespace GameData
 		Attr_Final_DamageIgnor = 21000,
 		Attr_FiveShield_DamageReduce = 21001,
 		/// <summary>
-		/// Resonance attributes run from e_sealstrong up to but not including chartsecondclass.
+		/// Resonance attributes run from e_sealstrong up to but not including chartsecondclass
+		/// (GuildInfoStruct). Neither id is in this table; both values are placeholders, not known ones.
 		/// </summary>
 		e_sealstrong = 22001,
 		chartsecondclass = 23001,

@@ -141,7 +141,7 @@ namespace GameData
                                                 // skills.
                                                 data4.Probability = int.Parse(textArray4[1]);
                                                 // Seconds are converted to lockstep frames, so with
-                                                // a frame rate of 15, "2" becomes 30 frames.
+                                                // a frame rate of 30, "2" becomes 60 frames.
                                                 data4.Cd = int.Parse(textArray4[2]) * LSDefine.LS_FRAME_RATE;
                                                 // Records the position among the '|' entries,
                                                 // including skipped "0" entries, so indices can have

@@ -20,11 +20,6 @@ namespace GameData
             m_strBineryRoot = bineryRoot == null ? m_strRoot : Path.GetFullPath(bineryRoot).Replace('\\', '/').TrimEnd('/');
         }
 
-        public override bool FileExist(string strFile)
-        {
-            return File.Exists(GetDataPath(strFile));
-        }
-
         public override string LoadTxtFile(string strFile)
         {
             return ReadText(strFile);

@@ -851,7 +851,7 @@ namespace GameData
 		VersionRequired = VideoPlayBack_MinimumVersionRequired,
 		VideoAssets = RecruitVideoAsset,
 		waitSecondsHideRewardTips = WaitSecondsHideRewardTips,
-		// IDs MiscData reads that none of the above holds.
+		// IDs MiscData reads that none of the above holds; their values are placeholders, not known ones.
 		AlterdCopyRefreshTime = 20001,
 		AlterdCopyRewardTimes = 20002,
 		FiveTrial = 20003,

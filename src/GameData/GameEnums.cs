@@ -555,10 +555,12 @@ namespace GameData
 
     public enum SevenDayTaskType
     {
+        CARE_MEIN_PRO_STAGE = 1,
         ONESHOT_PAY = 2,
         TOTAL_PAY = 3,
         FREEDOM_PK = 4,
         PLAYER_LEVEL = 5,
+        TASK_EXIT_CAMP = 6,
         BUY_ITEM = 7,
         DIAMOND_BUY_CARD = 8,
         ELITE_COPY = 10,

@@ -18,8 +18,8 @@ public class LSAI_Port
 
     public static float MathRandom()
     {
-        // Random over 0 to 101 divided by 100 is meant to give about 0 to 1.01. The upper bound
-        // depends on whether DataUtil.Random excludes it.
+        // Random over 0 to 101 (DataUtil.Random excludes the upper bound) divided by 100 gives
+        // 0 up to, not including, 1.01.
         return (float)DataUtil.Random(0d, 101d) / 100f;
     }
 

@@ -23,11 +23,6 @@ public struct LSVector
 
     public static LSVector One { get { return new LSVector(1, 1, 1); } }
 
-    public static LSVector operator +(LSVector a, LSVector b)
-    {
-        return new LSVector(a.x + b.x, a.y + b.y, a.z + b.z);
-    }
-
     public static LSVector operator -(LSVector a, LSVector b)
     {
         return new LSVector(a.x - b.x, a.y - b.y, a.z - b.z);

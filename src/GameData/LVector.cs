@@ -60,12 +60,4 @@ public struct LVector4
     public float y;
     public float z;
     public float w;
-
-    public LVector4(float x, float y, float z, float w)
-    {
-        this.x = x;
-        this.y = y;
-        this.z = z;
-        this.w = w;
-    }
 }

@@ -173,7 +173,7 @@ namespace GameData
                             if (!int.TryParse(td.taskCondition, out iTargetCount))
                             {
                                 iTargetCount = 1;
-                                if (td.taskType == (int)SEVEN_DAY_TASK_TYPE.CARE_MEIN_PRO_STAGE)
+                                if (td.taskType == (int)SevenDayTaskType.CARE_MEIN_PRO_STAGE)
                                 {
                                     String[] strArray = td.taskCondition.Split(';');
                                     if (strArray != null && strArray.Length == 2)
@@ -181,7 +181,7 @@ namespace GameData
                                         iTargetCount = int.Parse(strArray[1]);
                                     }
                                 }
-                                else if (td.taskType == (int)SEVEN_DAY_TASK_TYPE.TASK_EXIT_CAMP)
+                                else if (td.taskType == (int)SevenDayTaskType.TASK_EXIT_CAMP)
                                 {
                                     String[] strArray = td.taskCondition.Split(';');
                                     if (strArray != null && strArray.Length == 2)

@@ -4,7 +4,7 @@
 /// </summary>
 public static class UseColor
 {
-    public static LColor white = new LColor(1f, 1f, 1f, 1f);
+    public static LColor white = LColor.white;
 
     public static LColor[] IconColors = new LColor[]
     {

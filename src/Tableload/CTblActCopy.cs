@@ -630,7 +630,7 @@ public class CTblActCopy
                     }
                 }
                 // The last column ends the line with CRLF; every other column is followed by a
-                // tab. This separator is skipped after a blank cell because of the continue above.
+                // tab. A blank cell writes its own separator, since the continue above skips this step.
                 if (j < anIndex.Count - 1) sb.Append("\t");
                 else
                 {

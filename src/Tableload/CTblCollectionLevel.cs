@@ -292,7 +292,7 @@ namespace Tableload
                 {
                     // Cells that were blank on load are written empty so the file round-trips.
                     if (bBreak && oVecBreakVarLine.Contains(i)) {
-                        sb.Append("");
+                        sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
                     switch (anIndex[i])

@@ -519,7 +519,7 @@ namespace Tableload
                     bool ignore = ifHave && spacelist.Contains(j);
                     if (ignore)
                     {
-                        sb.Append("");
+                        sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                         continue;
                     }
 

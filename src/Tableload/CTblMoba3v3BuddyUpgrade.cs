@@ -5,6 +5,34 @@ using System.Text;
 
 namespace Tableload
 {
+#if OTHER_VERSION
+	// Another copy of StrucCTblMoba3v3BuddyUpgrade (the row with Serialize/Deserialize in StrucCTblMoba3v3BuddyUpgrade.cs is built).
+	//Table字段结构类
+	[Serializable]
+	public class StrucCTblMoba3v3BuddyUpgrade
+	{
+		public int	m_nlevel;
+		public int	m_nexp;
+		public string	m_strpost;
+		public string	m_strbuffs;
+		public string	m_strabilities;
+		public int	m_nunlockskill;
+		public int	m_nstars;
+		public string	m_strpost2;
+		public StrucCTblMoba3v3BuddyUpgrade()
+		{
+			m_nlevel = 0;
+			m_nexp = 0;
+			m_strpost = "";
+			m_strbuffs = "";
+			m_strabilities = "";
+			m_nunlockskill = 0;
+			m_nstars = 0;
+			m_strpost2 = "";
+		}
+	}
+#endif
+
 	//Tab表主类
 	public class CTblMoba3v3BuddyUpgrade
 	{

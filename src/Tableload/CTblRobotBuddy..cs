@@ -8,6 +8,22 @@ using System.Xml.Serialization;
 
 namespace Tableload
 {
+#if OTHER_VERSION
+    // Another copy of StrucCTblRobotBuddy (the row with Serialize/Deserialize in StrucCTblRobotBuddy.cs is built).
+    [Serializable]
+    public class StrucCTblRobotBuddy
+    {
+        public int m_nLevel;
+        public string m_strBuddyList;
+        public StrucCTblRobotBuddy()
+        {
+            m_nLevel = 0;
+            m_strBuddyList = "";
+        }
+
+    };
+#endif
+
     /// <summary>
     /// Table of robot buddy lists keyed by level, loaded from a tab-separated file whose first line
     /// is kept as is and whose second line names the columns.

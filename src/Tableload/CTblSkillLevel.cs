@@ -4,6 +4,96 @@ using System.IO;
 using System.Text;
 
 #region 表结构定义
+#if OTHER_VERSION
+// Another copy of StrucCTblSkillLevel (the Tableload row in StrucCTblSkillLevel.cs is built).
+/// <summary>
+/// One row of the skill-level table. It is a class, so records are shared by reference: the table,
+/// spaceList and callers of Get all see the same instance. Int fields default to 0 and string
+/// fields to null until a cell sets them.
+/// </summary>
+public class StrucCTblSkillLevel
+{
+    /// <summary>
+    /// This is the table key. A blank or unparsable value becomes 0 and still takes part in the
+    /// duplicate check.
+    /// </summary>
+    public int m_nskillid; //技能ID
+    public string m_strDescription; //暂时不用
+    public string m_strNote; //备注
+    public string m_strBaseDescription; //基础描述
+    public string m_strLanguageName; //名字中文字段，切换语言功能启用
+    public string m_strLanguageDescription; //描述中文字段，切换语言功能启用
+    public string m_strBtnDesc; //技能按钮显示描述
+    public int m_nIsShow; //技能按钮是否显示
+    public int m_ntype; //技能类型（1防2攻3冲撞4回复5控制6易伤7其他8-虚拟技能）
+    public int m_nskilltype; //技能类型枚举
+    public int m_nskillHitType; //技能材质枚举（1突击2机械3精英4英雄）
+    public int m_nFightCalc; //是否计算PVE积分
+    public int m_nSFightScore; //pvpai施放技能计算积分
+    public string m_strAtlas; //图集ID格式为图片名加版本的md5
+    public string m_strIcon; //图片
+    public int m_ncollectEnergy; //能量
+    public int m_ncostCollectEnergyStage; //消耗能量阶
+    public int m_ncollectEnergyStage; //产能量阶
+    public int m_nCostHp; //消耗战斗期间HP
+    public int m_nCostMp; //消耗MP
+    public string m_strDecreaseCD; //减CD技能
+    public int m_nCD; //CD
+    public int m_nChargeTimes; //能够充能的层数
+    public int m_nCDInterval; //CD充能间隔
+    public string m_strshareCD; //共享CD技能
+    public int m_nInitCD; //战斗开始时初始cd
+    public int m_nJHlevel; //解锁战斗等级
+    public int m_nStage; //解锁战斗阶段
+    public int m_nTPlevel; //解锁通票等级
+    public int m_nDevelopID; //解锁列表ID
+    public int m_nMaxlevel; //培养等级
+    public string m_strBringBuffID; //带的Buff表
+    public int m_nEleType; //属性(0物理1火2冰3电)
+    public string m_strPassiveAttr; //被动的属性列表
+    public int m_nMassValue; //引导槽基础量
+    public string m_strMassWeight; //引导槽攻击加成系数
+    public int m_nMaxHpPercentDamage; //触发回合造成的敌方HP百分比伤害
+    public string m_strHitAddEnergy; //攻击行为增加能量（阶，量）
+    public string m_strBeHitAddEnergy; //被攻击行为增加能量（阶，量）
+    public int m_nHitAddBlueEnergy; //命中增加缓存条值
+    public int m_nHitAddBlueEnergyMax; //命中增加缓存条阈值
+    public string m_strHurtSteadyShieldValue; //对敌人造成伤害显示的稳定护盾值
+    public string m_strDamageAbility; //技能基础伤害
+    public string m_strDamage; //技能伤害格式
+    public string m_strPVPDamage; //pvp技能伤害百分比
+    public string m_strindex1; //技能结构1
+    public string m_strindex2; //技能结构2
+    public string m_strindex3; //技能结构3
+    public string m_strindex4; //技能结构4
+    public string m_strindex5; //技能结构5
+    public string m_strindex6; //技能结构6
+    public string m_strindex7; //技能结构7
+    public string m_strindex8; //技能结构8
+    public string m_strindex9; //技能结构9
+    public string m_strindex10; //技能结构10
+    public string m_strindex11; //技能结构11
+    public string m_strindex12; //技能结构12
+    public string m_strindex13; //技能结构13
+    public string m_strindex14; //技能结构14
+    public int m_nindexScore; //boss伤害积分
+    public int m_nindexProtectPoint; //boss保护积分
+    public int m_nCommanderId; //指挥官ID
+    public int m_nContinueOnSwitchHero; //是否继续读条与cd
+    public int m_nExplorSkillId; //配置卡牌加成攻击力为X%
+    public int m_nChargeId; //充能技能ID
+    public string m_strObjType; //目标类型
+    public string m_strObjFindCondition; //目标过滤条件
+    public string m_strTriggerEventType; //触发类型（0自身为目标1目标为目标2目标为自身）
+    public string m_strTriggerEventName; //触发类型（0自身为目标1目标为目标2目标为自身）
+    public string m_strTriggerEventParam; //触发类型（0自身为目标1目标为目标2目标为自身）
+    public string m_strOnceAgainSkill; //再次释放技能参数
+    public int m_nRelationSkillID; //关联技能ID
+    public string m_strChangeAction; //变身时替换技能
+    public int m_nTeamVisible; //是否队友可见
+};
+#endif
+
 #endregion
 
 namespace Tableload

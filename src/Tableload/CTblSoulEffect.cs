@@ -329,4 +329,37 @@ namespace Tableload
 			return true;
 		}
 	}
+#if OTHER_VERSION
+	// Another copy of StrucCTblSoulEffect (the row with Serialize/Deserialize in StrucCTblSoulEffect.cs is built).
+	/// <summary>
+	/// One row of the soul effect table. The constructor gives strings "" so saving never appends
+	/// null.
+	/// </summary>
+	[System.Serializable]
+	public class StrucCTblSoulEffect
+	{
+		public int m_nTemplateID;
+		public string m_strName;
+		public string m_strDescription;
+		public string m_strKind;
+		public string m_strMainAssetID;
+		public string m_strEffectID;
+		public string m_strFlySoundID;
+		public string m_strFadeEffectID;
+		public string m_strFadeSoundID;
+		public StrucCTblSoulEffect()
+		{
+			m_nTemplateID = default(Int32);
+			m_strName = "";
+			m_strDescription = "";
+			m_strKind = "";
+			m_strMainAssetID = "";
+			m_strEffectID = "";
+			m_strFlySoundID = "";
+			m_strFadeEffectID = "";
+			m_strFadeSoundID = "";
+		}
+	}
+#endif
+
 }

@@ -328,7 +328,7 @@ namespace Tableload
                         {
                             if (bSpaceFind && splitIndexs.Contains(i))
                             {
-                                sb.Append(""); 
+                                sb.Append(i < anIndex.Count - 1 ? "\t" : "\r\n");
                                 continue;
                             }
                         }

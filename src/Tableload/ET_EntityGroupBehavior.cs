@@ -226,7 +226,7 @@ namespace Tableload{
                     {
                         if (isRepeated && list.Contains(j))
                         {
-                            sb.Append("");
+                            sb.Append(j < anIndex.Count - 1 ? "\t" : "\r\n");
                             continue;
                         }
                     }

@@ -6,6 +6,53 @@ using GameData;
 
 namespace Tableload
 {
+#if OTHER_VERSION
+    // Another copy of StrucCTblBuddyTask (the row with Serialize/Deserialize in StrucCTblBuddyTask.cs is built).
+    /// <summary>
+    ///  凡人任务表 结构体
+    /// </summary>
+    [Serializable]
+    public class StrucCTblBuddyTask
+    {
+        /// <summary>
+        /// 格子ID 每个类型格子id_GridID
+        /// </summary>
+        public int m_nGridID;
+
+        /// <summary>
+        /// 凡人任务
+        /// </summary>
+        public int m_nTaskID;
+
+        /// <summary>
+        /// 最低等级 最低等级
+        /// </summary>
+        public int m_nMinLevel;
+
+        /// <summary>
+        /// 最高等级 最高等级
+        /// </summary>
+        public int m_nMaxLevel;
+
+        /// <summary>
+        /// 属性 权重
+        /// </summary>
+        public int m_nProp;
+
+        /// <summary>
+        ///  构造函数
+        /// </summary>
+        public StrucCTblBuddyTask()
+        {
+            m_nGridID = 0;
+            m_nTaskID = 0;
+            m_nMinLevel = 0;
+            m_nMaxLevel = 0;
+            m_nProp = 0;
+        }
+    };
+#endif
+
     /// <summary>
     ///  凡人任务表 表格操作类
     /// </summary>

@@ -1,6 +1,16 @@
 namespace Tableload{
 using System;
 
+#if OTHER_VERSION
+// Another copy of CTblUISceneConfig (the loader is CTblUISceneConfig.cs; its base StrucTableBattle exists nowhere).
+/// <summary>
+/// Loading and lookup come from the StrucTableBattle base with this record type.
+/// </summary>
+public class CTblUISceneConfig : StrucTableBattle<CTblUISceneConfig, StrucCTblUISceneConfig>
+{
+}//end CTblUISceneConfig
+#endif
+
 [System.Serializable]
 public class StrucCTblUISceneConfig
 {

@@ -125,8 +125,9 @@ namespace GameServer
             {
                 // Stop closed the listener.
             }
-            catch (ObjectDisposedException)
+            catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
             {
+                // Stop came before the next accept began.
             }
         }
 

@@ -272,20 +272,6 @@ namespace GameClient.Tests
             }
         }
 
-        // Runs the game loop until the condition holds or five seconds pass.
-        static bool Pump(Func<bool> until)
-        {
-            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            while (!until())
-            {
-                if (watch.ElapsedMilliseconds > 5000)
-                    return false;
-                RpcNet.Instance.Update();
-                System.Threading.Thread.Sleep(5);
-            }
-            return true;
-        }
-
         [Fact]
         public void Guide_FinishedSerialIsReportedToTheServerAndReadBack()
         {
@@ -306,7 +292,7 @@ namespace GameClient.Tests
             {
                 GameData.GuideSerialData serial = GameData.DataLayer.Instance.guideNewData.GetGuideSerialStepDataById(3);
                 gate = GateConnection.Start("127.0.0.1", server.Port, 1);
-                Assert.True(Pump(() => gate.IsConnectTown()), "no session");
+                Assert.True(TestData.Pump(() => gate.IsConnectTown()), "no session");
 
                 LSGuideManager guide = new LSGuideManager();
                 guide.SetMessenger(Global.Messenger);
@@ -324,7 +310,7 @@ namespace GameClient.Tests
                 // The local count is dropped; the server's record brings it back.
                 guide.GMResetGuideSerial(3);
                 guide.InitGuideInfo();
-                Assert.True(Pump(() => serial.nowFinishCount == 1), "guide progress not read back");
+                Assert.True(TestData.Pump(() => serial.nowFinishCount == 1), "guide progress not read back");
             }
             finally
             {

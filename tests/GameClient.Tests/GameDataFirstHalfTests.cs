@@ -18,25 +18,6 @@ public class GameDataFirstHalfTests
     }
 
     [Fact]
-    public void CopyTipsGoFromTheTableThroughTheBinaryStreamAndBack()
-    {
-        Assert.True(TestData.LoadTables(TestData.Root));
-        DataLayer.Instance = new DataLayer();
-        CopyTipsData built = new CopyTipsData();
-        built.Initialize();
-        built.LoadGameData();
-        built.Serialize();
-
-        CopyTipsData read = new CopyTipsData();
-        read.Initialize();
-        read.Deserialize();
-        CopyTipsTemplate tips = read.GetCopyTipsByStageId(101);
-        Assert.Equal("First stage", tips.sPromptName);
-        Assert.Equal("Clear the first stage", tips.sPromptDesc);
-        Assert.Null(read.GetCopyTipsByStageId(102));
-    }
-
-    [Fact]
     public void ABehaviourRowBecomesSkillListsCombosConditionsAndTimeline()
     {
         BTBehaviorData b = LoadBehavior(

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,26 +13,8 @@ namespace GameClient.Tests
     // 127.0.0.1, which answers with frames; the client reads them back through RpcNet.Update.
     public class ProtocolTests : IDisposable
     {
-        // Test-local gate connection (the real one is the network runtime's): it only drives the
-        // TcpProtocol the way NetworkConnection's contract asks.
-        class LoopbackConnection : NetworkConnection
-        {
-            public LoopbackConnection() { tcpProtocol = new TcpProtocol(10, TCPType.Gate); tcpProtocol.Init(); }
-            public override void Update() { tcpProtocol.Update(); tcpProtocol.ProcessPackets(); }
-            public override void Connect(string strAdd, int nPort, int serverID) { tcpProtocol.Connect(strAdd, nPort); }
-            public override long GetPing(ServerType sType, bool bClient = false) { return 0; }
-            public override void Close() { tcpProtocol.CloseConnectByLocal(); }
-            public override void Shutdown() { }
-            public override void GotoEnd() { }
-            public override void GotoWait() { }
-            public override void Finalized() { }
-            public override bool IsConnect() { return tcpProtocol.IsConnect(); }
-            public override bool IsConnectTown() { return false; }
-            public override void ReqGateBattleConnect(int serverId) { }
-        }
-
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly LoopbackConnection conn = new LoopbackConnection();
+        readonly GateConnection conn = new GateConnection();
         readonly Socket server;
         readonly List<CloseType> errors = new List<CloseType>();
 
@@ -41,28 +22,25 @@ namespace GameClient.Tests
         {
             listener.Start();
             RpcNet.Instance.CreateServer(ServerType.GateServer, conn);
-            conn.tcpProtocol.OnError = t => errors.Add(t);
+            conn.OnClose = errors.Add;
             conn.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 1);
-            server = listener.AcceptSocket();
+            var accept = listener.AcceptSocketAsync();
+            Assert.True(accept.Wait(TimeSpan.FromSeconds(20)), "the client did not connect");
+            server = accept.Result;
             Pump(() => conn.tcpProtocol.state == NetState.Connected);
         }
 
         public void Dispose()
         {
-            conn.Close();
+            conn.Finalized();
+            RpcNet.Instance.ReleaseInstance();
             server.Close();
             listener.Stop();
         }
 
         static void Pump(Func<bool> done)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(sw.ElapsedMilliseconds < 5000, "timed out");
-                RpcNet.Instance.Update();
-                System.Threading.Thread.Sleep(5);
-            }
+            Assert.True(TestData.Pump(done), "timed out");
         }
 
         static byte[] ToBytes<T>(T msg)

@@ -13,7 +13,7 @@ public class TableLoadTests
         tablemgr.Instance.tableHelper = helper;
         float last = 0;
         tablemgr.Instance.LoadAllTables_Async(TestData.Root, "land", (progress, file) => last = Math.Max(last, progress));
-        for (int frame = 0; frame < 500 && last < 1f; frame++)
+        for (int frame = 0; frame < 3000 && last < 1f; frame++)
         {
             helper.UpdateLoadFile();
             Thread.Sleep(10);

@@ -11,7 +11,7 @@ static class TestData
     {
         get
         {
-            string dir = Directory.GetCurrentDirectory();
+            string dir = System.AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "GameClient.slnx")))
                 dir = Path.GetDirectoryName(dir);
             return Path.Combine(dir, "data") + "/";
@@ -29,6 +29,20 @@ static class TestData
             File.Copy(file, target);
         }
         return to;
+    }
+
+    /// <summary>Runs the game loop (RpcNet.Update) until the condition holds; false after twenty seconds.</summary>
+    public static bool Pump(System.Func<bool> until)
+    {
+        System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!until())
+        {
+            if (watch.ElapsedMilliseconds > 20000)
+                return false;
+            RpcNet.Instance.Update();
+            System.Threading.Thread.Sleep(5);
+        }
+        return true;
     }
 
     /// <summary>Loads every table from the folder through the program's own file helper.</summary>
