@@ -38,6 +38,9 @@ namespace GameData
         }
         public override void SerializeSingle(string bineryDir)
         {
+            m_languageKey.CreateBinery(bineryDir);
+            m_languageKey.Serialize();
+            m_languageKey.SaveStreamData();
         }
         /// <summary>
         /// Builds a new LanguageKey only when none exists or bSwitch is true; otherwise the loaded

@@ -130,6 +130,46 @@ namespace GameClient.Tests
         }
 
         [Fact]
+        public void MissileLaunch_EachEntryParsedUnderItsTemplateId()
+        {
+            string root = TestData.Copy();
+            File.WriteAllText(root + GameData.XplMissileLaunch.m_srcPath, "<MissileLaunch><Missile TemplateID=\"7001\" Kind=\"Arrow\" AutoLaunche=\"1\"/>"
+                + "<Missile TemplateID=\"7002\" Kind=\"Bomb\" AutoLaunche=\"0\"/></MissileLaunch>");
+            XmlMgr.empty();
+            Assert.True(XmlMgr.Instance.LoadAllXmls(root.TrimEnd('/')));
+            Dictionary<string, GameData.XplMissileLaunch.StructMissileLaunch> launches = XmlMgr.Instance.g_oXplMissileLaunch.m_hXplMissileLaunch;
+            Assert.Equal(new[] { "7001", "7002" }, launches.Keys);
+            Assert.Equal(new object[] { 7001, "Arrow", true }, new object[] { launches["7001"].m_nTemplateID, launches["7001"].m_strKind, launches["7001"].m_bAutoLaunche });
+            Assert.Equal(new object[] { 7002, "Bomb", false }, new object[] { launches["7002"].m_nTemplateID, launches["7002"].m_strKind, launches["7002"].m_bAutoLaunche });
+            XmlMgr.empty();
+        }
+
+        [Fact]
+        public void Overwrite_VerifyResultHoldsTheFrameAndEachPath()
+        {
+            OverwriteManager.dictVerifyCache.Clear();
+            OverwriteManager.PushErrorOverwrite("hero.hp", "100", "90");
+            OverwriteManager.PushErrorOverwrite("hero.pos.x", "5", "6");
+            string result = OverwriteManager.GetVerifyResult(42);
+            OverwriteManager.dictVerifyCache.Clear();
+            Assert.Contains("frame:42", result);
+            Assert.Contains("hero.hp obj:100, other:90", result);
+            Assert.Contains("hero.pos.x obj:5, other:6", result);
+        }
+
+        [Fact]
+        public void Club_RefusesAMemberAlreadyIn_AndRemovingOneDropsTheCount()
+        {
+            Game.Data.ClubDef.Club club = Game.Data.ClubDef.Club.CreateClub("club", "notice", 10);
+            Assert.True(club.AddPlayer(1));
+            Assert.True(club.AddPlayer(2));
+            Assert.False(club.AddPlayer(1));
+            Assert.True(club.RemovePlayer(1));
+            Assert.False(club.RemovePlayer(1));
+            Assert.Equal(1, club.mancnt);
+        }
+
+        [Fact]
         public void LSDefineBridge_ScalesVectorText()
         {
             Assert.Equal("15000,0,-5000", LSDefineBridge.Vector3_To_StrVector3("\"1.5,0,-0.5\"", LSDefineBridge.LS_COORD_SCALE));
@@ -153,6 +193,15 @@ namespace GameClient.Tests
             LSVector r = LSBinaryHelper.ReadLSVector(br);
             LSVector2 r2 = LSBinaryHelper.ReadLSVector2(br);
             Assert.Equal(new long[] { 1, -2, 300000, 5, -6 }, new long[] { r.x, r.y, r.z, r2.x, r2.y });
+        }
+
+        [Fact]
+        public void Md5GivesTheKnownDigest_AndXorTwiceGivesTheTextBack()
+        {
+            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", EncryptUtil.MD5Encrypt("abc"));
+            byte[] once = EncryptUtil.SimpleXor("guide 42", "key");
+            Assert.NotEqual(Encoding.UTF8.GetBytes("guide 42"), once);
+            Assert.Equal(Encoding.UTF8.GetBytes("guide 42"), EncryptUtil.SimpleXor(Encoding.UTF8.GetString(once), "key"));
         }
 
         [Fact]

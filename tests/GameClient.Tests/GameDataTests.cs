@@ -74,6 +74,8 @@ public class GameDataTests
         sEffectBase effect = sEffectBase.Clear;
         dl.effectData.GetEffectDataByID("hit_spark", ref effect);
         Assert.Equal("fx_hit_spark", effect.strAssetID);
+        Assert.Equal("East region", dl.languageData.LanguageKeyData.dictLanKeyValue["key_region_east"]);
+        Assert.Equal("OK", dl.languageData.LanguageKeyData.dictLanUIKeyValue["key_ui_ok"]);
     }
 
     [Fact]

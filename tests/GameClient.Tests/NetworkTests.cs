@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using ProtoBuf;
 using protocol;
@@ -30,6 +31,17 @@ namespace GameClient.Tests
             }
         }
 
+        // A service the client serves: the server's push of WatchSeed lands here.
+        private class WatchSeedListener : C2SWatchService
+        {
+            public int seeds;
+
+            public override void WatchSeed(IRpcController controller, C2SGetWatchSeedRequest request, Action<C2SGetWatchSeedResponse> done)
+            {
+                seeds++;
+            }
+        }
+
         public NetworkTests()
         {
             GameData.ManagerLayer.Instance = new GameData.ManagerLayer(null, reachability);
@@ -56,6 +68,37 @@ namespace GameClient.Tests
         {
             StartGate();
             Assert.True(RpcNet.Instance.CanConnectTown());
+        }
+
+        [Fact]
+        public void ServerPush_ReachesTheRegisteredServiceOnce()
+        {
+            StartGate();
+            WatchSeedListener listener = new WatchSeedListener();
+            gate.tcpProtocol.RegisterService(listener);
+            server.Push(listener.service_index, 1);
+            Assert.True(TestData.Pump(() => listener.seeds > 0));
+            for (int i = 0; i < 5; i++)
+                RpcNet.Instance.Update();
+            Assert.Equal(1, listener.seeds);
+        }
+
+        [Fact]
+        public void LoginGateBattle_GetsItsReply()
+        {
+            StartGate();
+            StringWriter log = new StringWriter();
+            TextWriter was = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                RpcNet.Instance.LoginGateBattle(2);
+                Assert.True(TestData.Pump(() => log.ToString().Contains("C2NLoginGateBattleRequest reply C2NLoginGateBattleResponse")));
+            }
+            finally
+            {
+                Console.SetOut(was);
+            }
         }
 
         [Fact]
