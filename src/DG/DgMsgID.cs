@@ -77,16 +77,14 @@ namespace DG
         DgMsg_SelectHeroVector3 = 0x10000022,            //选人完毕3值  
         DgMsg_UpdateFriendRedTips = 0x10000023,            // 刷新好友红点
         /// <summary>
-        /// This shares 0x10000024 with DgMsg_UpdateJewelryBag_KarmaShelf below. A handler
-        /// registered for either name is therefore called for both, and the enum's ToString may
-        /// return either name for that number.
+        /// This alone uses 0x10000024, so a handler registered for it is called only for this
+        /// notification.
         /// </summary>
         DgMsg_UpdateFriendRedTipsXianfang = 0x10000024,            // 刷新好友仙方红点
         /// <summary>
-        /// This has the same value as DgMsg_UpdateFriendRedTipsXianfang above. Giving it a free
-        /// number such as 0x10000026 would change which handlers receive it.
+        /// This uses 0x10000026, which no other member has.
         /// </summary>
-        DgMsg_UpdateJewelryBag_KarmaShelf = 0x10000024,           //孽镜台刷新
+        DgMsg_UpdateJewelryBag_KarmaShelf = 0x10000026,           //孽镜台刷新
         DgMsg_UpdateJewelryBag_JewelryPanel = 0x10000025,            // 刷新仙宠洞府背包
         DgMsg_UpdateAssistancePanel = 0x10000027,            // 刷新是否找人助力按钮显示
         DgMsg_UpdateSlotMachineRedPoint = 0x10000028,   //刷新诸天宝库的红点提示
