@@ -58,14 +58,13 @@ public class AbilityData : StaticData
                 bufProb = buffItem.m_strProbability.Split(';');
                 if (bufProb.Length >= 1)
                 {
-                    // The base probability is parsed as an int even though it is stored as a
-                    // float.
-                    temp.fProba = int.Parse(bufProb[0]);
+                    // The base probability is parsed as a float, as it is stored.
+                    temp.fProba = float.Parse(bufProb[0], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 if (bufProb.Length >= 2)
                 {
-                    fPlus = float.Parse(bufProb[1]);
+                    fPlus = float.Parse(bufProb[1], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 // The probability grows linearly with level. For example, "2;5" at level 3 gives
