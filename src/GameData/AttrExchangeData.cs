@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Tableload;
 
@@ -161,10 +162,10 @@ namespace GameData
             foreach (var change_item in tablemgr.Instance.g_oTblItemAttrChange.m_hTblItemAttrChange)
             {
                 item = new AttrChange();
-                // float.Parse uses the current culture, so the parse depends on the thread
+                // float.Parse uses the invariant culture, so the parse does not depend on the thread
                 // culture's decimal separator.
-                item.fRatio = float.Parse(change_item.Value.m_strRatio);
-                item.fFightRatio = float.Parse(change_item.Value.m_strfightRatio);
+                item.fRatio = float.Parse(change_item.Value.m_strRatio, CultureInfo.InvariantCulture);
+                item.fFightRatio = float.Parse(change_item.Value.m_strfightRatio, CultureInfo.InvariantCulture);
 
                 // ratioBase is matched on the exact ratio string, e.g. "0.01" gives 100. Any other
                 // spelling, such as "0.010", is logged as an error and ratioBase keeps its
