@@ -83,7 +83,9 @@ namespace GameData
             {
                 XmlElement item = lists[i] as XmlElement;
                 // Only the result from the last section is returned. A non-element child gives a
-                // null item, which throws inside ParseAttrLan.
+                // null item and is skipped.
+                if (item == null)
+                    continue;
                 bOk = ParseAttrLan(item);
             }
             return bOk;
@@ -100,6 +102,8 @@ namespace GameData
             for (int i = 0; i < count; i++)
             {
                 XmlElement item = lists[i] as XmlElement;
+                if (item == null)
+                    continue;
                 // "AttrProperty" sections read their number from "id". Every other section reads
                 // it from "type". A missing or non-numeric value throws.
                 if (defkey.Equals("AttrProperty"))
