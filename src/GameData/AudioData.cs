@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Tableload;
@@ -66,17 +67,20 @@ namespace GameData
                     if (_br.ReadBoolean())
                     {
                         String strType = DataUtil.ReadString(_br);
-                        // If the type name no longer resolves, that entry's data is not read, so
-                        // every later read in the stream is misaligned.
+                        // The payload carries no length, so a type name that no longer resolves
+                        // cannot be skipped.
                         Type type = Type.GetType(strType);
                         if (type != null)
                         {
                             value = Activator.CreateInstance(type) as AudioResBase;
                             value.Deserialize(_br);
                         }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown audio type: " + strType);
+                        }
                     }
-                    // Entries written as null, or whose type could not be created, are stored as
-                    // null values under their key.
+                    // Entries written as null are stored as null values under their key.
                     m_dictSound.Add(key, value);
                 }
             }
@@ -150,7 +154,7 @@ namespace GameData
             if (xmlElm.HasAttribute("assetID"))
                 assetID = xmlElm.GetAttribute("assetID");
             if (xmlElm.HasAttribute("volume"))
-                volume = float.Parse(xmlElm.GetAttribute("volume"));
+                volume = float.Parse(xmlElm.GetAttribute("volume"), CultureInfo.InvariantCulture);
 
             //为默认语言国家增加资源信息组
             temp.AddResInfo(Config.DefaultRegionStr, assetID, volume);
@@ -185,7 +189,7 @@ namespace GameData
                 string strId = iter.GetAttribute("id");
                 // Each child must carry a numeric weight attribute; a missing or malformed one
                 // throws.
-                float fProp = float.Parse(iter.GetAttribute("weight"));
+                float fProp = float.Parse(iter.GetAttribute("weight"), CultureInfo.InvariantCulture);
                 temp.AddItem(strId, fProp);
             }
             if (m_dictSound.ContainsKey(temp._strAudioID))
@@ -210,7 +214,7 @@ namespace GameData
             if (xmlElm.HasAttribute("assetID"))
                 assetID = xmlElm.GetAttribute("assetID");
             if (xmlElm.HasAttribute("volume"))
-                volume = float.Parse(xmlElm.GetAttribute("volume"));
+                volume = float.Parse(xmlElm.GetAttribute("volume"), CultureInfo.InvariantCulture);
 
             //为默认语言国家增加资源信息组
             temp.AddResInfo(Config.DefaultRegionStr, assetID, volume);
@@ -256,10 +260,10 @@ namespace GameData
           
                     //重新赋值
                     resInfo.SetAssetID(attributeData.Value);
-                    // This uses defaultVolume as it stands at this point, which an earlier
-                    // nation_volume_ attribute may already have changed, so attribute order
-                    // matters.
-                    resInfo.SetVolume(defaultVolume);
+                    // This uses the matching nation_volume_ attribute when it parses, else the
+                    // element's default volume, so attribute order does not matter.
+                    float nationVolume;
+                    resInfo.SetVolume(float.TryParse(xmlElement.GetAttribute(this.m_volumePrefix + strAudioRegion), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out nationVolume) ? nationVolume : defaultVolume);
                 }
 
                 //获取声音的Volume属性
@@ -273,9 +277,8 @@ namespace GameData
                     //获取volume
 
                     float volume;
-                    // An unparseable volume keeps the previous value, and a parsed one overwrites
-                    // defaultVolume for all attributes that follow on this element.
-                    defaultVolume = float.TryParse(attributeData.Value,out volume) ? volume : defaultVolume;
+                    // An unparseable volume falls back to the element's default volume.
+                    float regionVolume = float.TryParse(attributeData.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out volume) ? volume : defaultVolume;
 
                     //赋值assetID和volume
                     //volume如果为空，则与ResData相同
@@ -286,7 +289,7 @@ namespace GameData
                     }
 
                     //赋值
-                    resInfo.SetVolume(defaultVolume);
+                    resInfo.SetVolume(regionVolume);
                 }
             }
         }
