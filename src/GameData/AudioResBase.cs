@@ -66,9 +66,9 @@ namespace GameData
 
         public void AddResInfo(string strAudioRegion,string assetID,float voluem)
         {
-            // This key is not lowercased, unlike GetAudioResInfo, so a default region name
-            // containing capitals would be kept as a separate entry.
-            m_resInfoDict[strAudioRegion] = new AudioResInfo(assetID,voluem);
+            // This key is lowercased, as in GetAudioResInfo, so a region name
+            // containing capitals shares the same entry.
+            m_resInfoDict[strAudioRegion.ToLower()] = new AudioResInfo(assetID,voluem);
         }
 
         public void Print()
