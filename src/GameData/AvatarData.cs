@@ -168,9 +168,9 @@ namespace GameData
                 avatar.strRealModelID = iter.Current.Value.m_strRealModelID;
                 avatar.strAnimatorID = iter.Current.Value.m_strAnimatorID;
                 avatar.strMainAssetID = iter.Current.Value.m_strMainAssetID;
-                // float.Parse uses the current culture, so the decimal separator in the scale
-                // column depends on the machine's locale.
-                avatar.fScale = float.Parse(iter.Current.Value.m_strScale);
+                // float.Parse uses the invariant culture, so the decimal separator in the scale
+                // column does not depend on the machine's locale.
+                avatar.fScale = float.Parse(iter.Current.Value.m_strScale, System.Globalization.CultureInfo.InvariantCulture);
                 avatar.nAvatarType = iter.Current.Value.m_nAvatarType;
                 avatar.nMoney = iter.Current.Value.m_nmoney;
                 avatar.strIdleAct = iter.Current.Value.m_stract;
