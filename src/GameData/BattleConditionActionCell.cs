@@ -81,12 +81,16 @@ namespace GameData
                 // Type.GetType with a full name that has no assembly qualifier only finds the type
                 // in the calling assembly or mscorlib.
                 Type _Type = Type.GetType(strName);
-                // When the type cannot be resolved, the param's bytes are left unread and
-                // actionParam stays null, so any fields read after this point would be misaligned.
+                // The param's bytes carry no length, so a type that cannot be resolved cannot be
+                // skipped.
                 if (_Type != null)
                 {
                     actionParam = Activator.CreateInstance(_Type) as BattleActionParam ;
                     actionParam.Deserialize(br);
+                }
+                else
+                {
+                    throw new InvalidDataException("Unknown action param type: " + strName);
                 }
             }
             Deserialize_End();
@@ -127,7 +131,7 @@ namespace GameData
         {
             // For example, "1&2%3;14,5" has two parts. With no ';' there is a single part, which
             // is treated as the action and gets one SucessOnce condition.
-            string[] strParts = str.Split(';');
+            string[] strParts = str.TrimEnd(';').Split(';');
             // More than one ';' also leads here, and then only the text before the first ';' is
             // parsed as the action.
             if (strParts.Length != 2)
