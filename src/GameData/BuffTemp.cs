@@ -723,14 +723,17 @@ namespace GameData
                     if (hasValue_listBuffTri)
                     {
                         string fullName = DataUtil.ReadString(br);
-                        // The name has no assembly part, so Type.GetType looks only in the calling
-                        // assembly and mscorlib. When it returns null, the element is added as
-                        // null.
-                        Type typeFromName = Type.GetType(fullName);
+                        // The name has no assembly part, so every loaded assembly is searched.
+                        // The payload carries no length, so an unresolved name cannot be skipped.
+                        Type typeFromName = ResolveType(fullName);
                         if (typeFromName != null)
                         {
                             value_listBuffTri = Activator.CreateInstance(typeFromName) as BuffTrigger;
                             value_listBuffTri.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown trigger type: " + fullName);
                         }
                     }
 
@@ -859,13 +862,17 @@ namespace GameData
             if (hasValue_buffCondition)
             {
                 string fullName = DataUtil.ReadString(br);
-                // The lookup rules are the same as for triggers. If the name does not resolve,
-                // buffCondition keeps whatever value it had before this call.
-                Type typeFromName = Type.GetType(fullName);
+                // The lookup rules are the same as for triggers. A name that does not resolve
+                // cannot be skipped.
+                Type typeFromName = ResolveType(fullName);
                 if (typeFromName != null)
                 {
                     buffCondition = Activator.CreateInstance(typeFromName) as BuffCondition;
                     buffCondition.Deserialize(br);
+                }
+                else
+                {
+                    throw new InvalidDataException("Unknown condition type: " + fullName);
                 }
             }
 
@@ -879,6 +886,18 @@ namespace GameData
         }
 
         #endregion
+
+        private static Type ResolveType(string fullName)
+        {
+            Type type = Type.GetType(fullName);
+            if (type != null) return type;
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = assembly.GetType(fullName);
+                if (type != null) return type;
+            }
+            return null;
+        }
 
         public delegate int RandomDelegate();
 
