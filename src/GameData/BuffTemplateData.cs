@@ -155,9 +155,9 @@ namespace GameData
                 strfollow                       = strfollow.Replace("\"", "");
                 string[] arr                    = strfollow.Split('|');
                 // Split never returns null, and it returns at least one element even for an empty
-                // string, so int.Parse on an empty or non-numeric flag throws and aborts the whole
-                // load. With a flag but fewer than three offsets, the offsets keep their default
-                // values.
+                // string. An empty column leaves following off, but int.Parse on any other empty
+                // or non-numeric flag throws and aborts the whole load. With a flag but fewer
+                // than three offsets, the offsets keep their default values.
                 if (arr != null && arr.Length >= 2)
                 {
                     temp.bAuraFollow            = int.Parse(arr[0]) > 0;
@@ -169,7 +169,7 @@ namespace GameData
                         temp.nFollowOffsetZ = int.Parse(pos[2]);
                     }
                 }
-                else if(arr != null && arr.Length >= 1)
+                else if(arr != null && arr.Length >= 1 && !string.IsNullOrEmpty(arr[0]))
                 {
                     temp.bAuraFollow            = int.Parse(arr[0]) > 0;
                     temp.nFollowOffsetX         = 0;
@@ -319,9 +319,9 @@ namespace GameData
         public string GetBuffDes(int nBuffID)
         {
             var buffTemp = GetBuffTemp(nBuffID);
-            // An unknown ID makes buffTemp null, and this dereference throws; the overload that
-            // takes a level returns "" instead.
-            return buffTemp.strLanguageDescription;
+            // An unknown ID makes buffTemp null, and "" is returned, as the overload that takes
+            // a level does.
+            return buffTemp == null ? "" : buffTemp.strLanguageDescription;
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace GameData
         public string GetBuffName(int nBuffID)
         {
             var buffTemp = GetBuffTemp(nBuffID);
-            return buffTemp.strLanguageName;
+            return buffTemp == null ? "" : buffTemp.strLanguageName;
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace GameData
         public string GetBuffShowDes(int nBuffID)
         {
             var buffTemp = GetBuffTemp(nBuffID);
-            return buffTemp.strShowDescription;
+            return buffTemp == null ? "" : buffTemp.strShowDescription;
         }
 
         public string GetBuffDes(int nBuffID, int lv)
