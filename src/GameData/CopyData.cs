@@ -222,9 +222,8 @@ namespace GameData
 
             data.levelInfo = new sLevelInfo();
             data.levelInfo.bActive = true;
-            // Team copies start with resettimes 0 here, while UpdateData copies reset_times from
-            // the message.
-            data.levelInfo.resettimes = 0;
+            // Team copies take resettimes from the message here, as UpdateData does.
+            data.levelInfo.resettimes = arg.reset_times;
             data.levelInfo.star = arg.star;
             data.levelInfo.times = arg.battle_times;
             data.levelInfo.three_star_reward_received = arg.three_star_reward_received;
@@ -239,7 +238,7 @@ namespace GameData
 
             data.levelInfo = new sLevelInfo();
             data.levelInfo.bActive = true;
-            data.levelInfo.resettimes = 0;
+            data.levelInfo.resettimes = arg.reset_times;
             data.levelInfo.star = arg.star;
             data.levelInfo.times = arg.battle_times;
             data.levelInfo.three_star_reward_received = arg.three_star_reward_received;
