@@ -197,10 +197,10 @@ namespace GameData
                 var info = starUpConsumeInfos[i];
                 if (info.quality == quality)
                 {
-                    // The cap compares against the final row of the whole list, not of this
-                    // quality.
-                    if (level >= starUpConsumeInfos[starUpConsumeInfos.Count - 1].level)
-                                    {return starUpConsumeInfos[starUpConsumeInfos.Count - 1];}
+                    // The cap is this quality's final row, the one before another quality or the
+                    // list end.
+                    if (i == starUpConsumeInfos.Count - 1 || starUpConsumeInfos[i + 1].quality != quality)
+                                    {if (level >= info.level) {return info;} continue;}
                     if (level >= info.level && level < starUpConsumeInfos[i + 1].level) { return info; }
                 }
             }
