@@ -5,6 +5,7 @@
  * */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace GameData
 {
@@ -189,12 +190,33 @@ namespace GameData
             {
                 GameDataEx_Verify.VerifyOverwrite(lvUpMaterials, $"{path}-lvUpMaterials", other.lvUpMaterials);
             }
-            // This compares by reference, unlike the other collections, so two dictionaries built
-            // from the same table count as a mismatch. When exactly one side is null, the ToString
-            // calls throw.
-            if ((object)lvUpInfoDic != other.lvUpInfoDic)
+            // Compares the entries by key, and the table rows they hold by equality.
+            if (lvUpInfoDic == null)
             {
-                global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic", lvUpInfoDic.ToString(), other.lvUpInfoDic.ToString());
+                if(other.lvUpInfoDic != null) global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic", "null", "not null");
+            }
+            else if (other.lvUpInfoDic == null)
+            {
+                global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic", "not null", "null");
+            }
+            else if (lvUpInfoDic.Count != other.lvUpInfoDic.Count)
+            {
+                global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic-Count", lvUpInfoDic.Count.ToString(), other.lvUpInfoDic.Count.ToString());
+            }
+            else
+            {
+                foreach (var kv in lvUpInfoDic)
+                {
+                    Tableload.StrucCTblGateItemLevel otherRow;
+                    if (!other.lvUpInfoDic.TryGetValue(kv.Key, out otherRow))
+                    {
+                        global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic-{kv.Key}", "present", "missing");
+                    }
+                    else if (!object.Equals(kv.Value, otherRow))
+                    {
+                        global::OverwriteManager.PushErrorOverwrite($"{path}-lvUpInfoDic-{kv.Key}", "value", "different");
+                    }
+                }
             }
             if (!(partID == other.partID))
             {
@@ -316,14 +338,14 @@ namespace GameData
         }
         /// <summary>
         /// Expects "x;y;z", for example "0;90;0". Any other part count gives zero. float.Parse uses
-        /// the current culture.
+        /// the invariant culture.
         /// </summary>
         private LVector3 ParseVector3(string str)
         {
             string[] valStr = str.Split(new char[] { ';' });
             if (valStr.Length == 3)
             {
-              return new LVector3(float.Parse(valStr[0]), float.Parse(valStr[1]), float.Parse(valStr[2]));
+              return new LVector3(float.Parse(valStr[0], CultureInfo.InvariantCulture), float.Parse(valStr[1], CultureInfo.InvariantCulture), float.Parse(valStr[2], CultureInfo.InvariantCulture));
             }
             return LVector3.zero;
         }
@@ -358,7 +380,7 @@ namespace GameData
                     continue;
                 }
                 int attrEventType = int.Parse(kvArr[0]);
-                int value = (int)float.Parse(kvArr[1]);
+                int value = (int)float.Parse(kvArr[1], CultureInfo.InvariantCulture);
                 dict.Add((AttrID)attrEventType,value);
             }
 
