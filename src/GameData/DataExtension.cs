@@ -18,8 +18,11 @@ namespace GameData
         /// <returns></returns>
         public static string GetLanguageText(this string prompt)
         {
-            // languageData is only set by GetLanguageStr; calling this first throws while the
-            // field is null.
+            // languageData is loaded on first use, as in GetLanguageStr.
+            if (null == languageData)
+                languageData = DataLayer.Instance.languageData;
+            if (null == languageData)
+                return prompt;
             return languageData.GetLanguageText(prompt);
         }
 
