@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections.Generic;
 using System.IO;
@@ -121,6 +122,8 @@ namespace GameData
 				sEffectBase effect = sEffectBase.Clear;
 
 				XmlElement xmlEffect = paramData[i] as XmlElement;
+				if (xmlEffect == null)
+					continue;
 				// Nodes named neither Effect nor Random keep the cleared id and are still added to
 				// the dictionary; a second such node is then logged as a duplicate.
 				if (xmlEffect.Name.Equals("Effect"))
@@ -129,9 +132,7 @@ namespace GameData
                     effect.uiEffectID		= xmlEffect.GetAttribute("id");
 					effect.strAssetID		= xmlEffect.GetAttribute("assetID");
 					effect.strName			= xmlEffect.GetAttribute("name");
-                    // float.Parse uses the current culture, so a decimal point in the XML may fail
-                    // to parse under a culture that uses a comma.
-                    effect.fTime = float.Parse(xmlEffect.GetAttribute("time"));
+                    effect.fTime = float.Parse(xmlEffect.GetAttribute("time"), CultureInfo.InvariantCulture);
                     effect.bMirror = IntToBool(xmlEffect.GetAttribute("Mirror"));
                     effect.bScaleMirror = IntToBool(xmlEffect.GetAttribute("ScaleMirror"));
                 }
@@ -140,21 +141,22 @@ namespace GameData
                     effect.bRandom = true;
 					effect.uiEffectID		= xmlEffect.GetAttribute("id");
 
-					// Only consecutive element children are read; the loop stops at the first
-					// sibling that is not an element, such as a comment.
-					XmlElement childData	= xmlEffect.FirstChild as XmlElement;
+					// Children that are not elements, such as comments, are skipped.
+					XmlNode childNode	= xmlEffect.FirstChild;
                     List<sRandomEffect> listData      = new List<sRandomEffect>();
-					while(childData != null)
+					for (; childNode != null; childNode = childNode.NextSibling)
 					{
+						XmlElement childData	= childNode as XmlElement;
+						if (childData == null)
+							continue;
 						sRandomEffect childEffect	= sRandomEffect.Clear;
 						childEffect.uiEffectID		= childData.GetAttribute("id");
 						childEffect.strAssetID		= childData.GetAttribute("assetID");
 						childEffect.strName			= childData.GetAttribute("name");
-                        childEffect.fTime = float.Parse(childData.GetAttribute("time"));
+                        childEffect.fTime = float.Parse(childData.GetAttribute("time"), CultureInfo.InvariantCulture);
                         childEffect.bMirror = IntToBool(childData.GetAttribute("Mirror"));
-                        childEffect.fWeight			= float.Parse(childData.GetAttribute("weight"));
+                        childEffect.fWeight			= float.Parse(childData.GetAttribute("weight"), CultureInfo.InvariantCulture);
 						listData.Add(childEffect);
-						childData	= childData.NextSibling as XmlElement;
 					}
                     effect.listRand = listData;
 				}
