@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Tableload;
@@ -2153,6 +2154,11 @@ namespace GameData
         {
             m_dictAllActiveAct.Clear();
             LoadActiveActingFile(XmlFile.ActingDef);
+            XplActTemplate oDefAct;
+            if (!string.IsNullOrEmpty(XmlFile.ActingDef) && m_dictAllActiveAct.TryGetValue(XmlFile.ActingDef, out oDefAct))
+            {
+                m_dictActing = oDefAct;
+            }
         }
 
         /// <summary>
@@ -2198,8 +2204,8 @@ namespace GameData
         }
         /// <summary>
         /// The root must be &lt;BeHitMap&gt;. Each element child contributes key/value attributes,
-        /// and a later duplicate key overwrites an earlier one. The loop stops at the first child
-        /// that is not an element, such as a comment or whitespace node.
+        /// and a later duplicate key overwrites an earlier one. Children that are not elements,
+        /// such as comments or whitespace nodes, are skipped.
         /// </summary>
         private void ParseBeHitMap(ref string strXmlData, Dictionary<string, string> dict)
         {
@@ -2211,8 +2217,11 @@ namespace GameData
 
             if (node != null)
             {
-                for (XmlElement child = node.FirstChild as XmlElement; child != null; child = child.NextSibling as XmlElement)
+                foreach (XmlNode childNode in node.ChildNodes)
                 {
+                    XmlElement child = childNode as XmlElement;
+                    if (child == null)
+                        continue;
                     if (dict.ContainsKey(child.GetAttribute("key")))
                     {
                         dict[child.GetAttribute("key")] = child.GetAttribute("value");
@@ -2347,9 +2356,9 @@ namespace GameData
                         if (datasOffset.Length == 3)
                         {
                             float[] vec = new float[3];
-                            vec[0] = float.Parse(datasOffset[0]);
-                            vec[1] = float.Parse(datasOffset[1]);
-                            vec[2] = float.Parse(datasOffset[2]);
+                            vec[0] = float.Parse(datasOffset[0], CultureInfo.InvariantCulture);
+                            vec[1] = float.Parse(datasOffset[1], CultureInfo.InvariantCulture);
+                            vec[2] = float.Parse(datasOffset[2], CultureInfo.InvariantCulture);
                             vecOffset.Parse(vec);
                         }
                         else
@@ -2367,9 +2376,9 @@ namespace GameData
                     if (datasBoxSize.Length == 3)
                     {
                         float[] vec = new float[3];
-                        vec[0] = float.Parse(datasBoxSize[0]);
-                        vec[1] = float.Parse(datasBoxSize[1]);
-                        vec[2] = float.Parse(datasBoxSize[2]);
+                        vec[0] = float.Parse(datasBoxSize[0], CultureInfo.InvariantCulture);
+                        vec[1] = float.Parse(datasBoxSize[1], CultureInfo.InvariantCulture);
+                        vec[2] = float.Parse(datasBoxSize[2], CultureInfo.InvariantCulture);
                         vecBoxSize.Parse(vec);
                     }
                     else
@@ -2513,9 +2522,9 @@ namespace GameData
                         if (datasOffset.Length == 3)
                         {
                             float[] vec = new float[3];
-                            vec[0] = float.Parse(datasOffset[0]);
-                            vec[1] = float.Parse(datasOffset[1]);
-                            vec[2] = float.Parse(datasOffset[2]);
+                            vec[0] = float.Parse(datasOffset[0], CultureInfo.InvariantCulture);
+                            vec[1] = float.Parse(datasOffset[1], CultureInfo.InvariantCulture);
+                            vec[2] = float.Parse(datasOffset[2], CultureInfo.InvariantCulture);
                             vecOffset.Parse(vec);
                         }
                         else
@@ -2531,9 +2540,9 @@ namespace GameData
                     if (datasBoxSize.Length == 3)
                     {
                         float[] vec = new float[3];
-                        vec[0] = float.Parse(datasBoxSize[0]);
-                        vec[1] = float.Parse(datasBoxSize[1]);
-                        vec[2] = float.Parse(datasBoxSize[2]);
+                        vec[0] = float.Parse(datasBoxSize[0], CultureInfo.InvariantCulture);
+                        vec[1] = float.Parse(datasBoxSize[1], CultureInfo.InvariantCulture);
+                        vec[2] = float.Parse(datasBoxSize[2], CultureInfo.InvariantCulture);
                         vecBoxSize.Parse(vec);
                     }
                     else
@@ -2803,9 +2812,9 @@ namespace GameData
                     if (strboxSize.Length == 3)
                     {
                         float[] vec = new float[3];
-                        vec[0] = float.Parse(strboxSize[0]);
-                        vec[1] = float.Parse(strboxSize[1]);
-                        vec[2] = float.Parse(strboxSize[2]);
+                        vec[0] = float.Parse(strboxSize[0], CultureInfo.InvariantCulture);
+                        vec[1] = float.Parse(strboxSize[1], CultureInfo.InvariantCulture);
+                        vec[2] = float.Parse(strboxSize[2], CultureInfo.InvariantCulture);
                         vecBoxSize.Parse(vec);
                     }
                     else
@@ -2917,7 +2926,7 @@ namespace GameData
                         if (!haloParm[0].Equals("0"))
                         {
                             data.strFootHaloAss = haloParm[0];
-                            data.fHaloScale = float.Parse(haloParm[1]);
+                            data.fHaloScale = float.Parse(haloParm[1], CultureInfo.InvariantCulture);
                         }
 
                         if (strFootHalo.Length >= 2)
@@ -2926,7 +2935,7 @@ namespace GameData
                             if (!haloParm[0].Equals("0"))
                             {
                                 data.strFootHaloPk = haloParm[0];
-                                data.fPkHaloScale = float.Parse(haloParm[1]);
+                                data.fPkHaloScale = float.Parse(haloParm[1], CultureInfo.InvariantCulture);
                             }
                         }
                         if (strFootHalo.Length >= 3)
@@ -2935,7 +2944,7 @@ namespace GameData
                             if (!haloParm[0].Equals("0"))
                             {
                                 data.strFootHaloMate = haloParm[0];
-                                data.fMateHaloScale = float.Parse(haloParm[1]);
+                                data.fMateHaloScale = float.Parse(haloParm[1], CultureInfo.InvariantCulture);
                             }
                         }
 
@@ -2950,7 +2959,7 @@ namespace GameData
                     }
                     if (strDatas.Length >= 2)
                     {
-                        data.fHudHigh = float.Parse(strDatas[1]);
+                        data.fHudHigh = float.Parse(strDatas[1], CultureInfo.InvariantCulture);
                     }
 
                     // Exactly three fields carry only the name settings; with five or more, HP and
@@ -2990,13 +2999,13 @@ namespace GameData
                     else if (strBerserkEffID.Length == 2)
                     {
                         data.strBerserkEffID = strBerserkEffID[0];
-                        data.fBerserkHeight = float.Parse(strBerserkEffID[1]);
+                        data.fBerserkHeight = float.Parse(strBerserkEffID[1], CultureInfo.InvariantCulture);
                     }
                     else if (strBerserkEffID.Length == 3)
                     {
                         data.strBerserkEffID = strBerserkEffID[0];
-                        data.fBerserkHeight = float.Parse(strBerserkEffID[1]);
-                        data.fBerserkEffScale = float.Parse(strBerserkEffID[2]);
+                        data.fBerserkHeight = float.Parse(strBerserkEffID[1], CultureInfo.InvariantCulture);
+                        data.fBerserkEffScale = float.Parse(strBerserkEffID[2], CultureInfo.InvariantCulture);
                     }
 
                     data.nMaxHitCount = tblData.m_nMaxHitCount;
@@ -3067,7 +3076,7 @@ namespace GameData
                                 // Format "attrId;value|attrId;value". A piece without ';' throws
                                 // on strDatas2[1], because Split never returns an empty array.
                                 if (strDatas2 == null || strDatas2.Length == 0) continue;
-                                data.dictRecoverValue.Add((AttrID)int.Parse(strDatas2[0]), float.Parse(strDatas2[1]));
+                                data.dictRecoverValue.Add((AttrID)int.Parse(strDatas2[0]), float.Parse(strDatas2[1], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -3140,7 +3149,7 @@ namespace GameData
                     }
                     else
                     {
-                        data.m_nMass = (int)(1000 * 10 * (float.Parse(tblData.m_strMass)));
+                        data.m_nMass = (int)(1000 * 10 * (float.Parse(tblData.m_strMass, CultureInfo.InvariantCulture)));
                     }
 
                     data.m_nMassTriggerHpPercent = tblData.m_nMassTriggerHpPercent;
@@ -3174,11 +3183,11 @@ namespace GameData
                             if (temp.Length == 5)
                             {
                                 XplCommon.ActCameraShake data2 = new XplCommon.ActCameraShake();
-                                data2.m_fDuration = float.Parse(temp[0]);
-                                data2.m_fIntensityX = float.Parse(temp[1]);
-                                data2.m_fIntensityY = float.Parse(temp[2]);
-                                data2.m_fFrequency = float.Parse(temp[3]);
-                                data2.m_fDebilityDuration = float.Parse(temp[4]);
+                                data2.m_fDuration = float.Parse(temp[0], CultureInfo.InvariantCulture);
+                                data2.m_fIntensityX = float.Parse(temp[1], CultureInfo.InvariantCulture);
+                                data2.m_fIntensityY = float.Parse(temp[2], CultureInfo.InvariantCulture);
+                                data2.m_fFrequency = float.Parse(temp[3], CultureInfo.InvariantCulture);
+                                data2.m_fDebilityDuration = float.Parse(temp[4], CultureInfo.InvariantCulture);
                                 data2.m_bShake = true;
                                 data.listFallShakeCamera.Add(data2);
                             }
@@ -3599,8 +3608,8 @@ namespace GameData
                     // FrameCast at LS_FRAME_RATE, and fewer than three fields throw.
                     string[] strBeAttackPara = temp.m_strBeAttaColConfig.Split(new char[] { ';' });
                     data.nTwinkleID = int.Parse(strBeAttackPara[0]);
-                    data.nDelayFrame = new FrameCast(float.Parse(strBeAttackPara[1]), LSDefine.LS_FRAME_RATE);
-                    data.nDurationFrame = new FrameCast(float.Parse(strBeAttackPara[2]), LSDefine.LS_FRAME_RATE);
+                    data.nDelayFrame = new FrameCast(float.Parse(strBeAttackPara[1], CultureInfo.InvariantCulture), LSDefine.LS_FRAME_RATE);
+                    data.nDurationFrame = new FrameCast(float.Parse(strBeAttackPara[2], CultureInfo.InvariantCulture), LSDefine.LS_FRAME_RATE);
 
                     data.nHurtedSkillId = temp.m_nHurtedSkillID;
                     data.strShadow = temp.m_strShadow;
@@ -3626,9 +3635,9 @@ namespace GameData
                         if (datasOffset.Length == 3)
                         {
                             float[] vec = new float[3];
-                            vec[0] = float.Parse(datasOffset[0]);
-                            vec[1] = float.Parse(datasOffset[1]);
-                            vec[2] = float.Parse(datasOffset[2]);
+                            vec[0] = float.Parse(datasOffset[0], CultureInfo.InvariantCulture);
+                            vec[1] = float.Parse(datasOffset[1], CultureInfo.InvariantCulture);
+                            vec[2] = float.Parse(datasOffset[2], CultureInfo.InvariantCulture);
                             vecOffset.Parse(vec);
                         }
                         else
@@ -3644,9 +3653,9 @@ namespace GameData
                     if (datasBoxSize.Length == 3)
                     {
                         float[] vec = new float[3];
-                        vec[0] = float.Parse(datasBoxSize[0]);
-                        vec[1] = float.Parse(datasBoxSize[1]);
-                        vec[2] = float.Parse(datasBoxSize[2]);
+                        vec[0] = float.Parse(datasBoxSize[0], CultureInfo.InvariantCulture);
+                        vec[1] = float.Parse(datasBoxSize[1], CultureInfo.InvariantCulture);
+                        vec[2] = float.Parse(datasBoxSize[2], CultureInfo.InvariantCulture);
                         vecBoxSize.Parse(vec);
                     }
                     else
@@ -3775,7 +3784,7 @@ namespace GameData
                     }
                     if (strHpDatas.Length >= 2)
                     {
-                        data.fHudHigh = float.Parse(strHpDatas[1]);
+                        data.fHudHigh = float.Parse(strHpDatas[1], CultureInfo.InvariantCulture);
                     }
 
                     // Name display defaults to on for pickups, unlike the other kinds.
@@ -3906,9 +3915,9 @@ namespace GameData
                             string[] strDelayTimes = temp.m_strDelayTime.Split(new char[] { '|' });
                             string[] strVelocity = temp.m_strVelocity.Split(new char[] { '|' });
 
-                            // A mismatch is only logged. The loop below indexes strEndPosS,
-                            // strDelayTimes and strVelocity by ActParam position, so shorter lists
-                            // throw IndexOutOfRangeException.
+                            // A mismatch is only logged. The loop below indexes strEndPosS and
+                            // strDelayTimes by ActParam position, so shorter lists throw
+                            // IndexOutOfRangeException. A missing velocity entry means no velocity.
                             if (strParams.Length != strEndPosS.Length || strParams.Length != strDelayTimes.Length)
                             {
                                 LSLog.LogError("Commander id：" + vModel.Key + "配置参数个数不统一ActParam :" + strParams.Length + "EndPos" + strEndPosS.Length + "DelayTime" + strDelayTimes.Length);
@@ -3940,10 +3949,10 @@ namespace GameData
                                 item.endPosType = temp.m_nEndPosType;
                                 item.VecEndPos = LSDataHelper.ParseVec(strAct, ',');
                                 strAct = strDelayTimes[j];
-                                item.fDelayTime = new FrameCast(float.Parse(strAct) / 1000f, LSDefine.LS_FRAME_RATE);
+                                item.fDelayTime = new FrameCast(float.Parse(strAct, CultureInfo.InvariantCulture) / 1000f, LSDefine.LS_FRAME_RATE);
                                 item.bFaceRight = IntToBool(temp.m_nDirection.ToString());
 
-                                strAct = strVelocity[j];
+                                strAct = j < strVelocity.Length ? strVelocity[j] : string.Empty;
                                 if (!string.IsNullOrEmpty(strAct) && !strAct.Equals("0"))
                                 {
                                     item.vecVelocity = LSDataHelper.ParseVec(strAct, ',');
@@ -4020,10 +4029,10 @@ namespace GameData
                                 item1.endPosType = temp.m_nEndPosType;
                                 item1.VecEndPos = LSDataHelper.ParseVec(strAct, ',');
                                 strAct = strDelayTimes[j];
-                                item1.fDelayTime = new FrameCast(float.Parse(strAct) / 1000f, LSDefine.LS_FRAME_RATE);
+                                item1.fDelayTime = new FrameCast(float.Parse(strAct, CultureInfo.InvariantCulture) / 1000f, LSDefine.LS_FRAME_RATE);
                                 item1.bFaceRight = IntToBool(temp.m_nDirection.ToString());
 
-                                strAct = strVelocity[j];
+                                strAct = j < strVelocity.Length ? strVelocity[j] : string.Empty;
                                 if (!string.IsNullOrEmpty(strAct) && !strAct.Equals("0"))
                                 {
                                     item1.vecVelocity = LSDataHelper.ParseVec(strAct, ',');
@@ -4084,10 +4093,10 @@ namespace GameData
                                 item.endPosType = temp.m_nEndPosType;
                                 item.VecEndPos = LSDataHelper.ParseVec(strAct, ',');
                                 strAct = strDelayTimes[j];
-                                item.fDelayTime = new FrameCast(float.Parse(strAct) / 1000f, LSDefine.LS_FRAME_RATE);
+                                item.fDelayTime = new FrameCast(float.Parse(strAct, CultureInfo.InvariantCulture) / 1000f, LSDefine.LS_FRAME_RATE);
                                 item.bFaceRight = IntToBool(temp.m_nDirection.ToString());
 
-                                strAct = strVelocity[j];
+                                strAct = j < strVelocity.Length ? strVelocity[j] : string.Empty;
                                 if (!string.IsNullOrEmpty(strAct) && !strAct.Equals("0"))
                                 {
                                     item.vecVelocity = LSDataHelper.ParseVec(strAct, ',');
@@ -4136,7 +4145,7 @@ namespace GameData
 
                     if (!string.IsNullOrEmpty(temp.m_strScale))
                     {
-                        data.fJumpScale = float.Parse(temp.m_strScale);
+                        data.fJumpScale = float.Parse(temp.m_strScale, CultureInfo.InvariantCulture);
                     }
 
                     if (!string.IsNullOrEmpty(temp.m_strOffsetPos))
@@ -4146,9 +4155,9 @@ namespace GameData
                         if (strOffsetPosSplit.Length == 3)
                         {
 
-                            data.vecOffsetPos.x = float.Parse(strOffsetPosSplit[0]);
-                            data.vecOffsetPos.y = float.Parse(strOffsetPosSplit[1]);
-                            data.vecOffsetPos.z = float.Parse(strOffsetPosSplit[2]);
+                            data.vecOffsetPos.x = float.Parse(strOffsetPosSplit[0], CultureInfo.InvariantCulture);
+                            data.vecOffsetPos.y = float.Parse(strOffsetPosSplit[1], CultureInfo.InvariantCulture);
+                            data.vecOffsetPos.z = float.Parse(strOffsetPosSplit[2], CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -4274,7 +4283,7 @@ namespace GameData
                     }
                     if (strHpDatas.Length >= 2)
                     {
-                        data.fHudHigh = float.Parse(strHpDatas[1]);
+                        data.fHudHigh = float.Parse(strHpDatas[1], CultureInfo.InvariantCulture);
                     }
 
                     if (strHpDatas.Length == 3)
@@ -4424,19 +4433,22 @@ namespace GameData
                     data.nDeadForCommanderID = temp.m_nDeadForCommanderID;
                     string[] strBeAttackPara = temp.m_strBeAttaColConfig.Split(new char[] { ';' });
                     data.nTwinkleID = int.Parse(strBeAttackPara[0]);
-                    data.nDelayFrame = new FrameCast(float.Parse(strBeAttackPara[1]), LSDefine.LS_FRAME_RATE);
-                    data.nDurationFrame = new FrameCast(float.Parse(strBeAttackPara[2]), LSDefine.LS_FRAME_RATE);
+                    data.nDelayFrame = new FrameCast(float.Parse(strBeAttackPara[1], CultureInfo.InvariantCulture), LSDefine.LS_FRAME_RATE);
+                    data.nDurationFrame = new FrameCast(float.Parse(strBeAttackPara[2], CultureInfo.InvariantCulture), LSDefine.LS_FRAME_RATE);
 
                     data.dicListSkill = new Dictionary<int, List<int>>();
                     data.dicListSkill[0] = new List<int>();
-                    // Unlike ParseHeroData there is no empty or "0" check here. The skill map must
+                    // As in ParseHeroData, an empty or "0" skill map is skipped. The skill map must
                     // be wrapped the same way: "(101,102);" gives "101,102".
-                    string temp2 = temp.m_strSkillMap.Substring(0, temp.m_strSkillMap.Length - 2);
-                    temp2 = temp2.Substring(1, temp2.Length - 1);
-                    string[] strDatas = temp2.Split(new char[] { ',' });
-                    for (int i = 0; i < strDatas.Length; ++i)
+                    if (!string.IsNullOrEmpty(temp.m_strSkillMap) && temp.m_strSkillMap != "0")
                     {
-                        data.dicListSkill[0].Add(int.Parse(strDatas[i]));
+                        string temp2 = temp.m_strSkillMap.Substring(0, temp.m_strSkillMap.Length - 2);
+                        temp2 = temp2.Substring(1, temp2.Length - 1);
+                        string[] strDatas = temp2.Split(new char[] { ',' });
+                        for (int i = 0; i < strDatas.Length; ++i)
+                        {
+                            data.dicListSkill[0].Add(int.Parse(strDatas[i]));
+                        }
                     }
 
                     string[] strboxSize = temp.m_strBoxSize.Replace("\"", "").Split(new char[] { '|' });
@@ -4449,9 +4461,9 @@ namespace GameData
                         if (datasOffset.Length == 3)
                         {
                             float[] vec = new float[3];
-                            vec[0] = float.Parse(datasOffset[0]);
-                            vec[1] = float.Parse(datasOffset[1]);
-                            vec[2] = float.Parse(datasOffset[2]);
+                            vec[0] = float.Parse(datasOffset[0], CultureInfo.InvariantCulture);
+                            vec[1] = float.Parse(datasOffset[1], CultureInfo.InvariantCulture);
+                            vec[2] = float.Parse(datasOffset[2], CultureInfo.InvariantCulture);
                             vecOffset.Parse(vec);
                         }
                         else
@@ -4467,9 +4479,9 @@ namespace GameData
                     if (datasBoxSize.Length == 3)
                     {
                         float[] vec = new float[3];
-                        vec[0] = float.Parse(datasBoxSize[0]);
-                        vec[1] = float.Parse(datasBoxSize[1]);
-                        vec[2] = float.Parse(datasBoxSize[2]);
+                        vec[0] = float.Parse(datasBoxSize[0], CultureInfo.InvariantCulture);
+                        vec[1] = float.Parse(datasBoxSize[1], CultureInfo.InvariantCulture);
+                        vec[2] = float.Parse(datasBoxSize[2], CultureInfo.InvariantCulture);
                         vecBoxSize.Parse(vec);
                     }
                     else
