@@ -81,6 +81,8 @@ namespace GameData
 			for (int i = 0; i < rootCount; i++)
 			{
 				var rootNode = rootNodeList[i] as XmlElement;
+				if (rootNode == null)
+					continue;
 				// Only the last group's result is returned; if root has no children the result
 				// stays false.
 				bResult = ParseItemLan(rootNode);
@@ -99,6 +101,8 @@ namespace GameData
 			for (int i = 0; i < count; i++)
 			{
 				XmlElement xe = nList[i] as XmlElement;
+				if (xe == null)
+					continue;
 
 				// The AttrProperty group keys its entries by "id"; every other group uses "type".
 				if (sType.Equals("AttrProperty"))
