@@ -212,8 +212,12 @@ namespace GameData
                 }
                 else
                 {
-                    AttrDict add_value = new AttrDict();
-                    add_value.Overwrite( other[i.Key]);
+                    AttrDict add_value = null;
+                    if (other[i.Key] != null)
+                    {
+                        add_value = new AttrDict();
+                        add_value.Overwrite( other[i.Key]);
+                    }
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -365,10 +369,14 @@ namespace GameData
                 }
                 else
                 {
-                    // Appended slots call Overwrite on a new instance without checking for null,
-                    // so a null source element past the target's length throws.
-                    BornParam add_value = Activator.CreateInstance(other[i].GetType()) as BornParam;
-                    add_value.Overwrite( other[i]);
+                    // Appended slots call Overwrite on a new instance, and a null source element
+                    // past the target's length is appended as null.
+                    BornParam add_value = null;
+                    if (other[i] != null)
+                    {
+                        add_value = Activator.CreateInstance(other[i].GetType()) as BornParam;
+                        add_value.Overwrite( other[i]);
+                    }
                     obj.Add( add_value);
                 }
             }
@@ -533,7 +541,7 @@ namespace GameData
         }
         /// <summary>
         /// Items are created with their runtime type, which needs a public parameterless
-        /// constructor. A null source element in the appended range throws.
+        /// constructor. A null source element in the appended range is appended as null.
         /// </summary>
         static public System.Collections.Generic.List<ItemData> Overwrite( this System.Collections.Generic.List<ItemData> obj, System.Collections.Generic.List<ItemData> other )
         {
@@ -555,8 +563,8 @@ namespace GameData
                 }
                 else
                 {
-                    ItemData add_value = Activator.CreateInstance(other[i].GetType()) as ItemData;
-                    add_value.Overwrite( other[i]);
+                    ItemData add_value = other[i] == null ? null : Activator.CreateInstance(other[i].GetType()) as ItemData;
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -590,8 +598,8 @@ namespace GameData
                 }
                 else
                 {
-                    QhCondition add_value = new QhCondition();
-                    add_value.Overwrite( other[i]);
+                    QhCondition add_value = other[i] == null ? null : new QhCondition();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -662,8 +670,8 @@ namespace GameData
                 }
                 else
                 {
-                    CopyItemSource add_value = new CopyItemSource();
-                    add_value.Overwrite( other[i]);
+                    CopyItemSource add_value = other[i] == null ? null : new CopyItemSource();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -697,8 +705,8 @@ namespace GameData
                 }
                 else
                 {
-                    ItemSourceDefine add_value = new ItemSourceDefine();
-                    add_value.Overwrite( other[i]);
+                    ItemSourceDefine add_value = other[i] == null ? null : new ItemSourceDefine();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -732,8 +740,8 @@ namespace GameData
                 }
                 else
                 {
-                    ItemDecompose add_value = new ItemDecompose();
-                    add_value.Overwrite( other[i]);
+                    ItemDecompose add_value = other[i] == null ? null : new ItemDecompose();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -792,8 +800,8 @@ namespace GameData
                 }
                 else
                 {
-                    SectionAttrValue add_value = new SectionAttrValue();
-                    add_value.Overwrite( other[i.Key]);
+                    SectionAttrValue add_value = other[i.Key] == null ? null : new SectionAttrValue();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -1101,8 +1109,8 @@ namespace GameData
                 }
                 else
                 {
-                    BehaviorActionData add_value = new BehaviorActionData();
-                    add_value.Overwrite( other[i]);
+                    BehaviorActionData add_value = other[i] == null ? null : new BehaviorActionData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1136,8 +1144,8 @@ namespace GameData
                 }
                 else
                 {
-                    BehaviorComboData add_value = new BehaviorComboData();
-                    add_value.Overwrite( other[i]);
+                    BehaviorComboData add_value = other[i] == null ? null : new BehaviorComboData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1171,8 +1179,8 @@ namespace GameData
                 }
                 else
                 {
-                    SpecialBehaviorData add_value = new SpecialBehaviorData();
-                    add_value.Overwrite( other[i]);
+                    SpecialBehaviorData add_value = other[i] == null ? null : new SpecialBehaviorData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1261,8 +1269,8 @@ namespace GameData
                 }
                 else
                 {
-                    EntityTriggerData add_value = new EntityTriggerData();
-                    add_value.Overwrite( other[i]);
+                    EntityTriggerData add_value = other[i] == null ? null : new EntityTriggerData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1296,8 +1304,8 @@ namespace GameData
                 }
                 else
                 {
-                    SkillFinishTriggerData add_value = new SkillFinishTriggerData();
-                    add_value.Overwrite( other[i]);
+                    SkillFinishTriggerData add_value = other[i] == null ? null : new SkillFinishTriggerData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1387,8 +1395,8 @@ namespace GameData
                 }
                 else
                 {
-                    SkillAbilityActionParam add_value = new SkillAbilityActionParam();
-                    add_value.Overwrite( other[i.Key]);
+                    SkillAbilityActionParam add_value = other[i.Key] == null ? null : new SkillAbilityActionParam();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -1577,8 +1585,8 @@ namespace GameData
                 }
                 else
                 {
-                    LSBox add_value = new LSBox();
-                    add_value.Overwrite( other[i.Key]);
+                    LSBox add_value = other[i.Key] == null ? null : new LSBox();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -1663,8 +1671,8 @@ namespace GameData
                 }
                 else
                 {
-                    EntranceParam add_value = new EntranceParam();
-                    add_value.Overwrite( other[i]);
+                    EntranceParam add_value = other[i] == null ? null : new EntranceParam();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -1792,8 +1800,8 @@ namespace GameData
                 }
                 else
                 {
-                    JumpToSkillDefine add_value = new JumpToSkillDefine();
-                    add_value.Overwrite( other[i.Key]);
+                    JumpToSkillDefine add_value = other[i.Key] == null ? null : new JumpToSkillDefine();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -1878,8 +1886,8 @@ namespace GameData
                 }
                 else
                 {
-                    BTBehaviorData add_value = new BTBehaviorData();
-                    add_value.Overwrite( other[i.Key]);
+                    BTBehaviorData add_value = other[i.Key] == null ? null : new BTBehaviorData();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2036,8 +2044,8 @@ namespace GameData
                 }
                 else
                 {
-                    System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, XplActTemplate.StructActTemplate.FrameData.ActingAttackBox>> add_value = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, XplActTemplate.StructActTemplate.FrameData.ActingAttackBox>>();
-                    Overwrite( add_value, other[i.Key]);
+                    System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, XplActTemplate.StructActTemplate.FrameData.ActingAttackBox>> add_value = other[i.Key] == null ? null : new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, XplActTemplate.StructActTemplate.FrameData.ActingAttackBox>>();
+                    if (add_value != null) Overwrite( add_value, other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2153,8 +2161,8 @@ namespace GameData
                 }
                 else
                 {
-                    BehaviorTimeSkillData add_value = new BehaviorTimeSkillData();
-                    add_value.Overwrite( other[i]);
+                    BehaviorTimeSkillData add_value = other[i] == null ? null : new BehaviorTimeSkillData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2237,8 +2245,8 @@ namespace GameData
                 }
                 else
                 {
-                    System.Collections.Generic.Dictionary<int, SStateTimeAction> add_value = new System.Collections.Generic.Dictionary<int, SStateTimeAction>();
-                    Overwrite( add_value, other[i.Key]);
+                    System.Collections.Generic.Dictionary<int, SStateTimeAction> add_value = other[i.Key] == null ? null : new System.Collections.Generic.Dictionary<int, SStateTimeAction>();
+                    if (add_value != null) Overwrite( add_value, other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2283,8 +2291,8 @@ namespace GameData
                 }
                 else
                 {
-                    BuddyDropUnit add_value = new BuddyDropUnit();
-                    add_value.Overwrite( other[i.Key]);
+                    BuddyDropUnit add_value = other[i.Key] == null ? null : new BuddyDropUnit();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2340,8 +2348,8 @@ namespace GameData
                 }
                 else
                 {
-                    stAccSwopPro add_value = new stAccSwopPro();
-                    add_value.Overwrite( other[i]);
+                    stAccSwopPro add_value = other[i] == null ? null : new stAccSwopPro();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2375,8 +2383,8 @@ namespace GameData
                 }
                 else
                 {
-                    BTBehaviorComboData add_value = new BTBehaviorComboData();
-                    add_value.Overwrite( other[i]);
+                    BTBehaviorComboData add_value = other[i] == null ? null : new BTBehaviorComboData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2410,8 +2418,8 @@ namespace GameData
                 }
                 else
                 {
-                    ConditionEventData add_value = new ConditionEventData();
-                    add_value.Overwrite( other[i]);
+                    ConditionEventData add_value = other[i] == null ? null : new ConditionEventData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2445,8 +2453,8 @@ namespace GameData
                 }
                 else
                 {
-                    AITimelineSkillData add_value = new AITimelineSkillData();
-                    add_value.Overwrite( other[i]);
+                    AITimelineSkillData add_value = other[i] == null ? null : new AITimelineSkillData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2480,8 +2488,8 @@ namespace GameData
                 }
                 else
                 {
-                    BerserkLevelData add_value = new BerserkLevelData();
-                    add_value.Overwrite( other[i]);
+                    BerserkLevelData add_value = other[i] == null ? null : new BerserkLevelData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2515,8 +2523,8 @@ namespace GameData
                 }
                 else
                 {
-                    ArmorLevelData add_value = new ArmorLevelData();
-                    add_value.Overwrite( other[i]);
+                    ArmorLevelData add_value = other[i] == null ? null : new ArmorLevelData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2550,8 +2558,8 @@ namespace GameData
                 }
                 else
                 {
-                    ItemDataClass add_value = new ItemDataClass();
-                    add_value.Overwrite( other[i]);
+                    ItemDataClass add_value = other[i] == null ? null : new ItemDataClass();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2588,8 +2596,8 @@ namespace GameData
                 }
                 else
                 {
-                    System.Collections.Generic.List<string> add_value = new System.Collections.Generic.List<string>();
-                    Overwrite( add_value, other[i.Key]);
+                    System.Collections.Generic.List<string> add_value = other[i.Key] == null ? null : new System.Collections.Generic.List<string>();
+                    if (add_value != null) Overwrite( add_value, other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2634,8 +2642,8 @@ namespace GameData
                 }
                 else
                 {
-                    SActMidSound add_value = new SActMidSound();
-                    add_value.Overwrite( other[i.Key]);
+                    SActMidSound add_value = other[i.Key] == null ? null : new SActMidSound();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2680,8 +2688,8 @@ namespace GameData
                 }
                 else
                 {
-                    SEffectPlay add_value = new SEffectPlay();
-                    add_value.Overwrite( other[i.Key]);
+                    SEffectPlay add_value = other[i.Key] == null ? null : new SEffectPlay();
+                    if (add_value != null) add_value.Overwrite( other[i.Key]);
                     obj.Add( i.Key, add_value);
                 }
                 addKey.Add( i.Key );
@@ -2736,8 +2744,8 @@ namespace GameData
                 }
                 else
                 {
-                    BuffTrigger add_value = Activator.CreateInstance(other[i].GetType()) as BuffTrigger;
-                    add_value.Overwrite( other[i]);
+                    BuffTrigger add_value = other[i] == null ? null : Activator.CreateInstance(other[i].GetType()) as BuffTrigger;
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2896,8 +2904,8 @@ namespace GameData
                 }
                 else
                 {
-                    ActionTriggerData add_value = new ActionTriggerData();
-                    add_value.Overwrite( other[i]);
+                    ActionTriggerData add_value = other[i] == null ? null : new ActionTriggerData();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2935,8 +2943,8 @@ namespace GameData
                 }
                 else
                 {
-                    ConditionTriggerEvent add_value = Activator.CreateInstance(other[i].GetType()) as ConditionTriggerEvent;
-                    add_value.Overwrite( other[i]);
+                    ConditionTriggerEvent add_value = other[i] == null ? null : Activator.CreateInstance(other[i].GetType()) as ConditionTriggerEvent;
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -2970,8 +2978,8 @@ namespace GameData
                 }
                 else
                 {
-                    BuffEffect add_value = new BuffEffect();
-                    add_value.Overwrite( other[i]);
+                    BuffEffect add_value = other[i] == null ? null : new BuffEffect();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
@@ -3005,8 +3013,8 @@ namespace GameData
                 }
                 else
                 {
-                    AttrCube add_value = new AttrCube();
-                    add_value.Overwrite( other[i]);
+                    AttrCube add_value = other[i] == null ? null : new AttrCube();
+                    if (add_value != null) add_value.Overwrite( other[i]);
                     obj.Add( add_value);
                 }
             }
