@@ -120,13 +120,14 @@ namespace GameData {
                     {
                         if (curHurt < list[i].targetHp)
                         {
+                            isMax = false;
                             return result;
                         }
                         else {
                             result = list[i];
-                            // isMax compares the position with the end of the whole stage list,
-                            // not with the cells that belong to this pid only.
-                            isMax = i == list.Count - 1;
+                            // isMax stays true only if no later cell of this pid remains
+                            // beyond the current damage.
+                            isMax = true;
                         }
                     }
                 }
