@@ -97,6 +97,7 @@ namespace GameData
             cdata.copyId = arg.id;
             cdata.progress = arg.progress;
             cdata.dayProgress = arg.day_progress;
+            cdata.isloop = arg.is_loop;
             if (arg.rewards != null)
             {
                 cdata.rewardGetInfo.Clear();
