@@ -811,6 +811,10 @@ namespace GameData
                     m_listItemSource.Add(m_listItemSource_value);
                 }
             }
+            else
+            {
+                m_listItemSource = null;
+            }
             int m_listStoreSource_Size = br.ReadInt32();
             if (m_listStoreSource_Size != -1)
             {
@@ -820,6 +824,10 @@ namespace GameData
                     int m_listStoreSource_value = br.ReadInt32();
                     m_listStoreSource.Add(m_listStoreSource_value);
                 }
+            }
+            else
+            {
+                m_listStoreSource = null;
             }
             int m_listArenaSource_Size = br.ReadInt32();
             if (m_listArenaSource_Size != -1)
@@ -831,6 +839,10 @@ namespace GameData
                     m_listArenaSource.Add(m_listArenaSource_value);
                 }
             }
+            else
+            {
+                m_listArenaSource = null;
+            }
             int m_listOtherSource_Size = br.ReadInt32();
             if (m_listOtherSource_Size != -1)
             {
@@ -841,6 +853,10 @@ namespace GameData
                     m_listOtherSource.Add(m_listOtherSource_value);
                 }
             }
+            else
+            {
+                m_listOtherSource = null;
+            }
             int m_listActiveSource_Size = br.ReadInt32();
             if (m_listActiveSource_Size != -1)
             {
@@ -850,6 +866,10 @@ namespace GameData
                     int m_listActiveSource_value = br.ReadInt32();
                     m_listActiveSource.Add(m_listActiveSource_value);
                 }
+            }
+            else
+            {
+                m_listActiveSource = null;
             }
             int m_listSourceDefine_Size = br.ReadInt32();
             if (m_listSourceDefine_Size != -1)
@@ -865,6 +885,10 @@ namespace GameData
                     m_listSourceDefine.Add(m_listSourceDefine_value);
                 }
             }
+            else
+            {
+                m_listSourceDefine = null;
+            }
             int listItemDecompose_Size = br.ReadInt32();
             if (listItemDecompose_Size != -1)
             {
@@ -878,6 +902,10 @@ namespace GameData
                     }
                     listItemDecompose.Add(listItemDecompose_value);
                 }
+            }
+            else
+            {
+                listItemDecompose = null;
             }
             nTransformCost = br.ReadInt32();
             nTransformTargetItemID = br.ReadInt32();
