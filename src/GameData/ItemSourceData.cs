@@ -95,11 +95,13 @@ namespace GameData
             if (root != null)
             {
                 // Every child node is cast to an element. A comment or text node between entries
-                // gives null, and then the attribute read throws.
+                // gives null and is skipped.
                 for (XmlNode refFileTest_node = root.FirstChild; refFileTest_node != null; refFileTest_node = refFileTest_node.NextSibling)
                 {
                     ItemSourceElement itemRecord = new ItemSourceElement();
                     XmlElement ele = refFileTest_node as XmlElement;
+                    if (ele == null)
+                        continue;
                     itemRecord.nSourceKey = int.Parse(ele.GetAttribute("SourceID"));
                     itemRecord.strSourceName = ele.GetAttribute("Name");
                     // Parsing relies on the element's listSourceDefine list already existing when
