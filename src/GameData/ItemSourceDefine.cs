@@ -86,7 +86,7 @@ namespace GameData
             base.Deserialize(br);
             SourceType = br.ReadInt32();
             int __SourceParam_Count = br.ReadInt32();
-            // A count of -1 leaves SourceParam untouched, so a null written out does not clear a
+            // A count of -1 sets SourceParam to null, so a null written out clears a
             // list that is already there.
             if(__SourceParam_Count != -1)
             {
@@ -96,6 +96,10 @@ namespace GameData
                     string __SourceParam_cell = DataUtil.ReadString(br);
                     SourceParam.Add(__SourceParam_cell);
                 }
+            }
+            else
+            {
+                SourceParam = null;
             }
             Deserialize_End();
         }
