@@ -119,8 +119,15 @@ namespace GameData
             int i = 0;
             for (; i < chars.Length - 1; i++)
             {
-                sb.Append(chnGenText[chars[i] - 48]);
-                sb.Append(chnGenDigit[(nCharDigitCount % 4) - 1]);
+                if (chars[i] != '0')
+                {
+                    sb.Append(chnGenText[chars[i] - 48]);
+                    sb.Append(chnGenDigit[(nCharDigitCount % 4) - 1]);
+                }
+                else if (chars[chars.Length - 1] != '0')
+                {
+                    sb.Append(chnGenText[chars[i] - 48]);
+                }
                 --nCharDigitCount;
             }
 
