@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 namespace GameData
 {
@@ -81,9 +82,9 @@ namespace GameData
             {
                 return vecTemp;
             }
-            vecTemp.x = (long)(float.Parse(strTemp[0]) * 10000);
-            vecTemp.y = (long)(float.Parse(strTemp[1]) * 10000);
-            vecTemp.z = (long)(float.Parse(strTemp[2]) * 10000);
+            vecTemp.x = (long)(float.Parse(strTemp[0], CultureInfo.InvariantCulture) * 10000);
+            vecTemp.y = (long)(float.Parse(strTemp[1], CultureInfo.InvariantCulture) * 10000);
+            vecTemp.z = (long)(float.Parse(strTemp[2], CultureInfo.InvariantCulture) * 10000);
             return vecTemp;
         }
 	}
