@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace GameData
@@ -251,11 +252,13 @@ namespace GameData
                     for (int i = 0; i < count; ++i)
                     {
                         XmlElement ele = cameraNode[i] as XmlElement;
+                        if (ele == null)
+                            continue;
                         CameraParam parame = new CameraParam();
                         int id = int.Parse(ele.GetAttribute("Id"));
-                        parame.fDistance = float.Parse(ele.GetAttribute("CameraDistance"));
-                        parame.fHeight = float.Parse(ele.GetAttribute("Height"));
-                        parame.fFeildOfView = float.Parse(ele.GetAttribute("FieldView"));
+                        parame.fDistance = float.Parse(ele.GetAttribute("CameraDistance"), CultureInfo.InvariantCulture);
+                        parame.fHeight = float.Parse(ele.GetAttribute("Height"), CultureInfo.InvariantCulture);
+                        parame.fFeildOfView = float.Parse(ele.GetAttribute("FieldView"), CultureInfo.InvariantCulture);
                         // ParseVec is given a comma separator, so each of these attributes is
                         // expected to be a comma-separated vector.
                         parame.vecCube = ParseVec(ele.GetAttribute("Cube"), ',');
@@ -263,7 +266,7 @@ namespace GameData
                         parame.fMaxSpeed = ParseVec(ele.GetAttribute("CameraSpeed"), ',');
                         if (ele.HasAttribute("DeltaX"))
                         {
-                            parame.DeltaX = float.Parse(ele.GetAttribute("DeltaX"));
+                            parame.DeltaX = float.Parse(ele.GetAttribute("DeltaX"), CultureInfo.InvariantCulture);
                         }
                         // Assigning through the indexer lets a repeated camera Id overwrite the
                         // earlier one instead of throwing.
@@ -271,9 +274,11 @@ namespace GameData
                     }
                 }
                 
-                XmlElement heroEle = rootNode.SelectSingleNode("BornHero").FirstChild as XmlElement;
-                for (; heroEle != null; heroEle = heroEle.NextSibling as XmlElement)
+                for (XmlNode heroNode = rootNode.SelectSingleNode("BornHero").FirstChild; heroNode != null; heroNode = heroNode.NextSibling)
                 {
+                    XmlElement heroEle = heroNode as XmlElement;
+                    if (heroEle == null)
+                        continue;
                     CreatRoleUIUint element = new CreatRoleUIUint();
                     element.nHeroTplID = int.Parse(heroEle.GetAttribute("TemplateID"));
                     element.strPoster = heroEle.GetAttribute("Poster");
@@ -289,10 +294,10 @@ namespace GameData
                 XmlElement temp1 = null;
                 if (temp != null)
                 {
-                    temp1 = temp.FirstChild as XmlElement;
+                    temp1 = temp.SelectSingleNode("*") as XmlElement;
                     if (temp1 != null)
                     { 
-                        // Only the first child of "other" is read, for its uiWaitTime attribute.
+                        // Only the first element in "other" is read, for its uiWaitTime attribute.
                         UIWaitTime = int.Parse(temp1.GetAttribute("uiWaitTime"));
                     }
                 }
@@ -317,6 +322,8 @@ namespace GameData
             for (int i = 0; i < count; i++)
             {
                 XmlElement node = nodeList[i] as XmlElement;
+                if (node == null)
+                    continue;
                 if (node.Name.Equals("Version"))
                 {
                     result = true;
@@ -335,8 +342,8 @@ namespace GameData
                 else
                 {
                     // The return value is overwritten by each node in turn, so it reflects only
-                    // the last child. It is false only when there are no children; any child node,
-                    // including an unknown named item, makes it true.
+                    // the last child. It is false only when there are no element children; any
+                    // child element, including an unknown named item, makes it true.
                     result = ParseVersionConfigItem(node);
                 }
             }
@@ -363,6 +370,8 @@ namespace GameData
             for (int i = 0; i < count; i++)
             {
                 XmlElement xmlNode = node[i] as XmlElement;
+                if (xmlNode == null)
+                    continue;
                 VersionParam data = new VersionParam();
                 data.id = int.Parse(xmlNode.GetAttribute("id"));
                 data.value = xmlNode.GetAttribute("value");
