@@ -2393,7 +2393,7 @@ namespace GameData
 
                 if (strTimes.Length >= 4)
                 {
-                    for (int i = 0; i < strTimes.Length; i++)
+                    for (int i = 0; i < strTimes.Length && i < m_refuseInviteWaitTimes.Length; i++)
                     {
                         m_refuseInviteWaitTimes[i] = int.Parse(strTimes[i]);
                     }
