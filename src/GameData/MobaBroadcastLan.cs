@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -128,9 +129,9 @@ public class MobaBroadcastLan : DataStructure
         {
             Mobalanguage_RuleTips info = new Mobalanguage_RuleTips();
 			
-			// float.Parse uses the current culture and throws on a missing attribute, because
+			// float.Parse uses the invariant culture and throws on a missing attribute, because
 			// GetAttribute then returns an empty string.
-			info.lastTime		= float.Parse(eItem.GetAttribute("lasttime"));
+			info.lastTime		= float.Parse(eItem.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
 			info.desc			= eItem.GetAttribute("desc");
 			info.voice			= eItem.GetAttribute("voice");
 			
@@ -143,8 +144,8 @@ public class MobaBroadcastLan : DataStructure
     private void LoadDefenseTipsInfo(XmlElement xmlNode)
     {
 		// Both durations are read once from the section element and copied into every tower tip.
-		float warning_lasttime			= float.Parse(xmlNode.GetAttribute("warning_lasttime"));
-		float releaseWarning_lasttime	= float.Parse(xmlNode.GetAttribute("releaseWarning_lasttime"));
+		float warning_lasttime			= float.Parse(xmlNode.GetAttribute("warning_lasttime"), CultureInfo.InvariantCulture);
+		float releaseWarning_lasttime	= float.Parse(xmlNode.GetAttribute("releaseWarning_lasttime"), CultureInfo.InvariantCulture);
         XmlElement eItem = xmlNode.FirstChild as XmlElement;
 
         mobalanguage.dictTowerTips = new Dictionary<int, Mobalanguage_TowerDefenseTips>();
@@ -166,7 +167,7 @@ public class MobaBroadcastLan : DataStructure
 	private void LoadKillTipsInfo(XmlElement xmlNode)
     {
 		// One duration from the section element applies to every kill tip.
-		float lasttime			= float.Parse(xmlNode.GetAttribute("lasttime"));
+		float lasttime			= float.Parse(xmlNode.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
         XmlElement eItem = xmlNode.FirstChild as XmlElement;
 
         mobalanguage.dictKillTips = new Dictionary<int, Mobalanguage_KillTips>();
@@ -191,11 +192,11 @@ public class MobaBroadcastLan : DataStructure
 	private void LoadQuicknewsInfo(XmlElement xmlNode)
     {
         mobalanguage.quickNews = new Mobalanguage_Quicknews();
-        mobalanguage.quickNews.lastTime				= float.Parse(xmlNode.GetAttribute("lasttime"));
-        mobalanguage.quickNews.limitedTime				= float.Parse(xmlNode.GetAttribute("limitedtime"));
+        mobalanguage.quickNews.lastTime				= float.Parse(xmlNode.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
+        mobalanguage.quickNews.limitedTime				= float.Parse(xmlNode.GetAttribute("limitedtime"), CultureInfo.InvariantCulture);
         // int.Parse throws when limitedcount is missing or not an integer.
         mobalanguage.quickNews.limitedCount				= int.Parse(xmlNode.GetAttribute("limitedcount"));
-        mobalanguage.quickNews.shutupTime				= float.Parse(xmlNode.GetAttribute("shutuptime"));
+        mobalanguage.quickNews.shutupTime				= float.Parse(xmlNode.GetAttribute("shutuptime"), CultureInfo.InvariantCulture);
         mobalanguage.quickNews.shutupTips				= xmlNode.GetAttribute("shutuptips");
 		
         mobalanguage.quickNews.lstNews=new List<string>();
@@ -223,7 +224,7 @@ public class MobaBroadcastLan : DataStructure
 			info.desc			= eItem.GetAttribute("desc");
 			info.voice			= eItem.GetAttribute("voice");
 			// Unlike the other sections, each game event carries its own lasttime.
-			info.lastTime		= float.Parse(eItem.GetAttribute("lasttime"));
+			info.lastTime		= float.Parse(eItem.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
 			
             mobalanguage.lstGameEvents.Add(info);
             eItem = eItem.NextSibling as XmlElement;
