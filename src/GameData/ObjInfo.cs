@@ -168,7 +168,7 @@ namespace GameData
             {
                 // The runtime type of other's bornParam is used, so a subclass of BornParam keeps
                 // its own fields after the copy. A plain new BornParam would drop them.
-                if (bornParam == null) bornParam = System.Activator.CreateInstance(other.bornParam.GetType()) as BornParam;
+                if (bornParam == null || bornParam.GetType() != other.bornParam.GetType()) bornParam = System.Activator.CreateInstance(other.bornParam.GetType()) as BornParam;
                 bornParam.Overwrite(other.bornParam);
             }
             if (other.awakeParam == null)
