@@ -125,7 +125,9 @@ namespace GameData
             // Positions must be boxed longs; a boxed int fails this unboxing cast.
             long x = (long)arg[1];
             long y = (long)arg[2];
-            // With an empty area list this never returns true, even when the town matches.
+            // With an empty area list only the town is checked.
+            if (areaList.Count == 0)
+                return true;
             foreach(var it in areaList)
             {
                 // Bounds are inclusive: with MinX=0 and MaxX=10, x=10 matches and x=11 does not.
