@@ -288,7 +288,7 @@ namespace GameData
 		/// <summary>
 		/// Only the ally and enemy blood sprites, main textures, override textures and warning
 		/// effects are queued. The icons, atlas and child entity string are not preloaded here.
-		/// Lists that are null are skipped, but each element is dereferenced without a null check.
+		/// Lists that are null are skipped, and so are null elements within them.
 		/// </summary>
 		public void PreLoad(IPreLoad preload, eUseEnvir envir)
 		{
@@ -298,7 +298,7 @@ namespace GameData
 			preload.AddPreLoadAsset(enemyMainTexture);
             if (lstAllyExceptTextures != null){
                 for (int j = 0; j < lstAllyExceptTextures.Count; j++){
-                    preload.AddPreLoadAsset(lstAllyExceptTextures[j].texture);
+                    if (lstAllyExceptTextures[j] != null) preload.AddPreLoadAsset(lstAllyExceptTextures[j].texture);
                 }
             }
 
@@ -306,7 +306,7 @@ namespace GameData
             {
                 for (int j = 0; j < lstEnemyExceptTextures.Count; j++)
                 {
-                    preload.AddPreLoadAsset(lstEnemyExceptTextures[j].texture);
+                    if (lstEnemyExceptTextures[j] != null) preload.AddPreLoadAsset(lstEnemyExceptTextures[j].texture);
                 }
             }
 
@@ -314,7 +314,7 @@ namespace GameData
             {
                 for (int j = 0; j < lstLocalEffectWarningItems.Count; j++)
                 {
-                    preload.AddPreLoadEffect(lstLocalEffectWarningItems[j].effectid);
+                    if (lstLocalEffectWarningItems[j] != null) preload.AddPreLoadEffect(lstLocalEffectWarningItems[j].effectid);
                 }
             }
 
@@ -322,7 +322,7 @@ namespace GameData
             {
                 for (int j = 0; j < lstAllySkillEffectWarningItems.Count; j++)
                 {
-                    preload.AddPreLoadEffect(lstAllySkillEffectWarningItems[j].effectid);
+                    if (lstAllySkillEffectWarningItems[j] != null) preload.AddPreLoadEffect(lstAllySkillEffectWarningItems[j].effectid);
                 }
             }
 
@@ -330,7 +330,7 @@ namespace GameData
             {
                 for (int j = 0; j < lstEnemySkillEffectWarningItems.Count; j++)
                 {
-                    preload.AddPreLoadEffect(lstEnemySkillEffectWarningItems[j].effectid);
+                    if (lstEnemySkillEffectWarningItems[j] != null) preload.AddPreLoadEffect(lstEnemySkillEffectWarningItems[j].effectid);
                 }
             }
 		}
