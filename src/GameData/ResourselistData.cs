@@ -191,7 +191,7 @@ namespace GameData
                                     string id = item.GetAttribute("id");
                                     if(!m_dictSpriteAtlas.ContainsKey(id))
                                     {
-                                        m_dictSpriteAtlas.Add(id, xmlData.Name);
+                                        m_dictSpriteAtlas.Add(id, xmlData.GetAttribute("id"));
                                     }
                                 }
                             }
