@@ -157,6 +157,10 @@ namespace GameData
             if (prize != null)
             {
                 string[] strArray = prize.m_strPrize.Split(new char[] { ';' });
+                if (strArray.Length < 2)
+                {
+                    return data;
+                }
                 data = new ItemData();
                 data.m_nItemID = int.Parse(strArray[0]);
                 data.count = int.Parse(strArray[1]);
