@@ -207,7 +207,7 @@ namespace GameData
         {
             // The check order differs from the declaration order (nDataCount before
             // skillDamageType), which only affects the order in which errors are reported.
-            if (strName != other.strName) { OverwriteManager.PushErrorOverwrite($"{path}-strName", strName.ToString(), other.strName.ToString()); }
+            if (strName != other.strName) { OverwriteManager.PushErrorOverwrite($"{path}-strName", strName ?? "null", other.strName ?? "null"); }
             if (nDataCount != other.nDataCount) { OverwriteManager.PushErrorOverwrite($"{path}-nDataCount", nDataCount.ToString(), other.nDataCount.ToString()); }
             if (skillDamageType != other.skillDamageType) { OverwriteManager.PushErrorOverwrite($"{path}-skillDamageType", skillDamageType.ToString(), other.skillDamageType.ToString()); }
             if (nDamageWeight != other.nDamageWeight) { OverwriteManager.PushErrorOverwrite($"{path}-nDamageWeight", nDamageWeight.ToString(), other.nDamageWeight.ToString()); }
@@ -218,7 +218,8 @@ namespace GameData
             }
             else
             {
-                GameDataEx_Verify.VerifyOverwrite(buffIDList, $"{path}-buffIDList", other.buffIDList);
+                if (other.buffIDList == null) { OverwriteManager.PushErrorOverwrite($"{path}-buffIDList", "not null", "null"); }
+                else { GameDataEx_Verify.VerifyOverwrite(buffIDList, $"{path}-buffIDList", other.buffIDList); }
             }
             if (dictItemDamageData == null)
             {
@@ -226,7 +227,8 @@ namespace GameData
             }
             else
             {
-                GameDataEx_Verify.VerifyOverwrite(dictItemDamageData, $"{path}-dictItemDamageData", other.dictItemDamageData);
+                if (other.dictItemDamageData == null) { OverwriteManager.PushErrorOverwrite($"{path}-dictItemDamageData", "not null", "null"); }
+                else { GameDataEx_Verify.VerifyOverwrite(dictItemDamageData, $"{path}-dictItemDamageData", other.dictItemDamageData); }
             }
             if (copyItemFiveElement != other.copyItemFiveElement) { OverwriteManager.PushErrorOverwrite($"{path}-copyItemFiveElement", copyItemFiveElement.ToString(), other.copyItemFiveElement.ToString()); }
             if (refDamage == null)
@@ -237,7 +239,8 @@ namespace GameData
             {
                 // When both sides are non-null but their runtime types differ, the type mismatch
                 // is reported and the members are not compared.
-                if (refDamage.GetType() != other.refDamage.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-refDamage", "type:" + refDamage.GetType(), "type:" + other.refDamage.GetType()); }
+                if (other.refDamage == null) { OverwriteManager.PushErrorOverwrite($"{path}-refDamage", "not null", "null"); }
+                else if (refDamage.GetType() != other.refDamage.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-refDamage", "type:" + refDamage.GetType(), "type:" + other.refDamage.GetType()); }
                 else { refDamage.VerifyOverwrite($"{path}-refDamage", other.refDamage); }
             }
             if (magicWeapon == null)
@@ -248,7 +251,8 @@ namespace GameData
             {
                 // The same type check as refDamage; a subclass on one side only counts as a
                 // mismatch.
-                if (magicWeapon.GetType() != other.magicWeapon.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-magicWeapon", "type:" + magicWeapon.GetType(), "type:" + other.magicWeapon.GetType()); }
+                if (other.magicWeapon == null) { OverwriteManager.PushErrorOverwrite($"{path}-magicWeapon", "not null", "null"); }
+                else if (magicWeapon.GetType() != other.magicWeapon.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-magicWeapon", "type:" + magicWeapon.GetType(), "type:" + other.magicWeapon.GetType()); }
                 else { magicWeapon.VerifyOverwrite($"{path}-magicWeapon", other.magicWeapon); }
             }
             if (magicWeaponAttrDic == null)
@@ -257,7 +261,8 @@ namespace GameData
             }
             else
             {
-                GameDataEx_Verify.VerifyOverwrite(magicWeaponAttrDic, $"{path}-magicWeaponAttrDic", other.magicWeaponAttrDic);
+                if (other.magicWeaponAttrDic == null) { OverwriteManager.PushErrorOverwrite($"{path}-magicWeaponAttrDic", "not null", "null"); }
+                else { GameDataEx_Verify.VerifyOverwrite(magicWeaponAttrDic, $"{path}-magicWeaponAttrDic", other.magicWeaponAttrDic); }
             }
             if (nComboGravValue != other.nComboGravValue) { OverwriteManager.PushErrorOverwrite($"{path}-nComboGravValue", nComboGravValue.ToString(), other.nComboGravValue.ToString()); }
             if (PercentDamage_MaxHp != other.PercentDamage_MaxHp) { OverwriteManager.PushErrorOverwrite($"{path}-PercentDamage_MaxHp", PercentDamage_MaxHp.ToString(), other.PercentDamage_MaxHp.ToString()); }
