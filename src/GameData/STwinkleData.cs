@@ -65,7 +65,8 @@ namespace GameData
             }
             else
             {
-                if (nDelayTime.GetType() != other.nDelayTime.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-nDelayTime", "type:" + nDelayTime.GetType(), "type:" + other.nDelayTime.GetType()); }
+                if (other.nDelayTime == null) { OverwriteManager.PushErrorOverwrite($"{path}-nDelayTime", "not null", "null"); }
+                else if (nDelayTime.GetType() != other.nDelayTime.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-nDelayTime", "type:" + nDelayTime.GetType(), "type:" + other.nDelayTime.GetType()); }
                 else { nDelayTime.VerifyOverwrite($"{path}-nDelayTime", other.nDelayTime); }
             }
             if (nDurationTime == null)
@@ -74,7 +75,8 @@ namespace GameData
             }
             else
             {
-                if (nDurationTime.GetType() != other.nDurationTime.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-nDurationTime", "type:" + nDurationTime.GetType(), "type:" + other.nDurationTime.GetType()); }
+                if (other.nDurationTime == null) { OverwriteManager.PushErrorOverwrite($"{path}-nDurationTime", "not null", "null"); }
+                else if (nDurationTime.GetType() != other.nDurationTime.GetType()) { OverwriteManager.PushErrorOverwrite($"{path}-nDurationTime", "type:" + nDurationTime.GetType(), "type:" + other.nDurationTime.GetType()); }
                 else { nDurationTime.VerifyOverwrite($"{path}-nDurationTime", other.nDurationTime); }
             }
             if (bAuto != other.bAuto) { OverwriteManager.PushErrorOverwrite($"{path}-bAuto", bAuto.ToString(), other.bAuto.ToString()); }
