@@ -55,7 +55,7 @@ namespace GameData
 
         /// <summary>
         /// pName must name a public int field of the item. The items are sorted ascending by that
-        /// field, then the first item whose field is not above pCurValue is returned, else the last
+        /// field, then the first item whose field is not below pCurValue is returned, else the last
         /// item.
         /// </summary>
         public static TItemType GetSectionItem<TItemType>(List<TItemType> list, int pCurValue, string pName = "id")
@@ -73,7 +73,7 @@ namespace GameData
             {
                 item = list[i];
                 var curC = (int)item.GetType().GetField(pName).GetValue(item);
-                if (pCurValue < curC) continue;
+                if (pCurValue > curC) continue;
 
                 return item;
             }
