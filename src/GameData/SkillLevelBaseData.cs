@@ -55,15 +55,15 @@ namespace GameData
 				SkillLevelConfig = new Tableload.StrucCTblSkillLevel();
 				SkillLevelConfig.Deserialize(br);
 			}
-			// Parsing runs here, so the row must be present; with the flag false SkillLevelConfig
-			// stays null and the refresh fails.
+			// Parsing runs here when the row is present; with the flag false SkillLevelConfig
+			// stays null and the refresh is skipped.
 			Deserialize_End();
         }
 
 		public override void Deserialize_End()
 		{
 			base.Deserialize_End();
-			RefreshSKillLevelData();
+			if (SkillLevelConfig != null) RefreshSKillLevelData();
 		}
 
 		/// <summary>
@@ -108,8 +108,9 @@ namespace GameData
 			}
 
 			fieldname = SkillLevelConfig.m_strBringBuffID.Split(';');
-			// m_listBuffID is never cleared, so calling the refresh again appends the same IDs a
-			// second time.
+			// m_listBuffID is cleared first, so calling the refresh again does not append the same
+			// IDs a second time.
+			m_listBuffID.Clear();
 			if (!SkillLevelConfig.m_strBringBuffID.Equals("0"))
 			{
 				int BuffID = fieldname.Length;
@@ -384,8 +385,8 @@ namespace GameData
 			{
 				// Rescales the damage weights to parts of LS_TEN_THOUSAND_RATE, e.g. weights 1 and
 				// 3 with a rate of 10000 become 2500 and 7500. The long cast avoids overflow. If
-				// all weights are 0, the division by zero throws.
-				pair.Value.nDamageWeight = (int)(((long)pair.Value.nDamageWeight) * LSDefine.LS_TEN_THOUSAND_RATE / nDamageCountWeight);
+				// the weights sum to 0, they are left unscaled.
+				if (nDamageCountWeight != 0) pair.Value.nDamageWeight = (int)(((long)pair.Value.nDamageWeight) * LSDefine.LS_TEN_THOUSAND_RATE / nDamageCountWeight);
 			}
 			m_dictAttr = dictAttrs;
 
@@ -411,8 +412,8 @@ namespace GameData
                 }
             }
 
-            // These lists are parsed only while still null, so a refresh after AddData keeps the
-            // values parsed earlier.
+            // These lists are parsed only while still null; AddData resets them so the new row
+            // is parsed.
             if (ObjFindCondition == null)
 			{
 				ObjFindCondition = new List<string>();
@@ -497,12 +498,16 @@ namespace GameData
 		}
 
 		/// <summary>
-		/// Replaces the row and reparses it. The buff list accumulates, and the null-guarded lists
-		/// are not reparsed.
+		/// Replaces the row and reparses it, including the buff list and the null-guarded lists.
 		/// </summary>
 		public void AddData(Tableload.StrucCTblSkillLevel data)
 		{
 			SkillLevelConfig = data;
+			ObjFindCondition = null;
+			TriggerEventType = null;
+			TriggerEventName = null;
+			TriggerEventParam = null;
+			m_SkillUseAgainData = null;
 			RefreshSKillLevelData();
 		}
 	}
