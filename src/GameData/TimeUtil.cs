@@ -78,7 +78,7 @@ namespace GameData
         /// </summary>
         public static bool FormatToDateTime(string serverTimeStr,string strformat,out DateTime time)
         {
-            return DateTime.TryParseExact(serverTimeStr, strformat, CultureInfo.CurrentCulture, DateTimeStyles.None, out time);
+            return DateTime.TryParseExact(serverTimeStr, strformat, CultureInfo.InvariantCulture, DateTimeStyles.None, out time);
         }
 
         /// <summary>
@@ -86,14 +86,14 @@ namespace GameData
         /// </summary>
         public static DateTime FormatToDateTime(string serverTimeStr)
         {
-            return DateTime.ParseExact(serverTimeStr, "yyyy:MM:dd-HH:mm:ss", CultureInfo.CurrentCulture);
+            return DateTime.ParseExact(serverTimeStr, "yyyy:MM:dd-HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         
 
         public static DateTime FormatYMDToDateTime(string TimeStr)
         {
-            return DateTime.ParseExact(TimeStr, "yyyy:MM:dd", CultureInfo.CurrentCulture);
+            return DateTime.ParseExact(TimeStr, "yyyy:MM:dd", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -472,8 +472,8 @@ namespace GameData
             {
                 // ParseExact throws when the text does not match the pattern, so malformed server
                 // strings propagate as exceptions.
-                DateTime activityStartTime = DateTime.ParseExact(startTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.CurrentCulture);
-                DateTime activityEndTime = DateTime.ParseExact(endTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.CurrentCulture);
+                DateTime activityStartTime = DateTime.ParseExact(startTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.InvariantCulture);
+                DateTime activityEndTime = DateTime.ParseExact(endTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.InvariantCulture);
                 DateTime curTime = ConvertIntDateTime(TimeStamp);
                 TimeSpan activityStartRetTime = curTime.Subtract(activityStartTime);
                 TimeSpan activityEndRetTime =  activityEndTime.Subtract(curTime);
@@ -539,7 +539,7 @@ namespace GameData
             // Both "0" and empty strings mean "no time" and map to 0.
             if (!string.IsNullOrEmpty(strTime) && strTime != "0")
             {
-                DateTime time = DateTime.ParseExact(strTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.CurrentCulture);
+                DateTime time = DateTime.ParseExact(strTime, "yyyy:MM:dd-HH:mm:ss", CultureInfo.InvariantCulture);
                 result = TimeUtil.GetTimeStamp(time);
             }
 
