@@ -14,7 +14,7 @@ namespace GameData
         private List<int> towerRewardStoreyIds = new List<int>();
         private List<TowerRewardsUnit> m_towerUnitsList = new List<TowerRewardsUnit>();
         /// <summary>
-        /// -1 until RefreshTowerStorey runs; IsAllStoreyVictory treats -1 as all floors cleared.
+        /// -1 until RefreshTowerStorey runs; IsAllStoreyVictory treats values above the top floor as all floors cleared.
         /// </summary>
         public int currentStorey = -1;
         public List<int> hasReceivedRewardIds = new List<int>();
@@ -292,9 +292,8 @@ namespace GameData
 
         public bool IsAllStoreyVictory()
         {
-            // Only true before any refresh; RefreshTowerStorey never sets -1, so after clearing
-            // the top floor this stays false and current is max+1.
-            return currentStorey == -1;
+            // True once the top floor is cleared and current is max+1; false before any refresh.
+            return currentStorey > maxStoreyNum;
         }
 
         public List<int> GetTowerRewardStoreyIds()
@@ -360,7 +359,7 @@ namespace GameData
                 return null;
             }
 
-            // After the last floor currentStorey is max+1, which is not in the map, so this logs
+            // Before any refresh currentStorey is -1, which is not in the map, so this logs
             // an error and returns null.
             return GetStoreyUnitDataByStoreyID(currentStorey);
         }
