@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using LitJson;
 using Tableload;
 
@@ -65,7 +66,7 @@ namespace GameData
                 unit.bgm = pair.Value.m_strbgm;
                 
                 // Format is "flag;range"; the flag is on only for exactly "1". A non-numeric range
-                // makes float.Parse throw, and float.Parse follows the current culture's decimal
+                // makes float.Parse throw, and the range is read with the invariant culture's decimal
                 // separator.
                 var ParamArr =  pair.Value.m_strgyroParam.Split(';');
                 if (ParamArr.Length >=1)
@@ -75,7 +76,7 @@ namespace GameData
 
                 if (ParamArr.Length >= 2)
                 {
-                    unit.gyroRange = float.Parse(ParamArr[1]);
+                    unit.gyroRange = float.Parse(ParamArr[1], CultureInfo.InvariantCulture);
                 }
 
                 unit.randomActTime = pair.Value.m_nrandomActTime;
@@ -88,7 +89,7 @@ namespace GameData
                     unit.bgSpeedArray = new float [6];
                     for(int i = 0; i < bgSpeed.Length; i++)
                     {
-                        unit.bgSpeedArray[i] = float.Parse(bgSpeed[i]);
+                        unit.bgSpeedArray[i] = float.Parse(bgSpeed[i], CultureInfo.InvariantCulture);
                     }
                 }
                 else
