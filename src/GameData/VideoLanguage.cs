@@ -70,22 +70,18 @@ namespace GameData
             for (int i = 0; i < nLength; ++i)
             {
                 subNode = nodeLst[i] as XmlElement;
-                // This walks siblings from each child, so with several "tag" elements the later
-                // ones are loaded more than once.
-                while (subNode != null)
-                {
-                    if (subNode.Name.Equals("tag"))
-                        LoadVideoTagLanguage(subNode);
-                    subNode = subNode.NextSibling as XmlElement;
-                }
+                // Each child is visited once, so every "tag" element is loaded exactly once.
+                if (subNode != null && subNode.Name.Equals("tag"))
+                    LoadVideoTagLanguage(subNode);
             }
         }
 
         private void LoadVideoTagLanguage(XmlElement xmlNode)
         {
             XmlElement subXmlNode = xmlNode.FirstChild as XmlElement;
-            // Each "tag" element replaces the whole list, so only the last processed one remains.
-            videoTagLanguage.lstVideoTags = new System.Collections.Generic.List<VideoTag>();
+            // Entries from every "tag" element are added to the same list.
+            if (videoTagLanguage.lstVideoTags == null)
+                videoTagLanguage.lstVideoTags = new System.Collections.Generic.List<VideoTag>();
             while (subXmlNode != null)
             {
                 VideoTag tag = new VideoTag();
