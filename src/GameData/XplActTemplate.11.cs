@@ -749,9 +749,10 @@ namespace GameData
 								// index-th match is removed, which assumes the list and the XML
 								// children are still in the same order.
 								int nFound = 0;
-								// This loop dereferences elementNode without a null check, so
-								// removing a list entry needs an attached element, unlike the
-								// single-child Remove methods.
+								// With no attached element, only the list entry is removed, as
+								// in the single-child Remove methods.
+								if (this.elementNode == null)
+									return;
 								for (int i = 0; i < this.elementNode.ChildNodes.Count; i++)
 								{
 									XmlElement effectNode = this.elementNode.ChildNodes[i] as XmlElement;
