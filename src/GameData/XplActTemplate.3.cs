@@ -1104,7 +1104,7 @@ namespace GameData
                         var tmp = this.elementNode.ChildNodes[i] as XmlElement;
                         // Contains is a substring match, so any element whose name includes
                         // ActingAttackBox is counted as one.
-                        if (tmp.Name.Contains("ActingAttackBox"))
+                        if (null != tmp && tmp.Name.Contains("ActingAttackBox"))
                         {
                             // Only the first element at this position is removed. If fewer
                             // matching elements exist than the list had, the XML is left as it
