@@ -59,7 +59,7 @@ namespace GameData
 					// [comment, ActEffect, ActSound, ActEffect] an index of 1 removes the fourth
 					// child.
 					int i = 0;
-					for (int j = 0; j < elementNode.ChildNodes.Count; j++)
+					for (int j = 0; elementNode != null && j < elementNode.ChildNodes.Count; j++)
 					{
 						XmlElement element = elementNode.ChildNodes[j] as XmlElement;
 						if (element != null && element.Name.Contains("ActEffect"))
@@ -95,7 +95,7 @@ namespace GameData
 					// Only elements whose name contains the sound tag are counted toward the
 					// index.
 					int i = 0;
-					for (int j = 0; j < elementNode.ChildNodes.Count; j++)
+					for (int j = 0; elementNode != null && j < elementNode.ChildNodes.Count; j++)
 					{
 						XmlElement element = elementNode.ChildNodes[j] as XmlElement;
 						if (element != null && element.Name.Contains("ActSound"))
@@ -185,7 +185,7 @@ namespace GameData
 
 					// The index counts only splash elements, not every child of the node.
 					int i = 0;
-					for (int j = 0; j < elementNode.ChildNodes.Count; j++)
+					for (int j = 0; elementNode != null && j < elementNode.ChildNodes.Count; j++)
 					{
 						XmlElement element = elementNode.ChildNodes[j] as XmlElement;
 						if (element != null && element.Name.Contains("SplashScreenData"))
@@ -237,7 +237,7 @@ namespace GameData
 					// The index counts only camera control elements, so other frame children do
 					// not shift it.
 					int i = 0;
-					for (int j = 0; j < elementNode.ChildNodes.Count; j++)
+					for (int j = 0; elementNode != null && j < elementNode.ChildNodes.Count; j++)
 					{
 						XmlElement element = elementNode.ChildNodes[j] as XmlElement;
 						if (element != null && element.Name.Contains("ActingCameraControl"))
@@ -480,7 +480,7 @@ namespace GameData
 
 					// Only elements whose name contains the skin tag are counted toward the index.
 					int i = 0;
-					for (int j = 0; j < elementNode.ChildNodes.Count; j++)
+					for (int j = 0; elementNode != null && j < elementNode.ChildNodes.Count; j++)
 					{
 						XmlElement element = elementNode.ChildNodes[j] as XmlElement;
 						if (element != null && element.Name.Contains("ChangeSkin"))
