@@ -1076,11 +1076,12 @@ namespace GameData {
             }
             XmlElement Remove;
             int Indexs=0;
-            // Walks the child nodes by position, with Indexs counting in step with i, and stops at
-            // the first match.
-            for (int i = 0; i < this.elementNode.ChildNodes.Count; i++)
+            // Walks the child nodes by position, with Indexs counting only element nodes, and stops
+            // at the first match.
+            for (int i = 0; this.elementNode != null && i < this.elementNode.ChildNodes.Count; i++)
             {
                 Remove = this.elementNode.ChildNodes[i] as XmlElement;
+                if (Remove == null) continue;
                 if (Indexs == index)
                 {
                     this.elementNode.RemoveChild(Remove);
