@@ -871,12 +871,11 @@ namespace GameData
 					return;
 				}
 				int nCurIndex = 0;
-				// elementNode is used without a null check, so this method needs the record to be
-				// bound to an element once the list removal has succeeded.
-				for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+				// A record not bound to an element only loses the list entry.
+				for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
 				{
 					XmlElement oChildElement = elementNode.ChildNodes[i] as XmlElement;
-					if (oChildElement.Name.Contains("CameraCurveData1"))
+					if (oChildElement != null && oChildElement.Name.Contains("CameraCurveData1"))
 					{
 						if (nCurIndex == index)
 						{
@@ -903,10 +902,10 @@ namespace GameData
 					return;
 				}
 				int nCurIndex = 0;
-				for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+				for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
 				{
 					XmlElement oChildElement = elementNode.ChildNodes[i] as XmlElement;
-					if (oChildElement.Name.Contains("CameraCurveData2"))
+					if (oChildElement != null && oChildElement.Name.Contains("CameraCurveData2"))
 					{
 						if (nCurIndex == index)
 						{
@@ -2591,9 +2590,11 @@ namespace GameData
 					return;
 				}
 				int nCurIndex = 0;
-				for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+				for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
 				{
 					XmlElement oChildElement = elementNode.ChildNodes[i] as XmlElement;
+					if (oChildElement == null)
+						continue;
 					if (nCurIndex == index)
 					{
 						elementNode.RemoveChild(oChildElement);
@@ -4312,10 +4313,10 @@ namespace GameData
 					return;
 				}
 				int nCurIndex = 0;
-				for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+				for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
 				{
 					XmlElement oChildElement = elementNode.ChildNodes[i] as XmlElement;
-					if (oChildElement.Name.Contains("BeHitData"))
+					if (oChildElement != null && oChildElement.Name.Contains("BeHitData"))
 					{
 						if (nCurIndex == index)
 						{
