@@ -568,11 +568,15 @@ namespace GameData
                     return;
                 }
 
-                // Counts every child node, not only elements, when matching the index.
+                // Counts only element children when matching the index.
                 int curIndex = 0;
-                for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                 {
                     XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
+                    if (childElement == null)
+                    {
+                        continue;
+                    }
 
                     if (curIndex == index)
                     {
@@ -3214,7 +3218,7 @@ namespace GameData
                     }
 
                     int curIndex = 0;
-                    for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                    for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                     {
                         XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
 
@@ -3248,7 +3252,7 @@ namespace GameData
                     }
 
                     int curIndex = 0;
-                    for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                    for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                     {
                         XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
 
@@ -3280,7 +3284,7 @@ namespace GameData
                     }
 
                     int curIndex = 0;
-                    for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                    for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                     {
                         XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
 
@@ -3691,9 +3695,13 @@ namespace GameData
                         }
 
                         int curIndex = 0;
-                        for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                        for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                         {
                             XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
+                            if (childElement == null)
+                            {
+                                continue;
+                            }
 
                             if (curIndex == index)
                             {
@@ -4714,9 +4722,13 @@ namespace GameData
                         }
 
                         int curIndex = 0;
-                        for (int i = 0; i < elementNode.ChildNodes.Count; i++)
+                        for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++)
                         {
                             XmlElement childElement = elementNode.ChildNodes[i] as XmlElement;
+                            if (childElement == null)
+                            {
+                                continue;
+                            }
 
                             if (curIndex == index)
                             {
