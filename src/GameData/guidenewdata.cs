@@ -352,9 +352,9 @@ namespace GameData
                             {
                                 stepData.uiRotateList.Add(0);
                             }
-                            // With five parts the offset flag at index 3 is not read and 0 is
-                            // stored instead.
-                            if (str.Length == 4)
+                            // The offset flag at index 3 is read when at least four parts are
+                            // given; otherwise 0 is stored.
+                            if (str.Length >= 4)
                             {
                                 stepData.uiNotUseOffset.Add(Convert.ToByte(str[3]));
                             }
