@@ -136,11 +136,12 @@ public enum MsgID
     MSG_Pvm_CopyName_End = 126,
 
     /// <summary>
-    /// Counts on from MSG_Pvm_CopyName_End (126), giving 127–129 for these three.
+    /// Counts on from MSG_Pvm_CopyName_End (126), giving 127 and 128 for the first two;
+    /// MSG_SceneState_TransPosition is set to 137.
     /// </summary>
     MSG_SceneState_PushMapEnd,//主角进场结束
     MSG_SceneState_PushMapBegin,//主角进场开始
-    MSG_SceneState_TransPosition,//主角要传送之前播放的镜头开始
+    MSG_SceneState_TransPosition = 137,//主角要传送之前播放的镜头开始
     MSG_CountDown_ShowTwo = 138,
     MSG_CountDown_ShowOne,
     MSG_CountDown_ShowGo,
@@ -149,7 +150,7 @@ public enum MsgID
     MSG_Room_LoadOK,
     MSG_Goto_LobbyRoom,
     MSG_Goto_LobbyCity,
-    MSG_OTHER_ENTER_CITY = 133,
+    MSG_OTHER_ENTER_CITY = 134,
     MSG_SHOW_LOBBY_UI,
     MSG_HIDE_LOBBY_UI,
 
@@ -203,7 +204,7 @@ public enum MsgID
 	MSG_MSG_SHOWUI_CREATROLE,
 	
 	MSG_MSG_SHOWUI_ENEMYDESTORY,
-	MSG_MSG_SHOWUI_CITYNAMEANI = 381,
+	MSG_MSG_SHOWUI_CITYNAMEANI = 383,
 	
 	MSG_SHOWUI_ROOMLOADING = 394,
 	MSG_SHOWUI_PVPSCORE,
