@@ -239,7 +239,7 @@ public class RpcNet
     {
         // The disconnected test comes before the timeout flag. A gate connection with a protocol
         // but no link reports -1 even when PingTimeOut is set.
-        if(dictConnection[ServerType.GateServer].tcpProtocol != null && !IsConnect(ServerType.GateServer))return -1;
+        if(GetServer(ServerType.GateServer) != null && GetServer(ServerType.GateServer).tcpProtocol != null && !IsConnect(ServerType.GateServer))return -1;
         // PingTimeOut is a public field set outside this class. It is read only here, to give -2.
         if (PingTimeOut) return -2;
         // Each band includes its lower bound and excludes its upper bound: 99 gives 3, 100 gives
