@@ -107,6 +107,7 @@ namespace Tableload
         {
             m_hTblArtifactSlimWeight.Clear();
             spaceList.Clear();
+            anIndex.Clear();
 
             oVecLines = new List<string>();
             string tmpStrFileName = m_strFile.Replace("$area$", area);
@@ -275,6 +276,7 @@ namespace Tableload
                 // with the last key and writes that key back into the record.
                 if (!_AddItem(stItem.m_nIndex, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -396,7 +398,7 @@ namespace Tableload
                 // records.
                 nIndex = m_nLastKey;
                 // 附加行第一行需要写第一行的key
-                if (nIndex == 0)
+                if (nIndex == 0 || Get(nIndex) == null)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
