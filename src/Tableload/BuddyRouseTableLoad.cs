@@ -67,6 +67,7 @@ namespace Tableload
 		{
 			m_hTblBuddyRouse.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
 			string realPath = m_strFile.Replace("$area$", area);
 			// A preload from PreLoadFileBundle is used when present, and then filePath is not set,
@@ -187,7 +188,10 @@ namespace Tableload
 				// A repeated RouseId stops the load and returns false; rows already added stay in
 				// the table.
 				if(!_AddItem(item.m_nRouseId, item))
+				{
+					textBytes = null;
 				    return false;
+				}
 			}
 			LSLog.Log(LSLogTag.ConfigLoading,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count, keyList.Count));
 
