@@ -53,6 +53,7 @@ namespace Tableload
 		{
 			m_hFiveElementTriggerBuff.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
 			if (textBytes == null)
@@ -92,8 +93,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Table,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, lsNames[j]));
 					key = "NODEFINE";
 				}
-				// anIndex is not cleared between loads, so a reload with fewer columns keeps stale
-				// entries past the new header width.
+				// anIndex is cleared at the start of each load, so a reload with fewer columns keeps
+				// no stale entries past the new header width.
 				if (anIndex.ContainsKey((int)j))
 				{
 					anIndex[(int)j] = key;
@@ -233,6 +234,7 @@ namespace Tableload
 				// fails as a duplicate.
 				if (!_AddItem(data.m_nID,data))
 				{
+					textBytes = null;
 					return false;// 添加对象失败
 				}
 			}
@@ -244,9 +246,9 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			// filePath is null, not "", when bytes came from PreLoadFileBundle, so this check does
-			// not stop the save then.
-			if (filePath == "") return;
+			// filePath is null, not "", when bytes came from PreLoadFileBundle, so this check
+			// covers both.
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new System.Text.StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
