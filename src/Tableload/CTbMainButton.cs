@@ -86,7 +86,9 @@ public class CTbMainButton
 		public bool LoadFromFile(string path="",string area="land") //不传默认在资源目录
 		{
 			m_hTbMainButton.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
             string _area = CTbMainButton.m_strFile.Replace("$area$",area);
 			if(textBytes == null)
@@ -324,11 +326,12 @@ public class CTbMainButton
 						// defines the groups.
 						if (!_AddItem(_oItem_.m_ntype,_oItem_))
 						{
+							textBytes = null;
 							return false;
 						}		
 			}
-			// textBytes is cleared only on success, so a failed load reuses the same bytes on the
-			// next call.
+			// textBytes is cleared on success and on failure, so the next call reads the table
+			// again.
 			LSLog.Log(LSLogTag.Table,string.Format("Load File{0} ok, {1} lines, {2} cols",CTbMainButton.m_strFile, oVecLines.Count, keyList.Count));
 			textBytes = null;
 			return true;
@@ -444,9 +447,8 @@ public class CTbMainButton
 
 		/// <summary>
 		/// Type 0 means "same group as the previous keyed row" via the static m_nLastKey. Because
-		/// m_nLastKey is static and survives across loads, a first row with no type can join a key
-		/// from an earlier load, in which case Get returns null and Add throws. A nonzero type seen
-		/// twice fails the whole load.
+		/// m_nLastKey is reset at the start of each load, a first row with no type fails the load.
+		/// A nonzero type seen twice fails the whole load.
 		/// </summary>
 		public bool _AddItem( int ntype, StrucCTbMainButton poItem )
 		{
