@@ -32,6 +32,7 @@ namespace Tableload
 		{
 			m_hTblAchievement.Clear ();
 			spaceList.Clear ();
+			anIndex.Clear ();
 			oVecLines = new List<string>();
 
 			string szFile = m_strFile.Replace ("$area$", area);
@@ -660,9 +661,10 @@ namespace Tableload
 
 
 				// A repeated ID stops the whole load and returns false. Records added before it
-				// stay in the dictionary, and textBytes is not cleared.
+				// stay in the dictionary, and textBytes is cleared.
 				if (!_AddItem(poStruc.m_nID, poStruc))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
