@@ -56,6 +56,7 @@ namespace Tableload
         {
             m_hTblArea.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
 
             var pathFile = m_strFile.Replace("$area$", area);
@@ -101,8 +102,8 @@ namespace Tableload
                     alterKey = "NODEFINE";
                 }
 
-                // anIndex outlives one load, so entries are overwritten rather than added. Entries
-                // past the new header's width are not removed.
+                // anIndex is cleared at the start of each load, so it holds only this header's
+                // columns.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = alterKey;
@@ -216,6 +217,7 @@ namespace Tableload
                 // not read.
                 if (!_AddItem(oVecLine.m_nID, oVecLine))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
