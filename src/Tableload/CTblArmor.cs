@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using GameData;
@@ -99,7 +100,9 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblArmor.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
 
             var pathFile = m_strFile.Replace("$area$", area);
@@ -238,9 +241,9 @@ namespace Tableload
 						{
 							if (key.Length > 0)
 							{
-								// Double.TryParse uses the current culture, so the decimal
-								// separator depends on the machine's locale.
-								if (!Double.TryParse(key, out oVecLine.m_dMoveSpeedRatio))
+								// Parsed with the invariant culture, so the decimal separator
+								// does not depend on the machine's locale.
+								if (!Double.TryParse(key, NumberStyles.Float, CultureInfo.InvariantCulture, out oVecLine.m_dMoveSpeedRatio))
 								{
 									if (!string.IsNullOrEmpty(key))
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, i + 1, "dMoveSpeedRatio");
@@ -267,7 +270,7 @@ namespace Tableload
 						{
 							if (key.Length > 0)
 							{
-								if (!Double.TryParse(key, out oVecLine.m_dActionSpeedRatio))
+								if (!Double.TryParse(key, NumberStyles.Float, CultureInfo.InvariantCulture, out oVecLine.m_dActionSpeedRatio))
 								{
 									if (!string.IsNullOrEmpty(key))
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, i + 1, "dActionSpeedRatio");
@@ -355,6 +358,7 @@ namespace Tableload
 				// A return of false ends the load early with the rows read so far.
 				if (!_AddItem(oVecLine.m_nID, oVecLine))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -418,14 +422,14 @@ namespace Tableload
 							break;
 						case "MoveSpeedRatio":
 							{
-								// Written with the current culture, which must match the locale
+								// Written with the invariant culture, which must match the culture
 								// used for parsing.
-								sb.Append(itemValue.m_dMoveSpeedRatio.ToString());
+								sb.Append(itemValue.m_dMoveSpeedRatio.ToString(CultureInfo.InvariantCulture));
 							}
 							break;
 						case "ActionSpeedRatio":
 							{
-								sb.Append(itemValue.m_dActionSpeedRatio.ToString());
+								sb.Append(itemValue.m_dActionSpeedRatio.ToString(CultureInfo.InvariantCulture));
 							}
 							break;
 						case "Armor":
@@ -480,8 +484,8 @@ namespace Tableload
 		{
 			if(nID == 0)
 			{
-				// m_nLastKey is static and is not reset in LoadFromFile, so a blank first row can
-				// attach to a group from an earlier load or an earlier instance.
+				// m_nLastKey is static and is reset in LoadFromFile, so a blank first row finds no
+				// group and fails the load.
 				nID = m_nLastKey;
 				if (nID==0) 
 				{
