@@ -82,6 +82,7 @@ namespace Tableload
             // Clearing spaceList together with the map stops blank markers from a previous load
             // reaching the new records.
             spaceList.Clear();
+            anIndex.Clear();
 
             oVecLines = new List<string>();
             string tmpStrFileName = m_strFile.Replace("$area$", area);
@@ -130,8 +131,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.TABLE, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, oVecKeyName[i]));
                     key = "NODEFINE";
                 }
-                // anIndex survives between loads, so existing positions are overwritten. Positions
-                // beyond a shorter new header are left over from the earlier load.
+                // anIndex is cleared at the start of each load, so no positions beyond a shorter
+                // new header are left over from the earlier load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -306,9 +307,10 @@ namespace Tableload
                 }
 
                 // A repeated Id stops the whole load. Rows before it stay in the map, and
-                // textBytes is not cleared.
+                // textBytes is cleared so the next load reads fresh data.
                 if (!_AddItem(stItem.m_nId, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
