@@ -18,7 +18,7 @@ namespace Tableload
         
         /// <summary>
         /// Maps each column position to its header name. Unknown headers are stored as "NODEFINE".
-        /// The map is rebuilt in place on every load, not cleared first.
+        /// The map is cleared and rebuilt on every load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -74,6 +74,7 @@ namespace Tableload
         {
             m_hTblAsyncCopy.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
           
             string strFile = m_strFile.Replace("$area$", area);
@@ -130,8 +131,8 @@ namespace Tableload
                     keyName = "NODEFINE";
                 }
 
-                // The dictionary persists across loads, so positions from an earlier, wider header
-                // are overwritten but not removed.
+                // The dictionary is cleared at the start of each load, so positions from an
+                // earlier, wider header do not remain.
                 if (!anIndex.ContainsKey((int)i))
                 {
                     anIndex.Add((int)i, keyName);
@@ -145,6 +146,8 @@ namespace Tableload
             //Values
             for (uint i = nLineCount; i < oVecLines.Count; ++i)
             {                          
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] word = oVecLines[(int)i].Split('\t');
                 
                 StrucCTblAsyncCopy Item = new StrucCTblAsyncCopy();
@@ -342,9 +345,10 @@ namespace Tableload
                     }
                 }
                 // The first repeated CopyID stops the load. The remaining rows are skipped and
-                // textBytes is not cleared.
+                // textBytes is cleared.
                 if (!_AddItem(Item.m_nCopyID, Item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
