@@ -97,6 +97,7 @@ namespace Tableload
         {
             m_hTblAttrTemplate.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
 
           
@@ -266,6 +267,7 @@ namespace Tableload
                 // An explicit QualityLevel of 0 also counts as a continuation.
                 if (!_AddItem(Item.m_nQualityLevel, Item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -379,8 +381,8 @@ namespace Tableload
 	            nQualityLevel = m_nLastKey;
 	        
 	            // A continuation row needs a previous key. The first data row with a blank key
-	            // fails unless a prior load left m_nLastKey set.
-	            if (nQualityLevel == 0)
+	            // fails unless m_nLastKey names a group already in this table.
+	            if (nQualityLevel == 0 || Get(nQualityLevel) == null)
                 {
                     LSLog.LogErrorFormat(String.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
