@@ -76,6 +76,7 @@ public class CTblAuraTemplate
 		// Clears previous results so a reload does not report every ID as a duplicate.
 		m_hTblAuraTemplate.Clear();
         spaceList.Clear();
+        anIndex.Clear();
 		oVecLines = new List<string>();
 
 
@@ -126,8 +127,7 @@ public class CTblAuraTemplate
                 LSLog.Log(LSLogTag.DREAMTEST, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keySplits[j]));
                 key = "NODEFINE";
             }
-            // anIndex outlives a single load, so existing positions are overwritten instead of
-            // added again.
+            // anIndex is cleared at the start of each load, so each position is added once.
             if (anIndex.ContainsKey((int)j))
             {
                 anIndex[(int)j] = key;
@@ -415,7 +415,10 @@ public class CTblAuraTemplate
 			}
 			// The first repeated AuraID aborts the whole load.
 			if (!_AddItem (stItem.m_nAuraID, stItem))
+			{
+				textBytes = null;
 				return false;
+			}
 		}
 		LSLog.Log(LSLogTag.DREAMTEST, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         // Dropping the bytes makes the next LoadFromFile read fresh data, so a preloaded bundle
