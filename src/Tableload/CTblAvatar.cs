@@ -69,6 +69,7 @@ namespace Tableload
 			// reloads.
 			m_hTblAvatar.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
 			string strFile = m_strFile.Replace("$area$", area);
 			// Reads from disk only when PreLoadFileBundle has not already supplied the bytes.
@@ -117,8 +118,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.SceneGroup, $"Load File{m_strFile} has changed, , {strName[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 					temp = "NODEFINE";
 				}
-				// anIndex is not cleared between loads. On a reload, existing entries are
-				// overwritten, but extra columns left from a wider earlier header stay in place.
+				// anIndex is cleared at the start of each load, so no extra columns are left from a
+				// wider earlier header.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = temp;
@@ -518,12 +519,13 @@ namespace Tableload
 				// share key 0, so a second such row also causes an abort.
 				if(!_AddItem(poItem.m_nTemplateID, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
 			LSLog.Log(LSLogTag.SceneGroup, $"Load File{m_strFile} ok, {this.oVecLines.Count} lines, {this.keyList.Count} cols");
-			// Cleared only on success. After a failed load, the same bytes are parsed again next
-			// time instead of being reread.
+			// Cleared after parsing, whether the load succeeds or fails on a repeated ID, so the
+			// next load rereads the table.
 			textBytes = null;
 			return true;
 		}
