@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 namespace Tableload {
@@ -24,13 +25,14 @@ namespace Tableload {
 
         /// <summary>
         /// Returns false if no bytes are found or a row fails _AddItem. The index, line and
-        /// blank-cell state is rebuilt on every call, but m_nLastKey is static and is not reset
-        /// here.
+        /// blank-cell state is rebuilt on every call, and the static m_nLastKey is reset here.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBehavior.Clear();
             spaceList.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
             var strFile = m_strFile.Replace("$area$",area);
             if (textBytes == null)
@@ -73,8 +75,8 @@ namespace Tableload {
                     LSLog.Log(LSLogTag.Error,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, kVecIndexInfo[nCol]));
                     key = "NODEFINE";
                 }
-                // anIndex survives between loads, so entries are overwritten instead of added.
-                // Columns beyond the new header's width keep their old names.
+                // anIndex is cleared at the start of each load, so no columns beyond the new
+                // header's width keep their old names.
                 if (anIndex.ContainsKey((int)nCol))
                 {
                     anIndex[(int)nCol] = key;
@@ -215,7 +217,7 @@ namespace Tableload {
                         case "ParryProp":
                             if (strCell.Length > 0)
                             {
-                                if (!double.TryParse(strCell, out poItem.m_dParryProp))
+                                if (!double.TryParse(strCell, NumberStyles.Float, CultureInfo.InvariantCulture, out poItem.m_dParryProp))
                                 {
                                     if (!string.IsNullOrEmpty(strCell))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, nLine + 1, "dParryProp");
@@ -240,7 +242,7 @@ namespace Tableload {
                         case "ParryCounterProp":
                             if (strCell.Length > 0)
                             {
-                                if (!double.TryParse(strCell, out poItem.m_dParryCounterProp))
+                                if (!double.TryParse(strCell, NumberStyles.Float, CultureInfo.InvariantCulture, out poItem.m_dParryCounterProp))
                                 {
                                     if (!string.IsNullOrEmpty(strCell))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, nLine + 1, "dParryCounterProp");
@@ -341,7 +343,11 @@ namespace Tableload {
                 // A row with TemplateID 0, whether blank or unparsable, is attached to the
                 // previous row's key. One failed row aborts the whole load and leaves a partial
                 // table.
-                if (!_AddItem(poItem.m_nTemplateID, poItem)) return false;
+                if (!_AddItem(poItem.m_nTemplateID, poItem))
+                {
+                    textBytes = null;
+                    return false;
+                }
             }
             LSLog.Log(LSLogTag.Error, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Clearing the bytes forces the next LoadFromFile to read from disk unless
@@ -357,8 +363,8 @@ namespace Tableload {
         public void SaveToFile()
         {
             // filePath is only set by a disk load. After a bundle load it stays null, so this
-            // check does not stop the save and File.SetAttributes receives a null path.
-            if (filePath == "") return;
+            // check stops the save in that case as well.
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
@@ -420,13 +426,11 @@ namespace Tableload {
                                     sb.Append(cItem.m_strConActions.ToString());
                                     break;
                                 case "ParryProp":
-                                    // double.ToString uses the current culture, so a culture with
-                                    // a comma decimal separator writes text that may not parse
-                                    // back the same way.
-                                    sb.Append(cItem.m_dParryProp.ToString());
+                                    // Written with the invariant culture, as it is parsed.
+                                    sb.Append(cItem.m_dParryProp.ToString(CultureInfo.InvariantCulture));
                                     break;
                                 case "ParryCounterProp":
-                                    sb.Append(cItem.m_dParryCounterProp.ToString());
+                                    sb.Append(cItem.m_dParryCounterProp.ToString(CultureInfo.InvariantCulture));
                                     break;
                                 case "TimeActions":
                                     sb.Append(cItem.m_strTimeActions.ToString());
@@ -526,8 +530,8 @@ public Dictionary<int, List<StrucCTblBehavior>> m_hTblBehavior = new Dictionary<
 static public string m_strFile = "gamedata/tbdata/table/behavior";
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
-        /// This is static and shared by all instances. A load that starts with a blank key joins
-        /// rows to the key left over from an earlier load.
+        /// This is static and shared by all instances. LoadFromFile resets it, so a load that
+        /// starts with a blank key fails instead of joining an earlier load's key.
         /// </summary>
         static public int m_nLastKey = 0;
 /// <summary>
