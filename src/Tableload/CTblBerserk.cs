@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -24,7 +25,7 @@ namespace Tableload {
 		public static string m_strFile = "gamedata/tbdata/table/berserk";
 
 		/// <summary>
-		/// Static, so it is shared by every instance and is not reset by LoadFromFile; a reload can
+		/// Static, so it is shared by every instance; LoadFromFile resets it, so a reload cannot
 		/// attach a leading empty-ID row to the key left from the previous load.
 		/// </summary>
 		public static int m_nLastKey = 0;
@@ -59,6 +60,8 @@ namespace Tableload {
 		{
 			m_hTblBerserk.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			oVecLines = new List<string>();
 			var beplace = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -109,8 +112,8 @@ namespace Tableload {
 					// written back empty on save.
 					key = "NODEFINE";
 				}
-				// anIndex is not cleared between loads; entries are overwritten by position, so a
-				// header with fewer columns than a previous load leaves stale trailing entries.
+				// anIndex is cleared at the start of each load, so a header with fewer columns than
+				// a previous load leaves no stale trailing entries.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;
@@ -212,7 +215,7 @@ namespace Tableload {
 							{
 								if (sTmp.Length > 0)
 								{
-									if (!Double.TryParse(sTmp, out poItem.m_dMoveSpeedRatio))
+									if (!Double.TryParse(sTmp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out poItem.m_dMoveSpeedRatio))
 									{
 										if (!string.IsNullOrEmpty(sTmp)) LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, iline + 1, "dMoveSpeedRatio");
 									}
@@ -238,7 +241,7 @@ namespace Tableload {
 							{
 								if (sTmp.Length > 0)
 								{
-									if (!Double.TryParse(sTmp, out poItem.m_dActionSpeedRatio))
+									if (!Double.TryParse(sTmp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out poItem.m_dActionSpeedRatio))
 									{
 										if (!string.IsNullOrEmpty(sTmp)) LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, iline + 1, "dActionSpeedRatio");
 									}
@@ -556,9 +559,10 @@ namespace Tableload {
 				}
 
 				// Any failure aborts the whole load and leaves the rows added so far in
-				// m_hTblBerserk, with textBytes still held for the next call.
+				// m_hTblBerserk, with textBytes cleared for the next call.
 				if (!_AddItem(poItem.m_nTemplateID, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -614,10 +618,10 @@ namespace Tableload {
 									sb.Append(poItem.m_strDesc);
 									break;
 								case "MoveSpeedRatio":
-									sb.Append(poItem.m_dMoveSpeedRatio);
+									sb.Append(poItem.m_dMoveSpeedRatio.ToString(CultureInfo.InvariantCulture));
 									break;
 								case "ActionSpeedRatio":
-									sb.Append(poItem.m_dActionSpeedRatio);
+									sb.Append(poItem.m_dActionSpeedRatio.ToString(CultureInfo.InvariantCulture));
 									break;
 								case "BuffID":
 									sb.Append(poItem.m_nBuffID);
