@@ -130,6 +130,7 @@ namespace Tableload
             // initialize list
             m_hTblBuddy.Clear();
             spaceList.Clear();
+            anIndex.Clear();
 
             // open table file
             oVecLines = new List<string>();
@@ -200,8 +201,8 @@ namespace Tableload
                     astrChange = "NODEFINE";
                 } 
                 
-                // anIndex outlives a single load, so an index already present from an earlier load
-                // is overwritten rather than added again, which would throw.
+                // anIndex is cleared at the start of each load, so no index from an earlier load
+                // remains.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = astrChange;
@@ -1264,11 +1265,12 @@ namespace Tableload
                 }
 
                 // A repeated TemplateID aborts the whole load and returns false. Rows added before
-                // the duplicate stay in m_hTblBuddy, and textBytes is not cleared on this path.
+                // the duplicate stay in m_hTblBuddy, and textBytes is cleared on this path too.
                 // Empty or unparsable ids all become 0, so two such rows also count as a
                 // duplicate.
                 if (!_AddItem(stBuddy.m_nTemplateID, stBuddy))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -1290,7 +1292,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // An empty path means there is no file to write to, so nothing happens.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             
             sb = new StringBuilder();
