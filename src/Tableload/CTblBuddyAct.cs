@@ -49,8 +49,9 @@ public class CTblBuddyAct
     public bool LoadFromFile(string path="", string area="land")
 	{
         // Clear the previous results first so a reload never mixes old and new rows. anIndex is
-        // overwritten column by column below instead.
+        // rebuilt column by column below.
         m_hTblBuddyAct.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         string filename = m_strFile.Replace("$area$", area);
@@ -208,6 +209,7 @@ public class CTblBuddyAct
             // m_hTblBuddyAct.
             if (!_AddItem(poItem.m_nTemplateID, poItem))
             {
+                textBytes = null;
                 return false;
             }
         }
