@@ -19,9 +19,8 @@ public class CTblBuddyAssistance
     Dictionary<StrucCTblBuddyAssistance, List<int>> spaceList = new Dictionary<StrucCTblBuddyAssistance, List<int>>();
     public List<string> keyList = new List<string> { "Quality", "Star", "Attr" };
     /// <summary>
-    /// This is static, so it is shared by every instance and carries over between loads. It is
-    /// never reset here, so a file whose first row lacks a quality can still attach to the last key
-    /// from an earlier load.
+    /// This is static, so it is shared by every instance. It is reset at the start of each load,
+    /// so a file whose first row lacks a quality cannot attach to the last key from an earlier load.
     /// </summary>
     public static int m_nLastKey = 0;
     private string filePath;
@@ -41,10 +40,12 @@ public class CTblBuddyAssistance
 
     public bool LoadFromFile(string path="", string area="land")
 	{
-        // Only the current table's dictionary and the blank-cell record are cleared. m_nLastKey is
-        // left as it was.
+        // The current table's dictionary and the blank-cell record are cleared, and m_nLastKey is
+        // reset.
         m_hTblBuddyAssistance.Clear();
         spaceList.Clear();
+        anIndex.Clear();
+        m_nLastKey = 0;
         oVecLines = new List<string>();
         string filename = m_strFile.Replace("$area$", area);
 
@@ -164,6 +165,7 @@ public class CTblBuddyAssistance
             // group or extends the previous one.
             if (!_AddItem(poItem.m_nQuality, poItem))
             {
+                textBytes = null;
                 return false;
             }
         }
