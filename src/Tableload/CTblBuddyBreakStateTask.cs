@@ -12,9 +12,8 @@ namespace Tableload
     {
         public static string m_strFile = "gamedata/tbdata/table/buddybreakstatetask";
         /// <summary>
-        /// Static, so it is shared by every instance and survives between loads; it is never reset
-        /// here, so a reload whose first row has a blank Quality falls back to the last key of an
-        /// earlier load instead of failing.
+        /// Static, so it is shared by every instance; LoadFromFile resets it, so a load whose first
+        /// row has a blank Quality fails instead of using the last key of an earlier load.
         /// </summary>
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblBuddyBreakStateTask>> m_hTblBuddyBreakStateTask = new Dictionary<int, List<StrucCTblBuddyBreakStateTask>>();
@@ -56,6 +55,8 @@ namespace Tableload
         {
             m_hTblBuddyBreakStateTask.Clear();
             spaceList.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             // Prebuilt bytes win; filePath is set only on this branch, so after a bundle preload
@@ -103,8 +104,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, part0[i]));
                     val = "NODEFINE";
                 }
-                // anIndex is not cleared between loads, so entries past the new header width from
-                // an earlier, wider file stay and are still used.
+                // anIndex is cleared at the start of each load, so it holds only this header's
+                // columns.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = val;
@@ -266,6 +267,7 @@ namespace Tableload
                 // Keyed by Quality, not TaskId; one bad row stops the whole load.
                 if (!_AddItem(poItem.m_nQuality, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -282,8 +284,8 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // A null filePath is not caught here; only an empty one returns early.
-            if (filePath == "")
+            // A null or empty filePath returns early.
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new System.Text.StringBuilder();
             sb.Append(oVecLines[0]);
