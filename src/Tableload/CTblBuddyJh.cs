@@ -44,6 +44,7 @@ namespace Tableload
 			// a duplicate id then fails against this load's rows only.
 			m_hTblBuddyJh.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
 			string realPath = m_strFile.Replace("$area$", area);
 			if (textBytes == null) {
@@ -94,8 +95,8 @@ namespace Tableload
 					key = "NODEFINE";
 				}
 
-				// anIndex outlives a load, so a later file with fewer columns keeps stale trailing
-				// entries from an earlier one.
+				// anIndex is cleared at the start of each load, so a later file with fewer columns
+				// keeps no stale trailing entries from an earlier one.
 				if (anIndex.ContainsKey((int)j)) {
 					anIndex [(int)j] = key;
 				} else {
@@ -600,7 +601,10 @@ namespace Tableload
 				// A repeated BuddyTemplateID stops the load and returns false; rows already added
 				// stay in the table.
 				if(!_AddItem(item.m_nBuddyTemplateID, item))
+				{
+					textBytes = null;
 				    return false;
+				}
 			}
 			LSLog.Log(LSLogTag.ConfigLoading,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count, keyList.Count));
 
