@@ -24,8 +24,8 @@ namespace Tableload
         public List<String> keyList = new List<string>(){"QualityLevel","Star","ShowBigStar","Consume","StarAttr","BuddyAssVal","BuddyCampVal"};
         /// <summary>
         /// Static and shared by every instance: the last non-zero QualityLevel seen, used to attach
-        /// keyless rows to the group above them. It is not reset by LoadFromFile, so a stale value
-        /// can carry over between loads.
+        /// keyless rows to the group above them. LoadFromFile resets it, so no stale value carries
+        /// over between loads.
         /// </summary>
         public static String m_strFile = "gamedata/tbdata/table/buddystar";
         public static Int32 m_nLastKey = 0;
@@ -58,6 +58,8 @@ namespace Tableload
         {
             m_hTblBuddyStar.Clear();
             spaceList.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -302,7 +304,10 @@ namespace Tableload
                 // A duplicate key or a missing key on the first data row stops the whole load with
                 // false, and rows already added stay in the dictionary.
                 if(!_AddItem(_struct.m_nQualityLevel, _struct))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Default1, string.Format("Load File{0} ok, {1} lines, {2} cols",m_strFile, oVecLines.Count,keyList.Count));
@@ -421,9 +426,8 @@ namespace Tableload
                     return false;
                 }
                 poItem.m_nQualityLevel = nQualityLevel;
-                // Get cannot return null here, because m_nLastKey is only set after that key has
-                // been added; this holds only if a stale static value from an earlier load is not
-                // used.
+                // Get cannot return null here, because m_nLastKey is reset at the start of each
+                // load and only set after that key has been added.
                 Get(nQualityLevel).Add(poItem);
                 return true;
             }
