@@ -107,6 +107,7 @@ namespace Tableload {
 				LSLog.Log(LSLogTag.table, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 
+			anIndex.Clear();
 			var d = (uint)0;
 			while (d < (uint)keys.Length) {
 				var index = keys[d];
@@ -272,6 +273,7 @@ namespace Tableload {
 					// A repeated ID stops the load and returns false. Rows added before it stay in
 					// the table.
 					if (!_AddItem(oStruc.m_nBufMWID, oStruc)) {
+						textBytes = null;
 						return false;
 					}
 				}
