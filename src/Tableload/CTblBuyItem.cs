@@ -39,6 +39,7 @@ namespace Tableload
             // records from an earlier file.
             m_hTblBuyItem.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
             string spath = m_strFile.Replace("$area$", area);
             // filePath is only set on this branch. A table that came in through PreLoadFileBundle
@@ -94,8 +95,8 @@ namespace Tableload
                     // loading and written empty when saving.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. If a newer header has fewer columns, stale
-                // trailing entries stay behind, and SaveToFile writes those extra columns.
+                // anIndex is cleared at the start of each load, so it only holds the current
+                // header's columns.
                 if (anIndex.ContainsKey((int)index))
                 {
                     anIndex[(int)index] = key;
@@ -318,12 +319,13 @@ namespace Tableload
                 {
                     // Any duplicate ID aborts the whole load with a false result, and rows added
                     // before it stay in the table.
+                    textBytes = null;
                     return false;
                 }
 
             }
             LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, (int)oVecLines.Count, (int)keyList.Count));
-            // The cached bytes are dropped only on success, so the next load reads the file again
+            // The cached bytes are dropped once parsed, so the next load reads the file again
             // unless another preload runs first.
             textBytes = null;
             return true;
