@@ -67,6 +67,7 @@ namespace Tableload
         {
             m_hTblCard.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
            
             var realFileName = m_strFile.Replace("$area$", area);
@@ -283,6 +284,7 @@ namespace Tableload
                         // and the load stops.
                         if (!_AddItem(oStruc.m_nCount, oStruc))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
