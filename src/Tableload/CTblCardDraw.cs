@@ -151,6 +151,7 @@ namespace Tableload
             // Reset first so a reload starts from an empty table and an empty blank-cell record.
             m_hTblCardDraw.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
             string spath = m_strFile.Replace("$area$", area);
             // filePath is only set when bytes are read here. Preloaded tables leave it unset,
@@ -202,8 +203,8 @@ namespace Tableload
                     // Unknown columns are read as nothing and written back empty.
                     key = "NODEFINE";
                 }
-                // anIndex persists across loads, so a shorter header leaves stale trailing column
-                // entries behind.
+                // anIndex is cleared at the start of each load, so a shorter header leaves no stale
+                // trailing column entries behind.
                 if (anIndex.ContainsKey((int)index))
                 {
                     anIndex[(int)index] = key;
@@ -537,15 +538,15 @@ namespace Tableload
                 // such row is treated as a duplicate.
                 if (!_AddItem(poItem.m_nType, poItem))
                 {
-                    // A duplicate aborts the load part-way, keeping the rows added so far and the
-                    // cached bytes.
+                    // A duplicate aborts the load part-way, keeping the rows added so far and
+                    // dropping the cached bytes.
+                    textBytes = null;
                     return false;
                 }
 
             }
             LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, (int)oVecLines.Count, (int)keyList.Count));
-            // Clearing the cache only on success means a failed load can be retried on the same
-            // bytes.
+            // Clearing the cache means the next load reads the table again.
             textBytes = null;
             return true;
         }
