@@ -37,12 +37,13 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblCollectionPoint.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             this.oVecLines = new List<string>();
 
             // The key has no "$area$" token, so the area argument leaves it unchanged.
             string file = m_strFile.Replace("$area$",area);
             // When bytes were preloaded from a bundle, filePath is never set, so SaveToFile then
-            // sees null rather than "" and does not return early.
+            // sees null and returns early.
             if (textBytes == null) {
                 this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, file);
                 // Substring(9) drops the first nine characters, "gamedata/", so the disk path is
@@ -182,8 +183,9 @@ namespace Tableload {
                 }
     
                 // A repeated Quality aborts the load with false, leaving the rows added so far and
-                // textBytes not cleared.
+                // clearing textBytes.
                 if (!this._AddItem(poItem.m_nQuality, poItem)) {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -200,7 +202,7 @@ namespace Tableload {
         /// from that load.
         /// </summary>
         public void SaveToFile() {
-            if (this.filePath == "") return;
+            if (String.IsNullOrEmpty(this.filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
