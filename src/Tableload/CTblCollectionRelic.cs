@@ -35,11 +35,11 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblCollectionRelic.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             this.oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$",area);
-            // After a bundle preload filePath stays null, so SaveToFile does not take its early
-            // return.
+            // After a bundle preload filePath stays null, so SaveToFile takes its early return.
             if (textBytes == null) {
                 this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, file);
                 // Substring(9) strips "gamedata/", giving path +
@@ -217,8 +217,9 @@ namespace Tableload {
                 }
     
                 // A duplicate ID stops the load with false; rows already added remain and
-                // textBytes is not cleared.
+                // textBytes is cleared so a later load goes back to disk.
                 if (!this._AddItem(poItem.m_nID, poItem)) {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -233,7 +234,7 @@ namespace Tableload {
         /// Depends on the header lines and column map from the last LoadFromFile.
         /// </summary>
         public void SaveToFile() {
-            if (this.filePath == "") return;
+            if (String.IsNullOrEmpty(this.filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
