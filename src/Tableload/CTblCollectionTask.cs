@@ -72,6 +72,7 @@ namespace Tableload
             // with it.
             m_hTblCollectionTask.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
 
@@ -118,8 +119,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Data, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[i]));
                     attr = "NODEFINE";
                 }
-                // anIndex outlives a single load, so entries from an earlier header are
-                // overwritten rather than added twice.
+                // anIndex is cleared at the start of each load, so no entries from an earlier
+                // header remain.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = attr;
@@ -228,6 +229,7 @@ namespace Tableload
                 // Rows are added in file order, and the first repeat aborts the rest of the load.
                 if (!_AddItem(tempData.m_nID, tempData))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -241,9 +243,8 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // Returns early only for an empty path. A path that was never set is not caught by
-            // this check.
-            if (filePath == "")
+            // Returns early for an empty path or for a path that was never set.
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
