@@ -73,8 +73,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/collection_ties";
         /// <summary>
         /// The last ID that started a group. It is static, so it is shared by all instances and
-        /// survives between loads. A new load can therefore attach a leading blank-ID row to an ID
-        /// from an earlier table.
+        /// survives between loads. A leading blank-ID row in a new load is still rejected, because
+        /// an ID from an earlier table has no group in the new one.
         /// </summary>
         public static int m_nLastKey = 0;
 
@@ -115,6 +115,7 @@ namespace Tableload
         {
             m_hTblCollectionTies.Clear();
             spaceList.Clear();
+            anIndex.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
 
@@ -298,6 +299,7 @@ namespace Tableload
                 // ID was added last.
                 if (!_AddItem(tempData.m_nID, tempData))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -311,7 +313,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
@@ -405,10 +407,10 @@ namespace Tableload
         {
             if (nID == 0)
             {
-                // Zero here means no group has been started yet. The first data row must carry an
-                // ID.
+                // Zero, or an ID with no group in this table, means no group has been started yet.
+                // The first data row must carry an ID.
                 nID = m_nLastKey;
-                if (nID == 0)
+                if (nID == 0 || Get(nID) == null)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
