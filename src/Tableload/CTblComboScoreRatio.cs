@@ -58,6 +58,7 @@ namespace Tableload
 		{
 			m_hTblComboScoreRatio.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			
 			oVecLines = new List<string>();
 			string strBundle = m_strFile.Replace("$area$", area);
@@ -227,6 +228,7 @@ namespace Tableload
 				// A repeated Id aborts the whole load.
 				if(! _AddItem(item.m_nId,item)) 
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -240,8 +242,8 @@ namespace Tableload
 		
 		public void SaveToFile()
 		{
-			// Only "" is checked; a filePath that was never set is null and passes this test.
-			if(filePath == "")
+			// Nothing is written when filePath was never set or is empty.
+			if(string.IsNullOrEmpty(filePath))
 				return;
 			
 			sb = new System.Text.StringBuilder();
