@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -33,6 +34,7 @@ namespace Tableload
 		{
 			m_hTblCommander.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
 			oVecLines = new List<string>();
 
 			string strFile = m_strFile.Replace("$area$", area);
@@ -87,8 +89,8 @@ namespace Tableload
 					// its data is lost.
 					val = "NODEFINE";
 				}
-				// anIndex persists across loads. Entries beyond the current header's width are
-				// left over from a wider earlier file and would still be written by SaveToFile.
+				// anIndex is cleared at the start of each load, so no entries beyond the current
+				// header's width are left over from a wider earlier file.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = val;
@@ -267,11 +269,10 @@ namespace Tableload
 						case "SummonTime":
 							if (splitarrayitem.Length > 0)
 							{
-								// double.TryParse without a culture uses the current thread
-								// culture. A table written with '.' decimals may fail to parse
-								// under a culture that uses ','. The same applies to how
-								// SummonTime and MonsterLifeTime are appended on save.
-								if (!double.TryParse(splitarrayitem, out oCommander.m_dSummonTime))
+								// Parsed with the invariant culture, so '.' decimals read the same
+								// under any machine culture. SummonTime and MonsterLifeTime are
+								// appended on save with the invariant culture too.
+								if (!double.TryParse(splitarrayitem, NumberStyles.Float, CultureInfo.InvariantCulture, out oCommander.m_dSummonTime))
 								{
 									if (!string.IsNullOrEmpty(splitarrayitem))
 										LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, i + 1, "dSummonTime");
@@ -430,7 +431,7 @@ namespace Tableload
 						case "MonsterLifeTime":
 							if (splitarrayitem.Length > 0)
 							{
-								if (!double.TryParse(splitarrayitem, out oCommander.m_dMonsterLifeTime))
+								if (!double.TryParse(splitarrayitem, NumberStyles.Float, CultureInfo.InvariantCulture, out oCommander.m_dMonsterLifeTime))
 								{
 									if (!string.IsNullOrEmpty(splitarrayitem))
 										LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, i + 1, "dMonsterLifeTime");
@@ -878,6 +879,7 @@ namespace Tableload
 				// rows read so far in the table.
 				if (!_AddItem(oCommander.m_nCommanderTplID, oCommander))
 				{
+					textBytes = null;
 					return false;
 				}
 
@@ -949,7 +951,7 @@ namespace Tableload
 									sb.Append(oCommander.m_nKindParam);
 									break;
 								case "SummonTime":
-									sb.Append(oCommander.m_dSummonTime);
+									sb.Append(oCommander.m_dSummonTime.ToString(CultureInfo.InvariantCulture));
 									break;
 								case "SummonCount":
 									sb.Append(oCommander.m_nSummonCount);
@@ -970,7 +972,7 @@ namespace Tableload
 									sb.Append(oCommander.m_nMonsterMaxCount);
 									break;
 								case "MonsterLifeTime":
-									sb.Append(oCommander.m_dMonsterLifeTime);
+									sb.Append(oCommander.m_dMonsterLifeTime.ToString(CultureInfo.InvariantCulture));
 									break;
 								case "MonsterFollowMaster":
 									sb.Append(oCommander.m_strMonsterFollowMaster);
@@ -1092,10 +1094,9 @@ namespace Tableload
 			{
 				nCommanderTplID = m_nLastKey;
 				// m_nLastKey is static and is only reset when a new key is added. A first row with
-				// a blank key is rejected only if no earlier load in the process set it. Otherwise
-				// the row can join a key from a previous load that is missing from the freshly
-				// cleared dictionary, and Get then returns null.
-				if (nCommanderTplID == 0)
+				// a blank key is rejected when no earlier load set it, or when the key it would
+				// join is missing from the freshly cleared dictionary.
+				if (nCommanderTplID == 0 || Get(nCommanderTplID) == null)
 				{
 					//返回false,会输出错误信息
 					LSLog.LogErrorFormat(String.Format("Load File {0} failed, key of first row is null", m_strFile));
