@@ -64,10 +64,10 @@ namespace Tableload
         /// </summary>
         public Boolean LoadFromFile(System.String path = "",  string area = "land")
         {          
-          // Rows and empty-cell records from any earlier load are dropped. anIndex is not cleared
-          // here; it is overwritten column by column further down.
+          // Rows, empty-cell records and column positions from any earlier load are dropped.
           m_hTblCopyItem.Clear();
           spaceList.Clear();
+          anIndex.Clear();
           oVecLines = new List<string>();
           String strFile = m_strFile.Replace("$area$",area);
           if(textBytes == null)
@@ -129,8 +129,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.TargetServer, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, Lines[i]));
 					key = "NODEFINE";
 				}
-                // Entries are overwritten in place, so a reload with the same or more columns
-                // replaces the previous mapping.
+                // anIndex was cleared above, so a reload with fewer columns keeps no entries from
+                // the previous mapping.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -999,10 +999,11 @@ namespace Tableload
                     idx++;
 				}
                 // The first repeated ItemID aborts the whole load. Rows added before it remain in
-                // m_hTblCopyItem. The later rows are never read. textBytes keeps the cached bytes,
-                // so the next LoadFromFile parses the same bytes again.
+                // m_hTblCopyItem. The later rows are never read. textBytes is cleared, so the next
+                // LoadFromFile fetches fresh bytes.
                 if (!_AddItem(Lineobj.m_nItemID, Lineobj))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -1190,9 +1191,10 @@ namespace Tableload
 					}
 				}
 			}
-			// File.SetAttributes clears a read-only flag so the overwrite can succeed. It throws
-			// if the file does not exist yet.
-			File.SetAttributes(this.filePath, FileAttributes.Normal);
+			// File.SetAttributes clears a read-only flag so the overwrite can succeed. It is
+			// skipped when the file does not exist yet.
+			if (File.Exists(this.filePath))
+				File.SetAttributes(this.filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever the
 			// encoding of the source bytes.
 			StreamWriter sw = new StreamWriter(this.filePath, false, Encoding.Unicode);
