@@ -26,8 +26,9 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblCopyLevelInfo>> m_hTblCopyLevelInfo = new Dictionary<int, List<StrucCTblCopyLevelInfo>>();
 		public static string m_strFile = "gamedata/tbdata/table/copyLevelInfo";
 		/// <summary>
-		/// This is static, so the last key is shared by every instance and survives across loads. A
-		/// continuation row at the top of a new load would attach to the previous load's last copy.
+		/// This is static, so the last key is shared by every instance. LoadFromFile resets it, so a
+		/// continuation row at the top of a new load fails instead of joining the previous load's
+		/// last copy.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
@@ -76,6 +77,8 @@ namespace Tableload
 		{
 			m_hTblCopyLevelInfo.Clear();
 			spaceList.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			oVecLines = new List<string>();
 			string fName = m_strFile.Replace("$area$", area);
 			// filePath is only set on this disk path. After a preloaded load it keeps whatever
@@ -128,8 +131,8 @@ namespace Tableload
 					// and written empty on save.
 					iv_strCaption = "NODEFINE";
 				}
-				// anIndex is not cleared between loads, so entries are overwritten. Columns beyond
-				// the new caption count keep their old names.
+				// anIndex is cleared at the start of each load, so no columns beyond the new
+				// caption count keep their old names.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = iv_strCaption;
@@ -328,12 +331,13 @@ namespace Tableload
 				// Any key failure aborts the whole load and leaves the table partly filled.
 				if (!_AddItem(poItem.m_nCopyID, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
 			LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-			// The bytes are cleared only on success, so the next load fetches them again. After a
-			// failure the same bytes are reused.
+			// The bytes are cleared on success and on failure, so the next load fetches them
+			// again.
 			textBytes = null;
 			return true;
 		}
@@ -344,7 +348,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (String.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
