@@ -322,6 +322,7 @@ namespace Tableload
 				// Rows are keyed by id. A duplicate id aborts the whole load.
 				if (!_AddItem(oInfo.m_nid, oInfo))
 				{
+					textBytes=null;
 					return false;
 				}
 			}
