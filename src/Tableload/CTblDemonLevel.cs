@@ -42,6 +42,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area="land")
 		{
 			m_hTblDemonLevel.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -468,8 +469,8 @@ namespace Tableload
 		}
 
 		/// <summary>
-		/// Static and never reset by LoadFromFile, so a reload whose first row has an empty ID
-		/// takes the last key from the earlier load.
+		/// Static and reset by LoadFromFile, so a reload whose first row has an empty ID has no
+		/// earlier key to join.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		//根据key，获取列表结构
