@@ -322,6 +322,7 @@ namespace Tableload
 				// Level is the unique key. Any duplicate stops the load.
 				if (!_AddItem(oInfo.m_nlevel, oInfo))
 				{
+					textBytes=null;
 					return false;
 				}
 			}
