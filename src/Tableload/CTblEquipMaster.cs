@@ -170,7 +170,10 @@ case "NODEFINE":{}break;
 }
  }
  if (!_AddItem(poItem.m_nLevel, poItem))
+ {
+ textBytes = null;
  return false;
+ }
 }
  LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
  // Clearing the bytes makes the next load read them afresh rather than reuse a preloaded bundle.
