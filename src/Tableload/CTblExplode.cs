@@ -397,7 +397,10 @@ namespace Tableload
                 // A duplicate Index aborts the load with the table only partly filled. Rows with a
                 // blank Index all use key 0, so a second such row counts as a duplicate.
                 if (false == _AddItem(pItem.m_nIndex, pItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 			LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 			// Clearing the cached bytes forces the next load to read again instead of reusing
