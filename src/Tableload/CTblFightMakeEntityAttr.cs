@@ -1003,7 +1003,7 @@ namespace Tableload
         {
             // Nothing is written when the data came from a bundle preload, since filePath is then
             // unset.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
