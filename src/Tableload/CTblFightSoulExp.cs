@@ -66,8 +66,8 @@ namespace Tableload
         private byte[] textBytes;
 
 		/// <summary>
-		/// Static, so it is shared by every instance and carries over between loads; a file whose
-		/// first row has a blank Quality can inherit the key from an earlier load.
+		/// Static, so it is shared by every instance and carries over between loads; a key left
+		/// from an earlier load is refused when its group is not in the current table.
 		/// </summary>
 		public static int m_nLastKey = 0;
 
@@ -397,15 +397,14 @@ namespace Tableload
 			if (nQuality == 0)
 			{
 				nQuality = m_nLastKey;
-				if (nQuality == 0)
+				if (nQuality == 0 || Get(nQuality) == null)
 				{
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
 					return false;
 				}
 				poItem.m_nQuality = nQuality;
-				// Get cannot return null here because m_nLastKey is only set after its group was
-				// added, unless the table was cleared by a later load while m_nLastKey kept its
-				// value.
+				// Get cannot return null here because the check above fails the load when the
+				// group of m_nLastKey is not in the current table.
 				Get(nQuality).Add(poItem);
 				return true;
 			}
