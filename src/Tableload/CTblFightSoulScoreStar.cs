@@ -294,6 +294,7 @@ namespace Tableload
 				// the load fails.
 				if (!_AddItem(oItem.m_nId, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
             }
