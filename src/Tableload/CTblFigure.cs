@@ -129,6 +129,7 @@ namespace Tableload
 			// Columns are matched by title text, not by position in keyList, so reordered columns
 			// still load. For example, a title row "Level\tTemplateID" maps index 0 to Level and
 			// index 1 to TemplateID.
+			anIndex.Clear();
 			for (uint i = 0; i < strTitle.Length; ++i)
 			{
 				string column = strTitle[i];
@@ -139,8 +140,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Custom, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strTitle[i]));
 					column = "NODEFINE";
 				}
-				// anIndex lives across loads. Overwriting an existing index avoids the
-				// duplicate-key exception that Add would throw on a reload.
+				// anIndex is cleared before this loop, so it holds only this load's columns.
+				// Overwriting an existing index avoids a duplicate-key exception from Add.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = column;
