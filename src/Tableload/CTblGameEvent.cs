@@ -83,9 +83,8 @@ namespace Tableload
 
 		/// <summary>
 		/// The last StageID seen, used to place continuation rows. It is static, so it is shared by
-		/// all instances and carries over between loads. A file whose first row is blank can
-		/// therefore attach to a stage from a previous load if that id is in the current table. If
-		/// that id is not in the current table, Get returns null and the call at line 1139 throws.
+		/// all instances and carries over between loads. A keyless row is accepted only when that
+		/// id is already in the current table, so a file whose first row is blank is rejected.
 		/// </summary>
 		public static int m_nLastKey = 0;
 
@@ -464,7 +463,7 @@ namespace Tableload
 			if (nStageID == 0)
 			{
 				nStageID = CTblGameEvent.m_nLastKey;
-				if (nStageID == 0)
+				if (nStageID == 0 || this.Get(nStageID) == null)
 				{
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", CTblGameEvent.m_strFile), new object[0]);
 					return false;
