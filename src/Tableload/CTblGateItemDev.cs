@@ -363,9 +363,8 @@ namespace Tableload
          */
         public void SaveToFile()
         {
-            // filePath stays unset for bundle-loaded data; a null filePath does not equal "" and
-            // passes this check.
-            if (filePath == "") return;
+            // filePath stays unset for bundle-loaded data; a null or empty filePath returns here.
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             // Both header lines are written back verbatim so the saved file keeps the same column
             // layout.
