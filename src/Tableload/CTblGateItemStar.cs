@@ -54,8 +54,8 @@ public class CTblGateItemStar
 {
 	public static string m_strFile = "gamedata/tbdata/table/gateitemstar";
     /// <summary>
-    /// Static, so the last key is shared by all instances and survives between loads; a file whose
-    /// first row lacks a key can attach to a group from an earlier load.
+    /// Static, so the last key is shared by all instances; each load resets it, so a file whose
+    /// first row lacks a key fails to load.
     /// </summary>
     public static int m_nLastKey = 0;
 
@@ -81,6 +81,7 @@ public class CTblGateItemStar
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblGateItemStar.Clear();
+        m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
 
