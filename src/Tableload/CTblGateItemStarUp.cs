@@ -237,7 +237,7 @@ public class CTblGateItemStarUp
 	}
     public void SaveToFile()
     {
-        if (filePath == "")
+        if (string.IsNullOrEmpty(filePath))
             return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
