@@ -259,6 +259,7 @@ namespace Tableload
                 // previous key.
                 if (!_AddItem(item.m_nQuality, item))
                 {
+                    textBytes = null;
                     return false;
                 }
                             }
