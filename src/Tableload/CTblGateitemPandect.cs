@@ -181,6 +181,7 @@ public class CTblGateitemPandect
 			// repeat.
 			if (!_AddItem(stItem.m_nLevel, stItem))
 			{
+				textBytes = null;
 				return false;
 			}
 		}
