@@ -257,6 +257,7 @@ namespace Tableload
                 // A blank GroupID becomes key 0, so only one row per file may leave it empty.
                 if(!_AddItem(aItem.m_nGroupID, aItem))
                 {
+                	textBytes = null;
                 	return false;
                 }
             }
@@ -273,7 +274,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
 
             sb.Append(oVecLines[0]);
