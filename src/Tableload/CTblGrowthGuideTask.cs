@@ -42,6 +42,7 @@ namespace Tableload
             // records from an earlier load.
             m_hTblGrowthGuideTask.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
             var tableName = m_strFile.Replace("$area$", area);
             // Bytes from PreLoadFileBundle take priority; filePath is only set on this path, so a
@@ -376,8 +377,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/growthguide_task";
 
         /// <summary>
-        /// This value is static and is not reset by LoadFromFile, so a key left by an earlier load
-        /// can catch a leading keyless row in the next one.
+        /// This value is static and is reset by LoadFromFile, so a key left by an earlier load
+        /// cannot catch a leading keyless row in the next one.
         /// </summary>
         public static int m_nLastKey = 0;
     }
