@@ -457,6 +457,7 @@ namespace Tableload
                 // duplicate and stops the load.
                 if (!_AddItem(item.m_nid, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
