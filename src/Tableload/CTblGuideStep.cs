@@ -422,7 +422,10 @@ namespace Tableload
                 }
             }
                 if(false == _AddItem(info.m_nid, info))
+                {
+                    textBytes = null;
                     return false;
+                }
         }
         LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         textBytes = null;
@@ -432,11 +435,11 @@ namespace Tableload
     /// <summary>
     /// Rewrites the text file from the current table: the two header lines as loaded, then one line
     /// per record, in dictionary order rather than the original row order. It returns early only
-    /// when filePath is exactly "".
+    /// when filePath is null or "".
     /// </summary>
     public void SaveToFile()
     {
-	    if (filePath == "")
+	    if (string.IsNullOrEmpty(filePath))
         return;
 	    sb = new StringBuilder();
 	    sb.Append(oVecLines[0]);   
