@@ -377,6 +377,7 @@ namespace Tableload
 					//添加到主键中
 					if (!_AddItem(oStructTblData.m_nChallengeId, oStructTblData))
 					{
+						textBytes = null;
 						return false;
 					}
 				}
