@@ -1396,9 +1396,9 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // Returns only when filePath is exactly empty. filePath is set only when LoadFromFile
+            // Returns when filePath is null or empty. filePath is set only when LoadFromFile
             // reads from text rather than from preloaded bytes.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             // The two header lines are copied unchanged, so column names and their order in the
