@@ -231,7 +231,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
@@ -314,7 +314,7 @@ namespace Tableload
             if (nGuildPkType == 0)
             {
                 nGuildPkType = m_nLastKey;
-                if (nGuildPkType == 0)
+                if (nGuildPkType == 0 || Get(nGuildPkType) == null)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
