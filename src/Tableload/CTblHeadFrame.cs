@@ -236,7 +236,7 @@ namespace Tableload
         public void SaveToFile()
         {
             //非ab包读取，用于编辑器
-            if( filePath == "" )
+            if( string.IsNullOrEmpty( filePath ) )
                 return;
 
             sb = new StringBuilder();
