@@ -1004,7 +1004,10 @@ public class CTblItem
                 // Duplicate ids abort the whole load and return false. Rows already added stay in
                 // m_hTblItem, so a failed load leaves a partial table behind.
                 if (!_AddItem(rCTblItem.m_nItemID, rCTblItem))
+				{
+				 	textBytes = null;
 				 	return false;
+				}
 			}
             // The line count includes both header lines.
             LSLog.Log(LSLogTag.GameData,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count,keyList.Count)); 
