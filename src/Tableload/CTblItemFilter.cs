@@ -10,8 +10,8 @@ namespace Tableload
     {
         public static String m_strFile = "gamedata/tbdata/table/item_filter";
         /// <summary>
-        /// Static, so the last key persists across loads and is shared by every instance; a fresh
-        /// load whose first row has a blank key attaches it to the previous load's key.
+        /// Static, so the last key persists across loads and is shared by every instance; a last
+        /// key that has no group in this instance is treated as no earlier key.
         /// </summary>
         public static int m_nLastKey = 0;
         /// <summary>
@@ -349,7 +349,7 @@ namespace Tableload
             {
                 nFilterType = m_nLastKey;
                 // No earlier key exists, so a blank key on the first data row fails the load.
-                if (nFilterType == 0)
+                if (nFilterType == 0 || Get(nFilterType) == null)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
