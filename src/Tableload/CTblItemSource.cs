@@ -52,6 +52,7 @@ public class CTblItemSource
 		// A missing file fails the load. The table was already cleared above, so it stays empty.
 		if (textBytes == null) return false;
 		Stream stream = new MemoryStream(textBytes);
+		textBytes = null;
 		StreamReader oStreamReader = new StreamReader(stream);
 		String oString = oStreamReader.ReadLine();
 		oVecLines.Add(oString);
