@@ -50,6 +50,7 @@ public class CTblItemTryout
 		}
 		if (textBytes == null) return false;
 		Stream stream = new MemoryStream(textBytes);
+		textBytes = null;
 		StreamReader oStreamReader = new StreamReader(stream);
 		String oString = oStreamReader.ReadLine();
 		oVecLines.Add(oString);
