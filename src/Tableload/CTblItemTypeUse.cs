@@ -166,6 +166,7 @@ public class CTblItemTypeUse
 			// A repeated id stops the load and returns false.
 			if (!_AddItem(oElementInfo.m_nid, oElementInfo))
 			{
+				textBytes = null;
 				return false;
 			}
 		}
