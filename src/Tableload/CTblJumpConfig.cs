@@ -284,6 +284,7 @@ namespace Tableload
                 }
                 if (!_AddItem(stItem.m_nJumpId, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
