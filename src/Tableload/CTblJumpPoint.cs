@@ -376,7 +376,11 @@ namespace Tableload
 
 				// A repeated ID stops the whole load. A row with no ID cell gets ID 0, so two such
 				// rows also count as a repeat.
-				if (!_AddItem(tbl.m_nID, tbl)) return false;
+				if (!_AddItem(tbl.m_nID, tbl))
+				{
+					textBytes = null;
+					return false;
+				}
 
 			}//for (i...
 
