@@ -161,6 +161,7 @@ namespace Tableload
 
                  if (!_AddItem(data.m_nScore, data))
                  {
+                     textBytes = null;
                      return false;
                  }
              }
