@@ -445,6 +445,7 @@ namespace Tableload
 
                  if (!_AddItem(data.m_nId, data))
                  {
+                     textBytes = null;
                      return false;
                  }
              }
