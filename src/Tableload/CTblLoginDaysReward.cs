@@ -221,7 +221,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			if(filePath=="")return;
+			if(string.IsNullOrEmpty(filePath))return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
@@ -536,7 +536,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if(filePath=="")return;
+			if(string.IsNullOrEmpty(filePath))return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
