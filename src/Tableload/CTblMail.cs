@@ -385,11 +385,12 @@ namespace Tableload
 				// stay in m_hTblMail.
 				if(!_AddItem(poAddedItem.m_nMailID, poAddedItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
 			LSLog.Log(LSLogTag.General, string.Format("Load File{0} ok, {1} lines, {2} cols",m_strFile, oVecLines.Count, keyList.Count));
-			// Cleared only after a successful load, so a later call rereads the file.
+			// Cleared here and on a failed row above, so a later call rereads the file.
 			textBytes = null;
 
 			return true;
@@ -400,7 +401,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			if(filePath=="")return;
+			if(string.IsNullOrEmpty(filePath))return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
