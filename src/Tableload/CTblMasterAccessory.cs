@@ -872,11 +872,12 @@ public class CTblMasterAccessory
 				}
             }
 
-            // A duplicate ID stops the load with false. Rows added before it stay in the table,
-            // and textBytes is not cleared on this path, so the next load parses the same bytes
-            // again.
+            // A duplicate ID stops the load with false. Rows added before it stay in the table
+            // until the next load clears them, and textBytes is cleared so that load fetches
+            // fresh data.
             if (!_AddItem(oItem.m_nItemID, oItem))
             {
+                textBytes = null;
                 return false;
             }
         }
