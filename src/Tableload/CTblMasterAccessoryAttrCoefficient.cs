@@ -274,6 +274,7 @@ namespace Tableload
                 // Rows are grouped by Grade. Any failure stops the load at this row.
                 if (!_AddItem(pt.m_nGrade,pt))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -395,7 +396,7 @@ namespace Tableload
                 nGrade = m_nLastKey;
                 // A 0 key with no earlier group means the first data row has no Grade, so the load
                 // fails.
-                if( nGrade == 0 )
+                if( nGrade == 0 || Get( nGrade ) == null )
                 {
                     LSLog.LogErrorFormat( string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
