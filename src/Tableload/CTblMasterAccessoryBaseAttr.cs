@@ -103,6 +103,7 @@ namespace Tableload
         {
             m_hTblMasterAccessoryBaseAttr.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
             var filepath = m_strFile.Replace("$area$",area);
 
@@ -280,6 +281,7 @@ namespace Tableload
                 // A rejected key aborts the whole load at this row.
                 if (!_AddItem(pt.m_nAttrGroupID,pt))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
