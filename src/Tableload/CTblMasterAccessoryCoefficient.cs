@@ -27,8 +27,8 @@ public class CTblMasterAccessoryCoefficient
 
 	public static string m_strFile = "gamedata/tbdata/table/masteraccessorycoefficient";
 	/// <summary>
-	/// This is static and is only reset when a non-zero Grade is added. A later load of this table
-	/// can therefore inherit the previous load's last Grade.
+	/// This is static. It is reset to 0 at the start of each load and set when a non-zero Grade is
+	/// added.
 	/// </summary>
 	public static int m_nLastKey = 0;
     private byte[] textBytes;
@@ -50,6 +50,7 @@ public class CTblMasterAccessoryCoefficient
     public bool LoadFromFile(string path = "", string area = "land") 
 	{
 		m_hTblMasterAccessoryCoefficient.Clear();
+		CTblMasterAccessoryCoefficient.m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
 		string text = m_strFile.Replace("$area$", area);
@@ -248,6 +249,7 @@ public class CTblMasterAccessoryCoefficient
 		    // false. Rows added before that stay in the table.
 		    if (!_AddItem(oItem.m_nGrade, oItem))
 		    {
+		        textBytes = null;
 		        return false;
 		    }
 		}
@@ -261,8 +263,8 @@ public class CTblMasterAccessoryCoefficient
 
     public void SaveToFile()
     {
-        // Only an empty string stops the save here. A null filePath gets through to FileInfo.
-        if (filePath == "")
+        // A null or empty filePath stops the save here.
+        if (string.IsNullOrEmpty(filePath))
         {
             return;
         }
