@@ -195,6 +195,7 @@ namespace Tableload
 				}
 				if (!_AddItem(pstuOpConsume.m_nItemId, pstuOpConsume))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -208,7 +209,7 @@ namespace Tableload
 	
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
@@ -284,17 +285,16 @@ namespace Tableload
 		{
 			if (nItemId == 0)
 			{
-				// m_nLastKey is static, so it carries over between loads and instances; a table
-				// starting with a blank key after an earlier load joins the old key's group.
+				// m_nLastKey is static, so it carries over between loads and instances; a last key
+				// that is not in this dictionary is treated as a blank key on the first row.
 				nItemId = m_nLastKey;
-				if (nItemId == 0)
+				if (nItemId == 0 || Get(nItemId) == null)
 				{
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
 					return false;
 				}
 				poItem.m_nItemId = nItemId;
-				// This relies on the last key being in this dictionary. After Clear it may not be,
-				// Get returns null, and Add throws.
+				// The check above ensures the last key is in this dictionary.
 				Get(nItemId).Add(poItem);
 				return true;
 			}
