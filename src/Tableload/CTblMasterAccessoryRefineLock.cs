@@ -325,6 +325,7 @@ namespace Tableload
 				}
 				if (!_AddItem(pstuRefineLock.m_nQuality, pstuRefineLock))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -337,7 +338,7 @@ namespace Tableload
 	
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
