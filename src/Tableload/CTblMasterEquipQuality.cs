@@ -15,8 +15,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/masterequipquality";
         public Dictionary<int, List<StrucCTblMasterEquipQuality>> m_hTblMasterEquipQuality = new Dictionary<int, List<StrucCTblMasterEquipQuality>>();
         /// <summary>
-        /// Static, so every instance of this class shares it; a row with an empty Quality is
-        /// attached to the last key added by any instance, not only the current file.
+        /// Static, so every instance of this class shares it. LoadFromFile resets it to 0, so a row
+        /// with an empty Quality is attached only to a key added earlier in the same load.
         /// </summary>
         public static int m_nLastKey = 0;
 private Dictionary<int, string> anIndex = new Dictionary<int, string>();
@@ -53,6 +53,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
         {
             m_hTblMasterEquipQuality.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
 
             oVecLines = new List<string>();
             var fileName = m_strFile.Replace("$area$", area);
@@ -215,7 +216,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
                 }
                 
                 // A failed add aborts the whole load.
-                if (!_AddItem(oItem.m_nQuality, oItem)) return false;
+                if (!_AddItem(oItem.m_nQuality, oItem)) { textBytes = null; return false; }
             }
 
             LSLog.Log(LSLogTag.LogTable,
@@ -229,7 +230,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
 
         public void SaveToFile()
         {
-            if(filePath == "")
+            if(string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();
@@ -292,8 +293,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
                 }
             }
 
-            // Clears read-only so the file can be overwritten; throws if filePath was never set,
-            // since a null path is not equal to "".
+            // Clears read-only so the file can be overwritten.
             File.SetAttributes(filePath, FileAttributes.Normal);
             // Written as UTF-16, whatever the encoding of the source file.
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);
