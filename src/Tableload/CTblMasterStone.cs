@@ -274,7 +274,10 @@ namespace Tableload {
                 // A duplicate ItemID aborts the whole load and returns false. Rows added before
                 // the duplicate stay in m_hTblMasterStone.
                 if (!_AddItem(poItem.m_nItemID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Tools, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // The bytes are dropped after a successful load, so the next LoadFromFile reads from
