@@ -22,9 +22,8 @@ namespace Tableload {
         public static string m_strFile = "gamedata/tbdata/table/masterwuxinglulevel";
 
         /// <summary>
-        /// This is static, so every instance of this class shares it. It is not reset by
-        /// LoadFromFile, so a table whose first row has a blank ItemID can still join the last key
-        /// left over from an earlier load.
+        /// This is static, so every instance of this class shares it. LoadFromFile resets it to 0
+        /// before reading rows, so a table whose first row has a blank ItemID fails the load.
         /// </summary>
         public static int m_nLastKey = 0;
 
@@ -74,6 +73,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterWuXingLuLevel.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
@@ -229,6 +229,7 @@ namespace Tableload {
                 // The first failing row aborts the whole load.
                 if (!_AddItem(poItem.m_nItemID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -246,7 +247,7 @@ namespace Tableload {
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
