@@ -264,7 +264,10 @@ public class CTblMatchmakingPkFreedom
             }
             // The first duplicate key aborts the load; later rows are not read.
             if (!_AddItem(data.m_nSectionId, data))
+            {
+                textBytes = null;
                 return false;
+            }
         }
 
 		LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -281,8 +284,8 @@ public class CTblMatchmakingPkFreedom
     /// </summary>
     public void SaveToFile()
     {
-       // Only an empty string skips the save; a null filePath reaches File.SetAttributes.
-       if (filePath == "") return;
+       // A null or empty filePath skips the save.
+       if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
         sb.AppendLine();
