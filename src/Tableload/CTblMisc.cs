@@ -191,7 +191,10 @@ public class CTblMisc
             }
             // Aborts on the first repeated ParamID.
             if (!_AddItem(data.m_nParamID, data))
+            {
+                textBytes = null;
                 return false;
+            }
         }
 
 		LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -206,7 +209,7 @@ public class CTblMisc
     /// </summary>
     public void SaveToFile()
     {
-       if (filePath == "") return;
+       if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
         sb.AppendLine();
@@ -251,8 +254,7 @@ public class CTblMisc
                 }
             }
         }
-        // Clears the read-only attribute before the overwrite; a null filePath gets past the
-        // empty-string check above and throws here.
+        // Clears the read-only attribute before the overwrite.
         File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter objReader = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         objReader.Write(sb);
