@@ -105,6 +105,7 @@ namespace Tableload
         {
             m_hTblMonsterDrop.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
 
             string _m_strFile = m_strFile.Replace("$area$", area);
@@ -299,6 +300,7 @@ namespace Tableload
                 // A zero key is handled by _AddItem as a follow-on row, not as a duplicate.
                 if (!this._AddItem(oItem.m_nBuddyID, oItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -311,7 +313,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
@@ -406,8 +408,8 @@ namespace Tableload
             writer.Dispose();
         }
 		/// <summary>
-		/// Static, so it is shared by all instances and is not reset by LoadFromFile; a table whose
-		/// first row has no key joins the last group of an earlier load instead of failing.
+		/// Static, so it is shared by all instances; LoadFromFile resets it, so a table whose
+		/// first row has no key fails to load.
 		/// </summary>
 		public static int m_nLastKey = 0;
         public List<StrucCTblMonsterDrop> Get(int nBuddyID)
@@ -431,8 +433,8 @@ namespace Tableload
                     // group.
                     nBuddyID = m_nLastKey;
                   	poItem.m_nBuddyID = nBuddyID;
-                    // Get cannot return null here while m_nLastKey names a group in this load, but
-                    // after a reload on a stale key it can, and Add then throws.
+                    // Get cannot return null here, since m_nLastKey is reset on load and only
+                    // names a group added in this load.
                     Get(nBuddyID).Add(poItem);
                     return true;
                 }
