@@ -69,6 +69,7 @@ namespace Tableload
             // previous load. anIndex is instead overwritten position by position below.
             m_hTblNewPlayerActivityTask.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
             oVecLines = new List<string>();
 
             string filename = m_strFile.Replace("$area$", area);
@@ -310,14 +311,15 @@ namespace Tableload
                     // stay in the table.
                     if (!_AddItem(newItem.m_nDay, newItem))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
                 
             }
 			LSLog.Log(LSLogTag.Warning, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-			// The bytes are dropped only after a successful load, so the next LoadFromFile reads
-			// from disk unless PreLoadFileBundle runs again.
+			// The bytes are dropped here and on a failed row above, so the next LoadFromFile
+			// reads from disk unless PreLoadFileBundle runs again.
 			textBytes = null;
             return true;
         }
@@ -444,8 +446,8 @@ namespace Tableload
             // 0 is treated the same as a blank cell.
             if (nDay == 0)
             {
-                // m_nLastKey is static, so it is shared by all instances and is not reset by
-                // LoadFromFile.
+                // m_nLastKey is static, so it is shared by all instances. LoadFromFile resets it
+                // to 0.
                 nDay = m_nLastKey;
                 if (nDay == 0)
                 {                	
