@@ -180,7 +180,10 @@ namespace Tableload
 				}
 				// A duplicate season stops the load, and the rows added before it stay.
 				if (!_AddItem(stItem.m_nSeason, stItem))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.ConfigLoader,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -190,7 +193,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			// TAG
 			sb.Append(oVecLines[0]);
