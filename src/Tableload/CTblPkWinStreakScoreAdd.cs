@@ -224,6 +224,7 @@ namespace Tableload
                 // stay in the dictionary.
                 if (false == _AddItem(oTblItem.m_nStreakTimes, oTblItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -241,7 +242,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();
