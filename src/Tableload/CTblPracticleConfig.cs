@@ -154,6 +154,7 @@ namespace Tableload
                 // both become 0, stops the load.
                 if (_AddItem(poItem.m_nID, poItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }
