@@ -61,6 +61,7 @@ namespace Tableload
         public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblPrize.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             var tablefile = m_strFile.Replace("$area$", area);
@@ -369,6 +370,7 @@ namespace Tableload
 				// in the table.
 				if(!_AddItem(poItem.m_nPrizeID,poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -467,9 +469,8 @@ namespace Tableload
 		{
             if (nPrizeID == 0)
             {
-                // m_nLastKey is static, so it is shared by every instance and survives between
-                // loads. After an earlier load, a leading blank key can attach to a key from that
-                // load instead of failing.
+                // m_nLastKey is static, so it is shared by every instance. LoadFromFile resets it
+                // to 0, so a leading blank key fails instead of attaching to an earlier load.
                 nPrizeID = m_nLastKey;
                 if (nPrizeID == 0)
                 {
@@ -500,7 +501,7 @@ namespace Tableload
 		}
 
         /// <summary>
-        /// Set only when a new key group is created. It is never reset by LoadFromFile.
+        /// Set when a new key group is created, and reset to 0 at the start of LoadFromFile.
         /// </summary>
         public static int m_nLastKey = 0;
 	}
