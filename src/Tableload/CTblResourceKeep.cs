@@ -372,9 +372,10 @@ namespace Tableload
                     }
                 }
                 // A repeated Id aborts the whole load. The following rows are not read, and
-                // textBytes is not cleared.
+                // textBytes is cleared so the next load reads the file again.
                 if (!this._AddItem((int)item.m_nId, item))
                 {
+                    this.textBytes = null;
                     return false;
                 }
             }
@@ -387,12 +388,11 @@ namespace Tableload
         /// <summary>
         /// Writes the two header lines as read, then one line per row in dictionary order, with
         /// "\r\n" endings and UTF-16 encoding. This requires a prior load, because oVecLines must
-        /// be set. A null filePath, which occurs after a bundle-only load, passes the empty-string
-        /// check and fails at SetAttributes.
+        /// be set. A null filePath, which occurs after a bundle-only load, skips the save.
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
             {
                 return;
             }
