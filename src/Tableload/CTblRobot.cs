@@ -142,7 +142,7 @@ namespace Tableload
             {
                 this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, str);
                 // Substring(9) drops the leading "gamedata/", giving for example
-                // "/tbdata/table/robot" appended to path, plus ".txt".
+                // "tbdata/table/robot" appended to path, plus ".txt".
                 this.filePath = path + str.Substring(9) + ".txt";
             }
             if (this.textBytes == null)
@@ -401,9 +401,10 @@ namespace Tableload
                             break;
                     }
                 }
-                // A duplicate RobotId stops the load, and textBytes is kept in that case.
+                // A duplicate RobotId stops the load, and textBytes is cleared in that case too.
                 if (!this._AddItem(item.m_nRobotId, item))
                 {
+                    this.textBytes = null;
                     return false;
                 }
             }
@@ -414,12 +415,12 @@ namespace Tableload
 
         /// <summary>
         /// Requires a prior load. Writes the header lines unchanged, then the rows in dictionary
-        /// order, tab-separated, with "\r\n" endings and UTF-16 encoding. A null filePath gets past
-        /// the empty check.
+        /// order, tab-separated, with "\r\n" endings and UTF-16 encoding. A null or empty filePath
+        /// skips the save.
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
             {
                 return;
             }
