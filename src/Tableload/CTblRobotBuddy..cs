@@ -195,6 +195,7 @@ namespace Tableload
                 // in the table.
                 if (!_AddItem(vRecord.m_nLevel, vRecord))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
