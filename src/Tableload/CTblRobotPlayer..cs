@@ -494,9 +494,10 @@ namespace Tableload
                 }
 
                 // A repeated RobotId stops the load with false, leaving earlier rows in the table
-                // and the bytes buffer not cleared.
+                // and clearing the bytes buffer.
                 if (!_AddItem(vRecord.m_nRobotId, vRecord))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
