@@ -334,12 +334,13 @@ namespace Tableload
                 // Any failed row aborts the whole load at that point.
                 if(_AddItem(pNewData.m_nMatchType, pNewData) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }
             LSLog.Log(LSLogTag.Config, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
-            // Cleared only on success, so the next load reads from disk unless PreLoadFileBundle
-            // runs again.
+            // Cleared here and on a failed row above, so the next load reads from disk unless
+            // PreLoadFileBundle runs again.
             textBytes = null;
             return true;
         }
@@ -458,8 +459,8 @@ namespace Tableload
         }
         
         /// <summary>
-        /// Static, so it is shared by all instances and carries over between loads. A table whose
-        /// first row has a blank key can join a group from an earlier load instead of failing.
+        /// Static, so it is shared by all instances and carries over between loads. A key whose
+        /// group is missing from the current map is treated as unset.
         /// </summary>
         public static int m_nLastKey = 0; //记录上一个key  用于解析配置表
 
@@ -472,15 +473,15 @@ namespace Tableload
             if(nMatchType == 0)
             {
                 nMatchType = m_nLastKey;
-                if(nMatchType == 0)
+                if(nMatchType == 0 || Get(nMatchType) == null)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
                     return false;
                 }
                 
                 poItem.m_nMatchType	= nMatchType;
-                // m_nLastKey can refer to a group missing from the current map after Clear. In
-                // that case Get returns null here.
+                // m_nLastKey can refer to a group missing from the current map after Clear. That
+                // case is rejected above, so Get returns a list here.
                 Get(nMatchType).Add(poItem);
                 return true;
             }
