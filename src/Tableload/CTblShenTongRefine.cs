@@ -51,6 +51,7 @@ namespace Tableload
     {
         m_hTblShenTongRefine.Clear();
         spaceList.Clear();
+        m_nLastKey = 0;
         oVecLines = new List<string>();
         var realPath = m_strFile.Replace("$area$", area);
         // Bytes kept by PreLoadFileBundle win over the text file. They are dropped at the end of a
@@ -292,6 +293,7 @@ namespace Tableload
             // real key.
             if (!_AddItem(strucCTblShenTongRefine.m_nQuality, strucCTblShenTongRefine))
             {
+                textBytes = null;
                 return false;
             }
         }
@@ -398,8 +400,8 @@ namespace Tableload
     };
 
     /// <summary>
-    /// This is static, so it carries across loads and instances. A file whose first row has a blank
-    /// Quality joins the last group of an earlier load. If no earlier group exists, the load fails.
+    /// This is static, so it is shared across instances. LoadFromFile resets it, so a file whose
+    /// first row has a blank Quality fails to load.
     /// </summary>
     public static int m_nLastKey = 0;
 
