@@ -443,6 +443,7 @@ public class CTblSkillCharge{
 			// repeated key stops the load.
 			if (!_AddItem(oTblItem.m_nChargeId,oTblItem))
 			{
+				textBytes = null;
 				return false;
 			}
 		}
@@ -665,7 +666,7 @@ public class CTblSkillCharge{
 		if(nChargeId == 0)
 		{
 			nChargeId = m_nLastKey;
-			if(nChargeId == 0)
+			if(nChargeId == 0 || Get(nChargeId) == null)
 			{
 				LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
 				return false;
@@ -674,7 +675,7 @@ public class CTblSkillCharge{
 			poItem.m_nChargeId = nChargeId;
 
 			// Get cannot return null here because m_nLastKey is only set after its list is added.
-			// A stale value from an earlier load that Clear removed would break this.
+			// A stale value from an earlier load that Clear removed is caught by the check above.
 			Get(nChargeId).Add(poItem);
 			return true;
 
