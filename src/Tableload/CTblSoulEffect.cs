@@ -218,7 +218,10 @@ namespace Tableload
                 // The key is the parsed TemplateID, so blank or unparsable IDs all key as 0 and
                 // the second such row fails as a repeat.
                 if (!_AddItem(oItem.m_nTemplateID, oItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Clears the cached bytes so a later load reads again instead of reusing them.
@@ -232,7 +235,7 @@ namespace Tableload
         public void SaveToFile()
 		{
 			// Nothing is written when filePath is empty.
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
