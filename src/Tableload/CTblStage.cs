@@ -417,7 +417,10 @@ namespace Tableload
                 // Rows with blank or unparsable StageID all use key 0, so a second such row stops
                 // the load as a repeat.
                 if (!_AddItem(oItem.m_nStageID, oItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Drops the cached bytes so the next load fetches fresh data.
@@ -431,7 +434,7 @@ namespace Tableload
         public void SaveToFile()
 		{
 			// No write when filePath is empty.
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
