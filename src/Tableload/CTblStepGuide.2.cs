@@ -18,8 +18,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/stepguide";
 
         /// <summary>
-        /// Static, so the id carried over to rows with a blank id can leak from one load into the
-        /// next; it is not reset by LoadFromFile.
+        /// Static, so it is shared by every instance. LoadFromFile resets it to 0, so the id carried
+        /// over to rows with a blank id does not leak from one load into the next.
         /// </summary>
         public static int m_nLastKey = 0;
 
@@ -50,8 +50,8 @@ namespace Tableload
         public System.Text.StringBuilder sb;
 
         /// <summary>
-        /// Set by PreLoadFileBundle and consumed by the next LoadFromFile, which clears it after a
-        /// successful load so later loads read from disk again.
+        /// Set by PreLoadFileBundle and consumed by the next LoadFromFile, which clears it once
+        /// read so later loads read from disk again.
         /// </summary>
         private byte[] textBytes;  //用于分包加载的临时byte存储
 
@@ -83,6 +83,7 @@ namespace Tableload
             // the first load would be reported as repeated.
             m_hTblStepGuide.Clear();
             spaceList.Clear();
+            m_nLastKey = 0;
 
             oVecLines = new List<string>();
 
@@ -99,6 +100,7 @@ namespace Tableload
                 return false;
             
             Stream stream = new MemoryStream(textBytes);
+            textBytes = null;
 
             StreamReader sr = new StreamReader(stream);
 
@@ -424,9 +426,9 @@ namespace Tableload
         /// </summary>
         public void SaveToFile() {
 
-            // filePath is null, not "", when nothing has been loaded from disk, so this check does
-            // not stop that case.
-            if (filePath == "")
+            // filePath is null, not "", when nothing has been loaded from disk; this check stops
+            // that case too.
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
 
