@@ -342,7 +342,10 @@ namespace Tableload
                 }
                 // Blank or invalid ids all key as 0, so a second one aborts the load as a repeat.
                 if (!_AddItem(oItem.m_nid, oItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Releases the cached bytes so a later load reads again.
@@ -356,7 +359,7 @@ namespace Tableload
         public void SaveToFile()
 		{
 			// Skips writing when filePath is empty.
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();
