@@ -301,7 +301,7 @@ namespace Tableload
                     oVecLines.Add(oneLine);
             }
             // Closing the reader also closes the MemoryStream. The bytes themselves stay in
-            // textBytes until the end of a successful load.
+            // textBytes until the load returns.
             reader.Close();
 
             // 解析表头对应的Index
@@ -1637,16 +1637,15 @@ namespace Tableload
                 }
 
                 // 具体的添加逻辑
-                if (!_AddItem(trans.m_nskillid, trans)) return false;
+                if (!_AddItem(trans.m_nskillid, trans)) { textBytes = null; return false; }
             }
 
             // The logged column count comes from keyList, not from the file's header, so it does
             // not reflect added or missing columns.
             LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
-                // The bytes are cleared only after a successful load. The next call then reads
-                // fresh data instead of reparsing a stale buffer. An early return false keeps the
-                // buffer, so a retry parses the same bytes again.
+                // The bytes are cleared after the load, as on the early return false above. The
+                // next call then reads fresh data instead of reparsing a stale buffer.
                 textBytes = null;
 
             // Returns true only when the buffer was present and every row had a unique skill ID.
