@@ -87,6 +87,8 @@ namespace Tableload
         public bool LoadFromFile(string path="", string area="land")
         {
             m_hTblTopstoneSecAttrTime.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
            
@@ -242,6 +244,7 @@ namespace Tableload
                 // previous group".
                 if (_AddItem(_o.m_nQuality, _o) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
 

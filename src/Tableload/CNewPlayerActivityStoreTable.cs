@@ -81,6 +81,8 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblNewPlayerActivityStore.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
  
 			oVecLines = new List<string>();
@@ -276,6 +278,7 @@ namespace Tableload
 				// Rows are grouped by Day; a repeated non-zero Day aborts the load with false.
 				if(!_AddItem(stItem.m_nDay, stItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

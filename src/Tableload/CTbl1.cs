@@ -44,6 +44,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblWelcomePlayerActivity.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -427,6 +428,7 @@ namespace Tableload
                 // dictionary.
                 if (!_AddItem(item.m_nKeyId, item))
                 {
+                    textBytes = null;
                     return false;
                 }
 
@@ -648,6 +650,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblWelcomePlayer_ActiveReward.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -854,6 +857,7 @@ namespace Tableload
                 // duplicate and fails the load.
                 if (!_AddItem(item.m_nIndex, item))
                 {
+                    textBytes = null;
                     return false;
                 }
 

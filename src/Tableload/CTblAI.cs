@@ -44,6 +44,7 @@ namespace Tableload
         {
             //初始化重用表的各个数据结构
             m_hTblAI.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string tmpStrFile = m_strFile.Replace("$area$", area);
@@ -59,7 +60,9 @@ namespace Tableload
             }
 
             if (textBytes == null)
+            {
                 return false;
+            }
 
             // StreamReader detects a byte-order mark, so both the UTF-16 text written by
             // SaveToFile and UTF-8 input can be read back. Input without a mark is read as UTF-8.
@@ -978,7 +981,10 @@ namespace Tableload
                 // Rows are keyed by m_nID. A duplicate ID aborts the load and returns false, which
                 // leaves m_hTblAI holding the rows added so far and leaves textBytes uncleared.
                 if (!_AddItem(tmpItems.m_nID, tmpItems))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             // The logged line count includes the two header lines.

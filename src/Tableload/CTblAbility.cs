@@ -98,6 +98,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblAbility.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
@@ -291,6 +293,7 @@ namespace Tableload
 				// A blank or 0 AbilityID is resolved to the previous key inside _AddItem.
 				if (!_AddItem(data.m_nAbilityID,data))
 				{
+					textBytes = null;
 					return false;// 添加对象失败
 				}
 			}
@@ -301,7 +304,7 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new System.Text.StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();

@@ -89,6 +89,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblAbyss.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
@@ -253,6 +254,7 @@ namespace Tableload
 				// far left in place.
 				if (!_AddItem(data.m_nID,data))
 				{
+					textBytes = null;
 					return false;// 添加对象失败
 				}
 			}
@@ -264,7 +266,7 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new System.Text.StringBuilder();
 			sb.Append(oVecLines[0]);
 			sb.AppendLine();

@@ -122,6 +122,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblAbyssWord.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -297,6 +298,7 @@ namespace Tableload
                     // key 0, so a second such row fails the whole load as a duplicate.
                     if (!_AddItem(item.m_nWord, item))
                     {
+                        textBytes = null;
                         return false;
                     }
             }

@@ -65,6 +65,8 @@ public class CTblAchievementActiveDegree
     public bool LoadFromFile(string path = "", string area = "land")
     {
         m_hTblAchievementActiveDegree.Clear();
+        anIndex.Clear();
+        m_nLastKey = 0;
         spaceList.Clear();
         oVecLines = new List<string>();
         string fullPath = m_strFile.Replace("$area$",area);
@@ -265,6 +267,7 @@ public class CTblAchievementActiveDegree
             // treat this as a continuation row.
             if (!_AddItem(newLine.m_nID, newLine))
             {
+                textBytes = null;
                 return false;
             }
         }
@@ -278,7 +281,7 @@ public class CTblAchievementActiveDegree
     //save to file
     public void SaveToFile()
     {
-        if (filePath == "") return;
+        if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
         sb.AppendLine();

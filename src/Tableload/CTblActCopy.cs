@@ -146,6 +146,7 @@ public class CTblActCopy
     public bool LoadFromFile(string path = "", string area = "land")
     {
         m_hTblActCopy.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         string fullPath = m_strFile.Replace("$area$",area);
@@ -510,6 +511,7 @@ public class CTblActCopy
             // file can leave its Id blank.
             if (!_AddItem(newLine.m_nId, newLine))
             {
+                textBytes = null;
                 return false;
             }
         }
@@ -522,7 +524,7 @@ public class CTblActCopy
     //save to file
     public void SaveToFile()
     {
-        if (filePath == "") return;
+        if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
         sb.AppendLine();

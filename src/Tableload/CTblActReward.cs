@@ -44,6 +44,7 @@ public class CTblActReward
     public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblActReward.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string szPathFileName = m_strFile.Replace("$area$", area);
@@ -139,7 +140,7 @@ public class CTblActReward
 
             // The key is MinLevel, so two rows with the same MinLevel fail the whole load at the
             // second one.
-            if (!_AddItem(poItem.m_nMinLevel, poItem)) return false;
+            if (!_AddItem(poItem.m_nMinLevel, poItem)) { textBytes = null; return false; }
         }
 		LSLog.Log(LSLogTag.ERROR,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
@@ -151,7 +152,7 @@ public class CTblActReward
     public void SaveToFile()
     {
         // A null filePath, when the bytes came from a bundle, is not caught by this check.
-        if (filePath == "") return;
+        if (string.IsNullOrEmpty(filePath)) return;
 
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);

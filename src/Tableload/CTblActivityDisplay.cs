@@ -48,6 +48,7 @@ public class CTblActivityDisplay
 	{
 		// Every load clears earlier rows, so a reload never mixes old and new data.
 		m_hTblActivityDisplay.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string szPathFileName = m_strFile.Replace("$area$", area);
@@ -158,7 +159,7 @@ public class CTblActivityDisplay
 
             // A repeated ID stops the whole load and returns false, leaving only the rows added
             // before it.
-            if (!_AddItem(poItem.m_nID, poItem)) return false;
+            if (!_AddItem(poItem.m_nID, poItem)) { textBytes = null; return false; }
         }
 		LSLog.Log(LSLogTag.ERROR,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
@@ -172,7 +173,7 @@ public class CTblActivityDisplay
     {
         // Only an empty string stops the save; a null filePath, when the bytes came from a bundle,
         // reaches File.SetAttributes.
-        if (filePath == "") return;
+        if (string.IsNullOrEmpty(filePath)) return;
 
         sb = new StringBuilder();
         // The first two lines are written back exactly as they were read.

@@ -37,6 +37,7 @@ namespace Tableload {
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblArtifact.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -429,6 +430,7 @@ namespace Tableload {
                 // not matter.
                 if(!_AddItem(stInfo.m_nId, stInfo))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -43,6 +43,7 @@ namespace Tableload {
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblArtifactBuddy.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             // This is reset so that a blank id on the first data row fails and is not attached to
             // a group from an earlier load.
@@ -300,6 +301,7 @@ namespace Tableload {
                 // that is then repeated is rejected.
                 if(!_AddItem(stInfo.m_nBuddyId, stInfo))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

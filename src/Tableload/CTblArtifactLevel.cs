@@ -73,6 +73,7 @@ public class CTblArtifactLevel
 		public bool LoadFromFile(string path="",string area="land") //不传默认在资源目录
 		{
 			m_hTblArtifactLevel.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
             string _area = CTblArtifactLevel.m_strFile.Replace("$area$",area);
@@ -321,6 +322,7 @@ public class CTblArtifactLevel
 						// partly filled.
 						if (!_AddItem(_oItem_.m_nLevel, _oItem_))
 						{
+							textBytes = null;
 							return false;
 						}		
 			}

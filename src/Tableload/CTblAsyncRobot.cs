@@ -97,6 +97,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblAsyncRobot.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -268,6 +269,7 @@ namespace Tableload
                 // A blank AsyncId becomes key 0, so two rows with a blank AsyncId collide.
                 if (!_AddItem(Item.m_nAsyncId, Item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -41,6 +41,8 @@ namespace Tableload
 		{
 
 			m_hTblBTBehavior.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -233,6 +235,7 @@ namespace Tableload
 
 				if(!_AddItem(st.m_nID, st))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -245,7 +248,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if(filePath == "")
+			if(string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder ();
 			sb.Append (oVecLines [0]);

@@ -78,6 +78,7 @@ public class CTblBag
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblBag.Clear();
+		anIndex.Clear();
         spaceList.Clear();
 		oVecLines = new List<string>();
 
@@ -207,7 +208,10 @@ public class CTblBag
 			}
 			// Stops at the first repeated ID, leaving the rows already added in m_hTblBag.
 			if (!_AddItem (stItem.m_nID, stItem))
+			{
+				textBytes = null;
 				return false;
+			}
 		}
 		LSLog.Log(LSLogTag.DREAMTEST, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         // Forces the next load to fetch bytes again, rather than reuse this data.

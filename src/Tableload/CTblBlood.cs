@@ -79,6 +79,7 @@ namespace Tableload {
 		public Boolean LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblBlood.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -198,6 +199,7 @@ namespace Tableload {
 
 				if (!_AddItem(poItem.m_nBloodId, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -49,6 +49,7 @@ public class CTblBossDrop
     public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblBossDrop.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		
@@ -185,6 +186,7 @@ public class CTblBossDrop
             // m_hTblBossDrop; textBytes is not cleared in that case.
             if (!_AddItem(oItem.m_nTemplateID, oItem))
             {
+                textBytes = null;
                 return false;
             }
 		}

@@ -87,6 +87,7 @@ namespace Tableload
 		{
 
 			m_hTblBuddyBreakState.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -233,6 +234,7 @@ namespace Tableload
 
 				if(!_AddItem(st.m_nState, st))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -245,7 +247,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if(filePath == "")
+			if(string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder ();
 			sb.Append (oVecLines [0]);

@@ -39,6 +39,8 @@ namespace Tableload
             // Clears the data and blank-cell records so that a reload does not trip the
             // duplicate-key check on keys from the previous load.
             m_hTblBuddyBreakthrough.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             
@@ -285,6 +287,7 @@ namespace Tableload
                 // the table.
                 if (!_AddItem(poItem.m_nState, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
                 

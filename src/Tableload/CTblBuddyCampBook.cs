@@ -33,6 +33,7 @@ namespace Tableload
         {
             // Clearing is needed because _AddItem rejects any Id already present.
             m_hTblBuddyCampBook.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             
@@ -198,6 +199,7 @@ namespace Tableload
                 // The first duplicate Id aborts the load, and later rows are not read.
                 if (!_AddItem(poItem.m_nId, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
                 

@@ -39,6 +39,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyEnergy.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -257,6 +258,7 @@ namespace Tableload
                 // such row fails as a repeat.
                 if (!_AddItem(poItem.m_nTemplateId, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -273,7 +275,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new System.Text.StringBuilder();
             sb.Append(oVecLines[0]);

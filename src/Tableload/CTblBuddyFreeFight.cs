@@ -104,6 +104,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyFreeFight.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -117,7 +118,9 @@ namespace Tableload
                 filePath = path + file.Substring(9) + ".txt";
             }
 			if (null == textBytes)
+			{
 				return false;
+			}
             Stream sr = new MemoryStream(textBytes);
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
@@ -337,6 +340,7 @@ namespace Tableload
                 // unread.
                 if (!_AddItem(poItem.m_nTemplateID, poItem))
                 {
+					textBytes = null;
 					return false;
                 }
                 

@@ -102,6 +102,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyFreeFight2v2.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -115,7 +116,9 @@ namespace Tableload
                 filePath = path + file.Substring(9) + ".txt";
             }
 			if (null == textBytes)
+			{
 				return false;
+			}
             Stream sr = new MemoryStream(textBytes);
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
@@ -330,6 +333,7 @@ namespace Tableload
                 // The first duplicate TemplateID aborts the load and leaves later rows unread.
                 if (!_AddItem(poItem.m_nTemplateID, poItem))
                 {
+					textBytes = null;
 					return false;
                 }
                 

@@ -84,6 +84,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyLevel.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -95,7 +96,9 @@ namespace Tableload
                 filePath = path + file.Substring(9) + ".txt";
             }
 			if (null == textBytes)
+			{
 				return false;
+			}
             Stream sr = new MemoryStream(textBytes);
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
@@ -220,6 +223,7 @@ namespace Tableload
                 // Rows are keyed by Level, and the first duplicate stops the load.
                 if (!_AddItem(poItem.m_nLevel, poItem))
                 {
+					textBytes = null;
 					return false;
                 }
                 

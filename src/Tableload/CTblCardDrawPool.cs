@@ -76,6 +76,7 @@ namespace Tableload
         {
             // 清空之前的缓存数据，是因为本项目中加载文件对象是缓存的，目的是为了提高加载速度
             m_hTblCardDrawPool.Clear();
+            anIndex.Clear();
             // Blank-cell marks from an earlier load would otherwise mix into this one's save
             // output.
             spaceList.Clear();
@@ -460,6 +461,7 @@ namespace Tableload
                     //组合主键
                     if(!_AddItem( oTemp.m_nPoolID, oTemp ))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -471,6 +473,7 @@ namespace Tableload
             }
             // Reached only when there are no preloaded bytes and LoadTableTxt returns null; the
             // containers are already cleared by then.
+            textBytes = null;
             return false;
         }
 

@@ -68,6 +68,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblCardFlash.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
            
@@ -247,6 +248,7 @@ namespace Tableload
                         // A duplicate Id aborts with false. Earlier rows remain loaded.
                         if (!_AddItem(oStruc.m_nId, oStruc))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }

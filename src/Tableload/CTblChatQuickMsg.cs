@@ -73,6 +73,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblChatQuickMsg.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
@@ -309,6 +310,7 @@ namespace Tableload
                 // and _AddItem fills in the real ID on the struct.
                 if (!_AddItem(stChatQuickMsg.m_nChatTypeID, stChatQuickMsg))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

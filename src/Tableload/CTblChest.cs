@@ -111,6 +111,7 @@ public class StrucCTblChest
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblChest.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -319,6 +320,7 @@ public class StrucCTblChest
                 // An empty or zero ItemID is added as key 0; a second such row aborts the load.
                 if (!_AddItem(stChest.m_nItemID, stChest))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -131,6 +131,8 @@ namespace Tableload
         {
             // 清空之前的缓存数据，是因为本项目中加载文件对象是缓存的，目的是为了提高加载速度
             m_hTblCollectionBuddy.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -294,6 +296,7 @@ namespace Tableload
                     //组合主键
                     if(!_AddItem( oTemp.m_nID, oTemp ))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -301,6 +304,7 @@ namespace Tableload
                 textBytes = null;
                 return true;
             }
+            textBytes = null;
             return false;
         }
 

@@ -119,6 +119,7 @@ namespace Tableload
         {
             // 清空之前的缓存数据，是因为本项目中加载文件对象是缓存的，目的是为了提高加载速度
             m_hTblCollectionLevel.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -260,6 +261,7 @@ namespace Tableload
                     //组合主键
                     if(!_AddItem( oTemp.m_nLevel, oTemp ))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -267,6 +269,7 @@ namespace Tableload
                 textBytes = null;
                 return true;
             }
+            textBytes = null;
             return false;
         }
 

@@ -33,6 +33,7 @@ namespace Tableload {
 
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblCollectionRelicLevel.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             this.oVecLines = new List<string>();
 
@@ -155,6 +156,7 @@ namespace Tableload {
     
                 // A repeated Level aborts with false, keeping earlier rows and the cached bytes.
                 if (!this._AddItem(poItem.m_nLevel, poItem)) {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -169,7 +171,7 @@ namespace Tableload {
         /// Reuses the headers and column map of the last load; calling it before loading throws.
         /// </summary>
         public void SaveToFile() {
-            if (this.filePath == "") return;
+            if (string.IsNullOrEmpty(this.filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

@@ -96,6 +96,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblComboAim.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
@@ -278,6 +280,7 @@ namespace Tableload
                 // A failure stops the load, and rows before it remain in m_hTblComboAim.
                 if (!_AddItem(tempData.m_nid, tempData))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -291,7 +294,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

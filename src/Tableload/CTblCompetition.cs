@@ -28,6 +28,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblCompetition.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -284,6 +285,7 @@ namespace Tableload
                 // so a second such row counts as a repeat.
                 if (!_AddItem(stStruc.m_nId, stStruc))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -61,6 +61,7 @@ namespace Tableload
 			// A reload clears the rows and blank-cell records first. Because _AddItem rejects
 			// duplicates, rows from a previous load would otherwise make every id collide.
 			m_hTblCopy.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			         
@@ -1790,6 +1791,7 @@ namespace Tableload
                 // rows added so far stay in the table.
                 if (!_AddItem(strucItem.m_nCopyID, strucItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

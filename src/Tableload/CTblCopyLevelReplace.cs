@@ -128,6 +128,8 @@ namespace Tableload{
             // Clearing both maps first means a reload does not carry over old rows or old
             // blank-cell records.
             m_hTblCopyLevelReplace.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -1103,6 +1105,7 @@ namespace Tableload{
                 {
                     // Any rejected row aborts the whole load. Rows after it are not read, and the
                     // preloaded bytes are not cleared.
+                    textBytes = null;
                     return false;
                 }
             }

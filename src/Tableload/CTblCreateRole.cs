@@ -43,6 +43,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblCreateRole.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             
@@ -206,6 +207,7 @@ namespace Tableload
                 // 0.
                 if (!_AddItem(pstItem.m_nBuddyTemplateID, pstItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -39,6 +39,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblDailyTask.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             
@@ -352,6 +353,7 @@ namespace Tableload
                 // A row without a TaskID column or value is stored under key 0.
                 if (!_AddItem(pstItem.m_nTaskID, pstItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -37,6 +37,7 @@ namespace Tableload
             // Both lookups are cleared first, so a reload never mixes rows or blank-cell records
             // from an earlier load.
             m_hTblDelegateTask.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -323,6 +324,7 @@ namespace Tableload
                 // textBytes is not cleared.
                 if (!_AddItem(structItem.m_nCopyID, structItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

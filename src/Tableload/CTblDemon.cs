@@ -34,6 +34,7 @@ namespace Tableload
 
 	public bool LoadFromFile(string path = "", string area = "land") {
 			m_hTblDemon.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -183,7 +184,10 @@ namespace Tableload
 				}
 			// One duplicate ID aborts the whole load and leaves the rows read so far in the table.
 			if (!_AddItem(oStrucTblItem.m_nID, oStrucTblItem))
+			{
+				textBytes = null;
 				return false;
+			}
 		}
 		LSLog.Log(LSLogTag.data, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
 
@@ -195,7 +199,7 @@ namespace Tableload
 
 	public void SaveToFile() {
 		// A null filePath passes this check and fails at File.SetAttributes.
-		if(filePath == "" )
+		if(string.IsNullOrEmpty(filePath))
 			return;
 
 		// Titles and header are written back verbatim; data rows follow in dictionary order, not
@@ -339,6 +343,8 @@ public class StrucCTblDemonAttrPool
 
 	public bool LoadFromFile(string path = "", string area = "land") {
 			m_hTblDemonAttrPool.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -569,7 +575,10 @@ public class StrucCTblDemonAttrPool
 				}
 			// Rows are grouped by PoolId; a blank or 0 PoolId joins the previous pool.
 			if (!_AddItem(oStrucTblItem.m_nPoolId, oStrucTblItem))
+			{
+				textBytes = null;
 				return false;
+			}
 		}
 		LSLog.Log(LSLogTag.data, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
 
@@ -578,7 +587,7 @@ public class StrucCTblDemonAttrPool
 	}
 
 	public void SaveToFile() {
-		if(filePath == "" )
+		if(string.IsNullOrEmpty(filePath))
 			return;
 
 		sb = new StringBuilder();

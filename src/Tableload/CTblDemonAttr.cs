@@ -92,6 +92,7 @@ namespace Tableload
             // Both lookups are cleared first so a reload does not mix in old rows or blank-cell
             // records.
             m_hTblDemonAttr.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -358,6 +359,7 @@ namespace Tableload
 				// A repeated id aborts the load. textBytes is then not cleared.
 				if (!_AddItem(structItem.m_nid, structItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

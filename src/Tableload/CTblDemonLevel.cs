@@ -42,6 +42,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area="land")
 		{
 			m_hTblDemonLevel.Clear();
+			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
@@ -353,7 +354,10 @@ namespace Tableload
 				// One bad key stops the whole load with false, and the rows before it stay in the
 				// table.
 				if (!_AddItem(oStruct.m_nID, oStruct))
+				{
+				    textBytes = null;
 				    return false;
+				}
 
 			} 
 

@@ -100,6 +100,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblDemonLevelExp.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string fileStr = m_strFile.Replace("$area$",area);

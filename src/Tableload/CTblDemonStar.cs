@@ -108,6 +108,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area="land")
 		{
 			m_hTblDemonStar.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -387,7 +389,10 @@ namespace Tableload
 				// One bad key stops the whole load with false, and the rows before it stay in the
 				// table.
 				if (!_AddItem(oStruct.m_nID, oStruct))
+				{
+				    textBytes = null;
 				    return false;
+				}
 
 			} 
 

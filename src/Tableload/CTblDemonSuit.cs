@@ -33,6 +33,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblDemonSuit.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var newPath = m_strFile.Replace("$area$", area);
@@ -171,6 +172,7 @@ namespace Tableload
 				// in the dictionary.
 				if(!_AddItem(oItem.m_nsuit_id, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -29,6 +29,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblDesignationPandect.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var newPath = m_strFile.Replace("$area$", area);
@@ -155,6 +156,7 @@ namespace Tableload
 				// Two rows with the same Level make the whole load return false.
 				if(!_AddItem(oItem.m_nLevel, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -77,6 +77,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area = "land")
 		{
 			m_hTblDesignnation.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -455,6 +456,7 @@ namespace Tableload
 				// press the data
 				if(!_AddItem(oItem.m_nID, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -101,6 +101,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "",string area="land")
 		{
             m_hTblDropPrize.Clear();spaceList.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
 			oVecLines = new List<string>();
 
 			var file = m_strFile.Replace("$area$", area);
@@ -304,6 +306,7 @@ namespace Tableload
                 // it stay in the table.
                 if (!_AddItem(p.m_nPrizeID, p))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -86,6 +86,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "",string area="land")
 		{
             m_hTblElement.Clear();spaceList.Clear();
+            anIndex.Clear();
 			oVecLines = new List<string>();
 
 			var file = m_strFile.Replace("$area$", area);
@@ -232,6 +233,7 @@ namespace Tableload
                 // A duplicate ElementId aborts the load. The rows added before it remain.
                 if (!_AddItem(p.m_nElementId, p))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

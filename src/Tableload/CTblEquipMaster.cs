@@ -58,6 +58,7 @@ callback(m_strFile); });
 public bool LoadFromFile(string path = "", string area="land")
 {
 m_hTblEquipMaster.Clear();
+anIndex.Clear();
 spaceList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);

@@ -56,6 +56,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblExplode.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var fileName = m_strFile.Replace("$area$", area);

@@ -59,6 +59,8 @@ namespace Tableload
             // Both collections are cleared so that a reload does not trip the duplicate-key check
             // in _AddItem against the previous load's rows.
             m_hTblFightMakeEntityAttr.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             #endregion
@@ -983,7 +985,10 @@ namespace Tableload
                 // Called once per data row after all of its cells are read, so the DifficultyID
                 // used for grouping is final here. A false result aborts the whole load.
                 if (_AddItem(oItem.m_nDifficultyID, oItem) == false)
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             // The line count includes the comment and key rows.

@@ -50,6 +50,8 @@ callback(m_strFile); });
 public bool LoadFromFile(string path = "", string area="land")
 {
 m_hTblFightMap.Clear();
+anIndex.Clear();
+m_nLastKey = 0;
 spaceList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);
@@ -252,7 +254,10 @@ case "NODEFINE":{}break;
  // The order matters here: a keyless row must follow its keyed row in the file, because the parent
  // key is taken from the last row added.
  if (!_AddItem(poItem.m_nMatchType, poItem))
+ {
+ textBytes = null;
  return false;
+ }
 }
  LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
  textBytes = null;

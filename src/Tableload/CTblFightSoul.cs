@@ -79,6 +79,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblFightSoul.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var tablePath = m_strFile.Replace("$area$", area);
@@ -216,7 +217,10 @@ namespace Tableload
 			   // The first repeated key aborts the whole load and leaves the rows added so far in
 			   // the table.
 			   if (!_AddItem(strucCTblFightSoul.m_nItemID, strucCTblFightSoul))
+			   {
+					textBytes = null;
 					return false;
+			   }
 			}
 			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Cleared so the next load fetches the bytes again instead of reusing a preloaded
@@ -233,7 +237,7 @@ namespace Tableload
 		{
 			// filePath is set only when the bytes were read by LoadTableTxt; after a bundle
 			// preload it stays null, which this check does not catch.
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 
 			sb = new StringBuilder();

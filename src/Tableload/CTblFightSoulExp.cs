@@ -88,6 +88,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblFightSoulExp.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var tablePath = m_strFile.Replace("$area$", area);
@@ -291,7 +292,10 @@ namespace Tableload
 			   // Rows are grouped here; a new Quality that was seen before is a repeat and aborts
 			   // the load.
 			   if (!_AddItem(strucCTblFightSoulExp.m_nQuality, strucCTblFightSoulExp))
+			   {
+					textBytes = null;
 					return false;
+			   }
 			}
 			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             textBytes = null;
@@ -300,7 +304,7 @@ namespace Tableload
 		
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 
 			sb = new StringBuilder();

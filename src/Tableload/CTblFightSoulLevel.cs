@@ -49,6 +49,8 @@ callback(m_strFile); });
 public bool LoadFromFile(string path = "", string area="land")
 {
 m_hTblFightSoulLevel.Clear();
+anIndex.Clear();
+m_nLastKey = 0;
 spaceList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);
@@ -200,7 +202,10 @@ case "NODEFINE":{}break;
  }
  // Rows must appear under their keyed row, since grouping relies on file order.
  if (!_AddItem(poItem.m_nItemId, poItem))
+ {
+ textBytes = null;
  return false;
+ }
 }
  LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
  textBytes = null;

@@ -38,6 +38,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblFightSoulRefine.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string fileName = m_strFile.Replace("$area$", area);
@@ -322,6 +324,7 @@ namespace Tableload
                 // An item whose SlotID stayed 0 is attached to the most recent slot.
                 if (!_AddItem(item.m_nSlotID, item))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -41,6 +41,7 @@ namespace Tableload
         {
 			// 清空旧的数据
 			m_hTblFightSoulScoreStar.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 

@@ -36,6 +36,8 @@ namespace Tableload
         {
 			// 清空旧的数据
 			m_hTblFightSoulStar.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -191,6 +193,7 @@ namespace Tableload
 				// ItemId before it.
 				if (!_AddItem(oItem.m_nItemId, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
             }

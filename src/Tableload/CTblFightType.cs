@@ -84,6 +84,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblFightType.Clear();
+			anIndex.Clear();
 			this.spaceList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblFightType.m_strFile.Replace("$area$", area);
@@ -305,6 +306,7 @@ namespace Tableload
 				// such row counts as a repeat and aborts the load.
 				if (!this._AddItem(strucCTblFightType.m_nMatchType, strucCTblFightType))
 				{
+					textBytes = null;
 					return false;
 				}
 				index += 1u;

@@ -94,7 +94,9 @@ namespace Tableload
 			}
 
 			if (textBytes == null)
+			{
 				return false;
+			}
 			Stream s = new MemoryStream(textBytes);
 			StreamReader reader = new StreamReader(s);
 			string sLine;
@@ -1350,6 +1352,7 @@ namespace Tableload
 				// m_hTblFigure.
 				if (!_AddItem((int)stuff.m_nTemplateID ,stuff))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -69,6 +69,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblFiveTrialDay.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -202,6 +203,7 @@ namespace Tableload
 				// key不重复
 				if (!_AddItem(oValue.m_nDayId, oValue))
 				{
+					textBytes = null;
 					return false;
 				}
 

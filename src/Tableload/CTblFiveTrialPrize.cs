@@ -109,6 +109,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblFiveTrialPrize.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -409,6 +410,7 @@ namespace Tableload
 				// key不重复
 				if (!_AddItem(oValue.m_nTrialId, oValue))
 				{
+					textBytes = null;
 					return false;
 				}
 

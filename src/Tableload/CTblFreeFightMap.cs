@@ -95,6 +95,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblFreeFightMap.Clear();
+			anIndex.Clear();
 			this.spaceList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblFreeFightMap.m_strFile.Replace("$area$", area);

@@ -120,6 +120,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblGameEvent.Clear();
+			anIndex.Clear();
 			this.spaceList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblGameEvent.m_strFile.Replace("$area$", area);
@@ -345,6 +346,7 @@ namespace Tableload
 				// new, so a stage's rows have to be contiguous in the file.
 				if (!this._AddItem(strucCTblGameEvent.m_nStageID, strucCTblGameEvent))
 				{
+					textBytes = null;
 					return false;
 				}
 				index += 1u;

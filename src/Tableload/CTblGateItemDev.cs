@@ -39,6 +39,7 @@ namespace Tableload
             // All three collections are reset, so a reload never mixes rows or empty-cell records
             // from an earlier load.
             m_hTblGateItemDev.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -348,6 +349,7 @@ namespace Tableload
                 // before it stay in the dictionary and textBytes is not cleared.
                 if (_AddItem(new_tblGateItemDev.m_nCopyItemID, new_tblGateItemDev) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -57,6 +57,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblGateItemEffect.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
 			spaceList.Clear ();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$",area);
@@ -433,6 +435,7 @@ namespace Tableload
                 // load.
                 if (!_AddItem(item.m_nEffectId, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -446,7 +449,7 @@ namespace Tableload
         {
             // filePath is null, not "", when the bytes came from PreLoadFileBundle, so this check
             // does not stop the null path reaching File.SetAttributes.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             // The first two source lines are copied verbatim; the rows are rebuilt from the

@@ -57,6 +57,8 @@ namespace Tableload
             // Both maps are cleared, but anIndex is not; it is only overwritten for the columns
             // the header has.
             m_hTblGateItemIntensify.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             var asset_path = m_strFile.Replace("$area$", area);
@@ -226,7 +228,10 @@ namespace Tableload
                 // nonzero ID ends the whole load with false, and rows already added stay in the
                 // map.
                 if (!_AddItem(oTblStruct.m_nID, oTblStruct))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Clearing the bytes means the next load reads from disk again unless
@@ -239,7 +244,7 @@ namespace Tableload
         {
             // filePath is null, not empty, when only preloaded bytes were used, so this check lets
             // that case reach File.SetAttributes.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -76,6 +76,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGateItemLevel.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
             spaceList.Clear();
 
             // Line 0 is copied verbatim on save. Line 1 is the header row of column names. Data
@@ -306,6 +308,7 @@ namespace Tableload
                     // dictionary.
                     if (!_AddItem((int)st.m_nTemplateID, st))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -322,7 +325,7 @@ namespace Tableload
 		{
             // filePath stays null when the bytes came from PreLoadFileBundle. Null is not equal to
             // "", so the check passes.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -42,6 +42,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGateItemLevelUpAttr.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             var asset_path = m_strFile.Replace("$area$", area);
@@ -154,7 +156,10 @@ namespace Tableload
                 // ItemId 0 attaches the row to the previous ItemId; a repeated nonzero ItemId
                 // fails the load, leaving the rows already added in place.
                 if (!_AddItem(oTblStruct.m_nItemId, oTblStruct))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             textBytes = null;
@@ -163,7 +168,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

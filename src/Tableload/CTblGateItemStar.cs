@@ -81,6 +81,7 @@ public class CTblGateItemStar
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblGateItemStar.Clear();
+		anIndex.Clear();
         m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
@@ -265,6 +266,7 @@ public class CTblGateItemStar
 			// row.
 			if (!_AddItem(stItem.m_nQuality, stItem))
 			{
+				textBytes = null;
 				return false;
 			}
 		}
@@ -274,7 +276,7 @@ public class CTblGateItemStar
 	}
     public void SaveToFile()
     {
-        if (filePath == "")
+        if (string.IsNullOrEmpty(filePath))
             return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);

@@ -72,6 +72,8 @@ public class CTblGateItemStarUp
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblGateItemStarUp.Clear();
+		anIndex.Clear();
+		m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
 
@@ -228,6 +230,7 @@ public class CTblGateItemStarUp
 			// CopyItemID 0, from an empty or bad cell, attaches the row to the last keyed group.
 			if (!_AddItem(stItem.m_nCopyItemID, stItem))
 			{
+				textBytes = null;
 				return false;
 			}
 		}

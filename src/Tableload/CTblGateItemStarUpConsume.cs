@@ -50,6 +50,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGateItemStarUpConsume.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);

@@ -37,6 +37,7 @@ public class CTblGateitemPandect
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblGateitemPandect.Clear();
+		anIndex.Clear();
         spaceList.Clear();
 		oVecLines = new List<string>();
 
@@ -195,7 +196,7 @@ public class CTblGateitemPandect
     {
         // Saving is skipped only when filePath is empty; if no load from disk ever set it, it is
         // null and this check does not stop the save.
-        if (filePath == "")
+        if (string.IsNullOrEmpty(filePath))
             return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);

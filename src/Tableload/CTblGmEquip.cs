@@ -81,6 +81,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGmEquip.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -229,6 +231,7 @@ namespace Tableload
                                     
                 if (!_AddItem(item.m_nTemplateID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
                             }

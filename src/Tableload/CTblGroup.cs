@@ -39,6 +39,7 @@ namespace Tableload
 		{
 			// 清除数组
             m_hTblGroup.Clear();
+            anIndex.Clear();
             // spaceList is keyed by record objects, so entries from an earlier load would never
             // match the new rows. Clearing it here keeps SaveToFile from finding stale blank
             // cells.

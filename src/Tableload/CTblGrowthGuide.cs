@@ -106,6 +106,8 @@ namespace Tableload
 		{
 			// 清除数组
             m_hTblGrowthGuide.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -330,6 +332,7 @@ namespace Tableload
                 // real ID.
                 if(!_AddItem(aItem.m_nGuideID, aItem))
                 {
+                	textBytes = null;
                 	return false;
                 }
             }
@@ -340,7 +343,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
 
             sb.Append(oVecLines[0]);

@@ -41,6 +41,7 @@ namespace Tableload
             // Both collections are cleared first so a reload never mixes rows or empty-cell
             // records from an earlier load.
             m_hTblGrowthGuideTask.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
@@ -232,6 +233,7 @@ namespace Tableload
                 // the last keyed group.
                 if (!_AddItem(item.m_nGuideID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -106,6 +106,7 @@ namespace Tableload
         {
             // Clears earlier results so a reload starts empty.
             m_hTblGuideSerial.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var tableName = m_strFile.Replace("$area$", area);

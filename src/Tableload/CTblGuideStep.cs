@@ -158,6 +158,7 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
 	    m_hTblGuideStep.Clear();
+	    anIndex.Clear();
 	    spaceList.Clear();
 	    oVecLines = new List<string>() ;
 		var file = m_strFile.Replace("$area$", area);

@@ -88,6 +88,7 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
 	    m_hTblGuideTrigger.Clear();
+	    anIndex.Clear();
 	    spaceList.Clear();
 	    oVecLines = new List<string>() ;
 		var file = m_strFile.Replace("$area$", area);
@@ -230,7 +231,10 @@ namespace Tableload
                 }
             }
                 if(false == _AddItem(info.m_neventid, info))
+                {
+                    textBytes = null;
                     return false;
+                }
         }
         LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         textBytes = null;
@@ -243,7 +247,7 @@ namespace Tableload
     /// </summary>
     public void SaveToFile()
     {
-	    if (filePath == "")
+	    if (string.IsNullOrEmpty(filePath))
         return;
 	    sb = new StringBuilder();
 	    sb.Append(oVecLines[0]);   

@@ -61,6 +61,7 @@ namespace Tableload
         {
             // Clear datas first
             m_hTblGuildAuthority.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -461,6 +462,7 @@ namespace Tableload
                 // key, and a blank Type counts as 0.
                 if (!_AddItem(data.m_nType, data))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

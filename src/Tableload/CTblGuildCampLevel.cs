@@ -80,6 +80,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land") {
             // Clear datas first
             m_hTblGuildCampLevel.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -250,6 +251,7 @@ namespace Tableload {
                 // Level is the unique key. A blank Level becomes 0, and that can collide with a
                 // real level 0.
                 if (!_AddItem(data.m_nLevel, data)) {
+                    textBytes = null;
                     return false;
                 }
             }

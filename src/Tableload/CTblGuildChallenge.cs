@@ -71,6 +71,7 @@ namespace Tableload
 			{
 				//清空数据
 				m_hTblGuildChallenge.Clear();
+				anIndex.Clear();
 				// The space index is keyed by row objects from the previous load, so it must be
 				// cleared together with the table.
 				spaceList.Clear();

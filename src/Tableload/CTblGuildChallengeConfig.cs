@@ -133,6 +133,8 @@ namespace Tableload
             // The table and blank-cell records are cleared first, so a reload does not mix rows
             // from two loads. m_nLastKey is static and is not reset here.
             m_hTblGuildChallengeConfig.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string fileIndex = m_strFile.Replace("$area$", area);
@@ -1379,6 +1381,7 @@ namespace Tableload
                 // then replaces it with the stage id of the group it joins.
                 if(!_AddItem(oChild.m_nStageId, oChild))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -72,6 +72,7 @@ namespace Tableload
         public bool LoadFromFile(string path="",string area = "land")
 		{
 			m_hTblGuildDonate.Clear();
+			anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var poFile = m_strFile.Replace("$area$", area);
@@ -362,6 +363,7 @@ namespace Tableload
                 // Rows are keyed by Type. The first repeated Type aborts the whole load.
                 if (!_AddItem(pItem.m_nType, pItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -40,6 +40,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGuildDonateCountReward.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string strFilePath = m_strFile.Replace("$area$", area);
@@ -177,6 +178,7 @@ namespace Tableload
 				// rows read so far stay in the table.
 				if (!this._AddItem(poItem.m_nCount, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

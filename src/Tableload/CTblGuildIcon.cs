@@ -43,6 +43,7 @@ namespace Tableload
             // overwritten per column, not cleared, so extra columns from a wider earlier header
             // stay in it.
             m_hTblGuildIcon.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -176,7 +177,10 @@ namespace Tableload
                 // One duplicate key aborts the whole load with false. Rows added before it stay in
                 // the map.
                 if (!_AddItem(tblData.m_nIconIndex, tblData))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, (object)oVecLines.Count, (object)keyList.Count));

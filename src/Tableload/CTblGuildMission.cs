@@ -116,6 +116,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGuildMission.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string strFilePath = m_strFile.Replace("$area$", area);
@@ -452,6 +453,7 @@ namespace Tableload
 				// such row ends the load with false.
 				if (!this._AddItem(poItem.m_nTaskID, poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

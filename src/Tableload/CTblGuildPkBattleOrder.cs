@@ -53,6 +53,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblGuildPkBattleOrder.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
@@ -271,6 +273,7 @@ namespace Tableload
 				// with the table left partly filled.
 				if (!this._AddItem(strucCTblGuildPkBattleOrder.m_nID, strucCTblGuildPkBattleOrder))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -280,7 +283,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -67,6 +67,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblGuildPkFinalReward.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
@@ -197,6 +198,7 @@ namespace Tableload
 				}
 				if (!this._AddItem(strucCTblGuildPkFinalReward.m_nRank, strucCTblGuildPkFinalReward))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -206,7 +208,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -96,6 +96,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			this.m_hTblGuildPkInspire.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
@@ -352,6 +353,7 @@ namespace Tableload
 				}
 				if (!this._AddItem(strucCTblGuildPkInspire.m_nID, strucCTblGuildPkInspire))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -361,7 +363,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -56,6 +56,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGuildPkJudge.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -186,6 +187,7 @@ namespace Tableload
                 // A row whose key cell is blank gets key 0, so only one such row can load.
                 if (!_AddItem(pBase.m_nTimes, pBase))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -203,7 +205,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

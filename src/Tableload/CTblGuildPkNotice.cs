@@ -84,6 +84,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGuildPkNotice.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -220,6 +221,7 @@ namespace Tableload
                 // A blank key parses to 0. _AddItem then resolves it to m_nLastKey.
                 if (!_AddItem(pBase.m_nGuildPkType, pBase))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

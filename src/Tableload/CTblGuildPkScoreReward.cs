@@ -71,6 +71,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGuildPkScoreReward.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -173,6 +174,7 @@ namespace Tableload
                 }
                 if (!_AddItem(pBase.m_nScore, pBase))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -188,7 +190,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

@@ -69,6 +69,8 @@ namespace Tableload
             // Both maps are cleared so a reload starts fresh. spaceList is keyed by row objects
             // that are about to be discarded.
             m_hTblGuildPlayerSkillLevel.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
@@ -284,6 +286,7 @@ namespace Tableload
                 // failure stay in the map, and textBytes is not cleared.
                 if (!this._AddItem(pTmpDataLine.m_nID, pTmpDataLine))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

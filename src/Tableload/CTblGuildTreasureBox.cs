@@ -93,6 +93,8 @@ namespace Tableload
             // The map and the blank-cell record are cleared before reading, so a reload does not
             // mix in rows from the previous file.
             m_hTblGuildTreasureBox.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -507,6 +509,7 @@ namespace Tableload
                 if (!_AddItem(oItem.m_nID, oItem))
                 {
                     // note 第一个主键为空？
+                    textBytes = null;
                     return false;
                 }
             }

@@ -35,6 +35,7 @@ namespace Tableload
             // Clearing first makes a reload replace the table; without it the first key of the old
             // data would be reported as a repeat.
             m_hTblHeadFrame.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFileName = m_strFile.Replace("$area$", area);
@@ -217,7 +218,10 @@ namespace Tableload
                 // A repeated HeadFrameId aborts the whole load and leaves the rows read so far in
                 // the table.
                 if(!_AddItem(poItem.m_nHeadFrameId, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             
 
                 

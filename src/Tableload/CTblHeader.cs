@@ -134,6 +134,7 @@ namespace Tableload
             string area = "land")
         {
             m_hTblHeader.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -341,6 +342,7 @@ namespace Tableload
                 if (!_AddItem(oItem.m_nTemplateId, oItem))
                 {
                     // note 第一个主键为空？
+                    textBytes = null;
                     return false;
                 }
             }

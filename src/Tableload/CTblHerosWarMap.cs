@@ -99,6 +99,8 @@ namespace Tableload
             // Clearing here does not reset m_nLastKey, which is static and carries over between
             // loads.
             m_hTblHerosWarMap.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFileName = m_strFile.Replace("$area$", area);
@@ -314,7 +316,10 @@ namespace Tableload
                 // A non-zero StateID that was already seen aborts the load; rows of a state must
                 // therefore be contiguous.
                 if(!_AddItem(poItem.m_nStateID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log( LSLogTag.TableLog, string.Format( "Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count) );
@@ -329,7 +334,7 @@ namespace Tableload
         public void SaveToFile()
         {
                       //非ab包读取，用于编辑器
-            if( filePath == "" ){return;}
+            if( string.IsNullOrEmpty(filePath)){return;}
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

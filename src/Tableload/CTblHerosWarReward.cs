@@ -56,6 +56,8 @@ namespace Tableload
         {
             // 从文件中加载全部的配置信息
             m_hTblHerosWarReward.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
@@ -216,6 +218,7 @@ namespace Tableload
                 // naming the city.
                 if (!_AddItem(stItem.m_nCity, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -110,6 +110,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblHonor.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			// The loop below adds the first ReadLine result before checking it for null, so an
 			// empty input stores a null entry at index 0.
@@ -673,6 +674,7 @@ namespace Tableload
 				// duplicate leaves the table partly filled and textBytes still set.
 				if (!_AddItem(strucCTblHonor.m_nID, strucCTblHonor))
 				{
+					textBytes = null;
 					return false;
 				}
 			} //Set Structure

@@ -65,6 +65,7 @@ public class CTblItem
 			// The earlier contents are cleared first so a reload does not raise false duplicate-id
 			// errors. anIndex is not cleared; it is overwritten index by index below.
 			m_hTblItem.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines=new List<string>();
             string bundlePath = m_strFile.Replace("$area$", area);

@@ -50,6 +50,7 @@ namespace Tableload
         public bool LoadFromFile(String path = "", string area = "land")
         {
             m_hTblItemAttrChange.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
@@ -270,6 +271,7 @@ namespace Tableload
                 // Stops at the first duplicate ID and returns false without loading later rows.
                 if (!_AddItem(stc.m_nID, stc))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

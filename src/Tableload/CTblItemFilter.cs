@@ -55,6 +55,7 @@ namespace Tableload
         public bool LoadFromFile(String path = "", string area = "land")
         {
             m_hTblItemFilter.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
@@ -240,6 +241,7 @@ namespace Tableload
                 // group".
                 if (!_AddItem(stc.m_nFilterType, stc))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

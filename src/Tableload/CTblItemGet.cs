@@ -45,6 +45,7 @@ namespace Tableload
         public bool LoadFromFile(String path = "", string area = "land")
         {
             m_hTblItemGet.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
@@ -181,6 +182,7 @@ namespace Tableload
                 // First duplicate id stops the load and returns false.
                 if (!_AddItem(stc.m_nid, stc))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -39,6 +39,7 @@ public class CTblItemSource
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblItemSource.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);
@@ -215,6 +216,7 @@ public class CTblItemSource
 			// row; rows before it stay loaded.
 			if (!_AddItem(oElementInfo.m_nSourceType, oElementInfo))
 			{
+				textBytes = null;
 				return false;
 			}
 		}

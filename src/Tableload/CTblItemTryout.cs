@@ -39,6 +39,7 @@ public class CTblItemTryout
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblItemTryout.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);
@@ -206,6 +207,7 @@ public class CTblItemTryout
 			// table.
 			if (!_AddItem(oElementInfo.m_nItemID, oElementInfo))
 			{
+				textBytes = null;
 				return false;
 			}
 		}

@@ -92,6 +92,7 @@ namespace Tableload
         {
             // 从文件中加载全部的配置信息
             m_hTblItemTypeBag.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
@@ -291,6 +292,7 @@ namespace Tableload
                 // Keys come straight from the ID column; 0 is a valid key here.
                 if (!_AddItem(stItem.m_nID, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -36,6 +36,7 @@ public class CTblItemTypeUse
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblItemTypeUse.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);

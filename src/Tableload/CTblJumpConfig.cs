@@ -98,6 +98,7 @@ namespace Tableload
         {
             // 从文件中加载全部的配置信息
             m_hTblJumpConfig.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);

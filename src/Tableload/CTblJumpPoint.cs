@@ -107,6 +107,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land") 
 		{
 			m_hTblJumpPoint.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 

@@ -50,6 +50,7 @@ namespace Tableload
         public bool LoadFromFile(string path="", string area = "land")
         {
              m_hTblKofReward.Clear();
+             anIndex.Clear();
              spaceList.Clear();
              oVecLines = new List<string>();
              string filepath = m_strFile.Replace("$area$", area);

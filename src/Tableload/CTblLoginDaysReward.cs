@@ -61,6 +61,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area="land")
 		{
 			m_hTblLoginDaysReward.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -204,6 +205,7 @@ namespace Tableload
 				// on this path, so the next call parses the same bytes again.
 				if(!_AddItem(poAddedItem.m_nID, poAddedItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -399,6 +401,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area="land")
 		{
 			m_hTblLoginTimeReward.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			
@@ -526,6 +529,7 @@ namespace Tableload
 				// buffered bytes stay set for the next call.
 				if(!_AddItem(poAddedItem.m_nID, poAddedItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -124,6 +124,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area="land")
 		{
 			m_hTblMail.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			

@@ -90,6 +90,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land") 
 		{
 			m_hTblMap.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -370,7 +371,7 @@ namespace Tableload
 				}
 
 				// A repeated ID aborts the load. Rows with no ID cell all collide at ID 0.
-				if (!_AddItem(tbl.m_nID, tbl)) return false;
+				if (!_AddItem(tbl.m_nID, tbl)) { textBytes = null; return false; }
 
 			}//for (i...
 

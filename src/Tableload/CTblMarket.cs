@@ -60,6 +60,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMarket.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             var bundleName = m_strFile.Replace("$area$", area);
@@ -597,7 +599,10 @@ namespace Tableload
                 // m_hTblMarket. textBytes also stays set, so the next call reparses the same
                 // bytes.
                 if(!_AddItem(poItem.m_nTabID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             
             LSLog.Log(LSLogTag.NetworkMessage, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -616,7 +621,7 @@ namespace Tableload
         {
             // Only the empty string is checked here. A null filePath, left when the bytes came
             // from PreLoadFileBundle, goes on to File.SetAttributes.
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

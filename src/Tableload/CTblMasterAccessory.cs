@@ -59,6 +59,7 @@ public class CTblMasterAccessory
         // Clears the previous rows and blank-cell records so that a reload does not raise false
         // duplicate-ID errors.
         m_hTblMasterAccessory.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         string strTmpFile = m_strFile.Replace("$area$", area);

@@ -105,6 +105,7 @@ namespace Tableload
         public Boolean LoadFromFile( string path = "" ,string area="land")
         {
             m_hTblMasterAccessoryAttrCoefficient.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var filepath = m_strFile.Replace("$area$",area);

@@ -102,6 +102,7 @@ namespace Tableload
         public Boolean LoadFromFile( string path = "" ,string area="land")
         {
             m_hTblMasterAccessoryBaseAttr.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();

@@ -50,6 +50,7 @@ public class CTblMasterAccessoryCoefficient
     public bool LoadFromFile(string path = "", string area = "land") 
 	{
 		m_hTblMasterAccessoryCoefficient.Clear();
+		anIndex.Clear();
 		CTblMasterAccessoryCoefficient.m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();

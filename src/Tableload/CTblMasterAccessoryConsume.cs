@@ -93,6 +93,8 @@ public class CTblMasterAccessoryConsume
     public bool LoadFromFile(string path = "", string area = "land") 
 	{
 		m_hTblMasterAccessoryConsume.Clear();
+		anIndex.Clear();
+		m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
 		string text = m_strFile.Replace("$area$", area);
@@ -265,6 +267,7 @@ public class CTblMasterAccessoryConsume
 		    // added are kept.
 		    if (!_AddItem(oItem.m_nQuality, oItem))
 		    {
+		        textBytes = null;
 		        return false;
 		    }
 		}
@@ -277,7 +280,7 @@ public class CTblMasterAccessoryConsume
     public void SaveToFile()
     {
         // Only an empty filePath skips the save. A null path reaches FileInfo and throws.
-        if (filePath == "")
+        if (string.IsNullOrEmpty(filePath))
         {
             return;
         }

@@ -78,6 +78,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblMasterAccessoryOpConsume.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 	
 			oVecLines = new List<string>();

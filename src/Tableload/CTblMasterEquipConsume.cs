@@ -66,6 +66,7 @@ namespace Tableload
 			// Both collections are cleared first, so a reload never mixes rows or blank-cell
 			// records from an earlier load.
 			m_hTblMasterEquipConsume.Clear();
+			anIndex.Clear();
             spaceList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
             string newFile = m_strFile.Replace("$area$", area);
@@ -476,7 +477,10 @@ namespace Tableload
 				// A repeated level aborts the whole load. The rest of the file is not read, and
 				// textBytes stays cached for the next attempt.
 				if(!_AddItem(poItem.m_nLevel, poItem) )
+				{
+					textBytes = null;
 					return false;
+				}
 				
 			}
             LSLog.Log(LSLogTag.Default, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));

@@ -52,6 +52,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterEquipQuality.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
 

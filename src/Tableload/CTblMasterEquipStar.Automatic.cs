@@ -30,6 +30,7 @@ namespace Tableload
 			// Both lookups are cleared first, so loading twice gives a fresh table rather than a
 			// duplicate-key failure on every row.
 			m_hTblMasterEquipStar.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			
 			oVecLines = new List<string>();
@@ -308,6 +309,7 @@ namespace Tableload
 				// dictionary.
 				if (!_AddItem(loLine.m_nLevel, loLine))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

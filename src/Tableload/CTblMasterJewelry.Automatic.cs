@@ -96,6 +96,7 @@ namespace Tableload
 		{
 			// Both lookups are cleared first, so loading twice does not fail on duplicate keys.
 			m_hTblMasterJewelry.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			
 			oVecLines = new List<string>();
@@ -333,6 +334,7 @@ namespace Tableload
 				// as a duplicate and stops the load.
 				if (!_AddItem(loLine.m_nItemID, loLine))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

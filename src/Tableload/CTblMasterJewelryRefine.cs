@@ -61,6 +61,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterJewelryRefine.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -258,6 +260,7 @@ namespace Tableload
                 // the dictionary.
                 if (_AddItem( sItem.m_nQuality, sItem ) == false )
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -100,6 +100,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterJewelryYf.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -246,6 +247,7 @@ namespace Tableload
                 // A duplicate ItemID aborts the load. Rows added before it remain.
                 if (_AddItem( sItem.m_nItemID, sItem ) == false )
                 {
+                    textBytes = null;
                     return false;
                 }
             }

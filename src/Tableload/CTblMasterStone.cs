@@ -40,6 +40,7 @@ namespace Tableload {
             // Clearing both the rows and the blank-cell record makes a reload start fresh. Without
             // this, every ItemID from the earlier load would look like a duplicate.
             m_hTblMasterStone.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string sFile = m_strFile.Replace("$area$", area);

@@ -73,6 +73,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterWuXingLuLevel.Clear();
+            anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();

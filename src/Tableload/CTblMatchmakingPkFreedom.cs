@@ -95,6 +95,7 @@ public class CTblMatchmakingPkFreedom
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblMatchmakingPkFreedom.Clear();
+		anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         // "$area$" is replaced with the area, though the path shown contains no such token, so the

@@ -84,6 +84,7 @@ public class CTblMatchmakingPkKof
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblMatchmakingPkKof.Clear();
+		anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         string strFile = m_strFile.Replace("$area$", area);
@@ -234,7 +235,10 @@ public class CTblMatchmakingPkKof
             }
             // Stops at the first duplicate Score; later rows are not read.
             if (!_AddItem(data.m_nScore, data))
+            {
+                textBytes = null;
                 return false;
+            }
         }
 
 		LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -251,7 +255,7 @@ public class CTblMatchmakingPkKof
     public void SaveToFile()
     {
        // A null filePath is not caught here and fails at File.SetAttributes.
-       if (filePath == "") return;
+       if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);
         sb.AppendLine();

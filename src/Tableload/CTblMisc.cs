@@ -82,6 +82,7 @@ public class CTblMisc
 	public bool LoadFromFile(string path = "", string area = "land")
 	{
 		m_hTblMisc.Clear();
+		anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         string strFile = m_strFile.Replace("$area$", area);

@@ -57,6 +57,7 @@ namespace Tableload
 			// Clears the rows and the blank-cell record so a reload never mixes old rows with new
 			// ones; anIndex is not cleared but is overwritten column by column below.
 			m_hTblMoba3v3BuddyUpgrade.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -265,6 +266,7 @@ namespace Tableload
 				// the table.
 				if (!_AddItem(oStruc.m_nlevel, oStruc))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -65,6 +65,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblMoba3v3Copy.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -210,6 +211,7 @@ namespace Tableload
 				// A repeated CopyID ends the load with false and leaves a partly filled table.
 				if (!_AddItem(oStruc.m_nCopyID, oStruc))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

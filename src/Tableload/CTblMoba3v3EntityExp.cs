@@ -53,6 +53,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblMoba3v3EntityExp.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -175,6 +176,7 @@ namespace Tableload
 				// A duplicate id, including two rows that both default to 0, fails the load.
 				if (!_AddItem(oStruc.m_nid, oStruc))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

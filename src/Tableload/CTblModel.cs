@@ -173,6 +173,7 @@ public class CTblModel
 		// Rows and blank-cell records are reset, so a reload never mixes with the previous table.
 		// anIndex is only overwritten entry by entry below.
 		m_hTblModel.Clear();
+		anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
 		string fileUrl = m_strFile.Replace ("$area$", area);
@@ -1142,6 +1143,7 @@ public class CTblModel
             // A repeated ModelID aborts the whole load at this row.
             if (!_AddItem(poItem.m_nModelID, poItem))
             {
+                textBytes = null;
                 return false;
             }
         }

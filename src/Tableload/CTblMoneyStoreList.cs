@@ -61,6 +61,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMoneyStoreList.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -244,6 +245,7 @@ namespace Tableload
                 // the next load reparses the same bytes.
                 if (!this._AddItem(oItem.m_nStoreID, oItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -261,7 +263,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // A null filePath passes this check and makes File.SetAttributes throw.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -104,6 +104,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMonsterDrop.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();

@@ -57,6 +57,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMonsterGroupAdd.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             // Only a preload path skips the block below, so filePath stays unset in that case and
@@ -298,6 +300,7 @@ namespace Tableload
                 {
                     // The first bad row stops the load; rows already added stay in the table and
                     // textBytes is not cleared.
+                    textBytes = null;
                     return false;
                 }
             }
@@ -311,7 +314,7 @@ namespace Tableload
         {
             // Only an empty string is checked; a null filePath from a preload-only run reaches
             // File.SetAttributes.
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             // The two header lines are copied back unchanged so the file keeps its layout.
             sb.Append(oVecLines[0]); sb.AppendLine();

@@ -44,6 +44,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMonsterScore.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             // Only a disk load sets filePath; after a preload-only run SaveToFile has no target
@@ -193,6 +194,7 @@ namespace Tableload
                 {
                     // The first duplicate stops the load with earlier rows kept and textBytes not
                     // cleared.
+                    textBytes = null;
                     return false;
                 }
             }
@@ -202,7 +204,7 @@ namespace Tableload
         }
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();
             sb.Append(oVecLines[1]); sb.AppendLine();

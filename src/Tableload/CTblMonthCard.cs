@@ -47,6 +47,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblMonthCard.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
  
 			oVecLines = new List<string>();
@@ -271,6 +272,7 @@ namespace Tableload
 				// the table.
 				if(!_AddItem(stItem.m_nDirectBuyId, stItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

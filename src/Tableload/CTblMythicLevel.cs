@@ -45,6 +45,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMythicLevel.Clear();
+            anIndex.Clear();
 
             spaceList.Clear();// 主要给批量表同步使用
             oVecLines = new List<string>();// 主要给批量表同步使用
@@ -348,6 +349,7 @@ namespace Tableload
                 // one stops the whole load.
                 if (!_AddItem(pstItem.m_nLevel, pstItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

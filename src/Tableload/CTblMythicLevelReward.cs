@@ -68,6 +68,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMythicLevelReward.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
 
             spaceList.Clear();// 主要给批量表同步使用
             oVecLines = new List<string>();// 主要给批量表同步使用
@@ -224,6 +226,7 @@ namespace Tableload
                 // m_nLastKey.
                 if (!_AddItem(pstItem.m_nID, pstItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -54,6 +54,7 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
       m_hTblMythicWord.Clear();
+      anIndex.Clear();
       spaceList.Clear();
       oVecLines = new List<string>();
       string strFile = m_strFile.Replace("$area$", area);
@@ -258,7 +259,10 @@ namespace Tableload
 		
         // A duplicate Word aborts the load, leaving the rows added so far in the table.
         if (!_AddItem(item.m_nWord, item))
+        {
+          textBytes = null;
           return false;
+        }
       }
       LSLog.Log(LSLogTag.Default, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
       // The bytes are dropped after a successful load, so the next load reads the file again

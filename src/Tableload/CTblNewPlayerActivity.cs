@@ -57,6 +57,7 @@ namespace Tableload
             , string area = "land")
         {
             this.m_hTblNewPlayerActivity.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -201,6 +202,7 @@ namespace Tableload
                 // read so far in the table.
                 if (!_AddItem(structTblItem.m_nLevel, structTblItem))
                 {
+                    textBytes = null;
                     return false;
                 }
 

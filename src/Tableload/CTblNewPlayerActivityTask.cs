@@ -68,6 +68,7 @@ namespace Tableload
             // All three collections are reset so a reload does not keep or mix in rows from the
             // previous load. anIndex is instead overwritten position by position below.
             m_hTblNewPlayerActivityTask.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();

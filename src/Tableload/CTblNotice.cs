@@ -104,6 +104,7 @@ namespace Tableload
             ,string area = "land")
         {
             this.m_hTblNotice.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -271,6 +272,7 @@ namespace Tableload
                 // m_hTblNotice.
                 if (!_AddItem(structTblItem.m_nNoticeId, structTblItem))
                 {
+                    textBytes = null;
                     return false;
                 }
 

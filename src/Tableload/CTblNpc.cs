@@ -51,6 +51,7 @@ public class CTblNpc
     public bool LoadFromFile(string path = "", string area = "land" )
     {
     m_hTblNpc.Clear();
+    anIndex.Clear();
         spaceList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
@@ -339,7 +340,7 @@ public class CTblNpc
             }
            // A repeated ID fails the whole load with false, after earlier rows were added. Rows
            // with a blank ID all use 0, so the second one fails.
-           if (!_AddItem(stItem.m_nID, stItem)) { return false; }
+           if (!_AddItem(stItem.m_nID, stItem)) { textBytes = null; return false; }
         }
         LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         // Cleared after success so the next load rereads the file unless a bundle is preloaded.

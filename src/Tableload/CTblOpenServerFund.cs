@@ -39,6 +39,7 @@ public class CTblOpenServerFund
     public bool LoadFromFile(string path = "", string area = "land" )
     {
     m_hTblOpenServerFund.Clear();
+    anIndex.Clear();
         spaceList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
@@ -173,7 +174,7 @@ public class CTblOpenServerFund
             }
            // A repeated ID stops the load with false, keeping the rows already added. Blank ID
            // cells all map to key 0 and collide.
-           if (!_AddItem(stItem.m_nID, stItem)) { return false; }
+           if (!_AddItem(stItem.m_nID, stItem)) { textBytes = null; return false; }
         }
         LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         // Cleared so a later load goes back to disk unless a bundle is preloaded again.

@@ -66,6 +66,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblPkReward.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 

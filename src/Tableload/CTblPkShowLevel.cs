@@ -69,6 +69,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblPkShowLevel.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -209,7 +210,10 @@ namespace Tableload
 				}
 				// The first duplicate ID stops the load, and the earlier rows stay.
 				if (!_AddItem(stItem.m_nID, stItem))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.ConfigLoader,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -219,7 +223,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			// TAG
 			sb.Append(oVecLines[0]);

@@ -43,6 +43,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",  string area="land")
         {
 	    m_hTblPkSteakWinGradeAdd.Clear();
+	    anIndex.Clear();
 	    spaceList.Clear();
 	    
 			oVecLines = new List<string>();
@@ -181,6 +182,7 @@ namespace Tableload
 				
 		        if ( false == _AddItem(poItem.m_nStreakWinTimes, poItem) )
 		        {
+		        	textBytes = null;
 		        	return false;
 		        }
 	        }

@@ -91,6 +91,7 @@ namespace  Tableload
         public bool LoadFromFile(string path = "",  string area="land")
         {
 	    m_hTblPkSwopAI.Clear();
+	    anIndex.Clear();
 	    spaceList.Clear();
 	    
 			oVecLines = new List<string>();
@@ -305,6 +306,7 @@ namespace  Tableload
 				
 		        if ( false == _AddItem(poItem.m_nID, poItem) )
 		        {
+		        	textBytes = null;
 		        	return false;
 		        }
 	        }

@@ -37,6 +37,7 @@ namespace Tableload
             // Both maps are cleared first so that a reload does not raise duplicate-id errors
             // against the previous contents.
             m_hTblPkTitle.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -508,6 +509,7 @@ namespace Tableload
                 // returns false, and the rows already added stay in m_hTblPkTitle.
                 if (!_AddItem(item.m_nPostionID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

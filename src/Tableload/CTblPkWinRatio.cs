@@ -65,6 +65,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblPkWinRatio.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -205,6 +206,7 @@ namespace Tableload
                 // cell counts as 0 and can collide with another row of 0.
                 if (!_AddItem(item.m_nWinRatio, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

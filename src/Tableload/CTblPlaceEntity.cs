@@ -45,6 +45,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblPlaceEntity.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string f = m_strFile.Replace ("$area$", area);
@@ -705,6 +707,7 @@ namespace Tableload
 					// m_hTblPlaceEntity.
 					if(!this._AddItem(item.m_nStageID, item))
 					{
+						textBytes = null;
 						return false;
 					}
 				}
@@ -724,7 +727,7 @@ namespace Tableload
 		public void SaveToFile()
 		{
 			// A null filePath passes this check.
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder ();
 			sb.Append(oVecLines[0]);

@@ -176,6 +176,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblPlayPeriod.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string area_full = m_strFile.Replace("$area$", area);
@@ -199,7 +201,7 @@ namespace Tableload
 				string c = stRead.ReadLine();
 				oVecLines.Add(c);
 			}
-			else { return false; }
+			else { textBytes = null; return false; }
 
 			while (true)
 			{
@@ -437,6 +439,7 @@ namespace Tableload
 			    if (!_AddItem(item.m_nType, item))
 				{
 					// 出错
+					textBytes = null;
 					return false;
 				}
 			}

@@ -64,6 +64,7 @@ namespace Tableload
 			// Every collection is reset, so calling this twice reloads the table instead of
 			// appending to it. anIndex is the exception: it is overwritten slot by slot below.
 			m_hTblPlayerLevel.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			string area_full = m_strFile.Replace("$area$", area);
@@ -89,7 +90,7 @@ namespace Tableload
 				string c = stRead.ReadLine();
 				oVecLines.Add(c);
 			}
-			else { return false; }
+			else { textBytes = null; return false; }
 
 			while (true)
 			{
@@ -266,6 +267,7 @@ namespace Tableload
 			    if (!_AddItem(item.m_nLevel, item))
 				{
 					// 出错
+					textBytes = null;
 					return false;
 				}
 			}

@@ -55,6 +55,8 @@ namespace Tableload
         public bool  LoadFromFile(string path = "", string area = "land")
         {
             m_hTblPlotDialog.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -397,6 +399,7 @@ namespace Tableload
                 // 添加Item
                 if (!_AddItem(poItem.m_nID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -412,7 +415,7 @@ namespace Tableload
         {
             // filePath is null unless a synchronous read happened, and null is not equal to "". So
             // after a preloaded load the save goes on and fails when it opens the file.
-            if(this.filePath == "") return;
+            if(string.IsNullOrEmpty(this.filePath)) return;
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -96,6 +96,8 @@ namespace Tableload
         public bool  LoadFromFile(string path = "", string area = "land")
         {
             m_hTblPracticeCourtMonsterLv.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -210,6 +212,7 @@ namespace Tableload
                 // 添加Item
                 if (!_AddItem(poItem.m_nTemplateID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -223,7 +226,7 @@ namespace Tableload
         {
             // filePath stays null when the bytes came from PreLoadFileBundle, and this check does
             // not catch null.
-            if(this.filePath == "") return;
+            if(string.IsNullOrEmpty(this.filePath)) return;
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -61,6 +61,7 @@ namespace Tableload
         public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblPrize.Clear();
+			anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();

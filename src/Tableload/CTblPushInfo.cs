@@ -94,6 +94,7 @@ namespace Tableload
         public bool LoadFromFile(string path="",string area="land")
 		{
 			m_hTblPushInfo.Clear();
+			anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var tablefile = m_strFile.Replace("$area$", area);
@@ -263,6 +264,7 @@ namespace Tableload
 				// A repeated ID stops the load with the earlier rows already added.
 				if(!_AddItem(poItem.m_nID,poItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -86,6 +86,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblRedPoint.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string src_file = m_strFile.Replace("$area$", area);
@@ -222,6 +223,7 @@ namespace Tableload
                 // second such row stops it too.
                 if (_AddItem(poItem.m_nTemplateID, poItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

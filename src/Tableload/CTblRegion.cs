@@ -74,6 +74,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblRegion.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string src_file = m_strFile.Replace("$area$", area);
@@ -179,6 +180,7 @@ namespace Tableload
                 // Two rows with empty or bad Ids both map to 0, and the second one stops the load.
                 if (_AddItem(poItem.m_nId, poItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -81,6 +81,7 @@ namespace Tableload
             // Both collections are cleared up front so that reloading does not trip the duplicate
             // check or leave stale blank-cell records.
             this.m_hTblResourceKeep.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
             string str = m_strFile.Replace("$area$", area);

@@ -135,6 +135,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             this.m_hTblRobot.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
             string str = m_strFile.Replace("$area$", area);

@@ -68,6 +68,7 @@ namespace Tableload
             // column, so a header with fewer columns than the last load leaves stale trailing
             // entries.
             m_hTblRobotBuddy.Clear();
+            anIndex.Clear();
 
             spaceList.Clear();
 

@@ -151,6 +151,7 @@ namespace Tableload
             // anIndex is not cleared here; a narrower header than the previous load leaves extra
             // stale column entries that SaveToFile still iterates.
             m_hTblRobotPlayer.Clear();
+            anIndex.Clear();
 
             spaceList.Clear();
 

@@ -73,6 +73,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblRoomPos.Clear();
+            anIndex.Clear();
             // Cleared together with the main map, so empty-cell records never refer to rows from
             // an earlier load.
             spaceList.Clear();

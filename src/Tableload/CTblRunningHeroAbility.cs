@@ -45,6 +45,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
 			m_hTblRunningHeroAbility.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -229,6 +230,7 @@ namespace Tableload
                 // rows in the map.
                 if (!_AddItem(item.m_nAbilityId, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

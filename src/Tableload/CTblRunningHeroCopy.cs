@@ -48,6 +48,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
 			m_hTblRunningHeroCopy.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -264,6 +266,7 @@ namespace Tableload
                 // explicit id aborts the load.
                 if (!_AddItem(item.m_nDifficultyID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -52,6 +52,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblRunningWin.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$",area);
@@ -193,7 +194,10 @@ namespace Tableload
                 // The first duplicate ID stops the load and returns false. Rows already added stay
                 // in the table.
                 if (!_AddItem(poItem.m_nID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Load, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
             // Clearing the bytes makes the next LoadFromFile read from disk again unless another

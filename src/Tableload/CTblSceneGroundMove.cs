@@ -97,6 +97,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblSceneGroundMove.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -241,6 +242,7 @@ namespace Tableload
                 }
                 if(_AddItem(pNewData.m_nId, pNewData) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

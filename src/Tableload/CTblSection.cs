@@ -202,6 +202,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblSection.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             // Cleared before anything is read. If the load fails, the table is left empty or
@@ -570,7 +571,10 @@ namespace Tableload
                 // Rows are keyed by SectionId. The first repeated id stops the load and returns
                 // false, keeping the rows read so far.
                 if (!_AddItem(poItem.m_nSectionId, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             // The line count includes the two header lines, and the column count is keyList's, not
             // the file's.

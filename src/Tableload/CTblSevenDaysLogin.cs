@@ -114,6 +114,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblSevenDaysLogin.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -310,6 +311,7 @@ namespace Tableload
                 }
                 if(_AddItem(pNewData.m_nID, pNewData) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -50,6 +50,7 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
         m_hTblShenTongRefine.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         m_nLastKey = 0;
         oVecLines = new List<string>();

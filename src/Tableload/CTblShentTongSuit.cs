@@ -91,6 +91,7 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
         m_hTblShentTongSuit.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
         var realPath = m_strFile.Replace("$area$", area);
@@ -309,6 +310,7 @@ namespace Tableload
             // load. Rows added before it stay in the dictionary.
             if (!_AddItem(strucCTblShentTongSuit.m_nId, strucCTblShentTongSuit))
             {
+                textBytes = null;
                 return false;
             }
         }

@@ -37,6 +37,8 @@ namespace Tableload
 	        // Clearing spaceList here matters because its keys are row objects from the previous
 	        // load. Stale entries would never match again and would only pile up.
 	        m_hTblSign.Clear();
+	        anIndex.Clear();
+	        m_nLastKey = 0;
 	        spaceList.Clear();
 	        oVecLines = new List<string> ();
 	        string outFileName = m_strFile.Replace("$area$", area);
@@ -218,7 +220,7 @@ namespace Tableload
 	            }
 	            // A MonthId of 0 (empty or unparsable) makes this row a continuation of the
 	            // previous month's list.
-	            if (!_AddItem(aInfo.m_nMonthId, aInfo)) { return false; }
+	            if (!_AddItem(aInfo.m_nMonthId, aInfo)) { textBytes = null; return false; }
 	        }
 	        LSLog.Log(LSLogTag.Normal, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count, keyList.Count));
 	        // Dropping the bytes makes the next load fetch fresh data rather than reparsing the

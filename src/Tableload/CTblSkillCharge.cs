@@ -55,6 +55,7 @@ public class CTblSkillCharge{
     public bool LoadFromFile( string path="",string area= "land" )
 	{
 		m_hTblSkillCharge.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string filePath = m_strFile.Replace("$area$", area);

@@ -31,6 +31,8 @@ namespace Tableload
 	    public bool LoadFromFile(string path = "",string area = "land")
 	    {
 	        m_hTblSkillDevelop.Clear();
+	        anIndex.Clear();
+	        m_nLastKey = 0;
 	        // spaceList entries belong to the previous load's row objects and would never match
 	        // again.
 	        spaceList.Clear();
@@ -258,7 +260,7 @@ namespace Tableload
 	            }
 	            // A DevelopId of 0 makes this row another level step under the most recent nonzero
 	            // DevelopId.
-	            if (!_AddItem(aInfo.m_nDevelopId, aInfo)) { return false; }
+	            if (!_AddItem(aInfo.m_nDevelopId, aInfo)) { textBytes = null; return false; }
 	        }
 	        LSLog.Log(LSLogTag.Normal, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count, keyList.Count));
 	        // Clears the buffer so a later load reads fresh data instead of reusing it.

@@ -29,6 +29,7 @@ namespace Tableload
 	    public bool LoadFromFile(string path = "",string area = "land")
 	    {
 	        m_hTblSkillHurtRatio.Clear();
+	        anIndex.Clear();
 	        spaceList.Clear();
 	        oVecLines = new List<string> ();
 	        string outFileName = m_strFile.Replace("$area$", area);
@@ -162,7 +163,7 @@ namespace Tableload
 	            }
 	            // The load stops at the first repeated Level, including a repeated 0 from two
 	            // empty Level cells.
-	            if (!_AddItem(aInfo.m_nLevel, aInfo)) { return false; }
+	            if (!_AddItem(aInfo.m_nLevel, aInfo)) { textBytes = null; return false; }
 	        }
 	        LSLog.Log(LSLogTag.Normal, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count, keyList.Count));
 	        textBytes = null;

@@ -251,6 +251,7 @@ namespace Tableload
         {
             // 清空现有数据
             m_hTblSkillLevel.Clear();
+            anIndex.Clear();
             // Both maps are cleared before parsing. Without this, a reload would report every
             // existing ID as a duplicate, and spaceList would keep records from the previous load.
             spaceList.Clear();

@@ -38,6 +38,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblSkillLevelPvp.Clear();
+			anIndex.Clear();
             spaceList.Clear();
             oVecLines                   = new List<string>(); 
             
@@ -812,7 +813,7 @@ namespace Tableload
 				}
                 // A repeated skillid aborts the whole load with false. Rows after it are never
                 // read.
-                if (!_AddItem(poItem.m_nskillid, poItem)) return false;
+                if (!_AddItem(poItem.m_nskillid, poItem)) { textBytes = null; return false; }
 
 			}
             

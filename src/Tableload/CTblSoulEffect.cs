@@ -52,6 +52,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblSoulEffect.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);

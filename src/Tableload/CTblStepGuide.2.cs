@@ -82,6 +82,7 @@ namespace Tableload
             // Clearing both maps first makes a reload start from scratch; without it every id from
             // the first load would be reported as repeated.
             m_hTblStepGuide.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             m_nLastKey = 0;
 
@@ -403,6 +404,7 @@ namespace Tableload
 
                 {
 
+                    textBytes = null;
                     return false;
 
                 }

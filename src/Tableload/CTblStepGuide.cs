@@ -51,6 +51,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblStepGuide.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
             oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);

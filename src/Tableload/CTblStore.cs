@@ -95,6 +95,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblStore.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -638,6 +640,7 @@ namespace Tableload
 				// that repeats a StoreID.
 				if (!_AddItem(data.m_nStoreID, data))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

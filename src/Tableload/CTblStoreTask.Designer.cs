@@ -43,6 +43,8 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area="land" )
 		{
 			m_hTblStoreTask.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			//空格列处理
 			spaceList.Clear();
 			oVecLines = new List<string>();
@@ -308,6 +310,7 @@ namespace Tableload
 				//当前行数据入库
 				if (!_AddItem(item.m_nStoreID, item))
 				{
+					textBytes = null;
 					return false;
 				}
 				//...................................(~ ~!)................................
@@ -321,7 +324,7 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 

@@ -41,6 +41,7 @@ namespace Tableload
         public Boolean LoadFromFile(string path = "", string area = "land")
         {
             m_hTblTBParam_Boss.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<String>();
             string _filePath = m_strFile.Replace("$area$", area);
@@ -247,6 +248,7 @@ namespace Tableload
                 // it stay in m_hTblTBParam_Boss, and textBytes is not cleared on this path.
                 if (!_AddItem(item.m_nBTParamId, item))
                 {
+                    textBytes = null;
                     return false;
                 }
 
@@ -267,7 +269,7 @@ namespace Tableload
         {
             // Only an empty filePath returns early. A null one, left after a preload, reaches
             // File.SetAttributes.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new System.Text.StringBuilder();

@@ -59,6 +59,7 @@ namespace Tableload
             // The table is cleared first, so a load that fails partway leaves only the rows added
             // before the failure.
             m_hTblTBParam_Entity.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             oVecLines = new List<string>();
             string tmpFile = m_strFile.Replace("$area$", area);
@@ -737,6 +738,7 @@ namespace Tableload
                 // textBytes is not cleared.
                 if (!this._AddItem(stItem.m_nBTParamId, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

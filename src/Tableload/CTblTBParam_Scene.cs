@@ -75,6 +75,7 @@ namespace Tableload
 		{
 			//清除
 			m_hTblTBParam_Scene.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -92,7 +93,9 @@ namespace Tableload
             }
 
 			if(null == textBytes)
+			{
 				return false;
+			}
 
 			var ms = new MemoryStream(textBytes);
 			var sr = new StreamReader(ms);
@@ -262,7 +265,10 @@ namespace Tableload
 				// A duplicate BTParamId aborts the whole load, and the rows that follow it are not
 				// read.
 				if (!_AddItem(item.m_nBTParamId, item))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.Debug , $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");

@@ -59,6 +59,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblTask.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var custonFile = m_strFile.Replace("$area$", area);
@@ -352,6 +353,7 @@ namespace Tableload
                 // or bad ids all become 0 and the second one fails the load.
                 if (_AddItem(newStruc.m_nTaskID, newStruc) != true)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

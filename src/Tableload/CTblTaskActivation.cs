@@ -58,6 +58,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblTaskActivation.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var custonFile = m_strFile.Replace("$area$", area);
@@ -213,6 +214,7 @@ namespace Tableload
                 // Rows with empty or bad ids all get 0, so a second such row fails the load.
                 if (_AddItem(newStruc.m_nID, newStruc) != true)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -192,6 +192,7 @@ public class CTblTempBroken
     public bool LoadFromFile(string path="",string area="land")
     {
         m_hTblTempBroken.Clear();
+        anIndex.Clear();
         spaceList.Clear();
         oVecLines = new List<string>();
 
@@ -641,6 +642,7 @@ public class CTblTempBroken
             // Rows are keyed by template ID. The first duplicate aborts the load with false.
             if (false == _AddItem(oItem.m_nTemplateID, oItem))
             {
+                textBytes = null;
                 return false;
             }
         }

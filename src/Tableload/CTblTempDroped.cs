@@ -68,6 +68,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblTempDroped.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var strFile = m_strFile.Replace("$area$", area);
@@ -656,7 +657,10 @@ namespace Tableload
 				// Rows with a blank or unparseable TemplateID all get id 0, so a second such row
 				// counts as a duplicate and stops the load.
 				if (!_AddItem(poItem.m_nTemplateID, poItem))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.TableLoader,

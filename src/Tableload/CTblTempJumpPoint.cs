@@ -46,6 +46,7 @@ namespace Tableload
             // entries from the previous load. anIndex is not cleared, only overwritten position by
             // position.
             m_hTblTempJumpPoint.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -248,6 +249,7 @@ namespace Tableload
                 // A duplicate TemplateID stops the load with a false result.
                 if (_AddItem(oItem.m_nTemplateID, oItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

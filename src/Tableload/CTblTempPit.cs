@@ -91,6 +91,7 @@ namespace Tableload
             // Both collections are rebuilt from scratch on every load. Keeping spaceList entries
             // would tie blank-cell markers to row objects that are no longer in the table.
             m_hTblTempPit.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -865,7 +866,7 @@ namespace Tableload
                 // The key is whatever TemplateID parsed to, 0 when it was blank or invalid. The
                 // first repeated key stops the load and returns false; rows before it remain in
                 // the table.
-                if (!_AddItem(oVal.m_nTemplateID, oVal)) return false;
+                if (!_AddItem(oVal.m_nTemplateID, oVal)) { textBytes = null; return false; }
             }
             // The line count includes the two leading lines and any blank lines. The column count
             // is the known key count, not the file's header width.

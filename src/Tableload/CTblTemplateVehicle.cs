@@ -135,6 +135,7 @@ namespace Tableload
             // previous load. anIndex is only overwritten, so stale entries past the new header
             // width survive.
             m_hTblTemplateVehicle.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -363,6 +364,7 @@ namespace Tableload
                 // A duplicate TemplateID aborts the rest of the load.
                 if (_AddItem(oItem.m_nTemplateID, oItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

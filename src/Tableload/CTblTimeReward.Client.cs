@@ -61,6 +61,7 @@ namespace Tableload
             // Every load starts from an empty table and empty-cell record, so reloading never
             // mixes rows from two files.
             m_hTblTimeReward.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -244,6 +245,7 @@ namespace Tableload
                 // bytes.
                 if (!_AddItem(data.m_nID, data))
                 {
+                    textBytes = null;
                     return false;
                 }
 

@@ -70,6 +70,7 @@ namespace Tableload
             // Clears the previous results so a reload does not collide with old Times keys in
             // _AddItem.
             m_hTblTimesCost.Clear();
+            anIndex.Clear();
 
             spaceList.Clear();
             oVecLines = new List<string>();
@@ -556,6 +557,7 @@ namespace Tableload
                     // col循环
                     if (!_AddItem(poItem.m_nTimes, poItem))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }

@@ -179,6 +179,7 @@ namespace Tableload
 		{
 			//清除
 			m_hTblTitle.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -193,7 +194,9 @@ namespace Tableload
             }
 
 			if(null == textBytes)
+			{
 				return false;
+			}
 
 			var ms = new MemoryStream(textBytes);
 			var sr = new StreamReader(ms);
@@ -438,7 +441,10 @@ namespace Tableload
 				}
 				// One duplicate TitleId stops the load, and later rows are not read.
 				if (!_AddItem(item.m_nTitleId, item))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.Debug , $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");

@@ -31,6 +31,7 @@ public class CTblTopstone
 	public bool LoadFromFile(string path = "", string area = "land")
 	{		
 		m_hTblTopstone.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		var _path = m_strFile.Replace("$area$", area);
@@ -255,6 +256,7 @@ break;
 			
 			//check value
 			if(!_AddItem ( poItem.m_nItemID, poItem)){
+				textBytes = null;
 				return false;				
 			}
 		}

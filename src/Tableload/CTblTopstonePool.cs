@@ -59,6 +59,8 @@ namespace Tableload
         public bool LoadFromFile(string path="", string area="land")
         {
             m_hTblTopstonePool.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
            
@@ -287,6 +289,7 @@ namespace Tableload
                 // previous group". So 0 can never be a real key.
                 if (_AddItem(_o.m_nPoolId, _o) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
 

@@ -55,6 +55,7 @@ namespace Tableload
 	    public bool LoadFromFile(string path = "", string area = "land")
 	    {
 	        m_hTblTopstoneSuit.Clear();
+	        anIndex.Clear();
 	        spaceList.Clear();
 	        oVecLines = new List<string>();
 	        
@@ -255,6 +256,7 @@ namespace Tableload
 	            // The first repeated Id stops the whole load.
 	            if (!_AddItem(tempStruc.m_nId, tempStruc))
 	            {
+	                textBytes = null;
 	                return false;
 	            }
 	        }

@@ -64,6 +64,7 @@ namespace Tableload
             // Reloading starts from empty collections so rows and blank-cell records from a
             // previous load do not collide with this one.
             m_hTblTower.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -330,6 +331,7 @@ namespace Tableload
                 // already added in m_hTblTower.
                 if (!_AddItem(stItem.m_ntower_id, stItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -348,7 +350,7 @@ namespace Tableload
         public  void SaveToFile()
         {
             // A null filePath passes this check and fails at SetAttributes.
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

@@ -106,6 +106,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             this.m_hTblTowerDifficult.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
             var af = m_strFile.Replace("$area$", area);
@@ -678,6 +679,7 @@ namespace Tableload
                 // invalid all share id 0, so a second such row also counts as a duplicate.
                 if (!this._AddItem(speStrucCTblTowerDifficult.m_ntower_id, speStrucCTblTowerDifficult))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -697,7 +699,7 @@ namespace Tableload
         {
             // filePath is only assigned when the text file was the source, so this skips writing
             // for an explicitly empty path.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

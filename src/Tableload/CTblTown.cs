@@ -143,6 +143,7 @@ namespace Tableload
 	    public bool LoadFromFile(string path = "", string area = "land")
 	    {
 	        m_hTblTown.Clear();
+	        anIndex.Clear();
 	        spaceList.Clear();
 	        oVecLines = new List<string>();
 	        
@@ -428,6 +429,7 @@ namespace Tableload
 	            // The first duplicate TownID ends the load with false.
 	            if (!_AddItem(tempStruc.m_nTownID, tempStruc))
 	            {
+	                textBytes = null;
 	                return false;
 	            }
 	        }

@@ -30,6 +30,7 @@ public class CTblTownNpc
 	public bool LoadFromFile(string path="",string area = "land")
 	{
 		m_hTblTownNpc.Clear();
+		anIndex.Clear();
 
 		spaceList.Clear();
 		oVecLines = new List<string>();
@@ -214,6 +215,7 @@ public class CTblTownNpc
 			// added so far in m_hTblTownNpc.
 			if(_AddItem(m_oItem.m_nID,m_oItem)==false)
 			{
+				textBytes = null;
 				return false;
 			}
 		}

@@ -104,6 +104,8 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblTreasureReward.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
@@ -115,7 +117,9 @@ namespace Tableload{
                 filePath = path + filename.Substring(9) + ".txt";//保存表格所需
             }
             if (textBytes == null)
+            {
                 return false;
+            }
 
 			Stream fs = new MemoryStream(textBytes);
 			StreamReader sr = new StreamReader(fs);
@@ -248,6 +252,7 @@ namespace Tableload{
                 // joins the previous group.
                 if (!_AddItem(pItem.m_nShowID, pItem))
                 {
+                    textBytes = null;
                     return false;
                 }
 			}
@@ -267,7 +272,7 @@ namespace Tableload{
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			//注释写备注

@@ -100,6 +100,8 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblTreasureShow.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
@@ -111,7 +113,9 @@ namespace Tableload{
                 filePath = path + filename.Substring(9) + ".txt";//保存表格所需
             }
             if (textBytes == null)
+            {
                 return false;
+            }
 
 			Stream fs = new MemoryStream(textBytes);
 			StreamReader sr = new StreamReader(fs);
@@ -272,6 +276,7 @@ namespace Tableload{
                 // The row is grouped by its ShowID cell. Zero or blank joins the preceding group.
                 if (!_AddItem(pItem.m_nShowID, pItem))
                 {
+                    textBytes = null;
                     return false;
                 }
 			}
@@ -289,7 +294,7 @@ namespace Tableload{
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			//注释写备注

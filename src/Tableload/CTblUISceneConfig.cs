@@ -54,6 +54,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblUISceneConfig.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -230,6 +231,7 @@ namespace Tableload
 				// remain in the table.
 				if (_AddItem(cStrucCTblUISceneConfig.m_nId, cStrucCTblUISceneConfig) == false)
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -246,7 +248,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -102,6 +102,8 @@ namespace Tableload
 			// Clearing here and then adding through _AddItem keeps the grouping rebuilt from the
 			// text each time.
 			m_hTblUniteSkillMap.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -315,6 +317,7 @@ namespace Tableload
 				// remain.
 				if (_AddItem(cStrucCTblUniteSkillMap.m_nElement, cStrucCTblUniteSkillMap) == false)
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -325,7 +328,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -97,6 +97,8 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblUpgradeExpert.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
@@ -108,7 +110,9 @@ namespace Tableload{
                 filePath = path + filename.Substring(9) + ".txt";//保存表格所需
             }
             if (textBytes == null)
+            {
                 return false;
+            }
 
 			Stream fs = new MemoryStream(textBytes);
 			StreamReader sr = new StreamReader(fs);
@@ -246,6 +250,7 @@ namespace Tableload{
                 // group.
                 if (!_AddItem(pItem.m_nType, pItem))
                 {
+                    textBytes = null;
                     return false;
                 }
 			}
@@ -263,7 +268,7 @@ namespace Tableload{
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			//注释写备注

@@ -83,6 +83,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblVIP.Clear();//可能是重载定值表
+            anIndex.Clear();
             // Row objects from an earlier load are no longer in m_hTblVIP, so their empty-cell
             // records go with them.
             spaceList.Clear();
@@ -1900,7 +1901,10 @@ namespace Tableload
                 // m_hTblVIP and later ones are never read. textBytes is not cleared on this path,
                 // so the next LoadFromFile parses the same bytes again.
                 if (!_AddItem(poItem.m_nLevel, poItem))
+                {
+					textBytes = null;
 					return false;
+                }
             }
 
             // The line count includes the two header lines and any blank ones. The column count is
@@ -1922,7 +1926,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // filePath is assigned only when LoadFromFile read the local file.
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             // A fresh builder is made on each call, and the text stays readable in sb after the
             // write.
             sb = new StringBuilder();

@@ -90,6 +90,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblVIPDescription.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -213,6 +215,7 @@ namespace Tableload
                     // The first failed row stops the load; rows added before it stay in the table.
                     if (!_AddItem(poItem.m_nVIPLevel, poItem))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -231,7 +234,7 @@ namespace Tableload
         public void SaveToFile()
         {
 
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

@@ -85,6 +85,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblVIPPrivilegeInfo.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -214,6 +215,7 @@ namespace Tableload
 				// A duplicate privilegeId aborts the load. Earlier rows remain in the table.
 				if (_AddItem(cStrucCTblVIPPrivilegeInfo.m_nprivilegeId, cStrucCTblVIPPrivilegeInfo) == false)
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -224,7 +226,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 			{
 				return;
 			}

@@ -87,6 +87,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblVIPWeal.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			string filename = m_strFile.Replace("$area$", area);
@@ -255,6 +257,7 @@ namespace Tableload
 				// Level 0 cannot be a real key, because 0 means "same as the row above".
 				if (!_AddItem(NewItem.m_nVIPLevel, NewItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -266,7 +269,7 @@ namespace Tableload
 		public void SaveToFile()
 		{
 
-			if (filePath == "" )
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);

@@ -120,6 +120,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblVipPay.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -377,6 +378,7 @@ namespace Tableload
                     // Loading stops at the first duplicate, and earlier rows stay in the table.
                     if (!_AddItem(poItem.m_nPayID, poItem))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -395,7 +397,7 @@ namespace Tableload
         public void SaveToFile()
         {
 
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

@@ -48,6 +48,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblVipPaySpecial.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			string filename = m_strFile.Replace("$area$", area);
@@ -351,6 +353,7 @@ namespace Tableload
 				// previous group.
 				if (!_AddItem(NewItem.m_nID, NewItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -368,7 +371,7 @@ namespace Tableload
 		public void SaveToFile()
 		{
 
-			if (filePath == "" )
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);

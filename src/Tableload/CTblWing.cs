@@ -33,6 +33,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
             m_hTblWing.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
 
 
@@ -403,7 +404,10 @@ namespace Tableload
 				// Rows are keyed by ID, and a row with an empty ID uses key 0. The first duplicate
 				// ID stops the load and returns false, leaving the rows added so far in the table.
 				if (!_AddItem(poTmpStruc.m_nID, poTmpStruc))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 			LSLog.Log(LSLogTag.T, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // The cached bytes are cleared, so the next load reads again: from a fresh
@@ -617,6 +621,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
             m_hTblWingComb.Clear();
+            anIndex.Clear();
 			spaceList.Clear();
 
 
@@ -766,7 +771,10 @@ namespace Tableload
 					nCols++;
 				}
 				if (!_AddItem(poTmpStruc.m_nWingID, poTmpStruc))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 			LSLog.Log(LSLogTag.T, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             textBytes = null;

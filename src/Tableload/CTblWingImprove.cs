@@ -56,6 +56,8 @@ namespace Tableload
             // Clearing both maps lets the table be reloaded without duplicate-key failures in
             // _AddItem or stale blank-cell records.
             m_hTblWingImprove.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
             string sFileName = m_strFile.Replace("$area$", area);
@@ -236,6 +238,7 @@ namespace Tableload
                 // A row with Quality 0 or blank joins the group of the last Quality seen; one
                 // failing row stops the whole load.
                 if (_AddItem(item.m_nQuality, item) == false) {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -100,6 +100,8 @@ namespace Tableload
             // Clearing both maps lets a reload start clean; without it every Quality would repeat
             // and the load would fail.
             m_hTblWingStar.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
             string sFileName = m_strFile.Replace("$area$", area);
@@ -311,6 +313,7 @@ namespace Tableload
                 // A blank or 0 Quality puts the row in the previous group; a failure here aborts
                 // the load.
                 if (_AddItem(item.m_nQuality, item) == false) {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -34,6 +34,8 @@ namespace Tableload
 		{
 			// Clears earlier results so that loading twice does not duplicate entries.
 			this.m_hTblWorldDrop.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			this.spaceList.Clear();
 			this.oVecLines = new List<string>();
 			string file = CTblWorldDrop.m_strFile.Replace("$area$", area);
@@ -238,6 +240,7 @@ namespace Tableload
 				// row.
 				if (!this._AddItem(item.m_nTemplateID, item))
 				{
+					textBytes = null;
 					return false;
 				}
 				index += 1U;

@@ -72,6 +72,7 @@ public class CTblevelTeamCopy
     public bool LoadFromFile(string path = "", string area = "land") 
 	{
 		m_hTblevelTeamCopy.Clear();
+		anIndex.Clear();
         spaceList.Clear();
 		oVecLines = new List<string>();
 		string text = m_strFile.Replace("$area$", area);
@@ -233,6 +234,7 @@ public class CTblevelTeamCopy
 		    // A repeated key stops the load with false. Earlier rows stay loaded.
 		    if (!_AddItem(oItem.m_nNormalCopyId, oItem))
 		    {
+		        textBytes = null;
 		        return false;
 		    }
 		}
@@ -245,7 +247,7 @@ public class CTblevelTeamCopy
 
     public void SaveToFile()
     {
-        if (filePath == "")
+        if (string.IsNullOrEmpty(filePath))
         {
             return;
         }

@@ -88,6 +88,8 @@ namespace Tableload
 			// Clearing first means a reload starts with no rows from an earlier load. m_nLastKey
 			// is not reset here.
 			m_hTblpeak.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -322,7 +324,10 @@ namespace Tableload
 				}
 				// The first failing row stops the load. Rows added before it stay in m_hTblPkpeak.
 				if (!_AddItem(stItem.m_nCopyID, stItem))
+				{
+					textBytes = null;
 					return false;
+				}
 			}
 
 			LSLog.Log(LSLogTag.ConfigLoader,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -332,7 +337,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			// TAG
 			sb.Append(oVecLines[0]);

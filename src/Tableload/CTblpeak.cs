@@ -53,6 +53,7 @@ public class CTblpeak
     {
     // Clearing both maps first lets a reload replace the table instead of merging into it.
     m_hTblpeak.Clear();
+    anIndex.Clear();
         spaceList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
@@ -304,7 +305,7 @@ public class CTblpeak
             }
            // A repeated CopyID aborts the load with false. Rows added before it stay in
            // m_hTblpeak, and textBytes is not cleared. Rows with an empty CopyID all share key 0.
-           if (!_AddItem(stItem.m_nCopyID, stItem)) { return false; }
+           if (!_AddItem(stItem.m_nCopyID, stItem)) { textBytes = null; return false; }
         }
         LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
         // Dropping the bytes makes the next LoadFromFile read from disk again, unless
@@ -319,7 +320,7 @@ public class CTblpeak
     /// </summary>
     public void SaveToFile()
     {
-        if(this.filePath == "") return;
+        if(string.IsNullOrEmpty(this.filePath)) return;
         sb = new System.Text.StringBuilder();
         sb.Append(oVecLines[0]); sb.AppendLine();
         sb.Append(oVecLines[1]); sb.AppendLine();

@@ -99,6 +99,7 @@ namespace Tableload
             // Clears the rows and the empty-cell record so a reload starts fresh. anIndex is
             // overwritten rather than cleared.
             m_hTblGuildLevel.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -380,7 +381,10 @@ namespace Tableload
 
                 // A repeated Level fails the whole load. Rows read before it stay in the table.
                 if (!_AddItem(tblData.m_nLevel, tblData))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, (object)oVecLines.Count, (object)keyList.Count));

@@ -72,6 +72,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGuildNotice.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -194,7 +195,10 @@ namespace Tableload
 
                 // A duplicate Type stops the load and returns false.
                 if (!_AddItem(tblData.m_nType, tblData))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, (object)oVecLines.Count, (object)keyList.Count));

@@ -98,6 +98,7 @@ public class CTblDevicecpufrequency
 	public bool LoadFromFile(string path="", string area = "land")
 	{
 		m_hTblDevicecpufrequency.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 
@@ -230,6 +231,7 @@ public class CTblDevicecpufrequency
 			// press the data
 			if(!_AddItem(oItem.m_nid, oItem))
 			{
+				textBytes = null;
 				return false;
 			}
 		}

@@ -113,6 +113,8 @@ namespace Tableload{
             // Clearing first makes a reload replace the table rather than merge with it; anIndex
             // is not cleared, but it is overwritten column by column below.
             m_hTblEntityGroup.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -317,6 +319,7 @@ namespace Tableload{
                 // id fails the whole load and leaves the table partly filled.
                 if (!_AddItem(poT.m_nid, poT))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -82,6 +82,7 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblEntityGroupBehavior.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -198,6 +199,7 @@ namespace Tableload{
                 // missing.
                 if (!_AddItem(poT.m_nGroupType, poT))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -78,6 +78,7 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblError.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
@@ -185,6 +186,7 @@ namespace Tableload{
                 // The first duplicate ID stops the load with earlier rows already added.
                 if (!_AddItem(poT.m_nID, poT))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

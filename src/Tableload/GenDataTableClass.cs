@@ -42,6 +42,7 @@ namespace Tableload
         {
             // Both maps are cleared so a reload does not merge with the previous contents.
             m_hTblForceSync.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string _file = m_strFile.Replace("$area$", area);
@@ -210,6 +211,7 @@ namespace Tableload
                 // m_hTblForceSync.
                 if (!_AddItem(poItem.m_nping, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -406,6 +408,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblGameConfig.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string _file = m_strFile.Replace("$area$", area);
@@ -555,6 +559,7 @@ namespace Tableload
                 // load and leaves earlier rows in place.
                 if (!_AddItem(poItem.m_nParamID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -88,6 +88,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land") 
         {
             m_hTblGuildQuitTimes.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
@@ -212,6 +213,7 @@ namespace Tableload
                 // fails as a repeat.
                 if (!this._AddItem(pTmpDataLine.m_nTimes, pTmpDataLine))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

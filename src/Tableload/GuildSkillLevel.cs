@@ -118,6 +118,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land") 
         {
             m_hTblGuildSkillLevel.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
@@ -313,6 +315,7 @@ namespace Tableload
                 // is kept.
                 if (!this._AddItem(pTmpDataLine.m_nID, pTmpDataLine))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

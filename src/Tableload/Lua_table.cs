@@ -50,6 +50,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblInviteAchievement.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -284,6 +285,7 @@ namespace Tableload
 				// m_hTblInviteAchievement.
 				if (!this._AddItem(poNewItem.m_nID, poNewItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -496,6 +498,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblIosGdt.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -678,6 +681,7 @@ namespace Tableload
 				// A repeated ID aborts the load with false. Earlier rows remain loaded.
 				if (!this._AddItem(poNewItem.m_nID, poNewItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

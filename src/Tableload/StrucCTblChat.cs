@@ -106,6 +106,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblChat.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -296,6 +297,7 @@ namespace Tableload
 				// the second one fails the whole load.
 				if (!_AddItem(poItem.m_nChannelID, poItem))
 				{
+				    textBytes = null;
 				    return false;
 				}			
 			}		

@@ -103,6 +103,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblChatEmotion.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -243,6 +244,7 @@ namespace Tableload
 				}
 				if (!_AddItem(poItem.m_nEmotionID, poItem))
 				{
+				    textBytes = null;
 				    return false;
 				}			
 			}		

@@ -109,6 +109,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 		m_hTblCopyPrize.Clear();  
+		anIndex.Clear();
+		m_nLastKey = 0;
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		//读取文件
@@ -341,6 +343,7 @@ namespace Tableload
 		// so far in the dictionary.
 		if( !_AddItem(poItem.m_nCopyId, poItem) )
 		{
+			textBytes = null;
 			return false;
 		}
 		}
@@ -350,7 +353,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);

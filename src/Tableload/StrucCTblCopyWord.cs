@@ -108,6 +108,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 		m_hTblCopyWord.Clear();
+		anIndex.Clear();
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		//读取文件
@@ -382,6 +383,7 @@ namespace Tableload
 		// Any repeated Word aborts the load at that row.
 		if( !_AddItem(poItem.m_nWord, poItem) )
 		{
+			textBytes = null;
 			return false;
 		}
 		}
@@ -391,7 +393,7 @@ namespace Tableload
 		}
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 			sb.Append(oVecLines[0]);

@@ -115,6 +115,7 @@ namespace Tableload
 			// Clearing first lets a reload replace earlier rows instead of tripping the repeat
 			// check.
 			m_hTblGuildStoreLevel.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
@@ -299,6 +300,7 @@ namespace Tableload
                     // 0.
                     if (!_AddItem(it.m_nLevel, it))
 					{
+                        textBytes = null;
                         return false;
 					}
                     

@@ -100,6 +100,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGuildTech.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
@@ -229,6 +230,7 @@ namespace Tableload
                     // A blank or unparsable Type gives key 0, so two such rows make the load fail.
                     if (!_AddItem(it.m_nType, it))
 					{
+                        textBytes = null;
                         return false;
 					}
                     

@@ -134,6 +134,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblHeroFarm.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
@@ -371,6 +372,7 @@ namespace Tableload
                     // second one stops the load.
                     if (!_AddItem(it.m_nCityID, it))
 					{
+                        textBytes = null;
                         return false;
 					}
                     

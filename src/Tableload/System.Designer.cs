@@ -150,6 +150,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="", string area="land" )
 		{
 			m_hTblSystem.Clear();
+			anIndex.Clear();
 			//空格列处理
 			spaceList.Clear();
 			oVecLines = new List<string>();
@@ -503,6 +504,7 @@ namespace Tableload
 				//当前行数据入库
 				if (!_AddItem(item.m_nSystemID, item))
 				{
+					textBytes = null;
 					return false;
 				}
 				//...................................(~ ~!)................................
@@ -516,7 +518,7 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder();
 

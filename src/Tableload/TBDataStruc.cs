@@ -59,6 +59,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblMasterAccessorySkillAttr.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -236,6 +238,7 @@ namespace Tableload
                 // attaches the row to the previous group.
                 if (!_AddItem(poItem.m_nAttrGroupID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -254,7 +257,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-		    if(filePath == "") return;
+		    if(string.IsNullOrEmpty(filePath)) return;
 
 			sb = new System.Text.StringBuilder();
 			sb.Append(oVecLines[0]);
@@ -427,6 +430,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterAccessorySuit.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -564,6 +568,7 @@ namespace Tableload
                 // dictionary.
                 if (!_AddItem(poItem.m_nSuitID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -575,7 +580,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
 
             sb = new System.Text.StringBuilder();
             sb.Append(oVecLines[0]);

@@ -49,6 +49,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblFightGrade.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             //根据area来返回资源
@@ -323,6 +324,7 @@ namespace Tableload
                 //尝试添加一条记录;
                 if (!_AddItem(oStrucCTblFightGrade.m_nlevel, oStrucCTblFightGrade))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

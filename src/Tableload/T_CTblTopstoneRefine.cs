@@ -78,6 +78,8 @@ public class CTblTopstoneRefine
 	public bool LoadFromFile(string path = "", string area = "land")
 	{		
 		m_hTblTopstoneRefine.Clear();
+		anIndex.Clear();
+		m_nLastKey = 0;
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		var _path = m_strFile.Replace("$area$", area);
@@ -232,6 +234,7 @@ break;
 			
 			//check value
 			if(!_AddItem ( poItem.m_nQuality, poItem)){
+				textBytes = null;
 				return false;				
 			}
 		}

@@ -56,6 +56,7 @@ namespace Tableload
 			// Both maps are rebuilt on every load. anIndex is not cleared; its entries are
 			// overwritten by column position below.
 			m_hTblBuddySelect.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -223,6 +224,7 @@ namespace Tableload
                 if (!bRet) {
                     // The first duplicate id stops the whole load with false. Rows added before it
                     // stay in m_hTblBuddySelect.
+                    textBytes = null;
                     return false;
                 }
             }
@@ -504,6 +506,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblBuddySj.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -911,6 +915,7 @@ namespace Tableload
                 if (!bRet) {
                     // A repeated id, or a continuation row before any id, stops the load with
                     // false. Groups added before that remain.
+                    textBytes = null;
                     return false;
                 }
             }

@@ -224,6 +224,7 @@ namespace Tableload
             // Both maps are cleared together because spaceList is keyed by the record objects in
             // the main table. Stale keys from an earlier load would never match again.
             m_hTblArtifactGrade.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -601,6 +602,7 @@ namespace Tableload
                 {
                     // Stops at the first duplicate Level. Rows already added stay in the table.
                     // textBytes is not cleared, so the next call reparses the same bytes.
+                    textBytes = null;
                     return false;
                 }
             }

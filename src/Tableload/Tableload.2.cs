@@ -39,6 +39,7 @@ namespace Tableload {
             // Both maps are cleared first so a reload does not report every id as repeated, and no
             // blank-cell marks from old rows remain.
             m_hTblBuddyTSports.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();   //清空读取的文件的所有行集合
@@ -293,6 +294,7 @@ namespace Tableload {
                 // table, and textBytes is not cleared, so the next call reparses the same bytes.
                 if (!this._AddItem(item.m_nTemplateID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -80,6 +80,7 @@ namespace Tableload
 			// it. Blank-cell marks from the last load are dropped with the records they belonged
 			// to.
 			m_hTblShenTong.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -413,7 +414,10 @@ namespace Tableload
                 // A repeated id stops the load at once and returns false. Rows already added stay
                 // in the table and later rows are never parsed.
                 if (!this._AddItem( poItem.m_nItemID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.ClientConfig, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, this.keyList.Count));
@@ -653,6 +657,8 @@ namespace Tableload
 			// Only the pools and blank marks are cleared here. m_nLastKey keeps its previous
 			// value.
 			m_hTblShenTongPool.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -873,7 +879,10 @@ namespace Tableload
                 }
 
                 if (!this._AddItem( poItem.m_nPoolId, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.ClientConfig, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, this.keyList.Count));

@@ -136,6 +136,8 @@ namespace Tableload
             // Reset before parsing so a reload starts empty. anIndex is overwritten position by
             // position instead.
             m_hTblPassiveSkill.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -346,6 +348,7 @@ namespace Tableload
                     // far in place.
                     if (!_AddItem(newItem.m_nPassiveID, newItem))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }

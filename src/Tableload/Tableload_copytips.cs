@@ -141,6 +141,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblCopyTips.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var _strFile = m_strFile.Replace("$area$", area);
@@ -335,6 +336,7 @@ namespace Tableload
                 // 把读出来的内容添加到结构中
                 if (!_AddItem(poItem.m_nStageId, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

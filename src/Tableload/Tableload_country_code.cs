@@ -115,6 +115,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblCountryCode.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var _strFile = m_strFile.Replace("$area$", area);
@@ -292,6 +293,7 @@ namespace Tableload
                 // 把读出来的内容添加到结构中
                 if (!_AddItem(poItem.m_nID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

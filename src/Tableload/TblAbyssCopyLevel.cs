@@ -181,6 +181,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "" , string area = "land")
 		{
 			m_hTblAbyssCopyLevel.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -915,6 +917,7 @@ namespace Tableload
 				// the file decides which group they join.
 				if(!_AddItem(oItem.m_nCopyID , oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

@@ -134,6 +134,8 @@ namespace Tableload
 			// A reload starts from empty maps. Only the column index is overwritten later rather
 			// than cleared.
 			m_hTblBuddyLiLian.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -322,7 +324,7 @@ namespace Tableload
 
 				// The first rejected row stops the whole load with false. Rows added before it
 				// stay in the map.
-				if (!_AddItem(poItem.m_nBuddyId, poItem)) { return false; }
+				if (!_AddItem(poItem.m_nBuddyId, poItem)) { textBytes = null; return false; }
 			}
 
 			LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));

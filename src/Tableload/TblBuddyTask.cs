@@ -107,6 +107,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyTask.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -347,6 +349,7 @@ namespace Tableload
                 // false, leaving the rows added so far in the table.
                 if (_AddItem(poItem.m_nGridID, poItem) == false)
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -148,6 +148,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyTaskDesc.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -434,6 +435,7 @@ namespace Tableload
                 // Add an item to the table based on the key
                 if (_AddItem(poItem.m_nTaskID, poItem) == false)
                 {
+                    textBytes = null;
                     return false;  // Return false if Load was canceled due to an error
                 }
             }

@@ -129,6 +129,7 @@ namespace Tableload
 		public Boolean LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblBuddyTier.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -306,7 +307,7 @@ namespace Tableload
 				}
 
 				// A duplicate TierID aborts the load. Records added before it remain in the map.
-				if (!_AddItem(poItem.m_nTierID, poItem)) { return false; }
+				if (!_AddItem(poItem.m_nTierID, poItem)) { textBytes = null; return false; }
 			}
 
 			LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));

@@ -81,6 +81,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblCardDiamond.Clear(); 
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string realFileName = m_strFile.Replace ("$area$", area);
@@ -264,7 +265,10 @@ namespace Tableload
                     }
                 }
                 if (!_AddItem(poTmpItem.m_nCount, poTmpItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -274,7 +278,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

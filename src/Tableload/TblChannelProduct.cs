@@ -75,6 +75,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblChannelProduct.Clear(); 
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             string realFileName = m_strFile.Replace ("$area$", area);
@@ -197,7 +199,10 @@ namespace Tableload
                     }
                 }
                 if (!_AddItem(poTmpItem.m_nChannelID, poTmpItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
@@ -207,7 +212,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

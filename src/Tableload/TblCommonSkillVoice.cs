@@ -88,6 +88,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblCommonSkillVoice.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 
 			oVecLines = new List<string>();
@@ -238,6 +240,7 @@ namespace Tableload
 				}
 				if (!_AddItem(item.m_nID, item))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -250,7 +253,7 @@ namespace Tableload
 
 		public void SaveToFile()
 		{
-			if (filePath == "")
+			if (string.IsNullOrEmpty(filePath))
 				return;
 
 			sb = new System.Text.StringBuilder();

@@ -70,6 +70,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblCopyLevel.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			
 			oVecLines = new List<string>();
@@ -213,6 +214,7 @@ namespace Tableload
 				// repeat.
 				if(! _AddItem(item.m_nLevel,item)) 
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -225,7 +227,7 @@ namespace Tableload
 		
 		public void SaveToFile()
 		{
-			if(filePath == "")
+			if(string.IsNullOrEmpty(filePath))
 				return;
 			
 			sb = new System.Text.StringBuilder();

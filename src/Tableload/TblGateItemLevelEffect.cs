@@ -87,6 +87,8 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGateItemLevelEffect.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines=new List<string>();
@@ -241,6 +243,7 @@ namespace Tableload
                     // A failing row aborts the load. The rows added before it remain.
                     if (!_AddItem((int)st.m_nGateItemID, st))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -250,7 +253,7 @@ namespace Tableload
         }
 		public void SaveToFile()
 		{
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

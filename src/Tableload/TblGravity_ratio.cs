@@ -76,6 +76,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblGravityRatio.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 
             oVecLines=new List<string>();
@@ -181,6 +182,7 @@ namespace Tableload
                     // load.
                     if (!_AddItem((int)st.m_nGravityValue, st))
                     {
+                        textBytes = null;
                         return false;
                     }
                 }
@@ -190,7 +192,7 @@ namespace Tableload
         }
 		public void SaveToFile()
 		{
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

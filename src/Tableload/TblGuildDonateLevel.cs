@@ -106,6 +106,7 @@ namespace Tableload
         public bool LoadFromFile(string path="",string area = "land")
 		{
 			m_hTblGuildDonateLevel.Clear();
+			anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var poFile = m_strFile.Replace("$area$", area);
@@ -290,6 +291,7 @@ namespace Tableload
                 // Level is the unique key. A duplicate stops the load at that row.
                 if (!_AddItem(pItem.m_nLevel, pItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}

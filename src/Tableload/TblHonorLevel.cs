@@ -149,6 +149,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			m_hTblHonorLevel.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -346,6 +347,7 @@ namespace Tableload
 				// already added and textBytes not cleared.
 				if (!_AddItem(strucCTblHonorLevel.m_nLevel, strucCTblHonorLevel))
 				{
+					textBytes = null;
 					return false;
 				}
 			} //Set Structure

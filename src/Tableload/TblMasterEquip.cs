@@ -263,6 +263,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterEquip.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -615,6 +616,7 @@ namespace Tableload
                 // stay in m_hTblMasterEquip.
                 if (!_AddItem(oData.m_nItemID, oData))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -144,6 +144,8 @@ namespace Tableload
     public bool LoadFromFile(string path = "", string area = "land")
     {
       m_hTblNewPlayerActivityV2.Clear();
+      anIndex.Clear();
+      m_nLastKey = 0;
       spaceList.Clear();
       oVecLines = new List<string>();
       string strFile = m_strFile.Replace("$area$", area);
@@ -462,7 +464,10 @@ namespace Tableload
         // Day 0 means "same day as the previous keyed row". The order of rows in the file
         // therefore matters.
         if (!_AddItem(item.m_nDay, item))
+        {
+          textBytes = null;
           return false;
+        }
       }
       LSLog.Log(LSLogTag.Default, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
       textBytes = null;

@@ -64,6 +64,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             this.m_hTblTownCopy.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
             var af = m_strFile.Replace("$area$", area);
@@ -215,6 +216,7 @@ namespace Tableload
                 // Keyed by MapId. A duplicate aborts the load with false.
                 if (!this._AddItem(speStrucCTblTownCopy.m_nMapId, speStrucCTblTownCopy))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -229,7 +231,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

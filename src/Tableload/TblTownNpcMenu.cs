@@ -40,6 +40,8 @@ public class CTblTownNpcMenu
 	public bool LoadFromFile(string path="",string area = "land")
 	{
 		m_hTblTownNpcMenu.Clear();
+		anIndex.Clear();
+		m_nLastKey = 0;
 		spaceList.Clear();
 		oVecLines = new List<string>();
 		string filename = m_strFile.Replace("$area$", area);
@@ -299,6 +301,7 @@ public class CTblTownNpcMenu
 			// A duplicate ID or a leading blank-ID row aborts the load with partial data kept.
 			if(_AddItem(m_oItem.m_nID,m_oItem)==false)
 			{
+				textBytes = null;
 				return false;
 			}
 		}

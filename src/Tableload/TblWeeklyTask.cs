@@ -107,6 +107,7 @@ namespace Tableload
 			// Clearing first makes a reload start from empty; without it every ID from the earlier
 			// load would count as a duplicate.
 			m_hTblWeeklyTask.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -335,6 +336,7 @@ namespace Tableload
 				// dictionary.
 				if (!_AddItem(poItemTemp.m_nTaskID, poItemTemp))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -355,7 +357,7 @@ namespace Tableload
 		{
 			// Only an empty string is caught here; a filePath never set stays null and passes this
 			// check.
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			//注释头
 			sb.Append(oVecLines[0]);

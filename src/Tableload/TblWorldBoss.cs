@@ -140,6 +140,8 @@ namespace Tableload
 			// m_nLastKey is not reset here, so a blank first row on a reload attaches to the last
 			// ID from the previous load.
 			m_hTblWorldBoss.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -438,6 +440,7 @@ namespace Tableload
 				// new one.
 				if (!_AddItem(poItemTemp.m_nID, poItemTemp))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -454,7 +457,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			if (filePath == "") return;
+			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			//注释头
 			sb.Append(oVecLines[0]);

@@ -121,6 +121,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblBuddyTalent.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -370,7 +371,10 @@ namespace Tableload
                 // Any duplicate TalentId aborts the load and leaves the rows already added in
                 // place.
                 if(!_AddItem(_struct.m_nTalentId, _struct))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log(LSLogTag.Default1, string.Format("Load File{0} ok, {1} lines, {2} cols",m_strFile, oVecLines.Count,keyList.Count));

@@ -110,6 +110,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblAnswerConfig.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -305,7 +306,10 @@ namespace Tableload
                 }
                 // Stops the whole load at the first repeated id.
                 if (!_AddItem(tInfo.m_nid, tInfo))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Dropping the bytes makes the next load fetch fresh data instead of reusing these.
@@ -509,6 +513,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblAnswerQuestion.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -677,7 +682,10 @@ namespace Tableload
                 }
                 // A repeated question id fails the whole load.
                 if (!_AddItem(tInfo.m_nid, tInfo))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             textBytes = null;
@@ -850,6 +858,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblAnswerReward.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -967,7 +976,10 @@ namespace Tableload
                 }
                 // A repeated reward id fails the whole load.
                 if (!_AddItem(tInfo.m_nid, tInfo))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.tableload, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             textBytes = null;

@@ -89,6 +89,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblAura.Clear();
+            anIndex.Clear();
             this.spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -227,6 +228,7 @@ namespace Tableload
                 if (!_AddItem(pStrucItem.m_nAuraID, pStrucItem))
                 {
                     // 加入对应的字段不需要报错, 会出现加入不同的数据进入的情况, 除非重复代码就报错
+                    textBytes = null;
                     return false;
                 }
             }
@@ -244,7 +246,7 @@ namespace Tableload
         {
             // filePath is null, not empty, when the bytes were never read from disk. In that case
             // this check does not return, and SetAttributes below throws.
-            if (this.filePath == "")
+            if (string.IsNullOrEmpty(this.filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -93,6 +93,8 @@ namespace Tableload
 			// all instances, so a data row with a blank TemplateID may attach to the last key from
 			// an earlier load.
 			m_hTblCommandList.Clear();
+			anIndex.Clear();
+			m_nLastKey = 0;
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -320,6 +322,7 @@ namespace Tableload
 				// added stay in the map, and textBytes is not cleared.
 				if (!_AddItem(poItem.m_nTemplateID, poItem))
 				{
+					textBytes = null;
 					return false;
 				} //end if
 			

@@ -67,6 +67,7 @@ namespace Tableload
 			// Reloading clears the map and spaceList. anIndex is kept and overwritten column by
 			// column.
 			m_hTblCommentTip.Clear();
+			anIndex.Clear();
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
@@ -245,6 +246,7 @@ namespace Tableload
 				// rejected as a repeat and the load fails.
 				if (!_AddItem(poItem.m_nID, poItem))
 				{
+					textBytes = null;
 					return false;
 				} //end if
 			

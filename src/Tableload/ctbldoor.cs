@@ -123,6 +123,8 @@ namespace Tableload
                 // Both collections are rebuilt from scratch so that rows from an earlier load do
                 // not remain.
                 m_hTblDoor.Clear();
+                anIndex.Clear();
+                m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
     		string m_strFileActual = m_strFile.Replace("$area$", area);
@@ -948,7 +950,7 @@ namespace Tableload
                         
     			// Rows are added one at a time. A blank StageID is resolved against the last
     			// StageID added, which makes row order in the file significant.
-    			if(false == this._AddItem(stItem.m_nStageID, (stItem))) { return false; }
+    			if(false == this._AddItem(stItem.m_nStageID, (stItem))) { textBytes = null; return false; }
     		}
     		LSLog.Log(LSLogTag.GameLogicTag,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, this.oVecLines.Count, this.keyList.Count));	
             this.textBytes = null;																

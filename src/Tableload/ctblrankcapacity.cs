@@ -57,6 +57,7 @@ namespace Tableload
         public Boolean LoadFromFile(String path = "", string area = "land")
         {
             m_hTblRankCapacity.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -276,6 +277,7 @@ namespace Tableload
                 // RankId fail, because both map to 0.
                 if (!_AddItem(stu.m_nRankId, stu))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -294,7 +296,7 @@ namespace Tableload
         {
             // A null filePath passes this check, so the bundle path with no prior file load
             // reaches SetAttributes with null.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();

@@ -104,6 +104,8 @@ namespace Tableload
         public Boolean LoadFromFile(String path = "", string area = "land")
         {
             m_hTblRankReward.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -232,6 +234,7 @@ namespace Tableload
                 }
                 if (!_AddItem(stu.m_nRankBoardRewardType, stu))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -242,7 +245,7 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();

@@ -68,6 +68,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblGateItemFightScore.Clear();
+            anIndex.Clear();
 			spaceList.Clear ();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$",area);
@@ -209,6 +210,7 @@ namespace Tableload
                 // in the dictionary.
                 if(!_AddItem (item.m_nID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -218,7 +220,7 @@ namespace Tableload
         }
         public void SaveToFile()
         {
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);sb.AppendLine();

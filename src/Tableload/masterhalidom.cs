@@ -116,6 +116,8 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterHalidom.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -368,7 +370,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
                 }
                 
                 // The first failed row stops the load.
-                if (!_AddItem(oItem.m_nItemID, oItem)) return false;
+                if (!_AddItem(oItem.m_nItemID, oItem)) { textBytes = null; return false; }
             }
 
             LSLog.Log(LSLogTag.LogTable,
@@ -381,7 +383,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
 
         public void SaveToFile()
         {
-            if(filePath == "")
+            if(string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

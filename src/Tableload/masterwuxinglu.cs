@@ -61,6 +61,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterWuXingLu.Clear();
+            anIndex.Clear();
             spaceList.Clear();
 
             oVecLines = new List<string>();
@@ -182,7 +183,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
                 }
                 
                 // A duplicate id stops the load; earlier rows stay in the dictionary.
-                if (!_AddItem(oItem.m_nItemID, oItem)) return false;
+                if (!_AddItem(oItem.m_nItemID, oItem)) { textBytes = null; return false; }
             }
 
             LSLog.Log(LSLogTag.LogTable,
@@ -194,7 +195,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
 
         public void SaveToFile()
         {
-            if(filePath == "")
+            if(string.IsNullOrEmpty(filePath))
                 return;
 
             sb = new StringBuilder();

@@ -38,6 +38,8 @@ namespace Tableload {
 
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblHeroFarmLevel.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
             // m_strFile holds no "$area$" token, so this replacement leaves the path unchanged.
@@ -196,7 +198,10 @@ namespace Tableload {
                 // A single bad row aborts the whole load and returns false. Rows already added
                 // stay in m_hTblHeroFarmLevel.
                 if (!_AddItem(poItem.m_nCityID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
 
             LSLog.Log((LSLogTag.ERROR), string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));

@@ -101,6 +101,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hcopyFiveElements.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             // m_strFile contains no "$area$", so area has no effect here.
@@ -360,6 +361,7 @@ namespace Tableload
                 // dictionary.
                 if (!_AddItem(poItem.m_nCopyType, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -61,6 +61,8 @@ namespace Tableload
         public bool LoadFromFile(string path = "",string area = "land")
         {
             m_hTblControlRobot.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new List<string>();
 
@@ -215,6 +217,7 @@ namespace Tableload
                 // TypeId 0 is not an error here. _AddItem appends the row to the last keyed group.
                 if (!_AddItem(stStruc.m_nTypeId, stStruc))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

@@ -128,6 +128,7 @@ namespace Tableload
         {
             // 清空容器
             m_hTblSeptAward.Clear();
+            anIndex.Clear();
             // Clearing both together keeps spaceList from pointing at records that are no longer
             // in the table.
             spaceList.Clear();
@@ -286,7 +287,10 @@ namespace Tableload
                 // A duplicate ID aborts the whole load and returns false; rows already added stay
                 // in the table.
                 if (!_AddItem(poItem.m_nID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Common, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,  oVecLines.Count, keyList.Count));
             // Dropping the cached bytes forces the next load to read from disk unless
@@ -302,7 +306,7 @@ namespace Tableload
         {
             // filePath is null, not empty, until a disk load has run, so this check passes and the
             // later file calls get a null path.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             

@@ -152,6 +152,7 @@ namespace Tableload
         {
             // 清空容器
             m_hTblServiceActivity.Clear();
+            anIndex.Clear();
             // Cleared with the table so it never names records from an earlier load.
             spaceList.Clear();
 
@@ -474,7 +475,10 @@ namespace Tableload
                 // A duplicate ActivityID stops the load with false and leaves earlier rows in the
                 // table.
                 if (!_AddItem(poItem.m_nActivityID, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Common, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,  oVecLines.Count, keyList.Count));
             // Cleared so a later load reads from disk unless a new preload runs.
@@ -489,7 +493,7 @@ namespace Tableload
         {
             // filePath is null rather than "" when loaded from a bundle or never loaded, so this
             // guard does not catch that case.
-            if (filePath == "")
+            if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
             

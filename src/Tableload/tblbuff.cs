@@ -66,6 +66,7 @@ namespace Tableload
         {
             // Clears both maps on each load so rows from an earlier load are dropped.
             m_hTblBuff.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             var real = m_strFile.Replace("$area$", area);
@@ -685,6 +686,7 @@ namespace Tableload
                 // again.
                 if (!_AddItem(item.m_nBuffID, item))
                 {
+                    textBytes = null;
                     return false;
                 }
             }

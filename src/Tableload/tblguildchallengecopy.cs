@@ -95,6 +95,7 @@ namespace Tableload
 			// Clears the data and the blank-cell records first, so a reload never mixes in rows or
 			// markers from the previous file.
 			m_hTblGuildChallengeCopy.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
@@ -228,6 +229,7 @@ namespace Tableload
                 // read, and textBytes is not cleared.
                 if (!_AddItem(oItem.m_nCopyId, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -246,7 +248,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // A null filePath does not match "" and reaches SetAttributes.
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();

@@ -96,6 +96,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area = "land")
 		{
 			m_hTblGuildCopy.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
@@ -264,6 +265,7 @@ namespace Tableload
                 // A repeated CopyID ends the load at once with false.
                 if (!_AddItem(oItem.m_nCopyID, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -280,7 +282,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();

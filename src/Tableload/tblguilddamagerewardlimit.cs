@@ -72,6 +72,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area = "land")
 		{
 			m_hTblGuildDamageRewardLimit.Clear();
+			anIndex.Clear();
             spaceList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
@@ -177,6 +178,7 @@ namespace Tableload
                 // The first duplicate Level aborts the rest of the load.
                 if (!_AddItem(oItem.m_nLevel, oItem))
 				{
+					textBytes = null;
 					return false;
 				}
 			}
@@ -192,7 +194,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
 
             sb = new StringBuilder();
             sb.Append(oVecLines[0]); sb.AppendLine();

@@ -113,6 +113,8 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterWuXingLuStar.Clear();
+            anIndex.Clear();
+            m_nLastKey = 0;
             spaceList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
@@ -296,6 +298,7 @@ namespace Tableload {
                 // The first failing row aborts the load.
                 if (!_AddItem(poItem.m_nItemID, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -311,7 +314,7 @@ namespace Tableload {
         /// </summary>
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

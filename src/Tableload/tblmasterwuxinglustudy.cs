@@ -89,6 +89,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land")
         {
             m_hTblMasterWuXingLuStudy.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
@@ -240,6 +241,7 @@ namespace Tableload {
                 // The key is Level; the first failure stops loading.
                 if (!_AddItem(poItem.m_nLevel, poItem))
                 {
+                    textBytes = null;
                     return false;
                 }
             }
@@ -250,7 +252,7 @@ namespace Tableload {
 
         public void SaveToFile()
         {
-            if (filePath == "") return;
+            if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
             sb.AppendLine();

@@ -39,6 +39,7 @@ namespace Tableload {
             // Both collections are reset so that a reload neither reports false duplicate MatchIds
             // nor keeps blank-cell records for discarded items.
             m_hTblMatch.Clear();
+            anIndex.Clear();
             spaceList.Clear();
             oVecLines = new List<string>();
             string sFile = m_strFile.Replace("$area$", area);
@@ -379,7 +380,10 @@ namespace Tableload {
                 // A repeated MatchId stops loading and returns false, leaving earlier rows loaded
                 // and textBytes still set.
                 if (!_AddItem(poItem.m_nMatchId, poItem))
+                {
+                    textBytes = null;
                     return false;
+                }
             }
             LSLog.Log(LSLogTag.Tools, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // The bytes are cleared so a later load reads fresh data rather than reusing this
