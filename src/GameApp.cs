@@ -38,6 +38,9 @@ public class GameApp
     public bool Start()
     {
         Running = true;
+        // The tables and XML files write decimals with a dot, whatever the machine's locale.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         if (!dataPath.EndsWith("/"))
             dataPath += "/";
         if (saveTo != null)
