@@ -322,7 +322,7 @@ public class XplResourselistOriginal
             }
             int i = 0;
             // The counter i counts element children only, as m_oBundles does; comments are skipped.
-            for (int nodeIndex = 0; nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
+            for (int nodeIndex = 0; elementNode != null && nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
             {
                 if (!(elementNode.ChildNodes[nodeIndex] is XmlElement element))
                     continue;
@@ -548,7 +548,7 @@ public class XplResourselistOriginal
                     return;
                 }
                 int i = 0;
-                for (int nodeIndex = 0; nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
+                for (int nodeIndex = 0; elementNode != null && nodeIndex < elementNode.ChildNodes.Count; nodeIndex++)
                 {
                     if (!(elementNode.ChildNodes[nodeIndex] is XmlElement element))
                         continue;

@@ -107,21 +107,21 @@ namespace GameData
         /// <returns></returns>
         public string GetBuffDes(int nBuffID)
         {
-            // Throws on an unknown id; only the level-aware overload below checks for null.
+            // An unknown id returns "", as the level-aware overload below does.
             BuffTemp pData = GetBuffTemp(nBuffID);
-            return pData.strLanguageDescription;
+            return pData == null ? "" : pData.strLanguageDescription;
         }
 
         public string GetBuffName(int nBuffID)
         {
             BuffTemp pData = GetBuffTemp(nBuffID);
-            return pData.strLanguageName;
+            return pData == null ? "" : pData.strLanguageName;
         }
         //获取Buff展示描述
         public string GetBuffShowDes(int nBuffID)
         {
             BuffTemp pData = GetBuffTemp(nBuffID);
-            return pData.strShowDescription;
+            return pData == null ? "" : pData.strShowDescription;
         }
 
         /// <summary>

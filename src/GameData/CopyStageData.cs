@@ -183,14 +183,17 @@ namespace GameData {
 							if(b2 == true)
 							{
 								string sInstantType1 = DataUtil.ReadString(binReader);
-								// If the stored type name no longer resolves, the entry becomes
-								// null. Its serialized body is not read, so every later read in
-								// the stream is shifted.
+								// The serialized body carries no length, so a stored type name that
+								// no longer resolves cannot be skipped.
 								Type t1 = Type.GetType(sInstantType1);
 								if(t1 != null)
 								{
 									mObjInfo = Activator.CreateInstance(t1) as ObjInfo;
 									mObjInfo.Deserialize(binReader);
+								}
+								else
+								{
+									throw new InvalidDataException("Unknown object type: " + sInstantType1);
 								}
 							}
 							

@@ -79,12 +79,16 @@ namespace GameData
                         // Type.GetType with a non-assembly-qualified name only finds types in the
                         // calling assembly or mscorlib.
                         System.Type _t = System.Type.GetType(type);
-                        // If the type is not found, the entry is added as null and its data is not
-                        // read, so every later field in the stream is read from the wrong place.
+                        // The entry's data carries no length, so a type that is not found cannot be
+                        // skipped.
                         if (_t != null)
                         {
                             item = System.Activator.CreateInstance(_t) as BornParam;
                             item.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown born param type: " + type);
                         }
                     }
                     listAction.Add(item);

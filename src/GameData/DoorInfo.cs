@@ -206,8 +206,8 @@ namespace GameData
 			vecDestPosition = DataUtil.ReadLSVector(br);
 			vecGogoPos = DataUtil.ReadLSVector(br);
 			strGogoDir = DataUtil.ReadString(br);
-			// If the named type cannot be resolved, the body is left unread and every field after
-			// it is read from the wrong offset.
+			// The body carries no length, so a named type that cannot be resolved cannot be
+			// skipped.
 			if (br.ReadBoolean())
 			{
 				string enter_type = DataUtil.ReadString(br);
@@ -219,6 +219,10 @@ namespace GameData
 					enter = Activator.CreateInstance(t) as BornParam;
 					enter.Deserialize(br);
 				}
+				else
+				{
+					throw new InvalidDataException("Unknown born param type: " + enter_type);
+				}
 			}
 			if (br.ReadBoolean())
 			{
@@ -228,6 +232,10 @@ namespace GameData
 				{
 					exit = Activator.CreateInstance(t) as BornParam;
 					exit.Deserialize(br);
+				}
+				else
+				{
+					throw new InvalidDataException("Unknown born param type: " + exit_type);
 				}
 			}
 			if (br.ReadBoolean())

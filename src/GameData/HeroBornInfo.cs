@@ -56,12 +56,16 @@ namespace GameData
 			{
 				string strType = DataUtil.ReadString(br);
 				Type t = Type.GetType(strType);
-				// If the type name does not resolve, no data is read for it and the stream falls
-				// out of step for Deserialize_End.
+				// The data carries no length, so a type name that does not resolve cannot be
+				// skipped.
 				if (t != null)
 				{
 					bornParam = Activator.CreateInstance(t) as BornParam;
 					bornParam.Deserialize(br);
+				}
+				else
+				{
+					throw new InvalidDataException("Unknown born param type: " + strType);
 				}
 			}
 

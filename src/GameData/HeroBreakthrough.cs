@@ -114,12 +114,15 @@ namespace GameData
                         string strItemDataType = DataUtil.ReadString(br);
 
                         Type t = Type.GetType(strItemDataType);
-                        // An unresolved type adds a null entry without reading its body, which
-                        // leaves the stream misaligned.
+                        // The body carries no length, so an unresolved type cannot be skipped.
                         if (t != null)
                         {
                             m = Activator.CreateInstance(t) as ItemData;
                             m.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + strItemDataType);
                         }
                     }
                     ItemList.Add(m);

@@ -116,11 +116,15 @@ namespace GameData
 			{
 				string str = DataUtil.ReadString(br);
 				System.Type t = System.Type.GetType(str);
-				// An unknown type name leaves m_PinJieAttr unchanged and skips reading its body.
+				// The body carries no length, so an unknown type name cannot be skipped.
 				if (t != null)
 				{
 					m_PinJieAttr = System.Activator.CreateInstance(t) as BaseItem;
 					m_PinJieAttr.Deserialize(br);
+				}
+				else
+				{
+					throw new InvalidDataException("Unknown attribute type: " + str);
 				}
 			}
 			m_nAddSkill = br.ReadInt32();

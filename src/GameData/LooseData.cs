@@ -160,14 +160,17 @@ namespace GameData
                     {
                         string name = DataUtil.ReadString(br);
                         // Type.GetType with a plain full name resolves only types in the calling
-                        // assembly or mscorlib. When the type cannot be resolved, a null entry is
-                        // added, yet the bytes of that entry stay unread, which leaves the rest of
-                        // the stream misaligned.
+                        // assembly or mscorlib. The bytes of an entry carry no length, so a type
+                        // that cannot be resolved cannot be skipped.
                         Type type = Type.GetType(name);
                         if (type != null)
                         {
                             item = Activator.CreateInstance(type) as ObjInfo;
                             item.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown object type: " + name);
                         }
 
                     }

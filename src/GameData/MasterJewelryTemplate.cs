@@ -201,14 +201,17 @@ namespace GameData
                     if (br.ReadBoolean())
                     {
                         string type = DataUtil.ReadString(br);
-                        // A type name that does not resolve, or that is not an ItemData, leaves a
-                        // null entry. In that case none of that element's bytes are read, so the
-                        // next fields would be read from the wrong position.
+                        // The element's bytes carry no length, so a type name that does not
+                        // resolve, or that is not an ItemData, cannot be skipped.
                         System.Type _t = System.Type.GetType(type);
                         if (_t != null && typeof(ItemData).IsAssignableFrom(_t))
                         {
                             ret = System.Activator.CreateInstance(_t) as ItemData;
                             ret.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + type);
                         }
                     }
                     decomposeList.Add(ret);

@@ -205,8 +205,8 @@ namespace GameData
             {
                 string typeDes = DataUtil.ReadString(br);
                 // Type.GetType finds types only in the calling assembly or mscorlib when given a
-                // name without an assembly. An unresolved type skips param.Deserialize, so its
-                // bytes stay unread and all later fields read from the wrong place.
+                // name without an assembly. The param's bytes carry no length, so an unresolved
+                // type cannot be skipped.
                 Type type = Type.GetType(typeDes);
                 if (type != null)
                 {
@@ -214,6 +214,10 @@ namespace GameData
                     // line throws.
                     param = Activator.CreateInstance(type) as BornParam;
                     param.Deserialize(br);
+                }
+                else
+                {
+                    throw new InvalidDataException("Unknown born param type: " + typeDes);
                 }
             }
             vecWaitPos1 = DataUtil.ReadLSVector(br);

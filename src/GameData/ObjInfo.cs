@@ -463,13 +463,16 @@ namespace GameData
             {
                 string fullName = DataUtil.ReadString(br);
                 // Type.GetType needs a name it can resolve, for example a type in this assembly.
-                // If it returns null, nothing is read for that body and bornParam keeps its old
-                // value.
+                // The body carries no length, so a name that does not resolve cannot be skipped.
                 System.Type t = System.Type.GetType(fullName);
                 if (t != null)
                 {
                     bornParam = System.Activator.CreateInstance(t) as BornParam;
                     bornParam.Deserialize(br);
+                }
+                else
+                {
+                    throw new InvalidDataException("Unknown born param type: " + fullName);
                 }
             }
             if (br.ReadBoolean())
@@ -493,8 +496,7 @@ namespace GameData
                 listBornParam = new List<BornParam>();
                 for (int i = 0; i < listBornParamCount; i++)
                 {
-                    // A null element and an element whose type cannot be resolved are both added
-                    // as null, so the list keeps the written count.
+                    // A null element is added as null, so the list keeps the written count.
                     BornParam cbornParam = null;
                     if (br.ReadBoolean())
                     {
@@ -504,6 +506,10 @@ namespace GameData
                         {
                             cbornParam = System.Activator.CreateInstance(t) as BornParam;
                             cbornParam.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown born param type: " + fullName);
                         }
                     }
                     listBornParam.Add(cbornParam);
@@ -524,6 +530,10 @@ namespace GameData
                         {
                             cbornParam = System.Activator.CreateInstance(t) as BornParam;
                             cbornParam.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown born param type: " + fullName);
                         }
                     }
                     listLeaveParam.Add(cbornParam);

@@ -81,12 +81,15 @@ namespace GameData
                 // The type must be found by name at load time; renaming or moving a trigger class
                 // breaks old data.
                 Type type = Type.GetType(str);
-                // When the type is not found, its fields stay unread, so later reads from this
-                // stream start at the wrong position.
+                // Its fields carry no length, so a type that is not found cannot be skipped.
                 if( type != null )
                 {
                     trigger = Activator.CreateInstance(type)as PerformTriggerBase;
                     trigger.Deserialize(br);
+                }
+                else
+                {
+                    throw new InvalidDataException("Unknown trigger type: " + str);
                 }
             }
             Deserialize_End();

@@ -76,9 +76,13 @@ namespace GameData
                             tItemData = Activator.CreateInstance(type) as ItemData;
                             tItemData.Deserialize(br);
                         }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + clsType);
+                        }
                     }
-                    // The slot is kept even when the item is missing or its type is not accepted,
-                    // so indices still match the written list.
+                    // The slot is kept even when the item is missing, so indices still match the
+                    // written list.
                     itemList.Add(tItemData);
                 }
             }

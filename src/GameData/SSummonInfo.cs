@@ -163,12 +163,16 @@ namespace GameData
                         // Type.GetType with a full name only resolves types in the calling
                         // assembly or mscorlib unless the name is assembly-qualified.
                         Type t = Type.GetType(typeName);
-                        // If the type does not resolve, the entry's own bytes are not consumed, so
-                        // every later read is shifted.
+                        // The entry's own bytes carry no length, so a type that does not resolve
+                        // cannot be skipped.
                         if (t != null)
                         {
                             obj = Activator.CreateInstance(t) as BornParam;
                             obj.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown born param type: " + typeName);
                         }
                     }
                     // Null entries are kept so list indices match the written order.
@@ -190,6 +194,10 @@ namespace GameData
                         {
                             obj = Activator.CreateInstance(t) as BornParam;
                             obj.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown born param type: " + typeName);
                         }
                     }
                     listleaveParam.Add(obj);

@@ -77,8 +77,8 @@ namespace GameData
 					{
 						string name = DataUtil.ReadString(br);
 						// Type.GetType finds only types in the calling assembly or mscorlib unless
-						// the name is assembly-qualified. When lookup fails, the element's bytes
-						// are not consumed and the following reads become misaligned.
+						// the name is assembly-qualified. The element's bytes carry no length, so
+						// a name whose lookup fails cannot be skipped.
 						System.Type t = System.Type.GetType(name);
 						if (t != null)
 						{
@@ -86,6 +86,10 @@ namespace GameData
 							// NullReferenceException.
 							bornParam = System.Activator.CreateInstance(t) as BornParam;
 							bornParam.Deserialize(br);
+						}
+						else
+						{
+							throw new InvalidDataException("Unknown born param type: " + name);
 						}
 					}
 					listAction.Add(bornParam);

@@ -79,12 +79,16 @@ namespace GameData
                     {
                         string fullName = DataUtil.ReadString(br);
                         Type type = Type.GetType(fullName);
-                        // If the stored type name no longer resolves, the entry is kept with a
-                        // null value.
+                        // The entry's bytes carry no length, so a stored type name that no longer
+                        // resolves cannot be skipped.
                         if (type != null)
                         {
                             value = Activator.CreateInstance(type) as ObjInfo;
                             value.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new System.IO.InvalidDataException("Unknown object type: " + fullName);
                         }
                     }
                     // Add throws on a duplicate key, so a stream holding repeated keys fails to

@@ -98,14 +98,18 @@ namespace GameData
                     {
                         string fullName = DataUtil.ReadString(br);
                         Type type = Type.GetType(fullName);
-                        // A type name that cannot be resolved leaves a null entry, so later loops
-                        // over the list must handle nulls.
+                        // The entry's bytes carry no length, so a type name that cannot be resolved
+                        // cannot be skipped; only entries written as null stay null.
                         if (type != null)
                         {
                             // Creating the instance needs a public parameterless constructor on
                             // the trigger type.
                             value = Activator.CreateInstance(type) as Stage_TriggerUnit;
                             value.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new System.IO.InvalidDataException("Unknown trigger type: " + fullName);
                         }
                     }
                     m_stageTrigger.Add(value);

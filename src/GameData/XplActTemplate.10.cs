@@ -339,7 +339,7 @@ namespace GameData
 
                             XmlElement element = null;
                             int _index = 0;
-                            for (int i = 0; i < elementNode.ChildNodes.Count; ++i)
+                            for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; ++i)
                             {
                                 element = elementNode.ChildNodes[i] as XmlElement;
                                 if (element != null && element.Name.Contains("DirControlInputAngle"))

@@ -322,7 +322,7 @@ namespace GameData
                                 return;
                             }
                             var tIndex = 0;
-                            for (int i = 0; i < elementNode.ChildNodes.Count; i++) {
+                            for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; i++) {
                                 var xmlElement = elementNode.ChildNodes[i] as XmlElement;
                                 if (xmlElement != null && xmlElement.Name.Contains("ChangeSkillInfo")) {
                                     if (tIndex == index) {

@@ -1724,7 +1724,7 @@ namespace GameData
                 int iFindIndex = 0;
                 // This counts only children whose names contain "ChangeSkillData", the same rule
                 // used in parsing, so the nth item maps to the nth such element.
-                for (int i = 0; i < elementNode.ChildNodes.Count; ++i)
+                for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; ++i)
                 {
                     XmlElement elem = elementNode.ChildNodes[i] as XmlElement;
                     if (elem != null && elem.Name.Contains("ChangeSkillData"))
@@ -1755,7 +1755,7 @@ namespace GameData
                     return;
                 }
                 int iFindIndex = 0;
-                for (int i = 0; i < elementNode.ChildNodes.Count; ++i)
+                for (int i = 0; elementNode != null && i < elementNode.ChildNodes.Count; ++i)
                 {
                     XmlElement elem = elementNode.ChildNodes[i] as XmlElement;
                     if (elem != null && elem.Name.Contains("SkillActing"))

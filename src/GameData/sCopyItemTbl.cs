@@ -577,8 +577,8 @@ namespace GameData
                     {
                         string typeName = DataUtil.ReadString(br);
                         // Type.GetType with a full name and no assembly qualifier resolves only
-                        // types in the calling assembly or mscorlib. If the type cannot be found,
-                        // null is added and no bytes of that element are consumed.
+                        // types in the calling assembly or mscorlib. The element's bytes carry no
+                        // length, so a type that cannot be found cannot be skipped.
                         Type t = Type.GetType(typeName);
                         if (t != null)
                         {
@@ -586,6 +586,10 @@ namespace GameData
                             // yields null and the Deserialize call on the next line throws.
                             cl_firstStageClearBonusResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_firstStageClearBonusResult.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
                         }
                     }
                     firstStageClearBonus.Add(cl_firstStageClearBonusResult);
@@ -607,6 +611,10 @@ namespace GameData
                             cl_stageClearBonusResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_stageClearBonusResult.Deserialize(br);
                         }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
+                        }
                     }
                     stageClearBonus.Add(cl_stageClearBonusResult);
                 }
@@ -626,6 +634,10 @@ namespace GameData
                         {
                             cl_teamPrizeResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_teamPrizeResult.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
                         }
                     }
                     teamPrize.Add(cl_teamPrizeResult);
@@ -647,6 +659,10 @@ namespace GameData
                             cl_showPrizesResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_showPrizesResult.Deserialize(br);
                         }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
+                        }
                     }
                     showPrizes.Add(cl_showPrizesResult);
                 }
@@ -666,6 +682,10 @@ namespace GameData
                         {
                             cl_firstPrizeResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_firstPrizeResult.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
                         }
                     }
                     firstPrize.Add(cl_firstPrizeResult);
@@ -688,6 +708,10 @@ namespace GameData
                             cl_firstShowPrize = System.Activator.CreateInstance(t) as ItemData;
                             cl_firstShowPrize.Deserialize(br);
                         }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
+                        }
                     }
                     firstShowPrize.Add(cl_firstShowPrize);
                 }
@@ -708,6 +732,10 @@ namespace GameData
                         {
                             cl_threeStarRewardPrizesResult = System.Activator.CreateInstance(t) as ItemData;
                             cl_threeStarRewardPrizesResult.Deserialize(br);
+                        }
+                        else
+                        {
+                            throw new InvalidDataException("Unknown item type: " + typeName);
                         }
                     }
                     threeStarRewardPrizes.Add(cl_threeStarRewardPrizesResult);
