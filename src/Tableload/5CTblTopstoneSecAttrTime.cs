@@ -250,7 +250,7 @@ namespace Tableload
 
             }
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count ) );
-            // Cleared only after a full successful parse.
+            // Cleared on success, as on the failure path above.
             textBytes = null;
             return true;
         }

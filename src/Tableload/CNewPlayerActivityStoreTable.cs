@@ -60,8 +60,8 @@ namespace Tableload
  
 		public static string m_strFile = "gamedata/tbdata/table/newplayeractivitystore";
 		/// <summary>
-		/// Static, so the last seen Day is shared by all instances and carried between loads; it is
-		/// not reset in LoadFromFile.
+		/// Static, so the last seen Day is shared by all instances; LoadFromFile resets it at the
+		/// start of each load.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		private string filePath;

@@ -103,9 +103,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.TblLoader, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, stringKeys[nName])); // 未配置的文件
                     fieldName = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. An earlier file with more columns leaves
-                // its higher indices behind, and SaveToFile then writes those extra columns for
-                // every row.
+                // anIndex is cleared at the start of each load, so it holds only this header's
+                // columns.
                 if (anIndex.ContainsKey((int)nName))
                 {
                     anIndex[(int)nName] = fieldName;
@@ -232,7 +231,7 @@ namespace Tableload
                     if (anIndex[nCol] == "TabName")
                     {
                         // stringKeys.Length is always greater than nCol here, because nCol is
-                        // below anIndex.Count, which is at least the header width. String cells
+                        // below anIndex.Count, which is the header width. String cells
                         // are therefore copied as-is, including empty ones.
                         if (stringKeys.Length > nCol)
                         {
@@ -435,7 +434,7 @@ namespace Tableload
             }
             LSLog.Log(LSLogTag.TblLoader, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
             // Dropping the bytes means the next load re-reads from disk unless PreLoadFileBundle
-            // supplies new bytes first. An early return false above keeps the old bytes.
+            // supplies new bytes first. The failed-load return above drops them too.
             textBytes = null;
             return true;
         }

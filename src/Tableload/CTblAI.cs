@@ -106,8 +106,7 @@ namespace Tableload
                     tmpString = "NODEFINE";
                 }
 
-                // anIndex is never cleared, so each position is overwritten on reload rather than
-                // added twice.
+                // anIndex is cleared at the start of each load, so each position is added once.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = tmpString;
@@ -979,7 +978,7 @@ namespace Tableload
 
                 }
                 // Rows are keyed by m_nID. A duplicate ID aborts the load and returns false, which
-                // leaves m_hTblAI holding the rows added so far and leaves textBytes uncleared.
+                // leaves m_hTblAI holding the rows added so far and clears textBytes.
                 if (!_AddItem(tmpItems.m_nID, tmpItems))
                 {
                     textBytes = null;
@@ -990,8 +989,8 @@ namespace Tableload
             // The logged line count includes the two header lines.
             LSLog.Log(LSLogTag.Gameplay, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
-            // The bytes are released only after a successful load. A later call then reads from
-            // disk instead of reusing bundle bytes that were already consumed.
+            // The bytes are released here and on the failure path above. A later call then reads
+            // from disk instead of reusing bundle bytes that were already consumed.
             textBytes = null;
 
             return true;

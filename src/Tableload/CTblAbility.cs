@@ -63,8 +63,8 @@ namespace Tableload
 		private string filePath;
 		
 		/// <summary>
-		/// Static, so it carries over between loads and instances; a new file whose first row has
-		/// no ID joins the previous file's last ability, because Get returns its list there.
+		/// Static, so it is shared by all instances; LoadFromFile resets it, so a new file whose
+		/// first row has no ID fails the load.
 		/// </summary>
 		public static int m_nLastKey = 0; // 主键最后值
 		public System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StrucCTblAbility>> m_hTblAbility = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StrucCTblAbility>>();

@@ -177,8 +177,8 @@ namespace Tableload
                     //完美处理配置表中有一些字段还在用，但是数据确已经移除的问题(避免手动编辑入库异常后整行数据都不可恢复)
                     content = "NODEFINE";
                 }
-                // anIndex persists across loads. Indexes present in this file are overwritten, but
-                // higher indexes from an earlier, wider file remain.
+                // anIndex is cleared at the start of each load, so no indexes from an earlier, wider
+                // file remain.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = content;

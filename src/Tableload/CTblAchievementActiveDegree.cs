@@ -36,9 +36,8 @@ public class CTblAchievementActiveDegree
 	
 	public static string  m_strFile="gamedata/tbdata/table/achievement_activedegree"; 
     /// <summary>
-    /// Static, so it is shared by every instance and survives between loads; LoadFromFile does not
-    /// reset it, so a file whose first data row has a blank ID could attach to a key left over from
-    /// an earlier load.
+    /// Static, so it is shared by every instance; LoadFromFile resets it, so a file whose first
+    /// data row has a blank ID fails the load.
     /// </summary>
     public static int m_nLastKey = 0; //key of last row
 	private string filePath;
@@ -115,8 +114,8 @@ public class CTblAchievementActiveDegree
                 strAdd = "NODEFINE";
             }
             
-            // anIndex is not cleared between loads, so when a reloaded file has fewer columns than
-            // before, stale entries past the new width remain and SaveToFile still writes them.
+            // anIndex is cleared at the start of each load, so no stale entries past the new
+            // width remain.
             if (anIndex.ContainsKey((Int32)(i)))
             {               
                 anIndex[(Int32)i] = strAdd;

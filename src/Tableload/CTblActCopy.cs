@@ -108,8 +108,8 @@ public class CTblActCopy
 	public Dictionary<int, StrucCTblActCopy> m_hTblActCopy 
 		= new	Dictionary<int, StrucCTblActCopy>(); 
 	/// <summary>
-	/// Column position to field name, with "NODEFINE" for headers not in keyList; it is kept across
-	/// loads and only overwritten for positions present in the new header.
+	/// Column position to field name, with "NODEFINE" for headers not in keyList; it is cleared at
+	/// the start of each load.
 	/// </summary>
 	private Dictionary<int,string> anIndex=new Dictionary<int, string>(); //Index from 0
     //Every key's lines

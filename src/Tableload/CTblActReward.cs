@@ -95,7 +95,7 @@ public class CTblActReward
 				szKey = "NODEFINE";
 			}
 
-			// anIndex survives reloads, so indexes from a wider earlier header stay in it.
+			// anIndex is cleared at the start of each load, so it holds only this header's indexes.
 			if (anIndex.ContainsKey ((int)i)) {
 				anIndex [(int)i] = szKey;
 			} else {
@@ -151,7 +151,7 @@ public class CTblActReward
 
     public void SaveToFile()
     {
-        // A null filePath, when the bytes came from a bundle, is not caught by this check.
+        // A null filePath, when the bytes came from a bundle, is caught by this check too.
         if (string.IsNullOrEmpty(filePath)) return;
 
         sb = new StringBuilder();

@@ -102,8 +102,7 @@ public class CTblActivityDisplay
 				szKey = "NODEFINE";
 			}
 
-			// anIndex is not cleared between loads, so this overwrites indexes already present; a
-			// file with fewer columns leaves stale higher indexes in place.
+			// anIndex is cleared at the start of each load, so no stale higher indexes stay in place.
 			if (anIndex.ContainsKey ((int)i)) {
 				anIndex [(int)i] = szKey;
 			} else {
@@ -171,8 +170,7 @@ public class CTblActivityDisplay
 
     public void SaveToFile()
     {
-        // Only an empty string stops the save; a null filePath, when the bytes came from a bundle,
-        // reaches File.SetAttributes.
+        // A null filePath, when the bytes came from a bundle, stops the save as an empty one does.
         if (string.IsNullOrEmpty(filePath)) return;
 
         sb = new StringBuilder();

@@ -94,7 +94,7 @@ namespace Tableload {
                     // back empty, so data in such a column is lost on save.
                     key = "NODEFINE";
                 }
-                // anIndex outlives each load and is only overwritten here, never cleared.
+                // anIndex is cleared at the start of each load and filled here.
                 if (anIndex.ContainsKey ((int)nCol)) {
                     anIndex [(int)nCol] = key;
                 } else {
@@ -149,9 +149,9 @@ namespace Tableload {
                             }
                             break;
                         case "Name":
-                            // num is always below anIndex.Count here, so this check holds whenever
-                            // anIndex1 matches anIndex. String cells are stored as given, and an
-                            // empty string is kept as empty.
+                            // num is always below anIndex.Count, which equals anIndex1.Length, so
+                            // this check always holds. String cells are stored as given, and an empty
+                            // string is kept as empty.
                             if (anIndex1.Length > num)
                             {
                                 stInfo.m_strName = text;
@@ -437,8 +437,8 @@ namespace Tableload {
 
             // The line count includes the two header rows.
             LSLog.Log((LSLogTag)5, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // Clearing the bytes only after a successful load makes the next load read the source
-            // again. After a failure, the same bytes are reused.
+            // Clearing the bytes, here and on a failed load, makes the next load read the source
+            // again.
             textBytes = null;
             return true;
         }

@@ -91,7 +91,7 @@ namespace Tableload
         
         /// <summary>
         /// Loads grouped rows. It returns false when bytes are missing, a key repeats, or the first
-        /// data row has no key and no earlier key is remembered.
+        /// data row has no key.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {

@@ -105,8 +105,8 @@ public class CTblBossDrop
                 szVal = "NODEFINE";
             }
 
-            // anIndex lives across loads, so a reload overwrites positions; if the new header has
-            // fewer columns, stale entries beyond it remain and SaveToFile still writes them.
+            // anIndex is cleared at the start of each load, so no stale entries beyond the new
+            // header remain.
             if (anIndex.ContainsKey((int)uiCol))
             {
                 anIndex[(int)uiCol] = szVal;
@@ -183,7 +183,7 @@ public class CTblBossDrop
                 }
             }
             // One duplicate TemplateID aborts the whole load and leaves the rows added so far in
-            // m_hTblBossDrop; textBytes is not cleared in that case.
+            // m_hTblBossDrop; textBytes is cleared in that case too.
             if (!_AddItem(oItem.m_nTemplateID, oItem))
             {
                 textBytes = null;
@@ -192,7 +192,7 @@ public class CTblBossDrop
 		}
 		
         LSLog.Log(LSLogTag.HARD, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-        // Cleared only on success, so the next load fetches fresh bytes instead of reusing the
+        // Cleared here as on failure, so the next load fetches fresh bytes instead of reusing the
         // cached ones.
         textBytes = null;
         return true;

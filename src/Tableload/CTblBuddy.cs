@@ -101,7 +101,7 @@ namespace Tableload
         };
         /// <summary>
         /// Bytes waiting to be parsed. They are set by the preload or by the synchronous load and
-        /// cleared after a successful parse.
+        /// cleared after each parse, whether it succeeds or fails.
         /// </summary>
         private byte[] textBytes;
 

@@ -97,8 +97,8 @@ namespace Tableload
                     keyStr1 = "NODEFINE";
                 }
 
-                // anIndex is not cleared between loads, so entries for columns beyond the current
-                // header count can survive from an earlier, wider file.
+                // anIndex is cleared at the start of each load, so no entries survive from an
+                // earlier, wider file.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = keyStr1;
@@ -217,7 +217,7 @@ namespace Tableload
                         case "Attr":
                             
                             // Always true here, because index is already capped by anIndex, whose
-                            // count is at least the header length.
+                            // count is the header length.
                             if (keyStr.Length > index)
                             {
                                 poItem.m_strAttr = item;                                            
@@ -490,9 +490,8 @@ namespace Tableload
 
 
         /// <summary>
-        /// Static and never reset in LoadFromFile, so a reload whose first row has a blank State
-        /// attaches it to the last key of the previous load, and Get then returns null, throwing
-        /// when Add is called.
+        /// Static and reset in LoadFromFile, so a reload whose first row has a blank State fails
+        /// the load.
         /// </summary>
         public static int m_nLastKey = 0;
 

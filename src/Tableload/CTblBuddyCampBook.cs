@@ -149,8 +149,8 @@ namespace Tableload
                             break;
                         case "HeroIds":
                             
-                            // Always true, because index is capped by anIndex, which covers at
-                            // least the header columns.
+                            // Always true, because index is capped by anIndex, which covers exactly
+                            // the header columns.
                             if (keyStr.Length > index)
                             {
                                 poItem.m_strHeroIds = item;                                            

@@ -83,8 +83,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, part0[i]));
                     val = "NODEFINE";
                 }
-                // anIndex persists across loads, so stale columns from a wider earlier header stay
-                // in it.
+                // anIndex is cleared at the start of each load, so no stale columns from a wider
+                // earlier header stay in it.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = val;

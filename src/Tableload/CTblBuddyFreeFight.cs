@@ -64,8 +64,7 @@ namespace Tableload
     {
         /// <summary>
         /// Maps a column position to its title, or to "NODEFINE" for titles this class does not
-        /// know. This map is never cleared, so positions from an earlier, wider load survive a
-        /// reload.
+        /// know. This map is cleared at the start of each load.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -99,7 +98,7 @@ namespace Tableload
 
         /// <summary>
         /// Returns false when no bytes are found or a key repeats. On a repeated key the rows read
-        /// so far stay in the table and textBytes is kept.
+        /// so far stay in the table and textBytes is cleared.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {

@@ -63,8 +63,8 @@ namespace Tableload
     public class CTblBuddyFreeFight2v2
     {
         /// <summary>
-        /// Maps a column position to its title or to "NODEFINE". It is never cleared, so entries
-        /// from an earlier, wider load remain.
+        /// Maps a column position to its title or to "NODEFINE". It is cleared at the start of
+        /// each load.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -97,7 +97,7 @@ namespace Tableload
 
         /// <summary>
         /// Returns false on missing bytes or a repeated TemplateID. A failed load leaves the rows
-        /// already added and keeps textBytes.
+        /// already added and clears textBytes.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {

@@ -180,7 +180,7 @@ namespace Tableload
 					case "Name":
 						{
 							// keys.Length > k always holds here, because k is below anIndex.Count,
-							// which is at least keys.Length.
+							// which equals keys.Length.
 							if(keys.Length > k)
 							{
 								item.m_strName = col;
@@ -820,7 +820,7 @@ namespace Tableload
 					}
 
 					// The separator depends on anIndex.Count, so each saved row has as many cells
-					// as the widest header seen since this object was made.
+					// as the loaded header.
 					if(j<anIndex.Count-1)
 								sb.Append("	");
 					else

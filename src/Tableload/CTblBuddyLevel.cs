@@ -46,7 +46,7 @@ namespace Tableload
     public class CTblBuddyLevel
     {
         /// <summary>
-        /// Column position to title, or "NODEFINE". It is not cleared between loads.
+        /// Column position to title, or "NODEFINE". It is cleared at the start of each load.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -79,7 +79,7 @@ namespace Tableload
 
         /// <summary>
         /// Returns false on missing bytes or a repeated Level. After a failure the partly filled
-        /// table and textBytes remain.
+        /// table remains and textBytes is cleared.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {

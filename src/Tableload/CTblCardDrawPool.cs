@@ -46,7 +46,7 @@ namespace Tableload
         public System.Text.StringBuilder sb;
 
         /// <summary>
-        /// Filled by PreLoadFileBundle or LoadFromFile, and cleared once a load succeeds, so the
+        /// Filled by PreLoadFileBundle or LoadFromFile, and cleared after each load, so the
         /// next LoadFromFile reads the table again.
         /// </summary>
         private byte[] textBytes;
@@ -140,8 +140,8 @@ namespace Tableload
                     //Dictionary以Key-Value(健-值)的形式存储数据
                     if(anIndex.ContainsKey((int)i))
 		            {
-			            // Entries left from a previous load with more columns are overwritten but
-			            // never removed, so anIndex can be longer than the current header.
+			            // anIndex is cleared at the start of each load, so it is never longer than
+			            // the current header.
 			            anIndex[(int)i] = oKeyValid;
 		            }
 		            else

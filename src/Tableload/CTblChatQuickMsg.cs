@@ -122,9 +122,8 @@ namespace Tableload
                     key = "NODEFINE";
                 }
 
-                // anIndex outlives a single load, so it is overwritten per position. Columns
-                // beyond the new header's width keep their old names from a previous, wider
-                // header.
+                // anIndex is cleared at the start of each load, so no columns beyond the new
+                // header's width keep old names.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -209,8 +208,8 @@ namespace Tableload
                             }
                             break;
                         case "Message":
-                            // Always true once a < anIndex.Count and the header has not shrunk
-                            // since anIndex was last filled. String columns are taken as they are,
+                            // Always true once a < anIndex.Count, because anIndex is filled from this
+                            // header. String columns are taken as they are,
                             // including empty.
                             if (temp0.Length > a)
                             {

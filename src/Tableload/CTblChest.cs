@@ -155,8 +155,8 @@ public class StrucCTblChest
                     key = "NODEFINE";
                 }
 
-                // Overwrites per position because anIndex persists across loads; stale entries
-                // past the current header width remain.
+                // anIndex is cleared at the start of each load, so no stale entries past the
+                // current header width remain.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

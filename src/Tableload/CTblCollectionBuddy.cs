@@ -93,9 +93,8 @@ namespace Tableload
         
 		
         /// <summary>
-        /// This is static, so it is shared across instances and kept between loads. A table whose
-        /// first row has an empty ID can then attach to a key left over from an earlier load,
-        /// instead of failing.
+        /// This is static, so it is shared across instances; LoadFromFile resets it, so a table whose
+        /// first row has an empty ID fails the load.
         /// </summary>
         public static int  m_nLastKey = 0;
 
@@ -409,8 +408,8 @@ namespace Tableload
                 }
                 
                 poItem.m_nID = nID;            
-                // Get(nID) is non-null here only when m_nLastKey names a group in the current
-                // table. If the table was cleared since, this throws.
+                // Get(nID) is non-null here, because m_nLastKey is reset at the start of each
+                // load and set only after its group is added.
                 Get(nID).Add(poItem);
             }
             else if(Get(nID) != null)

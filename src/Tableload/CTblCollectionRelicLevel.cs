@@ -154,7 +154,7 @@ namespace Tableload {
                     }
                 }
     
-                // A repeated Level aborts with false, keeping earlier rows and the cached bytes.
+                // A repeated Level aborts with false, keeping earlier rows and clearing textBytes.
                 if (!this._AddItem(poItem.m_nLevel, poItem)) {
                     textBytes = null;
                     return false;

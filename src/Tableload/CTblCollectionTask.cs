@@ -42,7 +42,7 @@ namespace Tableload
         public List<string> keyList = new List<string> { "ID","Title","Type","Condition","Reward","Desc"};
         /// <summary>
         /// Bytes handed over by PreLoadFileBundle. LoadFromFile uses them instead of reading from
-        /// disk, then clears them once the load succeeds.
+        /// disk, then clears them whether the load succeeds or fails.
         /// </summary>
         private byte[] textBytes;
         /// <summary>

@@ -55,8 +55,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblComboAim>> m_hTblComboAim = new Dictionary<int, List<StrucCTblComboAim>>();
         public static string m_strFile = "gamedata/tbdata/table/combo_aim";
         /// <summary>
-        /// Static, so it is shared across instances and loads. It holds the id of the most recent
-        /// group.
+        /// Static, so it is shared across instances; LoadFromFile resets it. It holds the id of the
+        /// most recent group.
         /// </summary>
         public static int m_nLastKey = 0;
 

@@ -85,8 +85,7 @@ namespace Tableload
                     // written back empty on save.
                     key = "NODEFINE";
                 }
-                // anIndex persists across loads, so existing positions are overwritten instead of
-                // added.
+                // anIndex is cleared at the start of each load, so each position is added once.
                 if (anIndex.ContainsKey((int)j))
                 {
                     anIndex[(int)j] = key;
@@ -290,8 +289,8 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The preloaded bytes are dropped only on success. After a failed load, the next call
-            // reuses them instead of reading from disk.
+            // The preloaded bytes are dropped on success and on failure, so the next call reads from
+            // disk.
             textBytes = null;
             return true;
         }

@@ -1800,8 +1800,8 @@ namespace Tableload
             LSLog.Log(LSLogTag.Tbl,string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
 
-            // The buffered bytes are dropped on success, so the next LoadFromFile reads from disk
-            // unless PreLoadFileBundle runs again. After an early false return the bytes are kept.
+            // The buffered bytes are dropped here and on a failed load, so the next LoadFromFile
+            // reads from disk unless PreLoadFileBundle runs again.
             textBytes = null;
             return true;
 		}

@@ -22,9 +22,9 @@ namespace Tableload{
         // 表格文件路径 - file path of table
         public static string m_strFile = "gamedata/tbdata/table/copyLevelReplace";
         /// <summary>
-        /// This field is static, so it is shared by every instance and survives between loads;
-        /// nothing in LoadFromFile resets it. A keyless row is attached to the group of the last
-        /// key added, which is normally the key of the row above it.
+        /// This field is static, so it is shared by every instance; LoadFromFile resets it. A keyless
+        /// row is attached to the group of the last key added, which is normally the key of the row
+        /// above it.
         /// </summary>
         public static int m_nLastKey = 0;
 
@@ -40,8 +40,7 @@ namespace Tableload{
         private List<string> oVecLines;
         /// <summary>
         /// Maps a column position to its header name, or to "NODEFINE" for a header not in keyList.
-        /// Entries are overwritten per position rather than cleared, so a position past the current
-        /// header width keeps the name from an earlier load.
+        /// It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -111,8 +110,8 @@ namespace Tableload{
             var newPath = m_strFile.Replace("$area$", area);
             tablemgr.Instance.tableHelper.LoadBundleFileAsync(newPath, (bytes) =>
             {
-                // These bytes are consumed by the next LoadFromFile and cleared only when that
-                // load succeeds.
+                // These bytes are consumed by the next LoadFromFile and cleared when that load
+                // ends, whether it succeeds or fails.
                 textBytes = bytes;
                 callback?.Invoke(m_strFile);
             });
@@ -1104,7 +1103,7 @@ namespace Tableload{
                 if (!_AddItem(csvLine.m_nReplaceIndex, csvLine))
                 {
                     // Any rejected row aborts the whole load. Rows after it are not read, and the
-                    // preloaded bytes are not cleared.
+                    // preloaded bytes are cleared.
                     textBytes = null;
                     return false;
                 }

@@ -38,7 +38,7 @@ namespace Tableload
 
         /// <summary>
         /// Returns false when no bytes are available or when a BuddyTemplateID repeats. On a repeat
-        /// the dictionary keeps the rows added before it, and textBytes is not cleared.
+        /// the dictionary keeps the rows added before it, and textBytes is cleared.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {

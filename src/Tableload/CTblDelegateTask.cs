@@ -105,8 +105,7 @@ namespace Tableload
                         key = "NODEFINE";
                     }
 
-                    // anIndex is not cleared between loads, so each position is overwritten in
-                    // place.
+                    // anIndex is cleared at the start of each load, so each position is added once.
                     if (anIndex.ContainsKey((int) index))
                     {
                         anIndex[(int) index] = key;
@@ -321,7 +320,7 @@ namespace Tableload
                 }
 
                 // A duplicate CopyID stops the whole load. Rows after it are not read and
-                // textBytes is not cleared.
+                // textBytes is cleared.
                 if (!_AddItem(structItem.m_nCopyID, structItem))
                 {
                     textBytes = null;

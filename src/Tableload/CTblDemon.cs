@@ -84,8 +84,8 @@ namespace Tableload
 				LSLog.Log(LSLogTag.data, $"Load File{m_strFile} has changed, , {titles[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 				title = "NODEFINE";
 			}
-			// anIndex is not cleared between loads, so indexes from an earlier, wider header stay
-			// behind; the overwrite only covers columns in the current header.
+			// anIndex is cleared at the start of each load, so it holds only the current header's
+			// columns.
 			if(anIndex.ContainsKey((int)i))
 			{
 				anIndex[(int)i] = title;
@@ -198,7 +198,7 @@ namespace Tableload
 	}
 
 	public void SaveToFile() {
-		// A null filePath passes this check and fails at File.SetAttributes.
+		// A null filePath stops the save as an empty one does.
 		if(string.IsNullOrEmpty(filePath))
 			return;
 
@@ -645,9 +645,8 @@ public class StrucCTblDemonAttrPool
 	}
 
 	/// <summary>
-	/// Static, so it carries over between loads and instances; a file whose first data row has a
-	/// blank PoolId attaches to the previous load's last pool instead of failing, unless it is
-	/// still 0.
+	/// Static, so it is shared by all instances; LoadFromFile resets it, so a file whose first
+	/// data row has a blank PoolId fails the load.
 	/// </summary>
 	public static int m_nLastKey = 0;
 	// 添加

@@ -356,7 +356,7 @@ namespace Tableload
                 }
                 col_index++;
             }
-				// A repeated id aborts the load. textBytes is then not cleared.
+				// A repeated id aborts the load. textBytes is then cleared.
 				if (!_AddItem(structItem.m_nid, structItem))
 				{
 					textBytes = null;

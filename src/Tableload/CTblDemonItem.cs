@@ -99,8 +99,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.TABLELOAD, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexs[j]));
 					index="NODEFINE";
 				}
-				// anIndex survives across loads. Entries are overwritten by position, but a header
-				// shorter than the previous one leaves stale columns at the end.
+				// anIndex is cleared at the start of each load, so a shorter header leaves no
+				// stale columns at the end.
 				if(anIndex.ContainsKey((int)j)){
 					anIndex[(int)j] = index;
 				}else{

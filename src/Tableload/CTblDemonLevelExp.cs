@@ -140,8 +140,8 @@ namespace Tableload
                     LSLog.Log(LSLogTag.TABLELOAD, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexs[j]));
 					index="NODEFINE";
 				}
-				// Column names are replaced by position. Entries past a shorter new header remain
-				// from the earlier load.
+				// anIndex is cleared at the start of each load, so no entries past a shorter new
+				// header remain from the earlier load.
 				if(anIndex.ContainsKey((int)j)){
 					anIndex[(int)j] = index;
 				}else{

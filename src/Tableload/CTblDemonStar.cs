@@ -159,8 +159,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Error, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, aIndex[_i]));
 					str = "NODEFINE";
 				}
-				// anIndex lives across loads, so a shorter header leaves stale entries at higher
-				// indexes, and SaveToFile still writes a column for them.
+				// anIndex is cleared at the start of each load, so a shorter header leaves no stale
+				// entries at higher indexes.
 				if (anIndex.ContainsKey((int) _i))
 				{
 					anIndex[(int)_i] = str;
@@ -504,8 +504,8 @@ namespace Tableload
 		}
 
 		/// <summary>
-		/// Static and never reset by LoadFromFile, so a reload whose first row has an empty ID
-		/// takes the last key from the earlier load.
+		/// Static and reset by LoadFromFile, so a reload whose first row has an empty ID has no
+		/// earlier key to join.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		//根据key，获取列表结构

@@ -128,9 +128,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.System,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyTitles[i]));
 					nowKeyTitle = "NODEFINE";
 				}
-				// anIndex persists across loads, so stale positions beyond the new header count
-				// survive. SaveToFile iterates anIndex.Count, so it can emit extra empty columns
-				// after a reload with fewer headers.
+				// anIndex is cleared at the start of each load, so no stale positions beyond the new
+				// header count survive.
 				if (anIndex.ContainsKey((int)i)) {
 					anIndex[(int)i] = nowKeyTitle;
 				} else {
@@ -183,7 +182,7 @@ namespace Tableload
 						break;
 					case "Name":
 						// This check is always true because j is already below anIndex.Count,
-						// which is at least keyTitles.Length.
+						// which equals keyTitles.Length.
 						if(keyTitles.Length>j){
 							oItem.m_strName = (strTemp);
 						}

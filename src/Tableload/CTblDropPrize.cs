@@ -61,8 +61,8 @@ namespace Tableload
 		public static string m_strFile      = @"gamedata/tbdata/table/dropprize";
 		
 		/// <summary>
-		/// This is static, so it is shared by every instance and is not reset by LoadFromFile. If
-		/// one load fails partway, the next load can start with a stale key.
+		/// This is static, so it is shared by every instance; LoadFromFile resets it, so a load never
+		/// starts with a stale key.
 		/// </summary>
 		public static int m_nLastKey        = 0;
 

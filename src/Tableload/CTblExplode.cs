@@ -103,8 +103,8 @@ namespace Tableload
 					LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, asFileds2[i]));
 					key = "NODEFINE";
 				}
-				// anIndex is not cleared between loads, so overwrite stale positions from a
-				// previous header.
+				// anIndex is cleared at the start of each load, so no stale positions from a
+				// previous header remain.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

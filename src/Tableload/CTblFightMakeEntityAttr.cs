@@ -14,7 +14,7 @@ namespace Tableload
 	{
         /// <summary>
         /// Set only when LoadFromFile reads from disk, not when it parses preloaded bundle bytes.
-        /// SaveToFile returns at once when this is an empty string.
+        /// SaveToFile returns at once when this is null or an empty string.
         /// </summary>
         private string filePath;
         /// <summary>
@@ -118,8 +118,7 @@ namespace Tableload
 					strIndex = "NODEFINE";
 				}
 
-                // Entries are overwritten rather than re-added, because anIndex lives across loads
-                // and Add would throw on an existing key.
+                // anIndex is cleared at the start of each load, so each position is added once.
                 if ( anIndex.ContainsKey( (int)i ) )
 				{
 					anIndex[ (int)i ] = strIndex ;

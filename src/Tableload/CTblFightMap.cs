@@ -18,7 +18,7 @@ namespace Tableload {
         private  List<string> oVecLines; //readlines
         static public string m_strFile = "gamedata/tbdata/table/fightmap";
         /// <summary>
-        /// This is static, so every instance shares it, and LoadFromFile does not reset it.
+        /// This is static, so every instance shares it; LoadFromFile resets it.
         /// </summary>
         static public int m_nLastKey = 0; //上一级key,用于key字段为空的情况
         public Dictionary<int, List<StrucCTblFightMap>> m_hTblFightMap = new Dictionary<int, List<StrucCTblFightMap>>();

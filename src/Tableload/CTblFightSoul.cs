@@ -124,8 +124,7 @@ namespace Tableload
 					key = "NODEFINE";
                 }
               
-				// anIndex survives between loads, so entries are overwritten rather than added; a
-				// column count that shrinks leaves stale trailing entries.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;
@@ -236,7 +235,7 @@ namespace Tableload
 		public void SaveToFile()
 		{
 			// filePath is set only when the bytes were read by LoadTableTxt; after a bundle
-			// preload it stays null, which this check does not catch.
+			// preload it stays null and the save is skipped.
 			if (string.IsNullOrEmpty(filePath))
 				return;
 

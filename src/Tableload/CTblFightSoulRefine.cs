@@ -99,9 +99,8 @@ namespace Tableload
 				for (int i=0, j=oLineData.Length; i<j; ++i)
 				{
 					string szData = oLineData[i];
-					// Cells beyond the known columns are ignored. anIndex is never cleared, so
-					// after a reload with fewer columns it may still hold entries from the earlier
-					// load.
+					// Cells beyond the known columns are ignored. anIndex is cleared at the start of
+					// each load.
 					if (i > anIndex.Count - 1)
 					{
 						continue;
@@ -442,9 +441,8 @@ namespace Tableload
 		{
 			if (nSlotID == 0)
 			{
-				// m_nLastKey is static and is not reset by LoadFromFile. A table whose first
-				// SlotID is empty can therefore attach to a slot key from an earlier load, and Get
-				// then returns null.
+				// m_nLastKey is static and is reset by LoadFromFile, so a table whose first SlotID
+				// is empty fails the load.
 				nSlotID = m_nLastKey;
 				if (nSlotID == 0)
 				{

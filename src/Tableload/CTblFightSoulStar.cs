@@ -297,8 +297,8 @@ namespace Tableload
         {
 			if (nItemId == 0)
 			{
-				// m_nLastKey is static and is not reset by LoadFromFile, so it can carry over from
-				// an earlier load or from another instance.
+				// m_nLastKey is static and is reset by LoadFromFile, so a first row without an
+				// ItemId fails the load.
 				nItemId = m_nLastKey;
 				if (nItemId == 0)
 				{

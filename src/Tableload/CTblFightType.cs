@@ -20,9 +20,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblFightType> m_hTblFightType = new Dictionary<int, StrucCTblFightType>();
 
 		/// <summary>
-		/// Maps each column position to its header name. Unknown headers map to "NODEFINE". Entries
-		/// are overwritten on reload but never removed, so a wider earlier header leaves extra
-		/// positions behind.
+		/// Maps each column position to its header name. Unknown headers map to "NODEFINE". It is
+		/// cleared at the start of each load.
 		/// </summary>
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
@@ -312,8 +311,8 @@ namespace Tableload
 				index += 1u;
 			}
 			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", CTblFightType.m_strFile, this.oVecLines.Count, this.keyList.Count));
-			// Cached bytes are released only on success, so a failed load reuses the same bytes
-			// next time.
+			// Cached bytes are released here and on a failed row above, so the next load reads
+			// the file again.
 			this.textBytes = null;
 			return true;
 		}

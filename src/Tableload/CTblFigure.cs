@@ -1360,8 +1360,7 @@ namespace Tableload
 			// count is keyList's size, not the file's.
 			LSLog.Log(LSLogTag.Custom, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 			// Clearing the bytes makes the next LoadFromFile read the table again instead of
-			// reparsing the old buffer. Early returns skip this, so after a failed load the same
-			// bytes are parsed again on retry.
+			// reparsing the old buffer. A failed load clears them too.
 			textBytes = null;
 			return true;
 		}

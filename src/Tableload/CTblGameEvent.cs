@@ -352,7 +352,7 @@ namespace Tableload
 				index += 1u;
 			}
 			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", CTblGameEvent.m_strFile, this.oVecLines.Count, this.keyList.Count));
-			// Cached bytes are cleared only on success.
+			// Cached bytes are cleared here and on a failed row above.
 			this.textBytes = null;
 			return true;
 		}

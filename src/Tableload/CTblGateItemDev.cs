@@ -97,9 +97,7 @@ namespace Tableload
                     tInput = "NODEFINE";
                 }
 
-                // anIndex is not cleared per load, so entries are overwritten by position; if a
-                // later file has fewer columns, indexes beyond its header keep names from the
-                // earlier load.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[((int)i)] = tInput;
@@ -346,7 +344,7 @@ namespace Tableload
                 }
 
                 // The first repeated CopyItemID aborts the whole load with false; rows added
-                // before it stay in the dictionary and textBytes is not cleared.
+                // before it stay in the dictionary and textBytes is cleared.
                 if (_AddItem(new_tblGateItemDev.m_nCopyItemID, new_tblGateItemDev) == false)
                 {
                     textBytes = null;
@@ -354,7 +352,7 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The bytes are released only after a successful parse, so the next load reads fresh
+            // The bytes are released here and on a failed row above, so the next load reads fresh
             // data.
             textBytes = null;
             return true;

@@ -14,7 +14,7 @@ namespace Tableload
         /// </summary>
         public static string m_strFile   = "gamedata/tbdata/table/gateitemeffect";
         /// <summary>
-        /// Static, so it is shared by every instance and survives between loads; it holds the last
+        /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the last
         /// non-zero EffectId that _AddItem stored.
         /// </summary>
         public static int    m_nLastKey = 0;
@@ -105,8 +105,7 @@ namespace Tableload
                     // written back as empty cells on save.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads, so slots left over from a wider earlier
-                // header stay in place and still count toward anIndex.Count.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -448,7 +447,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // filePath is null, not "", when the bytes came from PreLoadFileBundle, so this check
-            // does not stop the null path reaching File.SetAttributes.
+            // skips the save.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
@@ -607,9 +606,8 @@ namespace Tableload
             return null;
         }
         /// <summary>
-        /// An ID of 0 means "continue the previous ID". m_nLastKey is static, so after a reload, if
-        /// the first row's ID is blank, that row attaches to the last ID of the earlier load, or
-        /// fails if no earlier key was stored.
+        /// An ID of 0 means "continue the previous ID". m_nLastKey is reset by LoadFromFile, so
+        /// a blank first-row ID fails the load.
         /// </summary>
         public bool _AddItem (int nEffectId, StrucCTblGateItemEffect poItem)
         {
@@ -622,8 +620,7 @@ namespace Tableload
                     return false;
                 }
                 poItem.m_nEffectId = nEffectId;
-                // Safe only because m_nLastKey was stored together with its list. After a Clear
-                // and reload, a leftover m_nLastKey makes Get return null here.
+                // Safe because m_nLastKey was stored together with its list in this load.
                 Get (nEffectId).Add (poItem);
                 return true;
             }

@@ -25,8 +25,8 @@ namespace Tableload
         private Dictionary<StrucCTblGateItemIntensify, List<int>> spaceList = new Dictionary<StrucCTblGateItemIntensify, List<int>>();
         public static string m_strFile = @"gamedata/tbdata/table/gateitemintensify";
         /// <summary>
-        /// Static, so it is shared by every instance and stays set between loads; a file whose
-        /// first row has a blank ID can join the last ID of an earlier load.
+        /// Static, so it is shared by every instance; LoadFromFile resets it, so a file whose
+        /// first row has a blank ID fails the load.
         /// </summary>
         public static int m_nLastKey = 0;
         public List<string> keyList = new List<string> {"ID","Level","TeamBassAttr","TeamAddAttr","BaseAttr","AddAttr","BuffIntensifyAdd","BuffBaseDuration",};
@@ -54,8 +54,7 @@ namespace Tableload
 
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // Both maps are cleared, but anIndex is not; it is only overwritten for the columns
-            // the header has.
+            // Both maps and anIndex are cleared.
             m_hTblGateItemIntensify.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
@@ -242,8 +241,8 @@ namespace Tableload
 
         public void SaveToFile()
         {
-            // filePath is null, not empty, when only preloaded bytes were used, so this check lets
-            // that case reach File.SetAttributes.
+            // filePath is null, not empty, when only preloaded bytes were used, so this check skips
+            // the save.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();

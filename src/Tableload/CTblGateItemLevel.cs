@@ -69,8 +69,8 @@ namespace Tableload
         }
         #endregion
         /// <summary>
-        /// Bytes are held between PreLoadFileBundle and LoadFromFile, and are cleared only after a
-        /// load succeeds. After a failed load, the next call parses the same bytes again.
+        /// Bytes are held between PreLoadFileBundle and LoadFromFile, and are cleared after a
+        /// load, whether it succeeds or fails.
         /// </summary>
         byte[] textBytes = null;
 		public bool LoadFromFile(string path = "", string area = "land")
@@ -126,8 +126,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, key[(int)i]));
                     a = "NODEFINE";
                 }
-                // Assigning by index overwrites the entries from an earlier load. Columns beyond
-                // the new header count are not removed.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = a;
@@ -323,8 +322,8 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-            // filePath stays null when the bytes came from PreLoadFileBundle. Null is not equal to
-            // "", so the check passes.
+            // filePath stays null when the bytes came from PreLoadFileBundle, so the check skips
+            // the save.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();
@@ -415,9 +414,8 @@ namespace Tableload
 		{
 			if (nTemplateID == 0)
 			{
-				// m_nLastKey is static, so it is shared by all instances and kept across loads. A
-				// leading blank key in a new load can attach to the group of a previous load. If
-				// that key is no longer in the dictionary, Get returns null and the Add throws.
+				// m_nLastKey is static and is reset by LoadFromFile, so a leading blank key in a new
+				// load fails it.
 				nTemplateID = (int)m_nLastKey;
 				if (nTemplateID == 0)
 				{

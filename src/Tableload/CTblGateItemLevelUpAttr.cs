@@ -17,7 +17,7 @@ namespace Tableload
         private Dictionary<StrucCTblGateItemLevelUpAttr, List<int>> spaceList = new Dictionary<StrucCTblGateItemLevelUpAttr, List<int>>();
         public static string m_strFile = @"gamedata/tbdata/table/gateitemlevelupattr";
         /// <summary>
-        /// Static, so the last key survives between loads and is shared by all instances.
+        /// Static, so it is shared by all instances; LoadFromFile resets it.
         /// </summary>
         public static int m_nLastKey = 0;
         public List<string> keyList = new List<string> {"ItemId","Level","BaseAttr","AddAttr",};

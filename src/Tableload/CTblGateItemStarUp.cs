@@ -46,7 +46,7 @@ public class CTblGateItemStarUp
 {
 	public static string m_strFile = "gamedata/tbdata/table/gateitemstarup";
     /// <summary>
-    /// Static and shared across instances and loads, like the star table's last key.
+    /// Static and shared across instances; LoadFromFile resets it, like the star table's last key.
     /// </summary>
     public static int m_nLastKey = 0;
 

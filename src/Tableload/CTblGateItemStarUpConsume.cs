@@ -106,8 +106,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Lockstep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyword[i]));
                     s = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. If a later file has fewer columns, the old
-                // higher entries stay and SaveToFile still writes tabs for them.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                      anIndex[(int)i] = s;
@@ -372,10 +371,8 @@ namespace Tableload
             return null;
         }
                 /// <summary>
-                /// Zero means no key, so 0 can never be a real key. m_nLastKey is static and not
-                /// reset by LoadFromFile. A reload whose first row is empty therefore joins the key
-                /// from the previous load. If that key is no longer in the dictionary, Get returns
-                /// null and Add throws.
+                /// Zero means no key, so 0 can never be a real key. m_nLastKey is static and reset by
+                /// LoadFromFile, so a load whose first row is empty fails.
                 /// </summary>
                 public bool _AddItem(int nQuality, StrucCTblGateItemStarUpConsume poItem)
         {

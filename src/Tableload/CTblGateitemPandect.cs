@@ -194,8 +194,8 @@ public class CTblGateitemPandect
 	}
     public void SaveToFile()
     {
-        // Saving is skipped only when filePath is empty; if no load from disk ever set it, it is
-        // null and this check does not stop the save.
+        // Saving is skipped when filePath is null or empty, as when no load from disk ever set
+        // it.
         if (string.IsNullOrEmpty(filePath))
             return;
         sb = new StringBuilder();

@@ -133,8 +133,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Lockstep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyword[i]));
                     s = "NODEFINE";
                 }
-                // anIndex persists across loads and is only overwritten up to the current header
-                // count.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                      anIndex[(int)i] = s;
@@ -329,8 +328,8 @@ namespace Tableload
             return null;
         }
                 /// <summary>
-                /// An ID of 0 means "same as last". m_nLastKey is static and survives reloads, so a
-                /// stale value can reach Get, which returns null, and then Add throws.
+                /// An ID of 0 means "same as last". m_nLastKey is static and reset by LoadFromFile, so
+                /// a blank first-row ID fails the load.
                 /// </summary>
                 public bool _AddItem(int nTemplateID, StrucCTblGmEquip poItem)
         {

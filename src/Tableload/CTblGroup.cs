@@ -101,8 +101,7 @@ namespace Tableload
                     _key = "NODEFINE"; 
                 }
 
-                // anIndex persists between loads. Entries past the new header width survive from
-                // an earlier, wider header and still count in anIndex.Count.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = _key;
@@ -270,8 +269,8 @@ namespace Tableload
 
         /// <summary>
         /// Rewrites the file as UTF-16 with the two header lines as read. Rows follow in key order,
-        /// with columns in the header's order. It does nothing when filePath is empty, and it needs
-        /// a prior successful LoadFromFile.
+        /// with columns in the header's order. It does nothing when filePath is null or empty, and
+        /// it needs a prior successful LoadFromFile.
         /// </summary>
         public void SaveToFile()
         {

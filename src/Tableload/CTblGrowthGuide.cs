@@ -511,8 +511,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/growthguide";
         public StringBuilder sb;
 		/// <summary>
-		/// This is static and is not reset by LoadFromFile. A new load can attach blank-ID first
-		/// rows to a key left over from an earlier load, and it is shared by every instance.
+		/// This is static and is reset by LoadFromFile, so a blank-ID first row fails the load.
+		/// It is shared by every instance.
 		/// </summary>
 		public static int m_nLastKey = 0 ;
 		private string filePath;

@@ -98,8 +98,7 @@ namespace Tableload
                     keyName = "NODEFINE";
                 }
 
-                // anIndex persists across loads, so it is overwritten by position; entries beyond
-                // the new column count are left over from an earlier load.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int) i] = keyName;

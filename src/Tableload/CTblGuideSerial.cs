@@ -159,7 +159,7 @@ namespace Tableload
                     keyName = "NODEFINE";
                 }
 
-                // Slots are overwritten by position because anIndex lives across loads.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int) i] = keyName;

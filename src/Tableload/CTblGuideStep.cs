@@ -112,7 +112,7 @@ namespace Tableload
 	public Dictionary<int, StrucCTblGuideStep> m_hTblGuideStep = new Dictionary<int, StrucCTblGuideStep>();
   	/// <summary>
   	/// Maps each column position to its column name, or to "NODEFINE" for a name not in keyList. It
-  	/// is overwritten, not cleared, on each load.
+  	/// is cleared at the start of each load.
   	/// </summary>
   	private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 

@@ -118,8 +118,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
 
-                // anIndex lives across loads, so slots are overwritten. Entries beyond the current
-                // header's width stay over from a longer earlier header.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -468,8 +467,8 @@ namespace Tableload
             }
 
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // Cached bytes are dropped only after a successful load. An early return keeps them,
-            // so the next call reparses the same data.
+            // Cached bytes are dropped here and on a failed row above, so the next call reads the
+            // file again.
             textBytes = null;
             return true;
         }

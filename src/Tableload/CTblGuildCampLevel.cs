@@ -127,8 +127,7 @@ namespace Tableload {
                     key = "NODEFINE";
                 }
 
-                // anIndex persists between loads, and slots past a shorter new header are left
-                // from before.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i)) {
                     anIndex[(int)i] = key;
                 }
@@ -257,7 +256,7 @@ namespace Tableload {
             }
 
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The cache is cleared only on success.
+            // The cache is cleared here and on a failed row above.
             textBytes = null;
             return true;
         }

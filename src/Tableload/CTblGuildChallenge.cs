@@ -22,8 +22,7 @@ namespace Tableload
 			private string filePath;
 			/// <summary>
 			/// Maps each column position to its header name, or to "NODEFINE" for a header not in
-			/// keyList. LoadFromFile never clears it, so it only works because each load overwrites
-			/// every position it reads.
+			/// keyList. LoadFromFile clears it at the start of each load.
 			/// </summary>
 			private Dictionary<int, string> anIndex = new Dictionary<int, string>();//表头索引
 			/// <summary>

@@ -25,8 +25,7 @@ namespace Tableload
         private string filePath;
         /// <summary>
         /// Maps column position to header name, taken from the file's key row. Headers not in
-        /// keyList map to "NODEFINE". It is overwritten per position on each load but never
-        /// cleared, so it can keep positions from a wider key row read earlier.
+        /// keyList map to "NODEFINE". It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -131,7 +130,7 @@ namespace Tableload
         public bool LoadFromFile( string path = "", string area = "land")
         {
             // The table and blank-cell records are cleared first, so a reload does not mix rows
-            // from two loads. m_nLastKey is static and is not reset here.
+            // from two loads. m_nLastKey is static and is reset here.
             m_hTblGuildChallengeConfig.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
@@ -187,8 +186,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.LOGSTATICTABLE, $"Load File{m_strFile} has changed, , {Keys[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     key = "NODEFINE";
                 }
-                // anIndex survives across loads, so an existing position is overwritten rather
-                // than added twice.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -1386,9 +1384,8 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.LOGSTATICTABLE, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
-            // Bytes are dropped after a successful parse. Without this, the next load would
-            // reparse the same bundle bytes instead of reading the file again. On a failed load
-            // they are kept.
+            // Bytes are dropped here and on a failed row above. Without this, the next load would
+            // reparse the same bundle bytes instead of reading the file again.
             textBytes = null;
             return true;
         }
@@ -1632,8 +1629,8 @@ namespace Tableload
             // therefore cannot be stored as its own group.
             if (nStageId == 0)
             {
-                // The static m_nLastKey is only set when a new group is opened below. It is never
-                // cleared in this class, so it keeps its value across loads and across instances.
+                // The static m_nLastKey is only set when a new group is opened below, and LoadFromFile
+                // resets it to 0.
                 nStageId = m_nLastKey;
                 // A continuation row with no stage opened before it has no group to join, so the
                 // load fails.

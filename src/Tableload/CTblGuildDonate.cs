@@ -45,7 +45,7 @@ namespace Tableload
         };
         /// <summary>
         /// Bytes handed in by PreLoadFileBundle. When these are set, LoadFromFile uses them and
-        /// skips the synchronous read. They are cleared only after a successful load.
+        /// skips the synchronous read. They are cleared after a load, whether it succeeds or fails.
         /// </summary>
         private byte[] textBytes;
 
@@ -67,7 +67,7 @@ namespace Tableload
         /// <summary>
         /// Parses the whole table again, replacing earlier contents. Returns false when no bytes
         /// are found or when two rows share a Type. On failure the rows read before the duplicate
-        /// stay in the dictionary and textBytes is kept.
+        /// stay in the dictionary and textBytes is cleared.
         /// </summary>
         public bool LoadFromFile(string path="",string area = "land")
 		{
@@ -126,9 +126,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, cols[i]));
                     key = "NODEFINE";
                 }
-                // anIndex persists across loads and is only overwritten index by index. If a
-                // reload has fewer columns, stale trailing entries remain and are still written by
-                // SaveToFile.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

@@ -23,7 +23,7 @@ namespace Tableload
 			tablemgr.Instance.tableHelper.LoadBundleFileAsync(strFilePath, (bytes) =>
 			{
 				// The bytes are stored but not parsed here; LoadFromFile uses them if they are
-				// present, then clears them once loading succeeds.
+				// present, then clears them whether loading succeeds or fails.
 				this.textBytes = bytes;
 				if (callback != null)
 				{

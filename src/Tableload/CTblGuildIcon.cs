@@ -39,9 +39,8 @@ namespace Tableload
 
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // Both maps are cleared so a reload never mixes rows from an earlier load. anIndex is
-            // overwritten per column, not cleared, so extra columns from a wider earlier header
-            // stay in it.
+            // Both maps and anIndex are cleared so a reload never mixes rows or columns from an
+            // earlier load.
             m_hTblGuildIcon.Clear();
             anIndex.Clear();
             spaceList.Clear();

@@ -102,8 +102,8 @@ namespace Tableload
 
 			tablemgr.Instance.tableHelper.LoadBundleFileAsync(strFilePath, (bytes) =>
 			{
-				// Stored bytes take priority in LoadFromFile, which sets them back to null only
-				// after a load succeeds.
+				// Stored bytes take priority in LoadFromFile, which sets them back to null after a load,
+				// whether it succeeds or fails.
 				this.textBytes = bytes;
 				if (callback != null)
 				{

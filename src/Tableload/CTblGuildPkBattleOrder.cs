@@ -14,8 +14,8 @@ namespace Tableload
 		private List<string> oVecLines;
 		public static string m_strFile = "gamedata/tbdata/table/guildpkbattleorder";
 		/// <summary>
-		/// Static, so it is shared by every instance and is not reset by LoadFromFile; it carries
-		/// the last non-zero ID between rows.
+		/// Static, so it is shared by every instance; LoadFromFile resets it. It carries the last
+		/// non-zero ID between rows.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		public Dictionary<int, List<StrucCTblGuildPkBattleOrder>> m_hTblGuildPkBattleOrder = new Dictionary<int, List<StrucCTblGuildPkBattleOrder>>();

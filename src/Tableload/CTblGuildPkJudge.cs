@@ -107,8 +107,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexs[i]));
                     strKey = "NODEFINE";
                 }
-                // anIndex outlives each load, so an entry is overwritten here and not added twice.
-                // A later header with fewer columns leaves stale entries behind.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = strKey;

@@ -26,8 +26,7 @@ namespace Tableload
         
 
         /// <summary>
-        /// Maps column position to header name. Entries are overwritten by position on each load
-        /// and never removed.
+        /// Maps column position to header name. It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string>         anIndex             = new Dictionary<int, string>();    
         /// <summary>
@@ -41,8 +40,8 @@ namespace Tableload
         /// </summary>
         public  List<string>                    keyList             = new List<string>() {"ID", "Level", "TrainingLevel", "PlayerLevel", "Name", "Atlas", "Icon", "Desc", "Consume", "Attr"};
         /// <summary>
-        /// Static, so it is shared by every instance and keeps its value across loads. It is set
-        /// only when a new ID opens a group.
+        /// Static, so it is shared by every instance; LoadFromFile resets it. It is set only when
+        /// a new ID opens a group.
         /// </summary>
         public  static  int m_nLastKey = 0;
 
@@ -283,7 +282,7 @@ namespace Tableload
                 }
 
                 // Any failure aborts the whole load and returns false. Groups added before the
-                // failure stay in the map, and textBytes is not cleared.
+                // failure stay in the map, and textBytes is cleared.
                 if (!this._AddItem(pTmpDataLine.m_nID, pTmpDataLine))
                 {
                     textBytes = null;
@@ -415,8 +414,7 @@ namespace Tableload
             if (nID == 0) //有层级这里不判断
             {
                 nID = m_nLastKey;
-                // A continuation row is rejected when no group has been opened since process
-                // start.
+                // A continuation row is rejected when no group has been opened in this load.
                 if (nID == 0)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));

@@ -25,9 +25,8 @@ namespace Tableload
         static public int m_nLastKey = 0;
 
         /// <summary>
-        /// Maps column position to column key, built from the second line of the file. Positions
-        /// are overwritten on each load but never cleared, so a load with fewer columns keeps the
-        /// higher positions from an earlier, wider header.
+        /// Maps column position to column key, built from the second line of the file. It is
+        /// cleared at the start of each load.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -514,8 +513,8 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The buffer is dropped after a successful load, so the next LoadFromFile reads from
-            // disk again unless PreLoadFileBundle runs first. On failure the buffer is kept.
+            // The buffer is dropped after a load, failed or not, so the next LoadFromFile reads from
+            // disk again unless PreLoadFileBundle runs first.
             textBytes = null;
             return true;
         }
@@ -702,9 +701,8 @@ namespace Tableload
                     return false;
                 }
                 poItem.m_nID = nID;
-                // Get cannot return null here as long as m_nLastKey names a key in the current
-                // map. Since the static is not reset between loads, that holds only after a row
-                // with an ID has been added in this load.
+                // Get cannot return null here: LoadFromFile resets the static, so m_nLastKey
+                // names a key added in this load.
                 Get(nID).Add(poItem);
                 return true;
             }

@@ -83,8 +83,7 @@ namespace Tableload
                     key = "NODEFINE";
 
                 }
-                // anIndex survives across loads, so entries are overwritten by position; if a
-                // reload has fewer columns, stale higher indexes remain.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

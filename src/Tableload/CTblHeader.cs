@@ -85,8 +85,7 @@ namespace Tableload
         static public string m_strFile = "gamedata/tbdata/table/header";
 
         /// <summary>
-        /// Maps column position to key. It is overwritten per position on each load but never
-        /// cleared.
+        /// Maps column position to key. It is cleared at the start of each load.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -347,8 +346,8 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.ConfigLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The buffer is cleared only on success. The next load reads from disk unless it is
-            // preloaded again.
+            // The buffer is cleared here and on a failed row above. The next load reads from disk
+            // unless it is preloaded again.
             textBytes = null;
             return true;
         }

@@ -96,8 +96,7 @@ namespace Tableload
     
         public bool LoadFromFile( string path = "", string area = "land" )
         {
-            // Clearing here does not reset m_nLastKey, which is static and carries over between
-            // loads.
+            // Clearing here also resets m_nLastKey, which is static.
             m_hTblHerosWarMap.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
@@ -446,9 +445,8 @@ namespace Tableload
         {
             if (nStateID == 0)
             {
-                // m_nLastKey is static and not reset by LoadFromFile, so a zero first row on a
-                // reload joins a state from the previous load; Get then returns null and Add
-                // throws.
+                // m_nLastKey is static and reset by LoadFromFile, so a zero first row fails the
+                // load.
                 nStateID = m_nLastKey;
                 if (nStateID == 0)
                 {
@@ -483,7 +481,7 @@ namespace Tableload
         private string filePath;
         public static string m_strFile = "gamedata/tbdata/table/heroswarmap";
         /// <summary>
-        /// Static, so it is shared by every instance and kept across loads.
+        /// Static, so it is shared by every instance; LoadFromFile resets it.
         /// </summary>
         public static int m_nLastKey = 0;
         private List<string> oVecLines;

@@ -20,8 +20,8 @@ namespace Tableload
         public static string m_strFile = @"gamedata/tbdata/table/heroswarreward";
         public StringBuilder sb;
         /// <summary>
-        /// Static, so it is shared by every instance and survives between loads; a load that starts
-        /// with a blank City can attach rows to a city from an earlier load.
+        /// Static, so it is shared by every instance; LoadFromFile resets it, so a load that
+        /// starts with a blank City fails.
         /// </summary>
         public static int m_nLastKey = 0;
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
@@ -336,8 +336,7 @@ namespace Tableload
 
                 poItem.m_nCity = nCity;
                 // Get cannot return null here, since m_nLastKey is set only after its list is
-                // added, unless the table was cleared by a later load while the static key kept
-                // its value.
+                // added and LoadFromFile resets it.
                 Get(nCity).Add(poItem);
             }
             else

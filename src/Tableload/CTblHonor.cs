@@ -19,8 +19,7 @@ namespace Tableload
 
         /// <summary>
         /// Maps each column position in the header row to its known key, or to "NODEFINE" when the
-        /// header names a column absent from keyList. It is not cleared between loads, so a shorter
-        /// header on reload leaves stale high positions in place.
+        /// header names a column absent from keyList. It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         
@@ -171,8 +170,7 @@ namespace Tableload
 					key = "NODEFINE";
 				}
 
-				// anIndex persists across loads, so existing positions are overwritten and new
-				// positions are added.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)n))
 				{
 
@@ -671,7 +669,7 @@ namespace Tableload
                 } //t
 
 				// The ID column is the key, and a missing or empty ID counts as 0. Stopping on a
-				// duplicate leaves the table partly filled and textBytes still set.
+				// duplicate leaves the table partly filled and clears textBytes.
 				if (!_AddItem(strucCTblHonor.m_nID, strucCTblHonor))
 				{
 					textBytes = null;

@@ -63,7 +63,7 @@ public class CTblItem
 		public bool LoadFromFile(string path = "" , string area = "land")
 		{
 			// The earlier contents are cleared first so a reload does not raise false duplicate-id
-			// errors. anIndex is not cleared; it is overwritten index by index below.
+			// errors. anIndex is cleared too.
 			m_hTblItem.Clear();
 			anIndex.Clear();
             spaceList.Clear();
@@ -122,8 +122,7 @@ public class CTblItem
                     // back blank on save.
                     key = "NODEFINE";
                 }
-                // This overwrites the entry when the index already exists from an earlier load.
-                // Plain Add would throw on the second load.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

@@ -102,8 +102,7 @@ namespace Tableload
                     fieldname = "NODEFINE";
                 }
 
-                // The index survives between loads; entries past the current column count are not
-                // removed.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = fieldname;

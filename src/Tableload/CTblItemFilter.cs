@@ -104,7 +104,7 @@ namespace Tableload
                     fieldname = "NODEFINE";
                 }
 
-                // Index entries persist between loads and are only overwritten, never removed.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = fieldname;

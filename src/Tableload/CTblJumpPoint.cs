@@ -156,8 +156,7 @@ namespace Tableload
 					// skipped on load and written back empty on save.
 					key = "NODEFINE";
 				}
-				// anIndex survives between loads. Entries past the current header's width are
-				// kept, so a narrower header leaves stale mappings behind.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

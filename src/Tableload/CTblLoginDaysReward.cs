@@ -16,7 +16,7 @@ namespace Tableload
 	    public Dictionary<int, StrucCTblLoginDaysReward> m_hTblLoginDaysReward = new Dictionary<int, StrucCTblLoginDaysReward>();
 	 	/// <summary>
 	 	/// Maps a column position in the key row to its column name, or to "NODEFINE" for names not
-	 	/// in keyList. It persists across loads and each load overwrites it by position.
+	 	/// in keyList. It is cleared at the start of each load.
 	 	/// </summary>
 	 	private Dictionary<int, string> anIndex = new Dictionary<int, string>() ;
 		/// <summary>
@@ -201,8 +201,8 @@ namespace Tableload
                   	}
            			_index += 1;
 				}
-				// A duplicate ID aborts the whole load and returns false. textBytes is not cleared
-				// on this path, so the next call parses the same bytes again.
+				// A duplicate ID aborts the whole load and returns false. textBytes is cleared on
+				// this path too, so the next call reads the text again.
 				if(!_AddItem(poAddedItem.m_nID, poAddedItem))
 				{
 					textBytes = null;
@@ -526,7 +526,7 @@ namespace Tableload
            			_index += 1;
 				}
 				// A duplicate ID stops the load with false and keeps the rows added so far. The
-				// buffered bytes stay set for the next call.
+				// buffered bytes are cleared.
 				if(!_AddItem(poAddedItem.m_nID, poAddedItem))
 				{
 					textBytes = null;

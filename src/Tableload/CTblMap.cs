@@ -136,8 +136,7 @@ namespace Tableload
 					// Unknown columns are ignored on load and written back empty on save.
 					key = "NODEFINE";
 				}
-				// anIndex carries over between loads, so entries from a wider earlier header stay
-				// behind.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

@@ -21,13 +21,13 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblMarket>> m_hTblMarket = new Dictionary<int, List<StrucCTblMarket>>();
         private List<string> oVecLines;
         /// <summary>
-        /// Static, so it is shared by every instance and is not reset by LoadFromFile. A reload can
-        /// therefore attach leading rows with an empty TabID to the last tab of an earlier load.
+        /// Static, so it is shared by every instance; LoadFromFile resets it, so a leading row
+        /// with an empty TabID fails the load.
         /// </summary>
         public static int m_nLastKey = 0;
         /// <summary>
         /// Maps each column position to a known header name, or "NODEFINE" for headers not in
-        /// keyList. Entries are overwritten but never removed across loads.
+        /// keyList. It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -41,7 +41,7 @@ namespace Tableload
         
         /// <summary>
         /// Fetches the table bytes ahead of time. LoadFromFile then parses these bytes instead of
-        /// loading again, and clears them once it succeeds.
+        /// loading again, and clears them whether it succeeds or fails.
         /// </summary>
         public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null) {
 
@@ -596,8 +596,7 @@ namespace Tableload
                     }
                 }
                 // Any key failure aborts the whole load with rows already added kept in
-                // m_hTblMarket. textBytes also stays set, so the next call reparses the same
-                // bytes.
+                // m_hTblMarket. textBytes is cleared too.
                 if(!_AddItem(poItem.m_nTabID, poItem))
                 {
                     textBytes = null;
@@ -619,8 +618,8 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // Only the empty string is checked here. A null filePath, left when the bytes came
-            // from PreLoadFileBundle, goes on to File.SetAttributes.
+            // A null or empty filePath, left when the bytes came from PreLoadFileBundle, skips the
+            // save.
             if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);
@@ -775,8 +774,7 @@ namespace Tableload
                 // instead of 0.
                 poItem.m_nTabID = nTabID;
                 // Get is non-null here because m_nLastKey is only ever set in the branch that adds
-                // that key. The exception is a static value left from a load on another instance,
-                // where the key may be missing from this table.
+                // that key, and LoadFromFile resets it.
                 List<StrucCTblMarket> tempList = Get(nTabID);
                 tempList.Add(poItem);
             }

@@ -122,8 +122,7 @@ public class CTblMasterAccessory
                 szIn = "NODEFINE";
             }
 
-            // Entries are replaced by position and never cleared between loads. A later file with
-            // fewer columns leaves the higher positions from the earlier file in place.
+            // anIndex is cleared at the start of each load, and entries are replaced by position.
             if (anIndex.ContainsKey((int)i))
             {
                 anIndex[(int)i] = szIn;

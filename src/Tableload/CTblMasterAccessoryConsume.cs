@@ -74,8 +74,8 @@ public class CTblMasterAccessoryConsume
 
 	public static string m_strFile = "gamedata/tbdata/table/masteraccessoryconsume";
 	/// <summary>
-	/// This is static and shared across loads. It is only updated when a new non-zero Quality is
-	/// added, so a reload can start out holding an earlier value.
+	/// This is static. LoadFromFile resets it, and it is updated only when a new non-zero
+	/// Quality is added.
 	/// </summary>
 	public static int m_nLastKey = 0;
     private byte[] textBytes;
@@ -279,7 +279,7 @@ public class CTblMasterAccessoryConsume
 
     public void SaveToFile()
     {
-        // Only an empty filePath skips the save. A null path reaches FileInfo and throws.
+        // A null or empty filePath skips the save.
         if (string.IsNullOrEmpty(filePath))
         {
             return;

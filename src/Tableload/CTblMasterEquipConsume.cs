@@ -37,7 +37,7 @@ namespace Tableload
         public StringBuilder sb;
         /// <summary>
         /// Bytes cached by PreLoadFileBundle. LoadFromFile uses them in place of reading the table
-        /// itself, and clears them only after a load succeeds.
+        /// itself, and clears them after a load, whether it succeeds or fails.
         /// </summary>
         private byte[] textBytes;
 
@@ -120,8 +120,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, stemplate[i])); 
                     item = "NODEFINE";
                 }
-                // Overwrites instead of adding, so a reload with the same or fewer columns reuses
-                // the existing entries.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = item;
@@ -475,7 +474,7 @@ namespace Tableload
                 }
 
 				// A repeated level aborts the whole load. The rest of the file is not read, and
-				// textBytes stays cached for the next attempt.
+				// textBytes is cleared.
 				if(!_AddItem(poItem.m_nLevel, poItem) )
 				{
 					textBytes = null;

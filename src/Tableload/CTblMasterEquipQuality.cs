@@ -110,8 +110,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
                     keyName = "NODEFINE";
                 }
 
-                // anIndex survives between loads, so a header with fewer columns than last time
-                // keeps the old names for the extra indexes.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = keyName;

@@ -78,8 +78,7 @@ namespace Tableload
 					// on load and written back empty on save.
 					key = "NODEFINE";
 				}
-				// anIndex outlives a single load, so old positions are overwritten. If a later
-				// header is shorter, the extra positions from before stay in place.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

@@ -139,8 +139,7 @@ namespace Tableload
 					// empty.
 					key = "NODEFINE";
 				}
-				// anIndex persists across loads, so positions left over from a longer earlier
-				// header remain.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

@@ -17,7 +17,7 @@ namespace Tableload
 
         public static string m_strFile  = "gamedata/tbdata/table/masterjewelryrefine";
         /// <summary>
-        /// Static, so it is shared by every instance and kept between loads. It holds the Quality
+        /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the Quality
         /// of the last keyed row, which blank-Quality rows inherit in _AddItem.
         /// </summary>
         public static int m_nLastKey = (int)0;
@@ -108,8 +108,7 @@ namespace Tableload
                     sKey = "NODEFINE";
                 }
 
-                // anIndex is not cleared between loads. Columns from a wider earlier header stay
-                // in it, and SaveToFile writes that many cells.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = sKey;
@@ -385,9 +384,8 @@ namespace Tableload
                     return false;
                 }
                 poItem.m_nQuality = nQuality;
-                // This assumes m_nLastKey is a key in this table. Since m_nLastKey is static and
-                // outlives Clear(), a value left from an earlier load can make Get return null,
-                // and the Add then throws.
+                // This assumes m_nLastKey is a key in this table, which holds because LoadFromFile
+                // resets it along with the table.
                 Get( nQuality ).Add( poItem );
                 return true;
             }

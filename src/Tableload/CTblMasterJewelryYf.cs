@@ -144,8 +144,7 @@ namespace Tableload
                     sKey = "NODEFINE";
                 }
 
-                // anIndex keeps entries from earlier loads, so a narrower new header leaves the
-                // old trailing columns in place.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = sKey;

@@ -97,8 +97,7 @@ namespace Tableload {
                     skey = "NODEFINE";
                 }
 
-                // anIndex survives between loads, so entries are overwritten in place. If a later
-                // header is shorter, stale entries above its length remain.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i)) {
                     anIndex[(int)i] = skey;
                 }

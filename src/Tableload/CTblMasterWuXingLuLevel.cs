@@ -121,8 +121,7 @@ namespace Tableload {
                      LSLog.Log(LSLogTag.LOCK_STEP, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strColumn[i]));
                     key = "NODEFINE";
                 }
-                // anIndex outlives a single load, so entries are overwritten; calling Add on a
-                // reload would throw on the duplicate key.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int)i] = key;

@@ -134,8 +134,7 @@ public class CTblMatchmakingPkFreedom
         {
             LSLog.Log(LSLogTag.Table, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
         }
-        // The map is updated in place rather than cleared, so entries from a wider earlier header
-        // survive a reload with fewer columns.
+        // anIndex was cleared at the start of the load, so it holds only this header's columns.
         for (uint i = 0; i < key.Length ; ++i)
         {
             string anIndex = key[i];

@@ -118,7 +118,7 @@ public class CTblMatchmakingPkKof
         {
             LSLog.Log(LSLogTag.Table, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
         }
-        // Updates entries in place; stale positions from an earlier, wider header are not removed.
+        // anIndex was cleared at the start of the load, so it holds only this header's columns.
         for (uint i = 0; i < key.Length ; ++i)
         {
             string anIndex = key[i];
@@ -254,7 +254,7 @@ public class CTblMatchmakingPkKof
     /// </summary>
     public void SaveToFile()
     {
-       // A null filePath is not caught here and fails at File.SetAttributes.
+       // A null or empty filePath skips the save.
        if (string.IsNullOrEmpty(filePath)) return;
         sb = new StringBuilder();
         sb.Append(oVecLines[0]);

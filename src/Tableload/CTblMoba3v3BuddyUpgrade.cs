@@ -55,7 +55,7 @@ namespace Tableload
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
 			// Clears the rows and the blank-cell record so a reload never mixes old rows with new
-			// ones; anIndex is not cleared but is overwritten column by column below.
+			// ones; anIndex is cleared too.
 			m_hTblMoba3v3BuddyUpgrade.Clear();
 			anIndex.Clear();
 			spaceList.Clear();

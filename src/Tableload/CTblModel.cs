@@ -146,7 +146,7 @@ public class CTblModel
 
     /// <summary>
     /// Bytes waiting to be parsed. PreLoadFileBundle sets them, LoadFromFile consumes them, and a
-    /// successful load clears them.
+    /// load that succeeds or stops on a repeated ModelID clears them.
     /// </summary>
     byte[] textBytes;
 	/// <summary>
@@ -170,8 +170,8 @@ public class CTblModel
     /// </summary>
     public bool LoadFromFile(string path="",string area = "land")
     {
-		// Rows and blank-cell records are reset, so a reload never mixes with the previous table.
-		// anIndex is only overwritten entry by entry below.
+		// Rows, anIndex and blank-cell records are reset, so a reload never mixes with the previous
+		// table.
 		m_hTblModel.Clear();
 		anIndex.Clear();
         spaceList.Clear();
@@ -234,8 +234,7 @@ public class CTblModel
                 strKey = "NODEFINE";
             }
 
-            // anIndex outlives a load, so an existing position is overwritten rather than added
-            // again.
+            // anIndex is cleared at the start of each load.
             if (anIndex.ContainsKey((int)index))
             {
                 anIndex[(int)index] = strKey;

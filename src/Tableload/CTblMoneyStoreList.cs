@@ -114,8 +114,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Log, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyStr[i]));
                     str = "NODEFINE";
                 }
-                // anIndex outlives a load, so a column already mapped is overwritten instead of
-                // added a second time.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = str;
@@ -241,8 +240,8 @@ namespace Tableload
                             }
                     }
                 }
-                // Stops the whole load on the first repeated StoreID; textBytes stays set then, so
-                // the next load reparses the same bytes.
+                // Stops the whole load on the first repeated StoreID; textBytes is cleared, so the
+                // next load reads the file again.
                 if (!this._AddItem(oItem.m_nStoreID, oItem))
                 {
                     textBytes = null;
@@ -262,7 +261,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // A null filePath passes this check and makes File.SetAttributes throw.
+            // A null or empty filePath skips the save.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();

@@ -37,9 +37,8 @@ namespace Tableload
 		public StringBuilder sb;
 		private byte[] textBytes;
 		/// <summary>
-		/// Static, so it is shared by every instance and survives between loads; it is never reset
-		/// in LoadFromFile, so a reload whose first row has a blank ID joins the group last seen by
-		/// an earlier load.
+		/// Static, so it is shared by every instance; LoadFromFile resets it, so a load whose first
+		/// row has a blank ID fails.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		//预加载文件版本
@@ -109,8 +108,7 @@ namespace Tableload
                     // written blank on save.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads, so entries past the new column count stay
-                // from an earlier file.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)nId))
                 {
                     anIndex[(int)nId] = key;
@@ -299,7 +297,7 @@ namespace Tableload
                 if(!_AddItem(item.m_nGroupID, item))
                 {
                     // The first bad row stops the load; rows already added stay in the table and
-                    // textBytes is not cleared.
+                    // textBytes is cleared.
                     textBytes = null;
                     return false;
                 }
@@ -312,8 +310,7 @@ namespace Tableload
         }
         public void SaveToFile()
         {
-            // Only an empty string is checked; a null filePath from a preload-only run reaches
-            // File.SetAttributes.
+            // A null filePath from a preload-only run skips the save, as an empty one does.
             if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             // The two header lines are copied back unchanged so the file keeps its layout.

@@ -192,7 +192,7 @@ namespace Tableload
     			//对每行进行插入操作！
                 if(!_AddItem(item.m_nTemplateID, item))
                 {
-                    // The first duplicate stops the load with earlier rows kept and textBytes not
+                    // The first duplicate stops the load with earlier rows kept and textBytes
                     // cleared.
                     textBytes = null;
                     return false;

@@ -94,8 +94,7 @@ namespace Tableload
                     info = "NODEFINE";
 				}
 				
-				// anIndex is reused across loads, so positions are overwritten rather than added
-				// twice.
+				// anIndex is cleared at the start of each load.
 				if(anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = info;

@@ -40,7 +40,7 @@ namespace Tableload
         /// Parses the text as tab-separated data. Line 0 is kept only for writing back, line 1
         /// holds the column names, and data starts at line 2. It returns false when there are no
         /// bytes or when a Level repeats. On a false return the dictionary stays partly filled, and
-        /// textBytes is not cleared on the duplicate path.
+        /// textBytes is cleared on the duplicate path.
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {
@@ -99,8 +99,8 @@ namespace Tableload
 
             }
             // anIndex maps column position to field name. Unknown headers become "NODEFINE" so
-            // their cells are skipped on load and written empty on save. Entries are overwritten,
-            // not cleared, so after a reload with fewer columns the stale higher positions stay.
+            // their cells are skipped on load and written empty on save. anIndex is cleared at the
+            // start of each load.
             for (uint i = 0; i < title.Length; i++)
             {
                 string key = title[i];

@@ -339,10 +339,8 @@ namespace Tableload
         private byte[] textBytes;
 
         /// <summary>
-        /// This is static, so it is shared across instances and survives reloads. A file whose
-        /// first row has a blank ID would attach to a group from an earlier load; it reads 0 only
-        /// before any keyed row has been added. Get would return null there if that ID is no longer
-        /// present.
+        /// This is static, so it is shared across instances. LoadFromFile resets it, so a file
+        /// whose first row has a blank ID fails to load.
         /// </summary>
         public static int m_nLastKey = 0;
         public List<StrucCTblMythicLevelReward> Get(int nID)

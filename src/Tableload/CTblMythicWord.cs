@@ -106,8 +106,7 @@ namespace Tableload
           key = "NODEFINE";
         }
 
-        // anIndex survives between loads. A later file with fewer columns keeps stale entries past
-        // its own width.
+        // anIndex is cleared at the start of each load.
         if (anIndex.ContainsKey((int)nKeyField))
         {
           anIndex[(int)nKeyField] = key;

@@ -65,8 +65,8 @@ namespace Tableload
         /// <returns>true正确, false失败</returns>
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // All three collections are reset so a reload does not keep or mix in rows from the
-            // previous load. anIndex is instead overwritten position by position below.
+            // All three collections and anIndex are reset so a reload does not keep or mix in rows
+            // from the previous load.
             m_hTblNewPlayerActivityTask.Clear();
             anIndex.Clear();
             spaceList.Clear();

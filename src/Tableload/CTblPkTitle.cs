@@ -90,9 +90,7 @@ namespace Tableload
                     // place.
                     index = "NODEFINE";
                 }
-                // anIndex persists across loads and is overwritten slot by slot. If a later file
-                // has fewer columns, the extra entries from the earlier file remain and are still
-                // written by SaveToFile.
+                // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
                     this.anIndex[(int)i] = index;
@@ -239,8 +237,8 @@ namespace Tableload
 
         			// string m_strDesc
         			case "Desc":
-                    // j is already below anIndex.Count here. This check only matters when anIndex
-                    // still holds entries from an earlier, wider file.
+                    // j is already below anIndex.Count here, which equals key.Length, so this check
+                    // always passes.
                     if ((uint)(j) < key.Length)
                     {
         			    item.m_strDesc = str;

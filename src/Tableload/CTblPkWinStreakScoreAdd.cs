@@ -23,8 +23,7 @@ namespace Tableload
         public StringBuilder sb;
         /// <summary>
         /// Maps each column position to its column name. Names not in keyList are stored as
-        /// "NODEFINE". This map persists across loads, so each load overwrites its entries by
-        /// position.
+        /// "NODEFINE". It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>

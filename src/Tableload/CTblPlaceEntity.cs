@@ -91,8 +91,7 @@ namespace Tableload
 						LSLog.Log(LSLogTag.INFO, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sKeyWords[i]));
 						keyword="NODEFINE";
 					}
-					// anIndex is kept across loads, so reloading a file with fewer columns leaves
-					// stale entries past the new header width.
+					// anIndex is cleared at the start of each load.
 					if (anIndex.ContainsKey((int)i))
 					{
 						anIndex[(int)i] = keyword;
@@ -726,7 +725,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			// A null filePath passes this check.
+			// A null or empty filePath skips the save.
 			if (string.IsNullOrEmpty(filePath))
 				return;
 			sb = new StringBuilder ();
@@ -911,9 +910,8 @@ namespace Tableload
 		{
 			if(nStageID == 0)
 			{
-				// m_nLastKey is static and is never reset in LoadFromFile. A file starting with a
-				// blank ID can attach its row to a stage from an earlier load, and Get then
-				// returns null for that ID in this instance, which throws.
+				// m_nLastKey is static and is reset in LoadFromFile, so a file starting with a
+				// blank ID fails the load.
 				nStageID = m_nLastKey;
 				if(nStageID == 0)
 				{

@@ -125,8 +125,8 @@ namespace Tableload
         /// </summary>
         public static string m_strFile = @"gamedata/tbdata/table/playperiod";
         /// <summary>
-        /// This is static, so it is shared by every instance and is not reset by LoadFromFile. A
-        /// later load can attach rows without a key to the last key from a previous load.
+        /// This is static, so it is shared by every instance. LoadFromFile resets it, so a later
+        /// load cannot attach rows without a key to the last key from a previous load.
         /// </summary>
         public static int m_nLastKey = 0;
 
@@ -237,8 +237,7 @@ namespace Tableload
 					tmp = "NODEFINE";
 				}
 
-				// anIndex persists across loads. Slots left over from a wider earlier header
-				// remain in place.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = tmp;
@@ -592,9 +591,8 @@ namespace Tableload
 					return false;
 				}
 				poItem.m_nType = nType;
-				// Get cannot return null here as long as m_nLastKey was set during the current
-				// load. A key left over from a previous load may be missing after Clear, and then
-				// this line throws.
+				// Get cannot return null here, because LoadFromFile resets m_nLastKey, so it was
+				// set during the current load.
 				Get( nType).Add(poItem);
 				return true;
 			}

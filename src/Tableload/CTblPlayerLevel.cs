@@ -61,8 +61,8 @@ namespace Tableload
 		/// <returns></returns>
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
-			// Every collection is reset, so calling this twice reloads the table instead of
-			// appending to it. anIndex is the exception: it is overwritten slot by slot below.
+			// Every collection is reset, anIndex included, so calling this twice reloads the table
+			// instead of appending to it.
 			m_hTblPlayerLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
@@ -126,9 +126,7 @@ namespace Tableload
 					tmp = "NODEFINE";
 				}
 
-				// anIndex is never cleared. If a reload has fewer columns than before, the extra
-				// slots from the earlier load stay in place and SaveToFile still iterates over
-				// them.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = tmp;

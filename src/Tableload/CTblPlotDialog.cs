@@ -14,8 +14,8 @@ namespace Tableload
     {
         public static string m_strFile = "gamedata/tbdata/table/town_plot_dialogue";
         /// <summary>
-        /// This is static, so the last key is shared by every instance and carries over between
-        /// loads. It is only set when a new key is added.
+        /// This is static, so the last key is shared by every instance. LoadFromFile resets it,
+        /// and otherwise it is only set when a new key is added.
         /// </summary>
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblPlotDialog>> m_hTblPlotDialog = new Dictionary<int, List<StrucCTblPlotDialog>>();
@@ -108,8 +108,8 @@ namespace Tableload
                     // load and written back blank on save, so their data is lost in a round trip.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads, so a header with fewer columns leaves old
-                // entries at the higher indexes. SaveToFile writes anIndex.Count columns.
+                // anIndex is cleared at the start of each load. SaveToFile writes anIndex.Count
+                // columns.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -405,7 +405,7 @@ namespace Tableload
             }
             LSLog.Log(LSLogTag.Configuration,  string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, this.keyList.Count));
             // Clearing the bytes makes the next load read again instead of reusing a preloaded
-            // buffer. A failed load returns early and keeps them.
+            // buffer. A load that fails on a row clears them too.
             textBytes = null;
             return true;
         }
@@ -413,8 +413,8 @@ namespace Tableload
         //保存部分
         public void SaveToFile()
         {
-            // filePath is null unless a synchronous read happened, and null is not equal to "". So
-            // after a preloaded load the save goes on and fails when it opens the file.
+            // filePath is null unless a synchronous read happened, so after a preloaded load the
+            // save is skipped.
             if(string.IsNullOrEmpty(this.filePath)) return;
 
             sb = new StringBuilder();
@@ -638,9 +638,8 @@ namespace Tableload
             if(nID == 0)
             {
                 nID = m_nLastKey;
-                // Because m_nLastKey is static and never reset, a keyless first row on a second
-                // load joins the previous load's last key. That key's list has been cleared from
-                // the dictionary, so Get returns null and Add throws.
+                // m_nLastKey is static but reset by LoadFromFile, so a keyless first row fails
+                // the load.
                 if(nID == 0)
                 {
                     LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));

@@ -62,8 +62,8 @@ namespace Tableload
     {
         public static string m_strFile = "gamedata/tbdata/table/practiceCourtMonsterLv";
         /// <summary>
-        /// This is static and shared across instances and loads, so a keyless first row after an
-        /// earlier load uses the old key.
+        /// This is static and shared across instances. LoadFromFile resets it, so a keyless first
+        /// row fails the load.
         /// </summary>
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblPracticeCourtMonsterLv>> m_hTblPracticeCourtMonsterLv = new Dictionary<int, List<StrucCTblPracticeCourtMonsterLv>>();
@@ -141,8 +141,7 @@ namespace Tableload
                     // Unknown columns are skipped on load and written as empty cells on save.
                     key = "NODEFINE";
                 }
-                // anIndex keeps entries from earlier loads, so a shorter header does not remove
-                // the old higher-index columns.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -224,8 +223,8 @@ namespace Tableload
         //保存部分
         public void SaveToFile()
         {
-            // filePath stays null when the bytes came from PreLoadFileBundle, and this check does
-            // not catch null.
+            // filePath stays null when the bytes came from PreLoadFileBundle, and this check
+            // skips the save then.
             if(string.IsNullOrEmpty(this.filePath)) return;
 
             sb = new StringBuilder();
@@ -328,7 +327,8 @@ namespace Tableload
                     return false;
                 }
                 poItem.m_nTemplateID = nTemplateID;
-                // If the last key is from an earlier load, Get returns null and this throws.
+                // m_nLastKey is reset on load, so it names a group from this load and Get is not
+                // null.
                 Get(nTemplateID).Add(poItem);
             }
             else

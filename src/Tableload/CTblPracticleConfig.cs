@@ -81,8 +81,7 @@ namespace Tableload
             {
                 LSLog.Log(LSLogTag.Load,string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
             }
-            // Entries for positions beyond the current header are not removed, so a header that
-            // shrinks between loads leaves stale entries in anIndex.
+            // anIndex is cleared at the start of each load.
             for (uint i = 0; i < sections.Length; i++)
             {
                 var strName = sections[i];

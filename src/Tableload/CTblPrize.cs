@@ -21,8 +21,7 @@ namespace Tableload
 
         /// <summary>
         /// Maps column position in the file header to a known key name, or "NODEFINE" for a column
-        /// this class does not know. It is not cleared between loads, so positions past the current
-        /// header can remain from an earlier, wider file.
+        /// this class does not know. It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>

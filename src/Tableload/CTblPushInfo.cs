@@ -60,7 +60,7 @@ namespace Tableload
 		public static string m_strFile = "gamedata/tbdata/table/pushinfo";
         private string filePath;
         /// <summary>
-        /// Column position to key name. Kept across loads and not cleared.
+        /// Column position to key name. Cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>

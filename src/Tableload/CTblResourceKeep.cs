@@ -133,9 +133,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
                     str4 = "NODEFINE";
                 }
-                // anIndex outlives a single load, so an entry is overwritten when present. If a
-                // later header has fewer columns, the leftover higher entries remain from the
-                // earlier file.
+                // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
                     this.anIndex[(int)i] = str4;

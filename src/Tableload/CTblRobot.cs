@@ -184,8 +184,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
                     str4 = "NODEFINE";
                 }
-                // anIndex persists between loads. Entries beyond a shorter new header remain from
-                // an earlier file.
+                // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
                     this.anIndex[(int)i] = str4;

@@ -64,9 +64,7 @@ namespace Tableload
         //读取表格文件
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // Both tables are cleared before parsing, but anIndex is kept and only overwritten per
-            // column, so a header with fewer columns than the last load leaves stale trailing
-            // entries.
+            // Both tables and anIndex are cleared before parsing.
             m_hTblRobotBuddy.Clear();
             anIndex.Clear();
 

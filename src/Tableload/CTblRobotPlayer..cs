@@ -148,8 +148,8 @@ namespace Tableload
         //读取表格文件
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // anIndex is not cleared here; a narrower header than the previous load leaves extra
-            // stale column entries that SaveToFile still iterates.
+            // anIndex is cleared here, so a narrower header than the previous load leaves no
+            // stale column entries.
             m_hTblRobotPlayer.Clear();
             anIndex.Clear();
 

@@ -36,7 +36,7 @@ namespace Tableload
 
         /// <summary>
         /// Bytes delivered by PreLoadFileBundle. LoadFromFile uses them instead of reading from
-        /// disk, then sets them to null once a load succeeds.
+        /// disk, then sets them to null once a load succeeds or a row fails.
         /// </summary>
         byte[] textBytes;
         /// <summary>
@@ -133,8 +133,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Config, $"Load File{m_strFile} has changed, , {aHeads[u]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     s = "NODEFINE";
                 }
-                // anIndex persists across loads and is overwritten by column position. Entries
-                // beyond the current header count can survive from an earlier, wider header.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)u))
                 {
                     anIndex[(int)u] = s;

@@ -90,8 +90,7 @@ namespace Tableload
                     // and written empty on save.
                     str = "NODEFINE";
                 }
-                // anIndex outlives each load, so an earlier, wider header can leave extra
-                // positions that this header no longer has.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)index))
 				{
                     anIndex[(int)index] = str;

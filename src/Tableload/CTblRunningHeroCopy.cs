@@ -29,8 +29,8 @@ namespace Tableload
 "BossIdList",
 "LockLevel" };
         /// <summary>
-        /// Static, so the last key is shared by all instances and survives reloads; a reload whose
-        /// first row has an empty id attaches it to the previous load's key.
+        /// Static, so the last key is shared by all instances; LoadFromFile resets it, so a load
+        /// whose first row has an empty id fails.
         /// </summary>
         public static int m_nLastKey = 0;
         private List<string> oVecLines;
@@ -404,8 +404,8 @@ namespace Tableload
         			return false;
         		}
         		poItem.m_nDifficultyID = nDifficultyID;
-        		// The last key must already be in the map; a last key left from an earlier load
-        		// would make Get return null here and throw.
+        		// The last key is already in the map, since LoadFromFile resets it before each
+        		// load.
         		Get(nDifficultyID).Add(poItem);
         		return true;
         	}

@@ -104,9 +104,7 @@ namespace Tableload
                     // written back empty on save, so edits in such columns are lost.
                     oTempKeyName = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. If the header shrinks, stale positions
-                // beyond the new header remain and affect the item loop and SaveToFile's column
-                // count.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = oTempKeyName;

@@ -150,8 +150,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Config, $"Load File{m_strFile} has changed, , {aHeads[u]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     s = "NODEFINE";
                 }
-                // Header mappings persist across loads by position, so stale entries can remain
-                // past a shorter header.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)u))
                 {
                     anIndex[(int)u] = s;
@@ -247,7 +246,7 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.Config, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
-            // Dropped only after a successful load, so later loads read from disk.
+            // Dropped here and on a failed row above, so later loads read from disk.
             textBytes = null;
             return true;
         }

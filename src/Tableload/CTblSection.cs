@@ -257,8 +257,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Load, $"Load File{m_strFile} has changed, , {keyCellNames[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     oTempKeyName = "NODEFINE";
                 }
-                // anIndex survives across loads and is overwritten position by position. Positions
-                // past a shorter new header keep old names.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = oTempKeyName;

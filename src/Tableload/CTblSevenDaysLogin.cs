@@ -316,7 +316,7 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.Config, $"Load File{m_strFile} ok, {oVecLines.Count} lines, {keyList.Count} cols");
-            // Cleared only on success; a failed load keeps the bundle bytes for a retry.
+            // Cleared here and on a failed row above, so a retry reads the file again.
             textBytes = null;
             return true;
         }

@@ -106,8 +106,7 @@ namespace Tableload
                 // written back empty on save.
                 iColumnName = "NODEFINE";
             }
-            // anIndex lives across loads. Positions past the current header width keep names from
-            // an earlier, wider header.
+            // anIndex is cleared at the start of each load.
             if(anIndex.ContainsKey((int)c))
             {
                 anIndex[(int)c] = iColumnName;
@@ -366,8 +365,7 @@ namespace Tableload
                     }
                 }
                 
-                // Writes a tab between cells and a CRLF after the last one. anIndex.Count can
-                // exceed the current header width after an earlier wider load.
+                // Writes a tab between cells and a CRLF after the last one.
                 if(j < anIndex.Count - 1)
                     sb.Append("\t");
                 else
@@ -425,8 +423,8 @@ namespace Tableload
                 return false;
             }
             poItem.m_nQuality = nQuality;
-            // This adds to the existing list. m_nLastKey is nonzero only after a list was created.
-            // If the dictionary was cleared since then, Get returns null and this throws.
+            // This adds to the existing list. m_nLastKey is reset on load and is nonzero only after
+            // a list was created.
             Get(nQuality).Add(poItem);
             return true;
         }

@@ -141,8 +141,7 @@ namespace Tableload
                 // empty.
                 iColumnName = "NODEFINE";
             }
-            // anIndex is kept from earlier loads. Stale entries past the current header width
-            // remain.
+            // anIndex is cleared at the start of each load.
             if(anIndex.ContainsKey((int)c))
             {
                 anIndex[(int)c] = iColumnName;
@@ -377,8 +376,7 @@ namespace Tableload
                     }
                 }
                 
-                // Tabs separate cells and CRLF ends each row. The width comes from anIndex, which
-                // can be wider than the current header.
+                // Tabs separate cells and CRLF ends each row. The width comes from anIndex.
                 if(j < anIndex.Count - 1)
                     sb.Append("\t");
                 else

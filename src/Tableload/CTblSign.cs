@@ -361,7 +361,7 @@ namespace Tableload
         public List<string> keyList = new List<string> { "MonthId", "DayId", "Reward", "DoubleVip", "TotalReward" };
         public static string m_strFile = "gamedata/tbdata/table/sign";
         /// <summary>
-        /// This field is static, so it is shared by all instances and is not reset by LoadFromFile.
+        /// This field is static, so it is shared by all instances. LoadFromFile resets it.
         /// </summary>
         public static int m_nLastKey = 0;
 	};

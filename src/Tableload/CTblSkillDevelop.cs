@@ -400,8 +400,7 @@ namespace Tableload
         public List<string> keyList = new List<string> { "DevelopId", "Level", "SPercent", "SValue", "SConsume", "SFightScore" };
         public static string m_strFile = "gamedata/tbdata/table/skilldevelop";
         /// <summary>
-        /// This field is static, so it is shared across instances and loads. LoadFromFile does not
-        /// reset it.
+        /// This field is static, so it is shared across instances. LoadFromFile resets it.
         /// </summary>
         public static int m_nLastKey = 0;
 	};

@@ -216,7 +216,8 @@ namespace Tableload
         public StringBuilder sb;
 
         /// <summary>
-        /// Set by PreLoadFileBundle or by a disk read, and cleared after each successful load.
+        /// Set by PreLoadFileBundle or by a disk read, and cleared after each load that succeeds or
+        /// stops on a repeated skill ID.
         /// </summary>
         private byte[] textBytes;
 
@@ -262,8 +263,8 @@ namespace Tableload
             // placeholder, name equals m_strFile unchanged.
             var name = m_strFile.Replace("$area$", area);
             // Bytes left by PreLoadFileBundle take priority over the disk file. The table helper
-            // is asked for the txt file only when nothing was preloaded or the last successful
-            // load cleared them.
+            // is asked for the txt file only when nothing was preloaded or the last load cleared
+            // them.
             if (this.textBytes == null)
             {
                 this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, name);
@@ -326,9 +327,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, key[i]));
                     vk = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. Indexes present in the current header
-                // overwrite earlier entries, so the same instance can be loaded more than once
-                // without an Add conflict.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = vk;

@@ -104,8 +104,7 @@ namespace Tableload
 					indexKey = "NODEFINE";
 				}
 
-				// anIndex is never cleared between loads. Entries are overwritten by position, so
-				// a shorter header leaves older keys past its end.
+				// anIndex is cleared at the start of each load.
 				if(anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int) i] = indexKey;

@@ -100,8 +100,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, columnTypes[i]));
                     columnName = "NODEFINE";
                 }
-                // anIndex is a field, not cleared per load, so existing entries are overwritten by
-                // position.
+                // anIndex is cleared at the start of each load.
                 if(anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = columnName;

@@ -20,8 +20,8 @@ namespace Tableload
 		public static string m_strFile = "gamedata/tbdata/table/store";
 		/// <summary>
 		/// This is the key of the most recent group, used by rows whose StoreID is empty or zero.
-		/// It is static and LoadFromFile does not reset it, so its value carries over between loads
-		/// and between instances.
+		/// It is static, so it is shared between instances; LoadFromFile resets it, so its value
+		/// does not carry over between loads.
 		/// </summary>
 		public static int m_nLastKey = 0;
 

@@ -108,8 +108,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
 
-                // anIndex lives across loads, so each position is overwritten here rather than
-                // added twice.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((Int32)i))
                 {
                     anIndex[(Int32)i] = key;
@@ -245,7 +244,7 @@ namespace Tableload
                 }
 
                 // A repeated BTParamId aborts the whole load and returns false. Rows read before
-                // it stay in m_hTblTBParam_Boss, and textBytes is not cleared on this path.
+                // it stay in m_hTblTBParam_Boss, and textBytes is cleared on this path too.
                 if (!_AddItem(item.m_nBTParamId, item))
                 {
                     textBytes = null;
@@ -267,8 +266,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // Only an empty filePath returns early. A null one, left after a preload, reaches
-            // File.SetAttributes.
+            // A null or empty filePath, as left after a preload, returns early.
             if (string.IsNullOrEmpty(filePath))
                 return;
 

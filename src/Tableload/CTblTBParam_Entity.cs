@@ -29,7 +29,7 @@ namespace Tableload
         public static string m_strFile = "gamedata/behaviac/param/Entity/TBParam_Entity";//table file name
         /// <summary>
         /// Bytes handed over by PreLoadFileBundle. LoadFromFile uses them in place of a disk read
-        /// and sets this back to null after a successful load.
+        /// and sets this back to null when the load returns.
         /// </summary>
         private byte[] textBytes;//文本字节流
 
@@ -41,8 +41,7 @@ namespace Tableload
             string tmpFile = m_strFile.Replace("$area$", area);
             tablemgr.Instance.tableHelper.LoadBundleFileAsync(tmpFile, (byte[] bytes) =>
             {
-                // Cached until the next successful LoadFromFile, which consumes them and clears
-                // this field.
+                // Cached until the next LoadFromFile, which consumes them and clears this field.
                 this.textBytes = bytes;
                 // The callback receives the unreplaced table name, not tmpFile.
                 callback?.Invoke(m_strFile);
@@ -114,8 +113,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.LockStep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[(int)i]));
                     strTemp = "NODEFINE";
                 }
-                // anIndex lives across loads, so an entry is overwritten here rather than added
-                // twice.
+                // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
                     this.anIndex[(int)i] = strTemp;
@@ -735,7 +733,7 @@ namespace Tableload
                     i++;
                 }
                 // A repeated BTParamId stops the whole load. Rows after it are not read, and
-                // textBytes is not cleared.
+                // textBytes is cleared.
                 if (!this._AddItem(stItem.m_nBTParamId, stItem))
                 {
                     textBytes = null;

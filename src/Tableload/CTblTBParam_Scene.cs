@@ -131,8 +131,7 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Debug , $"Load File{m_strFile} has changed, , {sKeyList[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 					key = "NODEFINE";
 				}
-				// anIndex is not cleared between loads, so a reload with fewer columns keeps the
-				// stale higher indexes. The save loop iterates over every one of them.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

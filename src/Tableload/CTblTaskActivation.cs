@@ -109,8 +109,7 @@ namespace Tableload
                             m_strFile,aKeys[i]));
                     theKey = "NODEFINE";
                 }
-                // anIndex survives between loads; entries past a shorter new header stay from the
-                // last load.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int) i] = theKey;

@@ -129,8 +129,7 @@ namespace Tableload
 					text = "NODEFINE";
 				}
 
-				// anIndex outlives each load, so positions from an earlier, wider header are not
-				// removed. SaveToFile would then write trailing cells for them.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)ui))
 				{
 					anIndex[(int)ui] = text;

@@ -42,9 +42,8 @@ namespace Tableload
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // The table and the blank-cell record are both cleared so a reload does not keep
-            // entries from the previous load. anIndex is not cleared, only overwritten position by
-            // position.
+            // The table, anIndex and the blank-cell record are cleared so a reload does not keep
+            // entries from the previous load.
             m_hTblTempJumpPoint.Clear();
             anIndex.Clear();
             spaceList.Clear();
@@ -155,9 +154,8 @@ namespace Tableload
                             break;
                         case "Description":
                             // The check is against the header's width, not the row's. Since j is
-                            // already below anIndex.Count, this guard only matters if anIndex
-                            // holds more entries than the current header, which can happen after a
-                            // reload with fewer columns.
+                            // already below anIndex.Count, which equals the header width, this
+                            // guard always passes.
                             if (strOneLineArry.Length > j)
                             {
                                 oItem.m_strDescription = cell;

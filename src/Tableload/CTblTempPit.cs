@@ -23,8 +23,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/template_pit";
         /// <summary>
         /// Maps a column position in the header line to a field name. Columns whose header is not
-        /// in keyList map to "NODEFINE". LoadFromFile overwrites entries rather than clearing the
-        /// map, and SaveToFile writes exactly anIndex.Count cells per row.
+        /// in keyList map to "NODEFINE". LoadFromFile clears the map first, and SaveToFile writes
+        /// exactly anIndex.Count cells per row.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
@@ -57,8 +57,8 @@ namespace Tableload
         /// </summary>
         public StringBuilder sb;
         /// <summary>
-        /// Raw table bytes. A bundle preload fills this, and a successful LoadFromFile consumes and
-        /// clears it.
+        /// Raw table bytes. A bundle preload fills this, and LoadFromFile consumes and clears it,
+        /// also when it stops on a repeated key.
         /// </summary>
         private byte[] textBytes;
 
@@ -150,8 +150,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, oHead[i]));
                     key = "NODEFINE";
                 }
-                // Updates an existing slot from a previous load or adds a new one. Slots beyond
-                // the current header width are not removed.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -219,9 +218,8 @@ namespace Tableload
                             }
                             break;
                         case "Name":
-                            // j is always below anIndex.Count here. This test compares against the
-                            // current header width, which anIndex can exceed if an earlier load
-                            // had a wider header.
+                            // j is always below anIndex.Count here, which equals the current
+                            // header width, so this test always passes.
                             if (oHead.Length > j)
                             {
                                 oVal.m_strName = value;
@@ -871,8 +869,7 @@ namespace Tableload
             // The line count includes the two leading lines and any blank lines. The column count
             // is the known key count, not the file's header width.
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // Cleared only on success, so the next load fetches fresh bytes. After a failed load,
-            // the preloaded bytes are reused by the next attempt.
+            // Cleared here and on a repeated key above, so the next load fetches fresh bytes.
             textBytes = null;
             return true;
         }

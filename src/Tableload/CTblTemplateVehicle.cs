@@ -132,8 +132,7 @@ namespace Tableload
         public bool LoadFromFile(string path = "", string area = "land")
         {
             // spaceList is cleared along with the table because its keys are item objects from the
-            // previous load. anIndex is only overwritten, so stale entries past the new header
-            // width survive.
+            // previous load. anIndex is cleared too.
             m_hTblTemplateVehicle.Clear();
             anIndex.Clear();
             spaceList.Clear();
@@ -245,8 +244,8 @@ namespace Tableload
                             break;
                         case "Comment":
                             // This compares against the header width rather than the row width.
-                            // Because j is already below anIndex.Count, it only has an effect when
-                            // anIndex retains more entries than the current header.
+                            // Because j is already below anIndex.Count, which equals the header
+                            // width, it always passes.
                             if (strOneLineArry.Length > j)
                             {
                                 oItem.m_strComment = cell;

@@ -122,8 +122,7 @@ namespace Tableload
                     temp = "NODEFINE";
                 }
 
-                // anIndex is not cleared between loads, so each position is overwritten rather
-                // than added twice.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)nCol))
                 {
                     anIndex[(int)nCol] = temp;
@@ -241,8 +240,7 @@ namespace Tableload
                     }
                 }
                 // A duplicate ID stops the load and returns false. Rows added before it stay in
-                // the table, and textBytes is not cleared, so the next load reparses the same
-                // bytes.
+                // the table, and textBytes is cleared, so the next load reads the file again.
                 if (!_AddItem(data.m_nID, data))
                 {
                     textBytes = null;

@@ -23,8 +23,7 @@ namespace Tableload
         public Dictionary<int, StrucCTblTimesCost> m_hTblTimesCost = new Dictionary<int, StrucCTblTimesCost>();
         /// <summary>
         /// Maps each column position in the file to a known column name, or to "NODEFINE". It is
-        /// never cleared between loads. A reload with fewer columns therefore keeps stale entries
-        /// past the new width, and SaveToFile iterates over all of them.
+        /// cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private List<string> oVecLines;

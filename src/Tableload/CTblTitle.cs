@@ -229,8 +229,7 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Debug , $"Load File{m_strFile} has changed, , {sKeyList[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 					key = "NODEFINE";
 				}
-				// Index entries left from an earlier load with more columns are not removed, and
-				// saving still visits them.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = key;

@@ -84,8 +84,7 @@ public class CTblTopstone
 				// back as empty cells.
 				k = "NODEFINE";
 			}
-			// anIndex is never cleared, so a reload with fewer columns keeps stale entries past
-			// the new column count.
+			// anIndex is cleared at the start of each load.
 			if (anIndex.ContainsKey((int)i))
 			{   
 				anIndex[(int)i] = k;

@@ -23,7 +23,7 @@ namespace Tableload
         public List<string> keyList = new List<string>(new string []{ "PoolId", "PoolDes", "Attr", "Name", "Weight", "Quality", "Value" });
         
         /// <summary>
-        /// m_nLastKey is static, so it is shared by every instance and survives between loads. Only
+        /// m_nLastKey is static, so it is shared by every instance; LoadFromFile resets it. Only
         /// the most recent keyed row decides which group a blank-keyed row joins.
         /// </summary>
         public static string m_strFile = "gamedata/tbdata/table/topstonepool"; public static int m_nLastKey = 0; 
@@ -106,8 +106,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, splitKeys[i]));
                     name = "NODEFINE";
                 }
-                // anIndex keeps entries from earlier loads. If a reload has a shorter header, the
-                // old higher indexes remain.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = name;
@@ -295,8 +294,7 @@ namespace Tableload
 
             }
             LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count ) );
-            // Cleared only on success, so the next load fetches again. An early return leaves the
-            // old bytes in place.
+            // Cleared here and on a failed row above, so the next load fetches again.
             textBytes = null;
             return true;
         }
@@ -420,8 +418,8 @@ namespace Tableload
                 else
                 {
                     poItem.m_nPoolId = nPoolId;
-                    // The list is non-null here, because m_nLastKey is only set after its list was
-                    // added, unless a stale static key carries over from an earlier load.
+                    // The list is non-null here, because m_nLastKey is reset on load and only set
+                    // after its list was added.
                     Get(nPoolId).Add(poItem);
                     return true;
                 }

@@ -51,8 +51,8 @@ namespace Tableload
 
             tablemgr.Instance.tableHelper.LoadBundleFileAsync(tablePath, (bytes) =>
             {
-                // Kept until LoadFromFile finishes successfully; a failed load leaves them in
-                // place for a retry.
+                // Kept until the next LoadFromFile, which clears them whether it succeeds or a
+                // row fails.
                 textBytes = bytes;
                 callback?.Invoke(m_strFile);
             });
@@ -130,8 +130,7 @@ namespace Tableload
                     indexName = "NODEFINE";
                 }
 
-                // anIndex is not cleared between loads, so stale entries beyond the new header's
-                // width can survive and are then emitted by SaveToFile.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int) i] = indexName;
@@ -349,7 +348,7 @@ namespace Tableload
         /// </summary>
         public  void SaveToFile()
         {
-            // A null filePath passes this check and fails at SetAttributes.
+            // A null or empty filePath skips the save.
             if (string.IsNullOrEmpty(filePath)) return;
             sb = new StringBuilder();
             sb.Append(oVecLines[0]);

@@ -24,8 +24,7 @@ namespace Tableload
         private string filePath;
         /// <summary>
         /// Maps a column position to a header name, or to "NODEFINE" for a header this code does
-        /// not know. It is never cleared. A later load with fewer columns overwrites only the
-        /// leading positions and keeps the old trailing entries.
+        /// not know. It is cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
@@ -77,9 +76,8 @@ namespace Tableload
         };
 
         /// <summary>
-        /// Bytes fetched ahead of time by PreLoadFileBundle. A successful LoadFromFile sets this
-        /// back to null. An early return keeps the bytes, so the next load parses the same data
-        /// again.
+        /// Bytes fetched ahead of time by PreLoadFileBundle. LoadFromFile sets this back to null,
+        /// also when it stops on a repeated tower_id, so the next load reads the file again.
         /// </summary>
         private byte[] textBytes;
 
@@ -698,7 +696,7 @@ namespace Tableload
         public void SaveToFile()
         {
             // filePath is only assigned when the text file was the source, so this skips writing
-            // for an explicitly empty path.
+            // when it is null or empty.
             if (string.IsNullOrEmpty(filePath))
                 return;
 

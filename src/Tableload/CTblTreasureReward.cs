@@ -75,8 +75,8 @@ namespace Tableload{
 		private string filePath;
 		private List<string> oVecLines;
 		/// <summary>
-		/// Static, so it keeps its value between loads and is shared by every instance. A row with
-		/// a blank key joins the group of the last key added.
+		/// Static, so it is shared by every instance; LoadFromFile resets it. A row with a blank
+		/// key joins the group of the last key added.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		public StringBuilder sb;

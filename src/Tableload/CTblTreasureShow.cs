@@ -73,8 +73,8 @@ namespace Tableload{
 		private string filePath;
 		private List<string> oVecLines;
 		/// <summary>
-		/// Static and shared across loads and instances. Rows with a blank key join the last key
-		/// added.
+		/// Static and shared across instances; LoadFromFile resets it. Rows with a blank key join
+		/// the last key added.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		public StringBuilder sb;

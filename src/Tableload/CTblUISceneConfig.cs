@@ -237,14 +237,15 @@ namespace Tableload
 			}
 
 			LSLog.Log(LSLogTag.GameFrame,(string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count)));
-			// The bytes are cleared only on success, so the next load reads fresh data.
+			// The bytes are cleared here and on a failed row above, so the next load reads fresh
+			// data.
 			textBytes = null;
 			return true;
 		}
 		/// <summary>
 		/// Rewrites the text file in UTF-16 with CRLF line endings. The first two lines are copied
 		/// as read, and data rows follow in dictionary order. If filePath is null because the load
-		/// came from a bundle, the "" check does not stop the write.
+		/// came from a bundle, nothing is written.
 		/// </summary>
 		public void SaveToFile()
 		{

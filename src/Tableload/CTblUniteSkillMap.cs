@@ -75,9 +75,8 @@ namespace Tableload
 		};
 		public static string m_strFile = "gamedata/tbdata/table/unite_skill_map";
 		/// <summary>
-		/// m_nLastKey is static, so it is shared by every instance and is not reset by
-		/// LoadFromFile. Because of that, a zero Element on the first row can join the previous
-		/// load's group instead of failing.
+		/// m_nLastKey is static, so it is shared by every instance. LoadFromFile resets it, so a
+		/// zero Element on the first row fails the load.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		

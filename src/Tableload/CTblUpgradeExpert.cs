@@ -69,8 +69,8 @@ namespace Tableload{
 		private string filePath;
 		private List<string> oVecLines;
 		/// <summary>
-		/// Static, so it persists across loads and instances. Blank-Type rows join the last Type
-		/// added.
+		/// Static, so it is shared by instances; LoadFromFile resets it. Blank-Type rows join the
+		/// last Type added.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		public StringBuilder sb;

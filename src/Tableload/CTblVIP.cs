@@ -52,7 +52,7 @@ namespace Tableload
 
         /// <summary>
         /// Raw table bytes waiting to be parsed. Set by PreLoadFileBundle or by the local read in
-        /// LoadFromFile, and cleared only at the end of a successful load.
+        /// LoadFromFile, and cleared at the end of a load, whether it succeeds or fails.
         /// </summary>
         private byte[] textBytes;
         /// <summary>
@@ -153,9 +153,7 @@ namespace Tableload
                         // saved file.
                         key = "NODEFINE";
                     }
-                // Entries are overwritten by position and never removed. After reloading a
-                // narrower header, the map still holds the extra positions from the wider one, and
-                // its Count is the widest header seen so far.
+                // anIndex is cleared at the start of each load, so it holds only this header.
                 if (anIndex.ContainsKey((int)nIndex))
                 {
                     anIndex[(int)nIndex] = key;
@@ -390,8 +388,8 @@ namespace Tableload
                     break;
                     case "BuyGoldAdd":
                         // String columns take the cell text as is, empty included, with no parse
-                        // and no error. The guard skips positions that lie beyond the current
-                        // header but still sit in anIndex from a wider earlier header.
+                        // and no error. The guard always holds, because anIndex has only the
+                        // current header's positions.
                         if (astrKeys.Length > nValue)
                         {
 						    poItem.m_strBuyGoldAdd = sValue;
@@ -1898,8 +1896,8 @@ namespace Tableload
 
 				}
                 // A repeated Level aborts the whole load at this row. Earlier rows stay in
-                // m_hTblVIP and later ones are never read. textBytes is not cleared on this path,
-                // so the next LoadFromFile parses the same bytes again.
+                // m_hTblVIP and later ones are never read. textBytes is cleared, so the next
+                // LoadFromFile reads the data again.
                 if (!_AddItem(poItem.m_nLevel, poItem))
                 {
 					textBytes = null;

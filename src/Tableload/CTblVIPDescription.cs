@@ -45,8 +45,8 @@ namespace Tableload
     {
         public static string m_strFile = "gamedata/tbdata/table/VIPDescription";
         /// <summary>
-        /// Static, so it is shared by every instance and survives between loads; a reload can
-        /// attach a leading blank-level row to the last level from a previous load.
+        /// Static, so it is shared by every instance. LoadFromFile resets it, so a leading
+        /// blank-level row fails the load.
         /// </summary>
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblVIPDescription>> m_hTblVIPDescription = new Dictionary<int, List<StrucCTblVIPDescription>>();

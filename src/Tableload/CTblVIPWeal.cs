@@ -340,7 +340,7 @@ namespace Tableload
 		}
 		/// <summary>
 		/// Fails on a repeated level or on a leading row with no level. m_nLastKey is static and is
-		/// not reset by LoadFromFile.
+		/// reset by LoadFromFile.
 		/// </summary>
 		public bool _AddItem(System.Int32 nVIPLevel, StrucCTblVIPWeal poItem)
 		{

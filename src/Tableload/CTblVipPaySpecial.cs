@@ -43,7 +43,7 @@ namespace Tableload
 		/// <summary>
 		/// Rebuilds the table from scratch. Line 0 of the text is kept only so it can be written
 		/// back; line 1 holds the column names; data starts at line 2. Returns false when no bytes
-		/// can be had or a row fails to add. Held bytes are dropped only on success.
+		/// can be had or a row fails to add. Held bytes are dropped on success and on a failed add.
 		/// </summary>
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
@@ -103,8 +103,7 @@ namespace Tableload
 					LSLog.Log(LSLogTag.Lockstep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strKeys[j]));
 					key = "NODEFINE";
 				}
-				// anIndex is not cleared between loads. If the header shrinks, stale high indexes
-				// remain and SaveToFile will emit extra columns for them.
+				// anIndex is cleared at the start of each load, so it holds only this header.
 				if (anIndex.ContainsKey((int)j))
 				{
 					anIndex[(int)j] = key;
@@ -468,8 +467,7 @@ namespace Tableload
 		/// <summary>
 		/// Adds one record under its key. A key of 0 reuses m_nLastKey and fails if no key came
 		/// before. A repeated nonzero key fails the whole load. m_nLastKey is static, so it is
-		/// shared across instances and survives between loads. A first row with ID 0 can therefore
-		/// inherit a key left over from an earlier load.
+		/// shared across instances; LoadFromFile resets it, so a first row with ID 0 fails the load.
 		/// </summary>
 		public bool _AddItem(System.Int32 nID, StrucCTblVipPaySpecial poItem)
 		{

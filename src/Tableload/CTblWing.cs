@@ -90,8 +90,7 @@ namespace Tableload
 					key = "NODEFINE";
 				}
 
-				// anIndex lives as long as the object, so entries from an earlier load past this
-				// header's width stay in place. Its Count can then be larger than the current
+				// anIndex is cleared at the start of each load, so its Count is the current
 				// column count.
 				if(anIndex.ContainsKey((int)i))
 				{

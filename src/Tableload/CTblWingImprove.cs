@@ -107,8 +107,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
                 
-                // anIndex survives reloads, so existing positions are overwritten rather than
-                // added twice.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

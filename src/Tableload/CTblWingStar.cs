@@ -149,7 +149,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
                 
-                // anIndex is not cleared between loads, so positions are overwritten in place.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

@@ -246,8 +246,8 @@ namespace Tableload
 				index += 1U;
 			}
 			LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", CTblWorldDrop.m_strFile, this.oVecLines.Count, this.keyList.Count), new object[0]);
-			// The bytes are released after a successful load only, so the next load reads the file
-			// again. After a failed load they stay cached.
+			// The bytes are released, as after a failed load, so the next load reads the file
+			// again.
 			this.textBytes = null;
 			return true;
 		}
@@ -343,7 +343,7 @@ namespace Tableload
 
 		/// <summary>
 		/// A template ID of 0 means "continuation". m_nLastKey is static, so it is shared by all
-		/// instances and is not reset between loads.
+		/// instances, and LoadFromFile resets it.
 		/// </summary>
 		public bool _AddItem(int nTemplateID, StrucCTblWorldDrop poItem)
 		{
@@ -357,8 +357,7 @@ namespace Tableload
 					return false;
 				}
 				poItem.m_nTemplateID = nTemplateID;
-				// If the last key came from another load that has since been cleared, Get returns
-				// null here and this line throws.
+				// LoadFromFile resets m_nLastKey, so during a load Get finds the group here.
 				this.Get(nTemplateID).Add(poItem);
 			}
 			else

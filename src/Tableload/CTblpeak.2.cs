@@ -52,7 +52,7 @@ namespace Tableload
 	{
 		public static string m_strFile = "gamedata/tbdata/table/peak";//路径。property : T
 		/// <summary>
-		/// Static, so it is shared by every instance and kept between loads. Blank-key rows are
+		/// Static, so it is shared by every instance; LoadFromFile resets it. Blank-key rows are
 		/// attached to this key.
 		/// </summary>
 		public static int m_nLastKey = 0; //读取index时记录该值
@@ -86,7 +86,7 @@ namespace Tableload
 		public bool LoadFromFile(string path="",string area="land")
 		{
 			// Clearing first means a reload starts with no rows from an earlier load. m_nLastKey
-			// is not reset here.
+			// is reset too.
 			m_hTblpeak.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;

@@ -304,7 +304,7 @@ public class CTblpeak
                 #endregion
             }
            // A repeated CopyID aborts the load with false. Rows added before it stay in
-           // m_hTblpeak, and textBytes is not cleared. Rows with an empty CopyID all share key 0.
+           // m_hTblpeak, and textBytes is cleared. Rows with an empty CopyID all share key 0.
            if (!_AddItem(stItem.m_nCopyID, stItem)) { textBytes = null; return false; }
         }
         LSLog.Log(LSLogTag.Table, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));

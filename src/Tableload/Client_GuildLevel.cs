@@ -96,8 +96,7 @@ namespace Tableload
 
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // Clears the rows and the empty-cell record so a reload starts fresh. anIndex is
-            // overwritten rather than cleared.
+            // Clears the rows, anIndex and the empty-cell record so a reload starts fresh.
             m_hTblGuildLevel.Clear();
             anIndex.Clear();
             spaceList.Clear();

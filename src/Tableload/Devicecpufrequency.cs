@@ -144,8 +144,7 @@ public class CTblDevicecpufrequency
 				LSLog.Log(LSLogTag.System,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyTitles[i]));
 				nowKeyTitle = "NODEFINE";
 			}
-			// anIndex is not cleared between loads, so positions from a wider earlier header stay
-			// as they were.
+			// anIndex is cleared at the start of each load.
 			if (anIndex.ContainsKey((int)i)) {
 				anIndex[(int)i] = nowKeyTitle;
 			} else {

@@ -83,7 +83,7 @@ namespace Tableload{
         private Dictionary<StrucCTblEntityGroup, List<int>> spaceList = new Dictionary<StrucCTblEntityGroup, List<int>>();
         public	static string	m_strFile	= "gamedata/tbdata/table/entity_group";	//数据文件
         /// <summary>
-        /// Static, so it is shared by every instance and kept between loads; it holds the last
+        /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the last
         /// non-blank id added and is what a blank id inherits.
         /// </summary>
         public static int m_nLastKey = 0;
@@ -111,7 +111,7 @@ namespace Tableload{
         public bool LoadFromFile(string path = "", string area = "land")
         {
             // Clearing first makes a reload replace the table rather than merge with it; anIndex
-            // is not cleared, but it is overwritten column by column below.
+            // is cleared too.
             m_hTblEntityGroup.Clear();
             anIndex.Clear();
             m_nLastKey = 0;

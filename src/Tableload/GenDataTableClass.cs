@@ -93,8 +93,7 @@ namespace Tableload
                     // written empty on save.
                     strName = "NODEFINE";
                 }
-                // anIndex persists across loads. Existing positions are overwritten rather than
-                // added, because Add would throw on a key that is already present.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)iFieldIndex))
                 {
                     anIndex[(int)iFieldIndex] = strName;
@@ -216,7 +215,7 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.Tool, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The cache is cleared only on success, so a later load reads fresh data.
+            // The cache is cleared, as on failure, so a later load reads fresh data.
             textBytes = null;
             return true;
         }
@@ -702,8 +701,7 @@ namespace Tableload
         /// <summary>文件路径</summary>
         public static string m_strFile = "gamedata/tbdata/table/gameconfig";
         /// <summary>
-        /// Static, so it is shared by every instance and kept between loads. It is not reset when a
-        /// load starts.
+        /// Static, so it is shared by every instance. It is reset when a load starts.
         /// </summary>
         public static int m_nLastKey = 0;
     }

@@ -94,8 +94,8 @@ namespace Tableload
         /// </summary>
         public  List<string>                    keyList             = new List<string>() {"ID", "Level", "Name", "Atlas", "Icon", "Desc", "NeedGold", "GuildLevel"};
         /// <summary>
-        /// Static, so it is shared across instances and loads. It is updated only when a new ID
-        /// opens a group.
+        /// Static, so it is shared across instances; LoadFromFile resets it. It is updated only
+        /// when a new ID opens a group.
         /// </summary>
         public  static  int m_nLastKey = 0;
 
@@ -312,7 +312,7 @@ namespace Tableload
                 }
 
                 // The first failing row aborts the load. Earlier groups stay loaded and textBytes
-                // is kept.
+                // is cleared.
                 if (!this._AddItem(pTmpDataLine.m_nID, pTmpDataLine))
                 {
                     textBytes = null;

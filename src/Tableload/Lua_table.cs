@@ -114,8 +114,8 @@ namespace Tableload
 					colid = "NODEFINE";
 				}
 
-				// anIndex maps a column position to its name. Entries are overwritten by position,
-				// so a reload with the same header keeps the same mapping.
+				// anIndex maps a column position to its name. It is cleared at the start of each
+				// load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = colid;

@@ -154,8 +154,7 @@ namespace Tableload
 					// load and written back empty on save.
 					notCheckKey = "NODEFINE";
 				}
-				// anIndex outlives a single load, so a reload with fewer columns keeps stale
-				// entries past the new header width.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = notCheckKey;//container will not change.

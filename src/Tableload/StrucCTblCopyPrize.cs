@@ -73,8 +73,8 @@ namespace Tableload
 		List<string> oVecLines;
 		public static string m_strFile = "gamedata/tbdata/table/copyprize";
 		/// <summary>
-		/// Static, so it carries over between loads and between instances. A table whose first row
-		/// has a blank key can attach to a key left from an earlier load.
+		/// Static, so it is shared between instances. LoadFromFile resets it, so a table whose first
+		/// row has a blank key fails the load.
 		/// </summary>
 		public static int m_nLastKey = 0;
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();

@@ -168,8 +168,7 @@ namespace Tableload
                         LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,strKeyFile[i]));
 						key = "NODEFINE";
                     }
-                    // anIndex is not cleared between loads, so indexes are overwritten; entries
-                    // past a shorter new header stay from the earlier load.
+                    // anIndex is cleared at the start of each load.
                     if (anIndex.ContainsKey((int)i))
                     {
                         anIndex[(int)i] = key;

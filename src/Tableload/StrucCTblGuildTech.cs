@@ -150,8 +150,7 @@ namespace Tableload
                         LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,strKeyFile[i]));
 						key = "NODEFINE";
                     }
-                    // anIndex keeps entries from earlier loads and only overwrites matching
-                    // positions.
+                    // anIndex is cleared at the start of each load.
                     if (anIndex.ContainsKey((int)i))
                     {
                         anIndex[(int)i] = key;

@@ -13,8 +13,8 @@ namespace Tableload
 	{
         public static string m_strFile = "gamedata/tbdata/table/masteraccessoryskillattr";		//文件路径
 		/// <summary>
-		/// This is static, so it is shared by every instance and LoadFromFile does not reset it. A
-		/// blank AttrGroupID on the first data row only fails while it is still 0.
+		/// This is static, so it is shared by every instance, and LoadFromFile resets it. A blank
+		/// AttrGroupID on the first data row fails the load.
 		/// </summary>
 		public static int m_nLastKey = 0;														//最近存储的Key
         public Dictionary<int, List<StrucCTblMasterAccessorySkillAttr>> m_hTblMasterAccessorySkillAttr = new Dictionary<int, List<StrucCTblMasterAccessorySkillAttr>>();

@@ -102,9 +102,7 @@ namespace Tableload
                     // it is written back as an empty cell.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads, so this overwrites the old entries. If a
-                // new header has fewer columns, entries from a longer earlier header stay and the
-                // data and save loops still visit them.
+                // anIndex is cleared at the start of each load, so it holds only this header.
                 if (anIndex.ContainsKey((int)idx))
                 {
                     anIndex[(int)idx] = key;

@@ -357,8 +357,7 @@ break;
 	private Dictionary<StrucCTblTopstoneRefine, List<int>> spaceList = new Dictionary<StrucCTblTopstoneRefine, List<int>>();
 	public static string m_strFile = "gamedata/tbdata/table/topstonerefine";
 	/// <summary>
-	/// Static and never reset by LoadFromFile, so after a reload a leading zero-key row joins the
-	/// previous load's last group.
+	/// Static and reset by LoadFromFile, so a leading zero-key row fails the load.
 	/// </summary>
 	public static int m_nLastKey = 0;
 	public List<string> keyList = new List<string>(){"Quality","RefineLevel","ConsumeItem","FragCount","Ratio"};

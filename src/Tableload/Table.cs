@@ -42,7 +42,7 @@ namespace Tableload
 			var file = m_strFile.Replace("$area$", area);
 			tablemgr.Instance.tableHelper.LoadBundleFileAsync(file, (bytes) => {
 				// Bytes kept here are used by the next LoadFromFile instead of reading from disk,
-				// and are cleared once that load succeeds.
+				// and are cleared by that load, whether it succeeds or fails.
 				textBytes = bytes;
 				callback?.Invoke(m_strFile);
 			});
@@ -53,8 +53,7 @@ namespace Tableload
 		//--------------------------------------------------------------
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
-			// Both maps are rebuilt on every load. anIndex is not cleared; its entries are
-			// overwritten by column position below.
+			// Both maps are rebuilt on every load, and anIndex is cleared.
 			m_hTblBuddySelect.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
@@ -440,8 +439,7 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblBuddySj>>         m_hTblBuddySj = new Dictionary<int, List<StrucCTblBuddySj>>();	//Buddy表的物理列
 		public static string                      m_strFile   = @"gamedata/tbdata/table/buddysj";	//对应的txt文本
 		/// <summary>
-		/// This field is static, so its value is shared by all instances and carries over from the
-		/// previous load until a new id is seen.
+		/// This field is static, so its value is shared by all instances. LoadFromFile resets it.
 		/// </summary>
 		public static int                         m_nLastKey  = 0;	//最近的一次Key , 从Csv加载时只有第一行是完整的KEY
 		private Dictionary<int, string>                      anIndex     = new Dictionary<int, string>();

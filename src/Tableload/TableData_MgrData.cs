@@ -282,7 +282,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, titleData[m]));
                     value = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. Positions are overwritten, not rebuilt.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)m))//使用ContainsKey需引入命名空间 using System.Collections.Generic;
                 {
                     anIndex[(int)m] = value;
@@ -601,7 +601,7 @@ namespace Tableload
                 if (!(_AddItem(pItem.m_nLevel, pItem)))
                 {
                     // Stops at the first duplicate Level. Rows already added stay in the table.
-                    // textBytes is not cleared, so the next call reparses the same bytes.
+                    // textBytes is cleared, so the next call reads the table again.
                     textBytes = null;
                     return false;
                 }

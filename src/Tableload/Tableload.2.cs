@@ -98,8 +98,7 @@ namespace Tableload {
                     // trip.
                     key = "NODEFINE";
                 }
-                // anIndex lives across loads, so each column position is overwritten rather than
-                // added twice.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -291,7 +290,7 @@ namespace Tableload {
                 }
 
                 // A repeated TemplateID aborts the whole load. Rows added before it stay in the
-                // table, and textBytes is not cleared, so the next call reparses the same bytes.
+                // table, and textBytes is cleared, so the next call reads the table again.
                 if (!this._AddItem(item.m_nTemplateID, item))
                 {
                     textBytes = null;

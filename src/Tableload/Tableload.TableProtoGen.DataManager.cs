@@ -421,8 +421,7 @@ namespace Tableload
             }
 
             LSLog.Log(LSLogTag.ClientConfig, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, this.keyList.Count));
-            // Bytes are released only after a successful load. After a failure they stay set and
-            // the next call parses them again instead of reading the file.
+            // Bytes are released, as after a failure, so the next call reads the file again.
             textBytes = null;
 
             return true;
@@ -654,8 +653,7 @@ namespace Tableload
         //bool LoadFromFile
         public bool LoadFromFile(string path = "", string area = "land")
         {
-			// Only the pools and blank marks are cleared here. m_nLastKey keeps its previous
-			// value.
+			// The pools, anIndex and blank marks are cleared here, and m_nLastKey is reset.
 			m_hTblShenTongPool.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;

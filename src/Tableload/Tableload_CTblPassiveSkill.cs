@@ -133,8 +133,7 @@ namespace Tableload
         /// <returns>true正确, false失败</returns>
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            // Reset before parsing so a reload starts empty. anIndex is overwritten position by
-            // position instead.
+            // Reset before parsing so a reload starts empty.
             m_hTblPassiveSkill.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
@@ -355,7 +354,7 @@ namespace Tableload
                 
             }
 			LSLog.Log(LSLogTag.Warning, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-			// Cleared only on success, so later loads read from disk unless the table is preloaded
+			// Cleared, as on failure, so later loads read from disk unless the table is preloaded
 			// again.
 			textBytes = null;
             return true;
@@ -478,8 +477,7 @@ namespace Tableload
             // cell.
             if (nPassiveID == 0)
             {
-                // m_nLastKey is static, so it is shared across instances and is kept between
-                // loads.
+                // m_nLastKey is static, so it is shared across instances; LoadFromFile resets it.
                 nPassiveID = m_nLastKey;
                 if (nPassiveID == 0)
                 {                	

@@ -186,8 +186,7 @@ namespace Tableload
                     // Key-》 The same as csv csonfiguration file "NODEFINE"
                     key = "NODEFINE";
                 }
-                // anIndex survives between loads, so entries are overwritten. If a later header
-                // has fewer columns, stale higher entries stay and SaveToFile still writes them.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)oCol))
                 {
                     anIndex[(int)oCol] = key;

@@ -158,8 +158,7 @@ namespace Tableload
                     // Key-》 The same as csv csonfiguration file "NODEFINE"
                     key = "NODEFINE";
                 }
-                // anIndex persists across loads; entries beyond a shorter new header are not
-                // removed.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)oCol))
                 {
                     anIndex[(int)oCol] = key;

@@ -158,8 +158,8 @@ namespace Tableload
         byte[] textBytes;
         /// <summary>
         /// The bytes fetched here are consumed by the next LoadFromFile, which then skips the
-        /// text-file lookup and clears them once the load succeeds. The callback receives m_strFile
-        /// as it is, without the $area$ substitution.
+        /// text-file lookup and clears them whether it succeeds or fails. The callback receives
+        /// m_strFile as it is, without the $area$ substitution.
         /// </summary>
         public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
         {
@@ -236,8 +236,7 @@ namespace Tableload
 					columnN = "NODEFINE";
 				}
 				
-				// anIndex survives between loads and is only overwritten key by key. If a newer
-				// header has fewer columns, the indexes beyond it remain from the earlier file.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)k))
 				{ 
 					anIndex[(int)k] = columnN;
@@ -354,9 +353,8 @@ namespace Tableload
 							}
 							break;
 						case "RewardShow":
-							// j < strSection.Length <= anIndex.Count, and anIndex is at least as
-							// long as kArr. This check drops string cells whose index lies beyond
-							// the current header when anIndex is left over from a longer one.
+							// j < anIndex.Count, and anIndex, cleared at the start of each load, is as
+							// long as kArr, so this check always holds.
 							if (kArr.Length > j)
 							{
 								oItem.m_strRewardShow = strValue;
@@ -923,8 +921,8 @@ namespace Tableload
 			}
 			LSLog.Log(LSLogTag.LogUI, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile,oVecLines.Count,keyList.Count));
 
-            // The buffer is cleared only on success. After a failed load, the next call parses the
-            // same preloaded bytes again.
+            // The buffer is cleared, as after a failed load, so the next call reads the data
+            // again.
             textBytes = null;
             return true;
 		}
@@ -1103,9 +1101,8 @@ namespace Tableload
 			if(nCopyID == 0)
             {
 				nCopyID = m_nLastKey;
-				// m_nLastKey is static and is reset nowhere in this class. A blank id on the first
-				// data row therefore fails only when no earlier load has set it; otherwise the row
-				// joins a group from a previous load or another instance.
+				// m_nLastKey is static and is reset at the start of LoadFromFile. A blank id on the
+				// first data row therefore fails the load.
 				if (nCopyID == 0)
                 {
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
@@ -1114,9 +1111,8 @@ namespace Tableload
 				else
                 {
 					poItem.m_nCopyID = nCopyID;
-					// This assumes the group for m_nLastKey is still in this instance's
-					// dictionary. LoadFromFile clears the dictionary but leaves m_nLastKey as it
-					// was.
+					// The group for m_nLastKey is in this instance's dictionary, because
+					// LoadFromFile resets m_nLastKey when it clears the dictionary.
 					List<StrucCTblAbyssCopyLevel> kValues = Get(nCopyID);
                     kValues.Add(poItem);
 				}

@@ -131,8 +131,7 @@ namespace Tableload
 		//读取文件
 		public Boolean LoadFromFile(string path = "", string area = "land")
 		{
-			// A reload starts from empty maps. Only the column index is overwritten later rather
-			// than cleared.
+			// A reload starts from empty maps, the column index included.
 			m_hTblBuddyLiLian.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;
@@ -434,8 +433,7 @@ namespace Tableload
 		public Boolean _AddItem(Int32 nBuddyId,StrucCTblBuddyLiLian poItem)
 		{
 			// An id of 0, whether blank or parsed as 0, means "same id as the previous row".
-			// m_nLastKey is static and is not reset by LoadFromFile, so it carries over between
-			// loads.
+			// m_nLastKey is static and is reset by LoadFromFile.
 			if(nBuddyId == 0)
 			{
 				//如果第一列为空，代表key和上一有相同值。

@@ -79,7 +79,7 @@ namespace Tableload
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>(); //下标对应的列名；当列为空时，放入NODEFINE
         /// <summary>
-        /// This is static, so every CTblBuddyTask instance shares it. It is never reset in
+        /// This is static, so every CTblBuddyTask instance shares it. It is reset in
         /// LoadFromFile.
         /// </summary>
         public static int m_nLastKey = 0; /* 纪录最后一次处理的行的key值 */
@@ -164,8 +164,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
 
-                // anIndex survives reloads, so entries are overwritten in place. Entries past the
-                // new header width are kept from an earlier, wider header.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

@@ -203,8 +203,7 @@ namespace Tableload
                     key = "NODEFINE";
                 }
 
-                // anIndex is reused across loads. Positions are overwritten, and any extra
-                // positions from a wider earlier header remain.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;

@@ -55,8 +55,8 @@ namespace Tableload
 
 		public static string m_strFile = "gamedata/tbdata/table/commonskillvoice";
 		/// <summary>
-		/// Static, so it is shared by all instances and is not reset by LoadFromFile; a table whose
-		/// first row has no ID would join the last ID of an earlier load instead of failing.
+		/// Static, so it is shared by all instances and is reset by LoadFromFile; a table whose
+		/// first row has no ID fails to load.
 		/// </summary>
 		public static int m_nLastKey = 0;
 

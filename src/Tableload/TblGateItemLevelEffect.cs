@@ -81,7 +81,7 @@ namespace Tableload
         #endregion
         /// <summary>
         /// Pre-loaded bytes bypass the disk read, and in that case filePath is not set. The bytes
-        /// are cleared only after a successful load.
+        /// are cleared after the load, whether it succeeds or fails.
         /// </summary>
         byte[] textBytes = null;
 		public bool LoadFromFile(string path = "", string area = "land")
@@ -325,7 +325,7 @@ namespace Tableload
 		}
 		/// <summary>
 		/// Key 0 appends to the group of the static m_nLastKey, which is shared across instances
-		/// and loads. A non-zero key that already exists fails the load.
+		/// and reset by LoadFromFile. A non-zero key that already exists fails the load.
 		/// </summary>
 		public bool _AddItem(int nGateItemID, StrucCTblGateItemLevelEffect poItem)
 		{
@@ -355,7 +355,7 @@ namespace Tableload
             return true;
 		}
 		/// <summary>
-		/// Static and never reset by LoadFromFile.
+		/// Static and reset by LoadFromFile.
 		/// </summary>
 		public static int  m_nLastKey = 0;
 	}

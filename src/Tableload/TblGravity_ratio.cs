@@ -69,8 +69,8 @@ namespace Tableload
         }
         #endregion
         /// <summary>
-        /// Pre-loaded bytes skip the disk read and leave filePath unset. They are cleared only
-        /// after a successful load.
+        /// Pre-loaded bytes skip the disk read and leave filePath unset. They are cleared after
+        /// the load, whether it succeeds or fails.
         /// </summary>
         byte[] textBytes = null;
 		public bool LoadFromFile(string path = "", string area = "land")

@@ -126,7 +126,7 @@ namespace Tableload
 "Reward",
  };
         /// <summary>
-        /// Filled by PreLoadFileBundle, consumed and nulled by a successful LoadFromFile.
+        /// Filled by PreLoadFileBundle, consumed and nulled by LoadFromFile, even when it fails.
         /// </summary>
         private byte[] textBytes;
 
@@ -344,7 +344,7 @@ namespace Tableload
                 } //t
 
 				// An empty Level is keyed as 0. A duplicate stops the load with earlier rows
-				// already added and textBytes not cleared.
+				// already added and textBytes cleared.
 				if (!_AddItem(strucCTblHonorLevel.m_nLevel, strucCTblHonorLevel))
 				{
 					textBytes = null;

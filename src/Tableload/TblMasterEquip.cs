@@ -319,8 +319,7 @@ namespace Tableload
                      strNode = "NODEFINE";
                 }
 
-                // anIndex is not cleared between loads. Each position is overwritten with the new
-                // header's name.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)dwIndex))
                 {
                     anIndex[(int)dwIndex] = strNode;

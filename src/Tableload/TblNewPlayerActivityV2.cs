@@ -94,8 +94,8 @@ namespace Tableload
     public static string m_strFile = "gamedata/tbdata/table/newplayeractivity_v2";
     public Dictionary<int, List<StrucCTblNewPlayerActivityV2>> m_hTblNewPlayerActivityV2 = new Dictionary<int, List<StrucCTblNewPlayerActivityV2>>();
     /// <summary>
-    /// This is static, so it is shared by every instance and is not reset by LoadFromFile. A blank
-    /// first row can wrongly inherit the Day from an earlier load.
+    /// This is static, so it is shared by every instance and is reset by LoadFromFile. A blank
+    /// first row fails the load.
     /// </summary>
     public static int m_nLastKey = 0;
 

@@ -21,8 +21,8 @@ public class CTblTownNpcMenu
 	public List<string> keyList = new List<string>(){"ID","MenuID","SortId","BtnName","BtnIcon","FunType","Param","Condition","OpenTimes","Desc"};
 	public static string m_strFile = "gamedata/tbdata/table/town_npc_menu";
 	/// <summary>
-	/// Static, so it carries over between loads and instances; a file whose first row has a blank
-	/// ID can attach to a key from an earlier load.
+	/// Static, so it is shared between instances; LoadFromFile resets it, so a file whose first
+	/// row has a blank ID fails to load.
 	/// </summary>
 	public static int m_nLastKey = 0;
 	

@@ -158,8 +158,7 @@ namespace Tableload
                     // written back empty on save.
                     strkey = "NODEFINE";
 				}
-				// anIndex is not cleared between loads; a shorter header on reload leaves stale
-				// trailing entries that are still read.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)aj))
 				{
 					anIndex[(int)aj] = strkey;
@@ -355,8 +354,7 @@ namespace Tableload
 		/// </summary>
 		public void SaveToFile()
 		{
-			// Only an empty string is caught here; a filePath never set stays null and passes this
-			// check.
+			// Catches an empty filePath and one never set, which stays null.
 			if (string.IsNullOrEmpty(filePath)) return;
 			sb = new StringBuilder();
 			//注释头

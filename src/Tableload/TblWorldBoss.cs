@@ -137,8 +137,7 @@ namespace Tableload
         /// </summary>
         public bool LoadFromFile(string path = "" , string area = "land")
 		{
-			// m_nLastKey is not reset here, so a blank first row on a reload attaches to the last
-			// ID from the previous load.
+			// m_nLastKey is reset here, so a blank first row fails the load.
 			m_hTblWorldBoss.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;
@@ -714,7 +713,7 @@ namespace Tableload
         public List<string> keyList = new List<string>() { "ID", "Dif", "CopyID", "BuddyID", "BossBg", "ShowSkillList", "BuddyDesc", "RecommendFight", "RecommendTeam", "AwardCond", "Award1", "Award2", "Award3", "Award4", "Award5", "Award6", "Award7", "Award8", "Award9", "Award10" };
 		public static string m_strFile = "gamedata/tbdata/table/worldboss";
 		/// <summary>
-		/// Static, so every instance shares it and it survives across loads.
+		/// Static, so every instance shares it; LoadFromFile resets it.
 		/// </summary>
 		public static int m_nLastKey = 0;
 	};

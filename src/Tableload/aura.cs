@@ -145,9 +145,7 @@ namespace Tableload
                     // are skipped on load and written blank on save.
                     key_ = "NODEFINE";
                 }
-                // anIndex survives between loads, so each position is overwritten rather than
-                // added twice. If the header shrinks, positions from an older, wider header stay
-                // in the map.
+                // anIndex is cleared at the start of each load.
                 if (!anIndex.ContainsKey((int)j))
                 {
                     anIndex.Add((int)j, key_);
@@ -244,8 +242,8 @@ namespace Tableload
         //保存到文件
         public void SaveToFile()
         {
-            // filePath is null, not empty, when the bytes were never read from disk. In that case
-            // this check does not return, and SetAttributes below throws.
+            // filePath is null, not empty, when the bytes were never read from disk. This check
+            // returns in that case too.
             if (string.IsNullOrEmpty(this.filePath))
                 return;
             sb = new StringBuilder();

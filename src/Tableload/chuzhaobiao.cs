@@ -89,9 +89,8 @@ namespace Tableload
 			
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
-			// Reloading clears the maps but keeps m_nLastKey, which is static and shared across
-			// all instances, so a data row with a blank TemplateID may attach to the last key from
-			// an earlier load.
+			// Reloading clears the maps and resets m_nLastKey, which is static and shared across
+			// all instances, so a first data row with a blank TemplateID fails the load.
 			m_hTblCommandList.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;
@@ -155,8 +154,7 @@ namespace Tableload
 					s4 = "NODEFINE";
 				} //end if
 				
-				// anIndex survives across loads. If a new header is shorter, trailing entries from
-				// the old one stay, and SaveToFile would write those extra columns.
+				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
 					anIndex[(int)i] = s4;
@@ -319,7 +317,7 @@ namespace Tableload
                 }
 			
 				// The first failing row aborts the whole load and returns false. Rows already
-				// added stay in the map, and textBytes is not cleared.
+				// added stay in the map, and textBytes is cleared.
 				if (!_AddItem(poItem.m_nTemplateID, poItem))
 				{
 					textBytes = null;

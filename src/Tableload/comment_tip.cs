@@ -64,8 +64,7 @@ namespace Tableload
 			
 		public bool LoadFromFile(string path = "", string area = "land")
 		{
-			// Reloading clears the map and spaceList. anIndex is kept and overwritten column by
-			// column.
+			// Reloading clears the map, anIndex and spaceList.
 			m_hTblCommentTip.Clear();
 			anIndex.Clear();
 			spaceList.Clear();

@@ -19,8 +19,7 @@ namespace Tableload
 
     	/// <summary>
     	/// Maps each column position to its column name, taken from the second header line. Names
-    	/// not in keyList are stored as "NODEFINE". This map is not cleared between loads, so
-    	/// entries are overwritten by position.
+    	/// not in keyList are stored as "NODEFINE". This map is cleared at the start of each load.
     	/// </summary>
     	Dictionary<int , string> anIndex = new Dictionary<int, string>();
         
@@ -1181,8 +1180,8 @@ namespace Tableload
     		/// </summary>
     		public static string m_strFile = "gamedata/tbdata/table/door";
     		/// <summary>
-    		/// Static, so it is shared by every CTblDoor instance. It is not reset at the start of
-    		/// LoadFromFile, so it keeps its value from an earlier load.
+    		/// Static, so it is shared by every CTblDoor instance. It is reset at the start of
+    		/// LoadFromFile.
     		/// </summary>
     		public static int m_nLastKey = 0 ;
         #endregion

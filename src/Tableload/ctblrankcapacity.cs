@@ -107,8 +107,7 @@ namespace Tableload
                     // written empty on save.
                     key = "NODEFINE";
                 }
-                // anIndex is not cleared between loads. Entries from a wider earlier header stay,
-                // and SaveToFile iterates them.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int) i] = key;
@@ -294,8 +293,8 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // A null filePath passes this check, so the bundle path with no prior file load
-            // reaches SetAttributes with null.
+            // A bundle load with no prior file load leaves filePath null, and this check
+            // returns.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();

@@ -78,7 +78,7 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblRankReward, List<int>> spaceList = new Dictionary<StrucCTblRankReward , List<int>>();
         /// <summary>
-        /// Static, so it is shared by all instances and survives between loads. It remembers the
+        /// Static, so it is shared by all instances; LoadFromFile resets it. It remembers the
         /// type of the last row that gave a type, for continuation rows.
         /// </summary>
         public static int m_nLastKey = 0;
@@ -342,9 +342,8 @@ namespace Tableload
             if (nRankBoardRewardType == 0)
             {
                 nRankBoardRewardType = m_nLastKey;
-                // Because m_nLastKey is static and never reset in LoadFromFile, a reload whose
-                // first row is blank would join the previous load's last key. Get then returns
-                // null, and the Add call throws.
+                // m_nLastKey is reset in LoadFromFile, so a load whose first row is blank fails
+                // here.
                 if (nRankBoardRewardType == 0)
                 {
                     LSLog.LogErrorFormat(String.Format("Load File {0} failed, key of first row is null", m_strFile));

@@ -101,8 +101,7 @@ namespace Tableload
 				LSLog.Log(LSLogTag.Table,string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)",m_strFile));
             }
             
-            // anIndex keeps entries from earlier loads, so a narrower new header still leaves the
-            // old extra column slots in place.
+            // anIndex is cleared at the start of each load.
             for (uint i = 0; i < strs.Length; i++)
             {
                 string key = strs[i];

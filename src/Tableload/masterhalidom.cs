@@ -76,8 +76,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/masterhalidom";
         public Dictionary<int, List<StrucCTblMasterHalidom>> m_hTblMasterHalidom = new Dictionary<int, List<StrucCTblMasterHalidom>>();
         /// <summary>
-        /// Static and shared by every instance; a row with an empty ItemID joins the last key added
-        /// by any instance.
+        /// Static and shared by every instance, and reset by LoadFromFile; a row with an empty
+        /// ItemID joins the last key added.
         /// </summary>
         public static int m_nLastKey = 0;
 private Dictionary<int, string> anIndex = new Dictionary<int, string>();
@@ -173,8 +173,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
                     keyName = "NODEFINE";
                 }
 
-                // Column names persist across loads, so columns past a narrower new header keep
-                // their old names.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = keyName;
@@ -466,8 +465,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
                 }
             }
 
-            // Removes read-only before writing; a null filePath passes the "" check and throws
-            // here.
+            // Removes read-only before writing.
             File.SetAttributes(filePath, FileAttributes.Normal);
             // Saves as UTF-16 and replaces the file.
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -242,7 +242,6 @@ public List<string> keyList = new List<string>(){"ItemID"};
                 }
             }
 
-            // A null filePath is not caught by the "" check and throws here.
             File.SetAttributes(filePath, FileAttributes.Normal);
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);
             fwright.Write(sb);

@@ -13,7 +13,7 @@ namespace Tableload {
     public class CTblHeroFarmLevel {
         public static string m_strFile = "gamedata/tbdata/table/hero_farm_level";
         /// <summary>
-        /// Static, so it is shared by every instance and survives between loads. It holds the last
+        /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the last
         /// explicit CityID, which a row with a blank CityID continues.
         /// </summary>
         public static int m_nLastKey = 0;
@@ -221,7 +221,7 @@ namespace Tableload {
 
         /// <summary>
         /// Maps a column position to its header name, or to "NODEFINE" for a name not in keyList.
-        /// It is rewritten on each load, not cleared.
+        /// It is cleared and rebuilt on each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 

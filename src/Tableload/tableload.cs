@@ -368,7 +368,7 @@ namespace Tableload
             
             LSLog.Log(LSLogTag.System, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
 
-            // The buffer is dropped only on success, so the next load reads the file again.
+            // The buffer is dropped, as on failure, so the next load reads the file again.
             this.textBytes = null;
 
             return true;

@@ -222,8 +222,7 @@ namespace Tableload
                 }
             }
             LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count));
-            // The preloaded bytes are dropped only on success. After a failed load, the next call
-            // reuses them.
+            // The preloaded bytes are dropped, as after a failed load, so the next call reads again.
             textBytes = null;
             return true;
         }
@@ -357,8 +356,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/robotcontrol";
 
         /// <summary>
-        /// This is static, so it is shared by all instances and keeps its value between loads. A
-        /// new load can start from the previous load's last key.
+        /// This is static, so it is shared by all instances. LoadFromFile resets it, so a new
+        /// load does not start from the previous load's last key.
         /// </summary>
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblControlRobot>> m_hTblControlRobot = new Dictionary<int, List<StrucCTblControlRobot>>();

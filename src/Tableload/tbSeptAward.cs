@@ -185,8 +185,7 @@ namespace Tableload
                     // written back as empty cells on save.
                     strKey = "NODEFINE";
                 }
-                // anIndex survives between loads, so a second load overwrites the positions it
-                // already has; entries past a shorter new header are kept.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey(nIndex))
                 {
                     anIndex[nIndex] = strKey; continue;
@@ -304,8 +303,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // filePath is null, not empty, until a disk load has run, so this check passes and the
-            // later file calls get a null path.
+            // filePath is null, not empty, until a disk load has run; this check returns then too.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();

@@ -202,8 +202,7 @@ namespace Tableload
                     // Unknown headers become "NODEFINE": ignored on load, saved as empty cells.
                     strKey = "NODEFINE";
                 }
-                // anIndex is reused across loads; positions beyond a shorter new header stay in
-                // place.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey(nIndex))
                 {
                     anIndex[nIndex] = strKey; continue;
@@ -491,8 +490,8 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // filePath is null rather than "" when loaded from a bundle or never loaded, so this
-            // guard does not catch that case.
+            // filePath is null rather than "" when loaded from a bundle or never loaded; this
+            // guard catches that case too.
             if (string.IsNullOrEmpty(filePath))
                 return;
             sb = new StringBuilder();

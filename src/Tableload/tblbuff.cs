@@ -19,7 +19,7 @@ namespace Tableload
         public Dictionary<int, StrucCTblBuff> m_hTblBuff = new Dictionary<int, StrucCTblBuff>();
         /// <summary>
         /// Maps each column position in the file to its key from keyList, or to "NODEFINE". It is
-        /// not cleared between loads: entries are overwritten by position only.
+        /// cleared at the start of each load.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -113,8 +113,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyArr[i]));
                     key = "NODEFINE";
                 }
-                // Entries are replaced by position, so a file with fewer columns than an earlier
-                // load leaves the higher positions from that load in place.
+                // anIndex was cleared at the start of the load, so it holds only this header.
                 if (anIndex.ContainsKey((int)i))
                 {
                     anIndex[(int)i] = key;
@@ -682,8 +681,7 @@ namespace Tableload
                 }
 
                 // A repeated BuffID aborts the whole load. Rows added before it stay in
-                // m_hTblBuff, and textBytes is not cleared, so the next call parses the same bytes
-                // again.
+                // m_hTblBuff, and textBytes is cleared, so the next call reads the table again.
                 if (!_AddItem(item.m_nBuffID, item))
                 {
                     textBytes = null;

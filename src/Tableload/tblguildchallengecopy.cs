@@ -58,7 +58,7 @@ namespace Tableload
 		public Dictionary<int, StrucCTblGuildChallengeCopy > m_hTblGuildChallengeCopy = new Dictionary<int, StrucCTblGuildChallengeCopy>();
 		/// <summary>
 		/// Maps each column position to its title, or to "NODEFINE" for a title not in keyList. It
-		/// is reused across loads, so entries are overwritten rather than cleared.
+		/// is cleared at the start of each load.
 		/// </summary>
 		Dictionary<int, string > anIndex = new Dictionary<int, string>();
         private string filePath;
@@ -226,7 +226,7 @@ namespace Tableload
 					j++;
 				}
                 // The first duplicate key stops the load with false. The remaining rows are not
-                // read, and textBytes is not cleared.
+                // read, and textBytes is cleared.
                 if (!_AddItem(oItem.m_nCopyId, oItem))
 				{
 					textBytes = null;
@@ -247,7 +247,7 @@ namespace Tableload
         /// </summary>
         public void SaveToFile()
         {
-            // A null filePath does not match "" and reaches SetAttributes.
+            // A null filePath returns here as well as an empty one.
             if (string.IsNullOrEmpty(filePath)) return;
 
             sb = new StringBuilder();

@@ -62,8 +62,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/guildcopy";
 		public Dictionary<int, StrucCTblGuildCopy > m_hTblGuildCopy = new Dictionary<int, StrucCTblGuildCopy>();
 		/// <summary>
-		/// Maps each column position to its title, or to "NODEFINE" for an unknown title. It is not
-		/// cleared between loads, only overwritten position by position.
+		/// Maps each column position to its title, or to "NODEFINE" for an unknown title. It is
+		/// cleared at the start of each load.
 		/// </summary>
 		Dictionary<int, string > anIndex = new Dictionary<int, string>();
         private string filePath;
@@ -271,7 +271,7 @@ namespace Tableload
 			}
 
             LSLog.Log(LSLogTag.Tbload, String.Format("Load File{0} ok, {1} lines, {2} cols", m_strFile, oVecLines.Count, keyList.Count) );
-            // Cleared only on success, so each later load fetches fresh bytes.
+            // Cleared, as on failure, so each later load fetches fresh bytes.
             textBytes = null;
             return true;
 		}

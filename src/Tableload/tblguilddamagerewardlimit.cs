@@ -41,8 +41,8 @@ namespace Tableload
         public static string m_strFile = "gamedata/tbdata/table/guilddamageRewardLimit";
 		public Dictionary<int, StrucCTblGuildDamageRewardLimit > m_hTblGuildDamageRewardLimit = new Dictionary<int, StrucCTblGuildDamageRewardLimit>();
 		/// <summary>
-		/// Column position to title, with "NODEFINE" for unknown titles. It is overwritten, not
-		/// cleared, on each load.
+		/// Column position to title, with "NODEFINE" for unknown titles. It is cleared on each
+		/// load.
 		/// </summary>
 		Dictionary<int, string > anIndex = new Dictionary<int, string>();
         private string filePath;

@@ -63,8 +63,8 @@ namespace Tableload {
         public static string m_strFile = "gamedata/tbdata/table/masterwuxinglustar";
 
         /// <summary>
-        /// This is static, so it is shared by all instances and survives reloads. A table that
-        /// starts with a blank ItemID can attach to a key from an earlier load.
+        /// This is static, so it is shared by all instances; LoadFromFile resets it. A table that
+        /// starts with a blank ItemID fails to load.
         /// </summary>
         public static int m_nLastKey = 0;
 

@@ -134,7 +134,7 @@ namespace Tableload {
                      LSLog.Log(LSLogTag.LOCK_STEP, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strColumn[i]));
                     key = "NODEFINE";
                 }
-                // Reuse across reloads requires overwriting instead of Add.
+                // anIndex is cleared at the start of each load.
                 if (anIndex.ContainsKey((int) i))
                 {
                     anIndex[(int)i] = key;

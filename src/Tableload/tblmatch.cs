@@ -91,8 +91,7 @@ namespace Tableload {
                     skey = "NODEFINE";
                 }
 
-                // The index is reused across loads. It is overwritten per position, but not
-                // trimmed if the new header has fewer columns.
+                // The index is cleared at the start of each load.
                 if (anIndex.ContainsKey((int)i)) {
                     anIndex[(int)i] = skey;
                 }
@@ -378,7 +377,7 @@ namespace Tableload {
 
 
                 // A repeated MatchId stops loading and returns false, leaving earlier rows loaded
-                // and textBytes still set.
+                // and textBytes cleared.
                 if (!_AddItem(poItem.m_nMatchId, poItem))
                 {
                     textBytes = null;
