@@ -142,6 +142,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++ )
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] _splits = oVecLines[(int)i].Split(new char[] { '\t' });
                 StrucCTblTopstoneSecAttrTime _o = new StrucCTblTopstoneSecAttrTime();
                 int index = 0;

@@ -119,6 +119,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var columns = oVecLines[(int)i].Split('	');
 				StrucCTblBuddyRouse item = new StrucCTblBuddyRouse();
 				int k = 0;

@@ -106,6 +106,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var ls = oVecLines[(int)i].Split('\t');
 				var data = new StrucCFiveElementTriggerBuff();
 				var nCount = ls.Length;

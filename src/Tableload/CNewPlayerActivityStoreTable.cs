@@ -138,6 +138,8 @@ namespace Tableload
 			}   
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{    
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] aryStr = oVecLines[(int)i].Split('\t');				
 				StrucCTblNewPlayerActivityStore stItem = new StrucCTblNewPlayerActivityStore();		
 				for (int n = 0, len = aryStr.Length; n < len; n++)

@@ -118,6 +118,8 @@ namespace Tableload
             // 从3行開始读表
             for (System.UInt32 nRow = 2; nRow < oVecLines.Count; nRow++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+                    continue;
                 string[] cols = oVecLines[(int)nRow].Split(new char[] { '\t' });
                 StrucCTblWelcomePlayerActivity item = new StrucCTblWelcomePlayerActivity();
                 // Each cell is routed by the column name at its position, so the order in the file
@@ -712,6 +714,8 @@ namespace Tableload
             {
                 // Cells past the header width and unknown columns are skipped, and empty numeric
                 // cells are recorded in spaceList.
+                if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+                    continue;
                 string[] cols = oVecLines[(int)nRow].Split(new char[] { '\t' });
                 StrucCTblWelcomePlayer_ActiveReward item = new StrucCTblWelcomePlayer_ActiveReward();
                 for (int nCol = 0; nCol < cols.Length; nCol++)

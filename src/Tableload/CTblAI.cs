@@ -119,6 +119,8 @@ namespace Tableload
             //遍历每行中的每个字段
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] tmpVecString = oVecLines[(int)i].Split('\t');
 
                 StrucCTblAI tmpItems = new StrucCTblAI();

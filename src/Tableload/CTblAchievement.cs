@@ -98,6 +98,8 @@ namespace Tableload
 			// Data rows start at the third line, after the comment line and the key line.
 			for (uint n = 2; n != oVecLines.Count; ++n)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)n].Trim()))
+				    continue;
 				String[] _m = oVecLines[(int)n].Split('\t');
 				StrucCTblAchievement poStruc = new StrucCTblAchievement();
 				for (int i = 0, len = _m.Length; i < len; i++)

@@ -202,6 +202,8 @@ public class CTblActCopy
         //first row with content
         for (uint i = 2; i < oVecLines.Count; i++)
         {
+            if (string.IsNullOrEmpty(oVecLines[(Int32)i].Trim()))
+                continue;
             String[] aLine = oVecLines[(Int32)i].Split('\t');
             StrucCTblActCopy newLine = new StrucCTblActCopy();
 

@@ -156,6 +156,8 @@ namespace Tableload
 			
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] lineStr = oVecLines[(int)i].Split('\t');
 
 				StrucCTblArmor oVecLine = new StrucCTblArmor();

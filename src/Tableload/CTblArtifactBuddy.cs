@@ -101,6 +101,8 @@ namespace Tableload {
 
             //get data
             for (uint nLine = 2; nLine < oVecLines.Count; nLine++) {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] anElement = oVecLines[(int)nLine].Split('\t');
                 StrucCTblArtifactBuddy stInfo = new StrucCTblArtifactBuddy();
                 int num = 0;

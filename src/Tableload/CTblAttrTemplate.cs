@@ -165,6 +165,8 @@ namespace Tableload
             //Values
             for (uint i = nLineCount; i < oVecLines.Count; ++i)
             {                          
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] word = oVecLines[(int)i].Split('\t');
                 
                 StrucCTblAttrTemplate Item = new StrucCTblAttrTemplate();

@@ -131,6 +131,8 @@ namespace Tableload
 			}
 			for( uint i = 2; i < oVecLines.Count; i ++ )
 			{	 
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] oTokenArray = oVecLines[(int)i].Split('\t');
 				StrucCTblAvatar poItem = new StrucCTblAvatar();
 				int index = 0;

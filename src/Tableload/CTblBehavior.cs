@@ -90,6 +90,8 @@ namespace Tableload {
             //从第三行开始读内容
             for (uint nLine = 2; nLine < oVecLines.Count; ++nLine)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] kVecCell = oVecLines[(int)nLine].Split('\t');
                 StrucCTblBehavior poItem = new StrucCTblBehavior();
                 for (int nCell_i = 0, len = kVecCell.Length; nCell_i < len; nCell_i++)

@@ -120,6 +120,8 @@ public class CTblBossDrop
 		//fist and secode line is key and describe,no import
 		for( uint uiRow=2; uiRow<oVecLines.Count; uiRow++)
 		{
+            if (string.IsNullOrEmpty(oVecLines[(int)uiRow].Trim()))
+                continue;
             string[] aRecords = oVecLines[(int)uiRow].Split('\t');
 
             StrucCTblBossDrop oItem = new StrucCTblBossDrop();

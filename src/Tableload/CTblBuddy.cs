@@ -217,6 +217,8 @@ namespace Tableload
             // the log messages is the 1-based line number in the file.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] aTemp = oVecLines[(int)i].Split('\t');
 
                 StrucCTblBuddy stBuddy = new StrucCTblBuddy();

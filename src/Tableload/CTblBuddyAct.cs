@@ -109,6 +109,8 @@ public class CTblBuddyAct
         }
 		for(uint nRow = 2; nRow < oVecLines.Count; nRow++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+			    continue;
 			string[] vecText = oVecLines[(int)nRow].Split('\t');
 			StrucCTblBuddyAct poItem = new StrucCTblBuddyAct();
             for (int cell = 0, cnt = vecText.Length; cell < cnt; cell++ )

@@ -92,6 +92,8 @@ public class CTblBuddyAssistance
         }
 		for(uint nRow = 2; nRow < oVecLines.Count; nRow++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+			    continue;
 			string[] vecText = oVecLines[(int)nRow].Split('\t');
 			StrucCTblBuddyAssistance poItem = new StrucCTblBuddyAssistance();
             for (int cell = 0, cnt = vecText.Length; cell < cnt; cell++ )

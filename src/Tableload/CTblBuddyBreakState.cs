@@ -145,6 +145,8 @@ namespace Tableload
 			//from 3 line
 			for(uint ir=2;ir<oVecLines.Count;ir++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)ir].Trim()))
+				    continue;
 				string[] aValue = oVecLines[(int)ir].Split('\t');
 				StrucCTblBuddyBreakState st = new StrucCTblBuddyBreakState();
 				int ik = 0;

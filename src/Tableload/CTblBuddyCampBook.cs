@@ -97,6 +97,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var strValue = oVecLines[(int)i].Split('\t');
                StrucCTblBuddyCampBook poItem = new StrucCTblBuddyCampBook();
 

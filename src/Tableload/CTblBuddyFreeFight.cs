@@ -167,6 +167,8 @@ namespace Tableload
             // file.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] buttons = oVecLines[(int)i].Split('\t');
 
                 StrucCTblBuddyFreeFight poItem = new StrucCTblBuddyFreeFight();

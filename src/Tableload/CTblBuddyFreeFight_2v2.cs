@@ -164,6 +164,8 @@ namespace Tableload
             // i is 0-based, so the logged row i + 1 matches the file's 1-based line number.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] buttons = oVecLines[(int)i].Split('\t');
 
                 StrucCTblBuddyFreeFight2v2 poItem = new StrucCTblBuddyFreeFight2v2();

@@ -106,6 +106,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var columns = oVecLines[(int)i].Split('	');
 				StrucCTblBuddyJh item = new StrucCTblBuddyJh();
 				int k = 0;

@@ -140,6 +140,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] buttons = oVecLines[(int)i].Split('\t');
 
                 StrucCTblBuddyLevel poItem = new StrucCTblBuddyLevel();

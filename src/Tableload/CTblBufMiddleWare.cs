@@ -129,6 +129,8 @@ namespace Tableload {
 				// Starts at 2 to skip the two header lines. The logged row is i + 1, so i = 2 is
 				// reported as row 3.
 				for (var i = (uint)2; i < (uint)oVecLines.Count; ++i) {
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] tmpStrings = oVecLines[(int)i].Split('\t');
 				StrucCTblBufMiddleWare oStruc = new StrucCTblBufMiddleWare();
 					int _iter_index =0 , _iter_count =tmpStrings.Length;

@@ -217,6 +217,8 @@ namespace Tableload
 
             for (uint index = 2; index < oVecLines.Count; index++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)index].Trim()))
+                    continue;
                 string[] asLineWord = oVecLines[(int)index].Split('\t');
                 StrucCTblCardDraw poItem = new StrucCTblCardDraw();
                 for (int i = 0; i < asLineWord.Length; i++)

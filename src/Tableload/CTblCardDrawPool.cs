@@ -155,6 +155,8 @@ namespace Tableload
                 {
                     // A row with fewer cells than columns leaves the missing fields at their
                     // constructor defaults, with no error logged.
+                    if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                        continue;
                     string[] items = oVecLines[(int)i].Split('\t');
                     StrucCTblCardDrawPool oTemp = new StrucCTblCardDrawPool();
                     for (int j=0; j<items.Length; j++) 

@@ -137,6 +137,8 @@ namespace Tableload
             //开始进行内容的导入
             for (var i = (uint)2; i < (uint)oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] tmpStrings = oVecLines[(int)i].Split('\t');
                 StrucCTblCardFlash oStruc = new StrucCTblCardFlash();
                     int _iter_index =0 , _iter_count =tmpStrings.Length;

@@ -137,6 +137,8 @@ namespace Tableload
             // i + 1 in the error messages is the 1-based file row, counting the two header lines.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] temp = oVecLines[(int)i].Split('\t');
                 StrucCTblChatQuickMsg stChatQuickMsg = new StrucCTblChatQuickMsg();
 

@@ -169,6 +169,8 @@ public class StrucCTblChest
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] temp = oVecLines[(int)i].Split('\t');
                 StrucCTblChest stChest = new StrucCTblChest();
 

@@ -190,6 +190,8 @@ namespace Tableload
                 //加载每一行数据
                 for (uint i=2; i<oVecLines.Count; i++) 
                 {
+                    if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                        continue;
                     string[] items = oVecLines[(int)i].Split('\t');
                     StrucCTblCollectionBuddy oTemp = new StrucCTblCollectionBuddy();
                     for (int j=0; j<items.Length; j++) 

@@ -180,6 +180,8 @@ namespace Tableload
                 //加载每一行数据
                 for (uint i=2; i<oVecLines.Count; i++) 
                 {
+                    if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                        continue;
                     string[] items = oVecLines[(int)i].Split('\t');
                     StrucCTblCollectionLevel oTemp = new StrucCTblCollectionLevel();
                     for (int j=0; j<items.Length; j++) 

@@ -101,6 +101,8 @@ namespace Tableload {
             // Data starts at line 2; the logged row number i + 1 is 1-based, so line 2 is reported
             // as row 3.
             for (UInt32 i = 2; i < oVecLines.Count; i++) {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] items = oVecLines[(int)i].Split('\t');
                 StrucCTblCollectionPoint poItem = new StrucCTblCollectionPoint();
                 for (int j = 0; j < items.Length; j++) {

@@ -93,6 +93,8 @@ namespace Tableload {
 
             // Rows start at line 2; logged row numbers are 1-based.
             for (UInt32 i = 2; i < oVecLines.Count; i++) {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] items = oVecLines[(int)i].Split('\t');
                 StrucCTblCollectionRelic poItem = new StrucCTblCollectionRelic();
                 for (int j = 0; j < items.Length; j++) {

@@ -91,6 +91,8 @@ namespace Tableload {
             }
 
             for (UInt32 i = 2; i < oVecLines.Count; i++) {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] items = oVecLines[(int)i].Split('\t');
                 StrucCTblCollectionRelicLevel poItem = new StrucCTblCollectionRelicLevel();
                 for (int j = 0; j < items.Length; j++) {

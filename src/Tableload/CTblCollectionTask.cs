@@ -133,6 +133,8 @@ namespace Tableload
             // Logged row numbers are i + 1, so the first data row is reported as row 3.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] text = oVecLines[(int)i].Split('\t');
                 StrucCTblCollectionTask tempData = new StrucCTblCollectionTask();
                 for (int n = 0, count = text.Length; n < count; n++)

@@ -153,6 +153,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] text = oVecLines[(int)i].Split('\t');
                 StrucCTblComboAim tempData = new StrucCTblComboAim();
                 for (int n = 0, count = text.Length; n < count; n++)

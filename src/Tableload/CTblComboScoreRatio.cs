@@ -119,6 +119,8 @@ namespace Tableload
 
 			for (uint line = 2; line < oVecLines.Count; line++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int) line].Trim()))
+				    continue;
 				string[] arsStr = oVecLines[(int) line].Split('\t');
 				StrucCTblComboScoreRatio item = new StrucCTblComboScoreRatio();
 

@@ -103,6 +103,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] splitarray = oVecLines[(int)i].Split('	');
 				StrucCTblCommander oCommander = new StrucCTblCommander();
 

@@ -135,6 +135,8 @@ namespace Tableload
             // example, the first data row is reported as row 3.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] astr = oVecLines[(int)i].Split(new char[] { '\t' });  
                 StrucCTblCopy strucItem = new StrucCTblCopy();
                 for (int nColId = 0, len = astr.Length; nColId < len; ++nColId)

@@ -146,6 +146,8 @@ namespace Tableload
             {
                 // Cells are split on tabs only, with no quoting, so a tab inside a value shifts
                 // every later column.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] Line = oVecLines[(int)i].Split('\t');
                 StrucCTblCopyItem Lineobj = new StrucCTblCopyItem();
 				// idx is the 0-based column position of the current cell, used both for the

@@ -147,6 +147,8 @@ namespace Tableload
 			// 1-based file line numbers.
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] strFields = oVecLines[(int)i].Split('\t');
 				StrucCTblCopyLevelInfo poItem = new StrucCTblCopyLevelInfo();
 				for (int j = 0, jend = strFields.Length; j < jend; ++j)

@@ -205,6 +205,8 @@ namespace Tableload{
             //从第三行开始加载数据
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var strLine = oVecLines[(int)i].Split('\t');
                 // Every field starts at its default. A cell that is missing because the row is
                 // short, or that fails to parse, leaves the field at 0 without recording it as

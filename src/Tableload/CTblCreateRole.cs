@@ -105,6 +105,8 @@ namespace Tableload
 
             for (uint nLine = 2; nLine < oVecLines.Count; nLine++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] arrayData1 = oVecLines[(int)nLine].Split('\t');
                 StrucCTblCreateRole pstItem = new StrucCTblCreateRole();
                 int nItemIndex = 0;

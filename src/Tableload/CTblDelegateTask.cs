@@ -122,6 +122,8 @@ namespace Tableload
             // which matches the file's 1-based line numbers.
             for (UInt32 index = 2; index < oVecLines.Count; index++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) index].Trim()))
+                    continue;
                 string[] row_array = oVecLines[(int) index].Split('\t');
                 StrucCTblDelegateTask structItem = new StrucCTblDelegateTask();
                 int col_index = 0;

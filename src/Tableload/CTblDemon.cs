@@ -97,6 +97,8 @@ namespace Tableload
 		}
 		for (uint i = 2; i < oVecLines.Count; ++i)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			var cells = oVecLines[(int)i].Split('\t');
 			StrucCTblDemon oStrucTblItem = new StrucCTblDemon();
 			for (int m = 0; m < cells.Length; m++)
@@ -396,6 +398,8 @@ public class StrucCTblDemonAttrPool
 		}
 		for (uint i = 2; i < oVecLines.Count; ++i)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			var cells = oVecLines[(int)i].Split('\t');
 			StrucCTblDemonAttrPool oStrucTblItem = new StrucCTblDemonAttrPool();
 			for (int m = 0; m < cells.Length; m++)

@@ -166,6 +166,8 @@ namespace Tableload
             // Data rows start at line 2. Logged row numbers are index + 1, which is 1-based.
             for (UInt32 index = 2; index < oVecLines.Count; index++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)index].Trim()))
+                    continue;
                 string[] row_array = oVecLines[(int)index].Split('\t');
                 StrucCTblDemonAttr structItem = new StrucCTblDemonAttr();
                 int col_index = 0;

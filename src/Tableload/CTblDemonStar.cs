@@ -174,6 +174,8 @@ namespace Tableload
 			for (uint _i = 2; _i < oVecLines.Count; _i++)
 			{
 				//第i行的字符串
+				if (string.IsNullOrEmpty(oVecLines[(int) _i].Trim()))
+				    continue;
 				string[] oArray = oVecLines[(int) _i].Split('\t');
 				StrucCTblDemonStar oStruct = new StrucCTblDemonStar();
                 //遍历行中的列

@@ -138,6 +138,8 @@ namespace Tableload
 			}
 			for(uint i=2; i<oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] vecDatas = oVecLines[(int)i].Split('\t');
 				
 				StrucCTblDesignnation oItem = new StrucCTblDesignnation();

@@ -170,6 +170,8 @@ namespace Tableload
 			// Data starts at line 2. The logged row number is i+1, which is 1-based.
 			for (uint i=2;i<oVecLines.Count;i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var aValue = oVecLines[(int)i].Split('\t');
 				StrucCTblDropPrize p = new StrucCTblDropPrize();
 

@@ -145,6 +145,8 @@ namespace Tableload
 						
 			for (uint i=2;i<oVecLines.Count;i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var aValue = oVecLines[(int)i].Split('\t');
 				StrucCTblElement p = new StrucCTblElement();
 

@@ -118,6 +118,8 @@ anIndex.Add((int)i, anIndexStr);
 //parse all lines
 for (uint i=2; i<oVecLines.Count; i++)
 {
+ if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+     continue;
  string[] saLine = oVecLines[(int)i].Split('\t');
  StrucCTblEquipMaster poItem = new StrucCTblEquipMaster(); //one line
  for (int j=0; j<saLine.Length; j++)

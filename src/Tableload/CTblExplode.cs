@@ -117,6 +117,8 @@ namespace Tableload
             // The row number in error messages is i + 1, the 1-based line number in the file.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] asFileds = oVecLines[(int)i].Split('\t');
                 StrucCTblExplode pItem = new StrucCTblExplode();
 				int subIndex = 0;

@@ -106,6 +106,8 @@ namespace Tableload
             // 处理表数据
 			for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] asFileds = oVecLines[(int)i].Split('\t');
 
 

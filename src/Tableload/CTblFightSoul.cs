@@ -134,6 +134,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] strLines = oVecLines[(int)i].Split("\t"[0]);
 				StrucCTblFightSoul strucCTblFightSoul = new StrucCTblFightSoul();
 				for (int j = 0, length = strLines.Length; j < length; j++)

@@ -138,6 +138,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] strLines = oVecLines[(int)i].Split("\t"[0]);
 				StrucCTblFightSoulExp strucCTblFightSoulExp = new StrucCTblFightSoulExp();
 				for (int j = 0, length = strLines.Length; j < length; j++)

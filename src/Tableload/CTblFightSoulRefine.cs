@@ -94,6 +94,8 @@ namespace Tableload
 			}
 			for (uint line = 2; line < oVecLines.Count; ++line)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)line].Trim()))
+				    continue;
 				string[] oLineData = oVecLines[(int)line].Split('\t');
 				StrucCTblFightSoulRefine item = new StrucCTblFightSoulRefine();
 				for (int i=0, j=oLineData.Length; i<j; ++i)

@@ -97,6 +97,8 @@ namespace Tableload
             }
 			for(UInt32 i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] stringArr = oVecLines[(int)i].Split('\t');
 				StrucCTblFightSoulScoreStar oItem = new StrucCTblFightSoulScoreStar();
 				for (int j = 0, jLen = stringArr.Length; j < jLen; j++)

@@ -155,6 +155,8 @@ namespace Tableload
 			}
 			for (uint uLine = 2; uLine < oVecLines.Count; ++uLine)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)uLine].Trim()))
+				    continue;
 				string[] oStrLine = oVecLines[(int)uLine].Split('\t');
 				StrucCTblFigure stuff = new StrucCTblFigure();
 				for (int i = 0, imax = oStrLine.Length; i < imax; i++)

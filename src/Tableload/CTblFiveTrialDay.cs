@@ -131,6 +131,8 @@ namespace Tableload
 			i = 2;
 			for (; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] sValues = oVecLines[(int)i].Split('\t');
 				StrucCTblFiveTrialDay oValue = new StrucCTblFiveTrialDay();
 				int j = 0;

@@ -170,6 +170,8 @@ namespace Tableload
 			i = 2;
 			for (; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] sValues = oVecLines[(int)i].Split('\t');
 				StrucCTblFiveTrialPrize oValue = new StrucCTblFiveTrialPrize();
 				int j = 0;

@@ -112,6 +112,8 @@ namespace Tableload
             // body never runs.
             for ( uint i=2; i != oVecLines.Count; i ++ )
             {
+                if (string.IsNullOrEmpty(oVecLines[((int) i)].Trim()))
+                    continue;
                 string[] poChars = oVecLines[((int) i)].Split('\t');
                 StrucCTblGateItemDev new_tblGateItemDev = new StrucCTblGateItemDev();
                 int j = 0;

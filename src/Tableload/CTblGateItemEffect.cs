@@ -118,6 +118,8 @@ namespace Tableload
             
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strContent = oVecLines[(int)i].Split('\t');
                 StrucCTblGateItemEffect item = new StrucCTblGateItemEffect();
                 for (int index = 0, max = strContent.Length; index < max; index++)

@@ -109,6 +109,8 @@ namespace Tableload
             }
             for (i = 2u; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 var strs1 = oVecLines[(int) i].Split('\t');
                 StrucCTblGateItemIntensify oTblStruct = new StrucCTblGateItemIntensify();
                 int j = 0;

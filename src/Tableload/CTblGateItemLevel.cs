@@ -141,6 +141,8 @@ namespace Tableload
             // header lines.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] ss = oVecLines[(int)i].Split('\t');
                 StrucCTblGateItemLevel st = new StrucCTblGateItemLevel();
                 for (int j = 0; j < ss.Length;j++)

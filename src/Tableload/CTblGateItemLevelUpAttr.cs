@@ -89,6 +89,8 @@ namespace Tableload
             }
             for (i = 2u; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 var strs1 = oVecLines[(int) i].Split('\t');
                 StrucCTblGateItemLevelUpAttr oTblStruct = new StrucCTblGateItemLevelUpAttr();
                 int j = 0;

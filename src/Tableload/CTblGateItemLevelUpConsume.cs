@@ -83,6 +83,8 @@ namespace Tableload
             // second one fails the load.
             for (i = 2u; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 var strs1 = oVecLines[(int) i].Split('\t');
                 StrucCTblGateItemLevelUpConsume oTblStruct = new StrucCTblGateItemLevelUpConsume();
                 int j = 0;

@@ -136,6 +136,8 @@ public class CTblGateItemStar
 			//从第三行开始为数据
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] cols = oVecLines[(int)i].Split('\t');
 			StrucCTblGateItemStar stItem = new StrucCTblGateItemStar();
 			for (int j = 0, jcmp = cols.Length; j < jcmp; ++j)

@@ -129,6 +129,8 @@ public class CTblGateItemStarUp
 			//从第三行开始为数据
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] cols = oVecLines[(int)i].Split('\t');
 			StrucCTblGateItemStarUp stItem = new StrucCTblGateItemStarUp();
 			for (int j = 0, jcmp = cols.Length; j < jcmp; ++j)

@@ -104,6 +104,8 @@ public class CTblGateitemPandect
 		//从第三行开始为数据
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] cols = oVecLines[(int)i].Split('\t');
 			StrucCTblGateitemPandect stItem = new StrucCTblGateitemPandect();
 			for (int j = 0, jcmp = cols.Length; j < jcmp; ++j)

@@ -146,6 +146,8 @@ namespace Tableload
             
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] values = oVecLines[(int)i].Split('\t');
                 
                 StrucCTblGmEquip item = new StrucCTblGmEquip();

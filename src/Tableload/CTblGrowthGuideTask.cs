@@ -111,6 +111,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] words = oVecLines[(int) i].Split('\t');
                 StrucCTblGrowthGuideTask item = new StrucCTblGrowthGuideTask();
                 int count = 0;

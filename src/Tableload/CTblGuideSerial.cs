@@ -172,6 +172,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] words = oVecLines[(int) i].Split('\t');
                 StrucCTblGuideSerial item = new StrucCTblGuideSerial();
                 int count = 0;

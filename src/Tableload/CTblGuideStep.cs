@@ -221,6 +221,8 @@ namespace Tableload
         // row 3.
         for (uint itline = 2; itline < oVecLines.Count; ++itline)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)itline].Trim()))
+                continue;
             string[] items = oVecLines[(int)itline].Split('\t');
             StrucCTblGuideStep info = new StrucCTblGuideStep();
 

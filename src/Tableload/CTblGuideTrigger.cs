@@ -144,6 +144,8 @@ namespace Tableload
         // Data rows begin at line 2 and are reported as itline + 1, which is 1-based.
         for (uint itline = 2; itline < oVecLines.Count; ++itline)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)itline].Trim()))
+                continue;
             string[] items = oVecLines[(int)itline].Split('\t');
             StrucCTblGuideTrigger info = new StrucCTblGuideTrigger();
 

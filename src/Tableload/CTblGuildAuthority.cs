@@ -132,6 +132,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] anVal = oVecLines[(int)i].Split('\t');
                 StrucCTblGuildAuthority data = new StrucCTblGuildAuthority();
                 int j = 0;

@@ -199,6 +199,8 @@ namespace Tableload
             // Data rows start at index 2. The "row" in error messages is i + 1, the 1-based line
             // number in the file.
             for (uint i = 2; i < oVecLines.Count; ++i){
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strplit = oVecLines[(int)i].Split('\t'); 
                 // A fresh row object for each line. Fields whose columns are missing or unknown
                 // keep their defaults.

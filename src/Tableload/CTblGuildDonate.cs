@@ -139,6 +139,8 @@ namespace Tableload
             // 1-based line number in the file.
             for (uint i = 2, imax = (uint)oVecLines.Count; i < imax; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var arrLine = oVecLines[(int)i].Split('\t');
                 var pItem = new StrucCTblGuildDonate();
                 for(int j=0,max= arrLine.Length;j< max; j++)

@@ -110,6 +110,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] aszTwo = oVecLines[(int)i].Split(new char[] { (char)9 });
 
 				StrucCTblGuildDonateCountReward poItem = new StrucCTblGuildDonateCountReward();

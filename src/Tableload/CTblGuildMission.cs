@@ -186,6 +186,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] aszTwo = oVecLines[(int)i].Split(new char[] { (char)9 });
 
 				StrucCTblGuildMission poItem = new StrucCTblGuildMission();

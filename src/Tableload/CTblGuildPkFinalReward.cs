@@ -135,6 +135,8 @@ namespace Tableload
 			}
 			for (uint num = 2u; num < this.oVecLines.Count; num += 1u)
 			{
+				if (string.IsNullOrEmpty(this.oVecLines[(int)num].Trim()))
+				    continue;
 				string[] array2 = this.oVecLines[(int)num].Split(new char[]
 				{
 					'\t'

@@ -138,6 +138,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var strs = oVecLines[(int)i].Split('\t');
                 var pBase = new StrucCTblGuildPkNotice();
                 for (int nTmp = 0, _nMax = strs.Length; nTmp < _nMax; nTmp++)

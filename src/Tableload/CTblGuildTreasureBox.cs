@@ -162,6 +162,8 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; i++)
             {
                 // Cells are split on tabs only, with no quoting, so a text cell cannot hold a tab.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oVec = oVecLines[(int)i].Split('\t');
 
                 StrucCTblGuildTreasureBox oItem = new StrucCTblGuildTreasureBox();

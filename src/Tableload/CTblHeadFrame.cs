@@ -99,6 +99,8 @@ namespace Tableload
             {
 
                 
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var tds = oVecLines[(int)i].Split('\t');
                 StrucCTblHeadFrame poItem = new StrucCTblHeadFrame();
             

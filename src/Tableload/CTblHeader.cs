@@ -197,6 +197,8 @@ namespace Tableload
             // note 读取每行
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oVec = oVecLines[(int)i].Split('\t');
 
                 StrucCTblHeader oItem = new StrucCTblHeader();

@@ -158,6 +158,8 @@ namespace Tableload
             // read cols
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var tds = oVecLines[(int)i].Split('\t');
                 StrucCTblHerosWarMap poItem = new StrucCTblHerosWarMap();
                 for (int n = 0, nEnd = tds.Length; n < nEnd; ++n)

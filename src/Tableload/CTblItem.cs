@@ -137,6 +137,8 @@ public class CTblItem
             // message is i+1, so it counts from 1 like a text editor.
             for (uint i = 2; i < oVecLines.Count; i++)																						
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] sSplit = oVecLines[(int)i].Split('\t');
                 StrucCTblItem rCTblItem = new StrucCTblItem();
                 for (int j = 0; j < sSplit.Length;j++)

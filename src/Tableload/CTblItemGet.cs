@@ -106,6 +106,8 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; ++i)          // 数据
 
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 String[] astrField = oVecLines[(int)i].Split('\t');//按Tab分隔符切开的各个字符串
                 StrucCTblItemGet stc = new StrucCTblItemGet();                //用于存储临时解析的数据行
                 for (int j = 0, length = astrField.Length; j < length; j++) //一行数据                   

@@ -93,6 +93,8 @@ public class CTblItemSource
 		#region for处理注释行和空行
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] oStrString = oVecLines[(int)i].Split('\t');
 			StrucCTblItemSource oElementInfo = new StrucCTblItemSource();  
 			for (int j = 0, jj = oStrString.Length; j < jj; j++)

@@ -156,6 +156,8 @@ namespace Tableload
             // Rows are numbered from 0 here, so row + 1 in the messages is the 1-based file row.
             for (uint row = 2; row < oVecLines.Count; row++)//表格第3行开始才是数据
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)row].Trim()))
+                    continue;
                 String[] strLine2 = oVecLines[(int)row].Split('\t');
                 StrucCTblItemTypeBag stItem = new StrucCTblItemTypeBag();
 

@@ -86,6 +86,8 @@ public class CTblItemTypeUse
 		// Cells beyond the header count, and cells under NODEFINE headers, are ignored.
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] oStrString = oVecLines[(int)i].Split('\t');
 			StrucCTblItemTypeUse oElementInfo = new StrucCTblItemTypeUse();  
 			for (int j = 0, jj = oStrString.Length; j < jj; j++)

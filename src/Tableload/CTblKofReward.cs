@@ -105,6 +105,8 @@ namespace Tableload
              // fields at their constructor defaults.
              for (row = 2; row < oVecLines.Count; row++)
              {
+                 if (string.IsNullOrEmpty(oVecLines[(int)row].Trim()))
+                     continue;
                  string[] strTemp = oVecLines[(int)row].Split('\t');
                  var data = new StrucCTblKofReward();
                  for (int i = 0, max = strTemp.Length; i < max; i++)

@@ -173,6 +173,8 @@ namespace Tableload
              // missing columns.
              for (row = 2; row < oVecLines.Count; row++)
              {
+                 if (string.IsNullOrEmpty(oVecLines[(int)row].Trim()))
+                     continue;
                  string[] strTemp = oVecLines[(int)row].Split('\t');
                  var data = new StrucCTblLevelGift();
                  for (int i = 0, max = strTemp.Length; i < max; i++)

@@ -124,6 +124,8 @@ namespace Tableload
 			
 			for(uint i=2; i< oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[ (int)i ].Trim()))
+				    continue;
 				string[] vl = oVecLines[ (int)i ].Split('\t');
 				StrucCTblLoginDaysReward poAddedItem = new StrucCTblLoginDaysReward();
 				int _index = 0;
@@ -457,6 +459,8 @@ namespace Tableload
 			
 			for(uint i=2; i< oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[ (int)i ].Trim()))
+				    continue;
 				string[] vl = oVecLines[ (int)i ].Split('\t');
 				StrucCTblLoginTimeReward poAddedItem = new StrucCTblLoginTimeReward();
 				int _index = 0;

@@ -182,6 +182,8 @@ namespace Tableload
 			
 			for(uint i=2; i< oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[ (int)i ].Trim()))
+				    continue;
 				string[] vl = oVecLines[ (int)i ].Split('\t');
 				StrucCTblMail poAddedItem = new StrucCTblMail();
 				int _index = 0;

@@ -149,6 +149,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				var fields = oVecLines[(int)i].Split('\t');
 				var tbl = new StrucCTblMap();
 

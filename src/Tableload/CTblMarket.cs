@@ -121,6 +121,8 @@ namespace Tableload
             
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] allstr = oVecLines[(int)i].Split('\t');
 
                 StrucCTblMarket poItem = new StrucCTblMarket();

@@ -140,6 +140,8 @@ public class CTblMasterAccessory
         {
             // Each data row is split on tabs only. A cell that contains a tab would shift every
             // later column.
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] szBuffer = oVecLines[(int)i].Split('\t');
             // Each row starts from a fresh record. A column that is absent from the file keeps the
             // record's default value, not 0 written here.

@@ -171,6 +171,8 @@ namespace Tableload
 
             for( uint nVecIndex=2 ; nVecIndex < oVecLines.Count; ++nVecIndex )
             {
+                if (string.IsNullOrEmpty(oVecLines[ (int)nVecIndex ].Trim()))
+                    continue;
                 string[] sValue   = oVecLines[ (int)nVecIndex ].Split( '\t' );
                 var pt = new StrucCTblMasterAccessoryAttrCoefficient();
 

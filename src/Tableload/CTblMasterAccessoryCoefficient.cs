@@ -121,6 +121,8 @@ public class CTblMasterAccessoryCoefficient
 		//begin from row3
 		for ( uint i = 2; i < oVecLines.Count; i++ )
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] aVec = oVecLines[(int)i].Split('\t');
 			//struct
 			StrucCTblMasterAccessoryCoefficient oItem = new StrucCTblMasterAccessoryCoefficient();

@@ -153,6 +153,8 @@ public class CTblMasterAccessoryConsume
 		//begin from row3
 		for ( uint i = 2; i < oVecLines.Count; i++ )
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] aVec = oVecLines[(int)i].Split('\t');
 			//struct
 			StrucCTblMasterAccessoryConsume oItem = new StrucCTblMasterAccessoryConsume();

@@ -169,6 +169,8 @@ namespace Tableload
 			//load data
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+				    continue;
 				var oVecSubLines = oVecLines[(int) i].Split(new char[] { '\t' });
 				var pstuRefineLock = new StrucCTblMasterAccessoryRefineLock();
 				var nCurIndex = 0;

@@ -135,6 +135,8 @@ namespace Tableload
             // which is 1-based.
             for (uint i = 2 ; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] sTemplete = oVecLines[(int)i].Split('\t');
 
 				// Each row starts from a new object, so columns missing from a short row keep the

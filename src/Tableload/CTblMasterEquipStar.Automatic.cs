@@ -91,6 +91,8 @@ namespace Tableload
 			
 			for (uint n = 2; n < oVecLines.Count; n++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)n].Trim()))
+				    continue;
 				string[] vec = oVecLines[(int)n].Split('\t');
 				StrucCTblMasterEquipStar loLine = new StrucCTblMasterEquipStar();
 				int i = 0, nCol = vec.Length;

@@ -152,6 +152,8 @@ namespace Tableload
 			
 			for (uint n = 2; n < oVecLines.Count; n++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)n].Trim()))
+				    continue;
 				string[] vec = oVecLines[(int)n].Split('\t');
 				StrucCTblMasterJewelry loLine = new StrucCTblMasterJewelry();
 				int i = 0, nCol = vec.Length;

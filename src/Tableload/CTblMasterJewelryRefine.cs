@@ -122,6 +122,8 @@ namespace Tableload
 
             for ( uint i = 2; i < oVecLines.Count; i++ )
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sListKeyValue = oVecLines[(int)i].Split('\t');
 
                 StrucCTblMasterJewelryRefine sItem = new StrucCTblMasterJewelryRefine();

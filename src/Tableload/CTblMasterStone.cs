@@ -109,6 +109,8 @@ namespace Tableload {
             // messages is i + 1, which is 1-based.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] aValues = oVecLines[(int)i].Split('\t');
                 StrucCTblMasterStone poItem = new StrucCTblMasterStone();
                 int value_max = aValues.Length;

@@ -155,6 +155,8 @@ public class CTblMatchmakingPkFreedom
         // Reported row numbers are i + 1, 1-based counting from the file's first line.
         for (uint i = 2; i < oVecLines.Count; i++)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] aLine = oVecLines[(int)i].Split('\t');
             StrucCTblMatchmakingPkFreedom data = new StrucCTblMatchmakingPkFreedom();
             for (int j = 0, length = aLine.Length; j < length;++j)

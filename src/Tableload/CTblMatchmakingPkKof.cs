@@ -138,6 +138,8 @@ public class CTblMatchmakingPkKof
         }
         for (uint i = 2; i < oVecLines.Count; i++)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] aLine = oVecLines[(int)i].Split('\t');
             StrucCTblMatchmakingPkKof data = new StrucCTblMatchmakingPkKof();
             for (int j = 0, length = aLine.Length; j < length;++j)

@@ -132,6 +132,8 @@ public class CTblMisc
         }
         for (uint i = 2; i < oVecLines.Count; i++)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] aLine = oVecLines[(int)i].Split('\t');
             StrucCTblMisc data = new StrucCTblMisc();
             for (int j = 0, length = aLine.Length; j < length;++j)

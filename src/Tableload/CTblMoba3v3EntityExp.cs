@@ -108,6 +108,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] values = oVecLines[(int)i].Split('\t');
 				StrucCTblMoba3v3EntityExp oStruc = new StrucCTblMoba3v3EntityExp();
 				for (int j = 0, l = values.Length; j < l; j++)

@@ -251,6 +251,8 @@ public class CTblModel
         {
             // A row with fewer cells than the header leaves its remaining fields at the defaults
             // of a new StrucCTblModel.
+            if (string.IsNullOrEmpty(oVecLines[(int)line].Trim()))
+                continue;
             string[] vecStr = oVecLines[(int)line].Split('\t');
             StrucCTblModel poItem = new StrucCTblModel();
 

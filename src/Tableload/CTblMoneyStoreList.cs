@@ -128,6 +128,8 @@ namespace Tableload
             // shows as row 3.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sValue = oVecLines[(int)i].Split('\t');
                 StrucCTblMoneyStoreList oItem = new StrucCTblMoneyStoreList();
                 for (int j = 0; j < sValue.Length; ++j)

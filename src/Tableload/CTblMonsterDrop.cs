@@ -157,6 +157,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sValue = oVecLines[(int)i].Split('\t');
                 StrucCTblMonsterDrop oItem = new StrucCTblMonsterDrop();
                 for (int j = 0; j < sValue.Length; ++j)

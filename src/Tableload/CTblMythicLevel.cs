@@ -127,6 +127,8 @@ namespace Tableload
                 // A missing trailing cell leaves its field at the constructor default and is not
                 // recorded as blank. Extra cells beyond the known headers are ignored by the first
                 // branch.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oVecData = oVecLines[(int)i].Split('\t');
                 StrucCTblMythicLevel pstItem = new StrucCTblMythicLevel();
                 int j = 0;

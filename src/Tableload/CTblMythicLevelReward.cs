@@ -139,6 +139,8 @@ namespace Tableload
             //strslit split 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oVecData = oVecLines[(int)i].Split('\t');
                 StrucCTblMythicLevelReward pstItem = new StrucCTblMythicLevelReward();
                 int j = 0;

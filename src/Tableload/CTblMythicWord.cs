@@ -120,6 +120,8 @@ namespace Tableload
       // Data rows start at index 2, after the comment and header rows.
       for (uint i = 2; i < oVecLines.Count; ++i)
       {
+        if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+            continue;
         var line = oVecLines[(int)i].Split('\t');
         StrucCTblMythicWord item = new StrucCTblMythicWord();
         for (int col=0; col<line.Length; ++col) 

@@ -121,6 +121,8 @@ namespace Tableload
 
             for (uint i = 2u; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var strLineData = oVecLines[(int)i].Split('\t');
                 StrucCTblNewPlayerActivity structTblItem = new StrucCTblNewPlayerActivity();
                 int n = 0;

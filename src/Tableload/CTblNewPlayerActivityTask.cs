@@ -132,6 +132,8 @@ namespace Tableload
             // Row i is reported as row i+1, which matches the line number in the text file.
             for (UInt32 i = 2; i < oVecLines.Count; i++)                    //加载以下函数内容
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] data = oVecLines[(int)i].Split('\t');
                 StrucCTblNewPlayerActivityTask newItem = new StrucCTblNewPlayerActivityTask();            
 

@@ -167,6 +167,8 @@ namespace Tableload
 
             for (uint i = 2u; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var strLineData = oVecLines[(int)i].Split('\t');
                 StrucCTblNotice structTblItem = new StrucCTblNotice();
                 int n = 0;

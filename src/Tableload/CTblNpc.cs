@@ -107,6 +107,8 @@ public class CTblNpc
         }
         for (uint i = 2; i < oVecLines.Count; ++i)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] strValues = oVecLines[(int)i].Split('\t');
             StrucCTblNpc stItem = new StrucCTblNpc();
             int nLen = strValues.Length;

@@ -96,6 +96,8 @@ public class CTblOpenServerFund
         }
         for (uint i = 2; i < oVecLines.Count; ++i)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] strValues = oVecLines[(int)i].Split('\t');
             StrucCTblOpenServerFund stItem = new StrucCTblOpenServerFund();
             int nLen = strValues.Length;

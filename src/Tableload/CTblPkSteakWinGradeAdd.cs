@@ -105,6 +105,8 @@ namespace Tableload
 	    	
 	        for ( uint i=2;i<oVecLines.Count;++i)
 	        {
+	        	if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+	        	    continue;
 	        	string[] lines = oVecLines[(int)i].Split( '\t' );
 	        	
 	        	//初始化

@@ -103,6 +103,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] arrays = oVecLines[(int)i].Split('\t');
                 // Each data row is parsed into a fresh record, and that record itself is the key
                 // into spaceList, so blank cells are tracked per record object rather than per row

@@ -125,6 +125,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] arrays = oVecLines[(int)i].Split('\t');
                 StrucCTblPkWinRatio item = new StrucCTblPkWinRatio();
                 int j = 0, count = arrays.Length;

@@ -112,6 +112,8 @@ namespace Tableload
             }
             for (uint j = 2; j < oVecLines.Count; j++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)j].Trim()))
+                    continue;
                 string[] array = oVecLines[(int)j].Split('\t');
                 StrucCTblPkWinStreakScoreAdd oTblItem = new StrucCTblPkWinStreakScoreAdd();
                 int i = 0;

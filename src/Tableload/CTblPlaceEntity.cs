@@ -103,6 +103,8 @@ namespace Tableload
 				}
 				for(uint i = 2; i < oVecLines.Count; i++)
 				{
+					if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+					    continue;
 					string[] strValues = oVecLines[(int)i].Split('\t');
 					// Sitem and item are the same instance. The object itself is the key into
 					// spaceList, so blank-cell records follow the reference and not the field

@@ -251,6 +251,8 @@ namespace Tableload
 
 			for (UInt32 nLine = 2; nLine < oVecLines.Count; ++nLine)
 			{
+			    if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+			        continue;
 			    var parts = oVecLines[(int)nLine].Split('\t');
 			    var item = new StrucCTblPlayPeriod();
 

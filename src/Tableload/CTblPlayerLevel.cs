@@ -142,6 +142,8 @@ namespace Tableload
 			// 1.
 			for (UInt32 nLine = 2; nLine < oVecLines.Count; ++nLine)
 			{
+			    if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+			        continue;
 			    var parts = oVecLines[(int)nLine].Split('\t');
 			    var item = new StrucCTblPlayerLevel();
 

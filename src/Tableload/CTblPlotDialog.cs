@@ -121,6 +121,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++)//跳过表头
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strFieldValues = oVecLines[(int)i].Split('\t');
                 StrucCTblPlotDialog poItem = new StrucCTblPlotDialog();
                 int nFieldCount = strFieldValues.Length;

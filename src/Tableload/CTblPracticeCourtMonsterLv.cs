@@ -153,6 +153,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++)//跳过表头
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strFieldValues = oVecLines[(int)i].Split('\t');
                 StrucCTblPracticeCourtMonsterLv poItem = new StrucCTblPracticeCourtMonsterLv();
                 int nFieldCount = strFieldValues.Length;

@@ -103,6 +103,8 @@ namespace Tableload
             // Row numbers in messages are i + 1, which is 1-based like the file.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sections1 = oVecLines[(int)i].Split('\t');
                 StrucCTblPracticleConfig poItem = new StrucCTblPracticleConfig();
                 for (int j = 0, l = sections1.Length; j < l; j++)

@@ -121,6 +121,8 @@ namespace Tableload
 			// Reported row numbers count from 1, so data line i shows as i + 1.
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] items = oVecLines[(int)i].Split('\t');
 				StrucCTblPrize poItem = new StrucCTblPrize();
 

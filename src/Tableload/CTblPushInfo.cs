@@ -148,6 +148,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] items = oVecLines[(int)i].Split('\t');
 				StrucCTblPushInfo poItem = new StrucCTblPushInfo();
 

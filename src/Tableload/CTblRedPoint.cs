@@ -142,6 +142,8 @@ namespace Tableload
             // TemplateID 5, ModelName "Shop".
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sections1 = oVecLines[(int)i].Split('\t');
                 StrucCTblRedPoint poItem = new StrucCTblRedPoint();
                 for (int j = 0, l = sections1.Length; j < l; j++)

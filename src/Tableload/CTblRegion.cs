@@ -127,6 +127,8 @@ namespace Tableload
             // Row i of the file is reported as row i + 1.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sections1 = oVecLines[(int)i].Split('\t');
                 StrucCTblRegion poItem = new StrucCTblRegion();
                 for (int j = 0, l = sections1.Length; j < l; j++)

@@ -196,6 +196,8 @@ namespace Tableload
             }
             for (uint j = 2; j < this.oVecLines.Count; j++)
             {
+                if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim()))
+                    continue;
                 string[] strArray2 = this.oVecLines[(int)j].Split(new char[] { '\t' });
                 StrucCTblRobot item = new StrucCTblRobot();
                 int num4 = 0;

@@ -139,6 +139,8 @@ namespace Tableload
             // the file.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strList = oVecLines[(int)i].Split(new Char[] { '\t' });
                 StrucCTblRobotBuddy vRecord = new StrucCTblRobotBuddy();
                 for (int j = 0, count = strList.Length; j < count; ++j)

@@ -219,6 +219,8 @@ namespace Tableload
             // Data begins at the third line; i + 1 in the log messages is the 1-based file line.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strList = oVecLines[(int)i].Split(new Char[] { '\t' });
                 StrucCTblRobotPlayer vRecord = new StrucCTblRobotPlayer();
                 for (int j = 0, count = strList.Length; j < count; ++j)

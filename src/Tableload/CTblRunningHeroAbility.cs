@@ -104,6 +104,8 @@ namespace Tableload
             // + 1, e.g. l = 2 gives row 3.
             for (uint l = 2; l < oVecLines.Count; l++)
             {
+				if (string.IsNullOrEmpty(oVecLines[(int)l].Trim()))
+				    continue;
 				string[] dataArray = oVecLines[(int)l].Split('\t');
 				StrucCTblRunningHeroAbility item = new StrucCTblRunningHeroAbility();
 				for (int i = 0, count = dataArray.Length; i < count; i++)

@@ -98,6 +98,8 @@ namespace Tableload
             }
             for (uint l = 2; l < oVecLines.Count; l++)
             {
+				if (string.IsNullOrEmpty(oVecLines[(int)l].Trim()))
+				    continue;
 				string[] dataArray = oVecLines[(int)l].Split('\t');
 				StrucCTblRunningHeroCopy item = new StrucCTblRunningHeroCopy();
 				for (int i = 0, count = dataArray.Length; i < count; i++)

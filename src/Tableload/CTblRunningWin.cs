@@ -117,6 +117,8 @@ namespace Tableload
             // load data
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var items = oVecLines[(int)i].Split('\t');
                 StrucCTblRunningWin poItem = new StrucCTblRunningWin();
                 

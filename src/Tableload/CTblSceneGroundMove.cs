@@ -164,6 +164,8 @@ namespace Tableload
 
             for(uint u = 2; u < oVecLines.Count; u ++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)u].Trim()))
+                    continue;
                 string[]  oLines	= oVecLines[(int)u].Split( '\t' );
                 
                 //2. load

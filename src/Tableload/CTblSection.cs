@@ -272,6 +272,8 @@ namespace Tableload
             {
                 // Split keeps empty cells, so "5\t\t3" gives three cells, with an empty middle
                 // one.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var items = oVecLines[(int)i].Split('\t');
                 StrucCTblSection poItem = new StrucCTblSection();
                 

@@ -154,6 +154,8 @@ namespace Tableload
         
         for (uint r = 2; r < oVecLines.Count; r++)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)r].Trim()))
+                continue;
             string[] val = oVecLines[(int)r].Split('\t');
             
             StrucCTblShentTongSuit strucCTblShentTongSuit = new StrucCTblShentTongSuit();

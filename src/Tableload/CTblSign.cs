@@ -110,6 +110,8 @@ namespace Tableload
 	        // Data starts at line 2, after the two header lines.
 	        for (uint i = 2; i < oVecLines.Count; ++i)
 	        {
+	            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+	                continue;
 	            string[] aStr = oVecLines[(int)i].Split('\t');
 	            StrucCTblSign aInfo = new StrucCTblSign ();
 	

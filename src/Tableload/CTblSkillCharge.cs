@@ -123,6 +123,8 @@ public class CTblSkillCharge{
 		// Starts at 2 to skip the raw header row and the column-name row.
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] arrField = oVecLines[(int)i].Split('\t');
 			StrucCTblSkillCharge oTblItem = new StrucCTblSkillCharge();
 			int index = 0;

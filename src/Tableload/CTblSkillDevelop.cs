@@ -107,6 +107,8 @@ namespace Tableload
 	        }
 	        for (uint i = 2; i < oVecLines.Count; ++i)
 	        {
+	            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+	                continue;
 	            string[] aStr = oVecLines[(int)i].Split('\t');
 	            StrucCTblSkillDevelop aInfo = new StrucCTblSkillDevelop ();
 	

@@ -118,6 +118,8 @@ namespace Tableload
             // Loop from 2th line
             for (uint i = 2; i < oVecLines.Count; ++i )
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] sArray             = oVecLines[(int)i].Split('\t');
                 StrucCTblSkillLevelPvp poItem = new StrucCTblSkillLevelPvp();
             

@@ -114,6 +114,8 @@ namespace Tableload
             // iindex + 1 in the error logs is the 1-based file row.
             for (uint iindex = 2; iindex < oVecLines.Count; ++iindex)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iindex].Trim()))
+                    continue;
                 string[] names = oVecLines[(int)iindex].Split('\t');
                 StrucCTblSoulEffect oItem = new StrucCTblSoulEffect();
 

@@ -113,6 +113,8 @@ namespace Tableload
             // iindex + 1 is the 1-based file row used in the logs.
             for (uint iindex = 2; iindex < oVecLines.Count; ++iindex)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iindex].Trim()))
+                    continue;
                 string[] names = oVecLines[(int)iindex].Split('\t');
                 StrucCTblStage oItem = new StrucCTblStage();
 

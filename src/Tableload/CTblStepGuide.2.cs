@@ -157,6 +157,8 @@ namespace Tableload
             for (uint rl = 2; rl < oVecLines.Count; ++rl)
 
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)rl].Trim()))
+                    continue;
                 string[] lineFields = oVecLines[(int)rl].Split('\t');
 
                 StrucCTblStepGuide oItem = new StrucCTblStepGuide();

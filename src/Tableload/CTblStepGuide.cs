@@ -107,6 +107,8 @@ namespace Tableload
 
             for (uint iindex = 2; iindex < oVecLines.Count; ++iindex)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iindex].Trim()))
+                    continue;
                 string[] names = oVecLines[(int)iindex].Split('\t');
                 StrucCTblStepGuide oItem = new StrucCTblStepGuide();
 

@@ -160,6 +160,8 @@ namespace Tableload
 			// Data starts at index 2, after the two header lines. The logged row is nLine + 1.
 			for (uint nLine = 2; nLine < oVecLines.Count; nLine++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+				    continue;
 				string[] odataArray = oVecLines[(int)nLine].Split('\t');
 				StrucCTblStore data = new StrucCTblStore();
 

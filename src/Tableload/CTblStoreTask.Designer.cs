@@ -102,6 +102,8 @@ namespace Tableload
 			//开始解析表数据
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] sLine = oVecLines[(int)i].Split('\t');
 				//.....................................(~ ~!)................................
 				StrucCTblStoreTask item = new StrucCTblStoreTask();

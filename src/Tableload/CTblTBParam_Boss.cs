@@ -122,6 +122,8 @@ namespace Tableload
             //读取数据行
             for (UInt32 row = 2; row < oVecLines.Count; row++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(Int32)row].Trim()))
+                    continue;
                 var datas = oVecLines[(Int32)row].Split('\t');
 
                 StrucCTblTBParam_Boss item = new StrucCTblTBParam_Boss();

@@ -128,6 +128,8 @@ namespace Tableload
             // the file.
             for (uint iLine = 2; iLine < oVecLines.Count; iLine++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iLine].Trim()))
+                    continue;
                 string[] cols = oVecLines[(int)iLine].Split('\t');
                 StrucCTblTBParam_Entity stItem = new StrucCTblTBParam_Entity();
                 int i = 0;

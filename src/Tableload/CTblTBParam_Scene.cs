@@ -144,6 +144,8 @@ namespace Tableload
 			// Data rows start at index 2, after the first line and the header line.
 			for(uint row = 2; row < oVecLines.Count; ++row)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)row].Trim()))
+				    continue;
 				string[] values = oVecLines[(int)row].Split('\t');
 				StrucCTblTBParam_Scene item = new StrucCTblTBParam_Scene();
 				for(int i = 0, length = values.Length; i < length; ++i)

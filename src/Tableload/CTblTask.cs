@@ -128,6 +128,8 @@ namespace Tableload
             // trailing cells keep constructor defaults.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] aVecLine = oVecLines[(int) i].Split('\t');
                 StrucCTblTask newStruc = new StrucCTblTask();
 			    int j = 0;

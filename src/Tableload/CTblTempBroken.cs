@@ -271,6 +271,8 @@ public class CTblTempBroken
         //数据正式开始
         for (uint i = 2; i < oVecLines.Count; ++i)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                continue;
             string[] rowWords = oVecLines[(int) i].Split('\t');
             StrucCTblTempBroken oItem = new StrucCTblTempBroken();
 

@@ -144,6 +144,8 @@ namespace Tableload
 			// include both header lines.
 			for (uint ui = 2; ui < oVecLines.Count; ++ui)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)ui].Trim()))
+				    continue;
 				string[] strSplits = oVecLines[(int)ui].Split('\t');
 				StrucCTblTempDroped poItem = new StrucCTblTempDroped();
 				int cell = 0;

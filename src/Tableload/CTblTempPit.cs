@@ -166,6 +166,8 @@ namespace Tableload
             {
                 // Split keeps empty strings between consecutive tabs, so cell positions line up
                 // with header positions.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oLine = oVecLines[(int)i].Split(new char[] { '\t' });
                 StrucCTblTempPit oVal = new StrucCTblTempPit();
 

@@ -196,6 +196,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oneLineArry = oVecLines[(int)i].Split('\t');
                 StrucCTblTemplateVehicle oItem = new StrucCTblTemplateVehicle();
 

@@ -137,6 +137,8 @@ namespace Tableload
             // the file.
             for (uint nLine = 2; nLine < oVecLines.Count; ++nLine)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] values = oVecLines[(int)nLine].Split('\t');
                 StrucCTblTimeReward data = new StrucCTblTimeReward();
 

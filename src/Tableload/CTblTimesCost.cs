@@ -147,6 +147,8 @@ namespace Tableload
                 {
                     // Each data row creates a fresh StrucCTblTimesCost. Columns the row does not
                     // contain keep the constructor defaults.
+                    if (string.IsNullOrEmpty(oVecLines[(int)nIndex].Trim()))
+                        continue;
                     string[] strFields = oVecLines[(int)nIndex].Split('\t');
                     StrucCTblTimesCost poItem = new StrucCTblTimesCost();
                     // col循环

@@ -242,6 +242,8 @@ namespace Tableload
 			// Data starts at index 2; the first line and the header are kept only for saving.
 			for(uint row = 2; row < oVecLines.Count; ++row)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)row].Trim()))
+				    continue;
 				string[] values = oVecLines[(int)row].Split('\t');
 				StrucCTblTitle item = new StrucCTblTitle();
 				for(int i = 0, length = values.Length; i < length; ++i)

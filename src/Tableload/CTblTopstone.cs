@@ -95,6 +95,8 @@ public class CTblTopstone
 		//First two rows are Key and Remark
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] strFields = oVecLines[(int)i].Split('\t');
 			StrucCTblTopstone poItem = new StrucCTblTopstone();
 			

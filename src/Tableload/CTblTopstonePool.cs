@@ -118,6 +118,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++ )
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] _splits = oVecLines[(int)i].Split(new char[] { '\t' });
                 StrucCTblTopstonePool _o = new StrucCTblTopstonePool();
                 int index = 0;

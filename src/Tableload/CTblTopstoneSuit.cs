@@ -116,6 +116,8 @@ namespace Tableload
 	        // reported as row 3.
 	        for (uint i = 2; i < oVecLines.Count; i++)
 	        {
+	            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+	                continue;
 	            string[] strLines = oVecLines[(int)i].Split('\t');
 				var tempStruc = new StrucCTblTopstoneSuit();
 				var index = 0;

@@ -175,6 +175,8 @@ namespace Tableload
             // 记录数据
             for (uint i = 2; i < this.oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(this.oVecLines[(int)i].Trim()))
+                    continue;
                 String[] asValue = this.oVecLines[(int)i].Split('\t');
                 StrucCTblTowerDifficult speStrucCTblTowerDifficult = new StrucCTblTowerDifficult();
                 for (int index = 0; index < asValue.Length; index++)

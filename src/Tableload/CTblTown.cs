@@ -202,6 +202,8 @@ namespace Tableload
 	        // Row numbers in the logs are 1-based file lines: i = 2 is logged as row 3.
 	        for (uint i = 2; i < oVecLines.Count; i++)
 	        {
+	            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+	                continue;
 	            string[] strLines = oVecLines[(int)i].Split('\t');
 				var tempStruc = new StrucCTblTown();
 				var index = 0;

@@ -86,6 +86,8 @@ public class CTblTownNpc
 		//读数据	2起止行
 		for(int nRow = 2; nRow < oVecLines.Count;++nRow)
 		{
+			if (string.IsNullOrEmpty(oVecLines[nRow].Trim()))
+			    continue;
 			string[] values = oVecLines[nRow].Split((char)0x09);
 			StrucCTblTownNpc m_oItem = new StrucCTblTownNpc();
 			for(int nCol = 0;nCol < values.Length;++nCol)

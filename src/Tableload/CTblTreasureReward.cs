@@ -166,6 +166,8 @@ namespace Tableload{
             }
 			for(uint i = 2; i < oVecLines.Count; ++i)
 			{
+			    if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			        continue;
 			    string[] vecLine = oVecLines[(int)i].Split('\t');
 			    StrucCTblTreasureReward pItem = new StrucCTblTreasureReward();
 

@@ -158,6 +158,8 @@ namespace Tableload
 
 			for(uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] lineArray = oVecLines[(int)i].Split('\t');
 				StrucCTblUniteSkillMap cStrucCTblUniteSkillMap = new StrucCTblUniteSkillMap();
 							

@@ -168,6 +168,8 @@ namespace Tableload
             // is the 1-based line number in the file.
             for (var nLine = 2;nLine < oVecLines.Count;nLine++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] astrValues = oVecLines[(int)nLine].Split('\t');
                 StrucCTblVIP poItem = new StrucCTblVIP();
 				int nValue = 0;

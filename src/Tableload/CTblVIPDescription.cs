@@ -161,6 +161,8 @@ namespace Tableload
 
                 for (uint i = 2; i < oVecLines.Count; i++)
                 {
+                    if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                        continue;
                     string[] strItemList = oVecLines[(int)i].Split('\t');
 
                     StrucCTblVIPDescription poItem = new StrucCTblVIPDescription();

@@ -144,6 +144,8 @@ namespace Tableload
 
 			for(uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] lineArray = oVecLines[(int)i].Split('\t');
 				StrucCTblVIPPrivilegeInfo cStrucCTblVIPPrivilegeInfo = new StrucCTblVIPPrivilegeInfo();
 							

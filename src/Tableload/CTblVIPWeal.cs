@@ -149,6 +149,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] tokens = oVecLines[(int)i].Split((char)9);
 				StrucCTblVIPWeal NewItem = new StrucCTblVIPWeal();
 				int cnt = 0;

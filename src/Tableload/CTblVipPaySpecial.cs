@@ -113,6 +113,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] tokens = oVecLines[(int)i].Split((char)9);
 				StrucCTblVipPaySpecial NewItem = new StrucCTblVipPaySpecial();
 				int cnt = 0;

@@ -106,6 +106,8 @@ namespace Tableload
 			// from 1 and include the two header rows.
 			for (uint nLines = 2; nLines < oVecLines.Count; nLines++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)nLines].Trim()))
+				    continue;
 				string[] sLineArray = oVecLines[(int)nLines].Split('\t');
 				StrucCTblWing poTmpStruc = new StrucCTblWing();
 				int nCols = 0;
@@ -676,6 +678,8 @@ namespace Tableload
 
 			for (uint nLines = 2; nLines < oVecLines.Count; nLines++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)nLines].Trim()))
+				    continue;
 				string[] sLineArray = oVecLines[(int)nLines].Split('\t');
 				StrucCTblWingComb poTmpStruc = new StrucCTblWingComb();
 				int nCols = 0;

@@ -163,6 +163,8 @@ namespace Tableload
             // 从第三行开始就是真正的数据了
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] atmp_line = oVecLines[(int)i].Split('\t');
                 StrucCTblWingStar item = new StrucCTblWingStar();
 

@@ -135,6 +135,8 @@ public class CTblevelTeamCopy
 		//begin from row3
 		for ( uint i = 2; i < oVecLines.Count; i++ )
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] aVec = oVecLines[(int)i].Split('\t');
 			//struct
 			StrucCTblevelTeamCopy oItem = new StrucCTblevelTeamCopy();

@@ -156,6 +156,8 @@ namespace Tableload
 			// 内容
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] items = oVecLines[(int)i].Split('\t');
 
 				StrucCTblpeak stItem = new StrucCTblpeak();

@@ -115,6 +115,8 @@ public class CTblpeak
         }
         for (uint i = 2; i < oVecLines.Count; ++i)
         {
+            if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                continue;
             string[] strValues = oVecLines[(int)i].Split('\t');
             StrucCTblpeak stItem = new StrucCTblpeak();
             int nLen = strValues.Length;

@@ -134,6 +134,8 @@ namespace Tableload
             //*********************真正内容*********************
             for (UInt32 strIndex = 2; strIndex < oVecLines.Count; strIndex++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)strIndex].Trim()))
+                    continue;
                 string[] s = oVecLines[(int)strIndex].Split('\t');
 
                 StrucCTblGuildNotice tblData = new StrucCTblGuildNotice();

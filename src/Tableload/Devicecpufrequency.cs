@@ -153,6 +153,8 @@ public class CTblDevicecpufrequency
 		}
 		for(uint i=2; i<oVecLines.Count; i++)
 		{
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+			    continue;
 			string[] vecDatas = oVecLines[(int)i].Split('\t');
 
 			StrucCTblDevicecpufrequency oItem = new StrucCTblDevicecpufrequency();

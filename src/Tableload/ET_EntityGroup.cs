@@ -177,6 +177,8 @@ namespace Tableload{
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strItem = oVecLines[(int)i].Split('\t');
             
                 StrucCTblEntityGroup poT = new StrucCTblEntityGroup();

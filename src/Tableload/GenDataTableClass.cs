@@ -105,6 +105,8 @@ namespace Tableload
             }
             for (uint iLineIndex = 2; iLineIndex < oVecLines.Count; ++iLineIndex)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iLineIndex].Trim()))
+                    continue;
                 string[] strFields2 = oVecLines[(int)iLineIndex].Split('\t');
                 StrucCTblForceSync poItem = new StrucCTblForceSync();
                 int num2 = 0;
@@ -465,6 +467,8 @@ namespace Tableload
             }
             for (uint iLineIndex = 2; iLineIndex < oVecLines.Count; ++iLineIndex)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)iLineIndex].Trim()))
+                    continue;
                 string[] strFields2 = oVecLines[(int)iLineIndex].Split('\t');
                 StrucCTblGameConfig poItem = new StrucCTblGameConfig();
                 int num2 = 0;

@@ -175,6 +175,8 @@ namespace Tableload
             // Get变量赋值，不包括前两行
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)(i)].Trim()))
+                    continue;
                 string[] strLineArray                    = oVecLines[(int)(i)].Split('\t');
                 StrucCTblGuildSkillLevel pTmpDataLine = new StrucCTblGuildSkillLevel();
                 for (int j = 0, jEnd = strLineArray.Length; j < jEnd; ++j)

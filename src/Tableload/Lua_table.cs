@@ -128,6 +128,8 @@ namespace Tableload
 
 			for (uint i = 2 ; i < oVecLines.Count; i ++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] values = oVecLines[(int)i].Split('\t');
 
 				StrucCTblInviteAchievement poNewItem = new StrucCTblInviteAchievement();
@@ -567,6 +569,8 @@ namespace Tableload
 
 			for (uint i = 2 ; i < oVecLines.Count; i ++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] values = oVecLines[(int)i].Split('\t');
 
 				StrucCTblIosGdt poNewItem = new StrucCTblIosGdt();

@@ -166,6 +166,8 @@ namespace Tableload
                 for (uint nRow = 2; nRow < oVecLines.Count; nRow++)
 				{
                     
+					if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+					    continue;
 					string[] strLine = oVecLines[(int)nRow].Split('\t');
 					StrucCTblGuildTech it = new StrucCTblGuildTech();
                     //---- 列数大于实际定义列数则不处理

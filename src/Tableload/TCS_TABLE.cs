@@ -116,6 +116,8 @@ namespace Tableload
             // oVecLines above, so it becomes a row with every field 0 and level 0.
             for (uint idxLine = 2; idxLine < oVecLines.Count; idxLine++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)idxLine].Trim()))
+                    continue;
                 string[] saFieldsValues = oVecLines[(int)idxLine].Split('\t');
 
                 StrucCTblFightGrade oStrucCTblFightGrade = new StrucCTblFightGrade();

@@ -122,6 +122,8 @@ namespace Tableload
             //根据类型进行分割
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] strTemp = oVecLines[(int) i].Split('\t');  //每一行的列
                 // A new object per row is required because spaceList uses each row object as a
                 // key. Reusing one object would merge the empty-cell records of different rows.
@@ -563,6 +565,8 @@ namespace Tableload
             //根据类型进行分割
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] strTemp = oVecLines[(int) i].Split('\t');  //每一行的列
                 // There is one object per row because spaceList distinguishes rows by object.
                 StrucCTblBuddySj poItem = new StrucCTblBuddySj(); //创建物理表

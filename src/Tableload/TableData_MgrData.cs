@@ -297,6 +297,8 @@ namespace Tableload
             // data rows start at index 2.
             for (uint nIndex = 2; nIndex < oVecLines.Count; nIndex++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nIndex].Trim()))
+                    continue;
                 string[] strTok = oVecLines[(int)nIndex].Split('\t');
                 StrucCTblArtifactGrade pItem = new StrucCTblArtifactGrade();
 

@@ -112,6 +112,8 @@ namespace Tableload {
             // Row numbers in the logs are dwLineOfRow + 1, which is the 1-based line in the file.
             for (uint dwLineOfRow = 2; dwLineOfRow < oVecLines.Count; dwLineOfRow++)  //循环表格中列定义
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)dwLineOfRow].Trim()))
+                    continue;
                 string[] properties = oVecLines[(int)dwLineOfRow].Split('\t');          //第一行列数,分割成数组，在C#中string.Split() 是分割字符串，返回值是数组
 
                 StrucCTblBuddyTSports item = new StrucCTblBuddyTSports();    //每循环一次，创建一个新的obj,将它存入行容器

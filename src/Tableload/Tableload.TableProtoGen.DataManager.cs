@@ -155,6 +155,8 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
 
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] parts = oVecLines[(int)i].Split('\t');
 				StrucCTblShenTong poItem = new StrucCTblShenTong();
 
@@ -716,6 +718,8 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
 
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] parts = oVecLines[(int)i].Split('\t');
 				StrucCTblShenTongPool poItem = new StrucCTblShenTongPool();
 

@@ -200,6 +200,8 @@ namespace Tableload
 
             for (UInt32 i = 2; i < oVecLines.Count; i++)                    //加载以下函数内容
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] data = oVecLines[(int)i].Split('\t');
                 StrucCTblPassiveSkill newItem = new StrucCTblPassiveSkill();            
 

@@ -199,6 +199,8 @@ namespace Tableload
 
             for (uint oRow = 2; oRow < oVecLines.Count; oRow++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)oRow].Trim()))
+                    continue;
                 string[] szCell = oVecLines[(int)oRow].Split('\t');
                 StrucCTblCopyTips poItem = new StrucCTblCopyTips();
                 for (int oCol = 0, size = szCell.Length; oCol < size; ++oCol)

@@ -171,6 +171,8 @@ namespace Tableload
 
             for (uint oRow = 2; oRow < oVecLines.Count; oRow++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)oRow].Trim()))
+                    continue;
                 string[] szCell = oVecLines[(int)oRow].Split('\t');
                 StrucCTblCountryCode poItem = new StrucCTblCountryCode();
                 for (int oCol = 0, size = szCell.Length; oCol < size; ++oCol)

@@ -249,6 +249,8 @@ namespace Tableload
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] strSection = oVecLines[(int)i].Split('\t');
 				StrucCTblAbyssCopyLevel oItem = new StrucCTblAbyssCopyLevel();
 				int j = 0;

@@ -202,6 +202,8 @@ namespace Tableload
 			// is reported as row 3.
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] oLineInfo2 = oVecLines[(int)i].Split('\t');
 				StrucCTblBuddyLiLian poItem = new StrucCTblBuddyLiLian();
 

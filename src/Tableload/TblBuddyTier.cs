@@ -193,6 +193,8 @@ namespace Tableload
 			// Data starts at line index 2. The logged row number is i + 1, so it is 1-based.
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] oLineInfo2 = oVecLines[(int)i].Split('\t');
 				StrucCTblBuddyTier poItem = new StrucCTblBuddyTier();
 

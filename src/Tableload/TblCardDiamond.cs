@@ -134,6 +134,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] values = oVecLines[(int)i].Split('\t');
                 StrucCTblCardDiamond poTmpItem = new StrucCTblCardDiamond();
                 for (int j = 0, len = values.Length; j < len; j ++)

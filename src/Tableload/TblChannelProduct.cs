@@ -129,6 +129,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] values = oVecLines[(int)i].Split('\t');
                 StrucCTblChannelProduct poTmpItem = new StrucCTblChannelProduct();
                 for (int j = 0, len = values.Length; j < len; j ++)

@@ -147,6 +147,8 @@ namespace Tableload
 
 			for (uint line = 2; line < oVecLines.Count; line++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)line].Trim()))
+				    continue;
 				string[] arsStr = oVecLines[(int)line].Split('\t');
 				StrucCTblCommonSkillVoice item = new StrucCTblCommonSkillVoice();
 

@@ -133,6 +133,8 @@ namespace Tableload
 			// Row number in log messages is line+1, the 1-based line in the file.
 			for (uint line = 2; line < oVecLines.Count; line++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int) line].Trim()))
+				    continue;
 				string[] arsStr = oVecLines[(int) line].Split('\t');
 				StrucCTblCopyLevel item = new StrucCTblCopyLevel();
 

@@ -146,6 +146,8 @@ namespace Tableload
             // Data rows start at index 2. Errors report i + 1 as the row number.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] ss = oVecLines[(int)i].Split('\t');
                 StrucCTblGateItemLevelEffect st = new StrucCTblGateItemLevelEffect();
                 for (int j = 0; j < ss.Length;j++)

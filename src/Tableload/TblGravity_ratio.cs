@@ -133,6 +133,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] ss = oVecLines[(int)i].Split('\t');
                 StrucCTblGravityRatio st = new StrucCTblGravityRatio();
                 for (int j = 0; j < ss.Length;j++)

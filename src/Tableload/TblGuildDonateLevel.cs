@@ -165,6 +165,8 @@ namespace Tableload
             // the duplicate check.
             for (uint i = 2, imax = (uint)oVecLines.Count; i < imax; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var arrLine = oVecLines[(int)i].Split('\t');
                 var pItem = new StrucCTblGuildDonateLevel();
                 for(int j=0,max= arrLine.Length;j< max; j++)

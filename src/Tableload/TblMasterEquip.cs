@@ -334,6 +334,8 @@ namespace Tableload
             for (uint dwIndex = 2; dwIndex < oVecLines.Count; dwIndex++)
             {
                 // dwIndex + 1 is the 1-based file line number used in the error messages.
+                if (string.IsNullOrEmpty(oVecLines[(int)dwIndex].Trim()))
+                    continue;
                 var strArr = oVecLines[(int)dwIndex].Split('\t');
                 var oData = new StrucCTblMasterEquip();
                 var i = 0;

@@ -206,6 +206,8 @@ namespace Tableload
       // Data rows start after the comment row (0) and the header row (1).
       for (uint i = 2; i < oVecLines.Count; ++i)
       {
+        if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+            continue;
         var line = oVecLines[(int)i].Split('\t');
         StrucCTblNewPlayerActivityV2 item = new StrucCTblNewPlayerActivityV2();
         for (int col=0; col<line.Length; ++col) 

@@ -95,6 +95,8 @@ public class CTblTownNpcMenu
 		//读数据	2起止行
 		for(int nRow = 2; nRow < oVecLines.Count;++nRow)
 		{
+			if (string.IsNullOrEmpty(oVecLines[nRow].Trim()))
+			    continue;
 			string[] values = oVecLines[nRow].Split((char)0x09);
 			StrucCTblTownNpcMenu m_oItem = new StrucCTblTownNpcMenu();
 			for(int nCol = 0;nCol < values.Length;++nCol)

@@ -178,6 +178,8 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; i++)
             {
                 // Row numbers in the log messages are i + 1, the 1-based line in the file.
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] item = oVecLines[(int)i].Split('\t');
 
                 StrucCTblAnswerConfig tInfo = new StrucCTblAnswerConfig();
@@ -574,6 +576,8 @@ namespace Tableload
             //数据行以3行开始
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] item = oVecLines[(int)i].Split('\t');
 
                 StrucCTblAnswerQuestion tInfo = new StrucCTblAnswerQuestion();
@@ -919,6 +923,8 @@ namespace Tableload
             //数据行以3行开始
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] item = oVecLines[(int)i].Split('\t');
 
                 StrucCTblAnswerReward tInfo = new StrucCTblAnswerReward();

@@ -161,6 +161,8 @@ namespace Tableload
             // 从第三行开始读取
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] asSub = oVecLines[(int)i].Split('\t');
                 StrucCTblAura pStrucItem = new StrucCTblAura();
                 int nIndex = 0, nLen = asSub.Length;

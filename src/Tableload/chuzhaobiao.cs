@@ -167,6 +167,8 @@ namespace Tableload
 
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+				    continue;
 				string[] s3List = oVecLines[(int)i].Split('\t');
 				StrucCTblCommandList poItem = new StrucCTblCommandList();
 			

@@ -186,6 +186,8 @@ namespace Tableload
             // used in messages is the 1-based file row.
             for (uint rowIndex = 2; rowIndex <  this.oVecLines.Count; rowIndex++)
     		{
+    			if (string.IsNullOrEmpty(this.oVecLines[(int)rowIndex].Trim()))
+    			    continue;
     			String[] array = this.oVecLines[(int)rowIndex].Split('\t');
                 StrucCTblDoor stItem = new StrucCTblDoor();
     			for(int arrayIndex = 0;arrayIndex < array.Length;arrayIndex++)

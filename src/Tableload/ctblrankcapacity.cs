@@ -119,6 +119,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 String[] sLine = oVecLines[(int)i].Split('\t');
                 StrucCTblRankCapacity stu = new StrucCTblRankCapacity();
                 for (int ii = 0, max = sLine.Length; ii < max; ii++)

@@ -158,6 +158,8 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 String[] sLine = oVecLines[(int)i].Split('\t');
                 StrucCTblRankReward stu = new StrucCTblRankReward();
                 for (int ii = 0, max = sLine.Length; ii < max; ii++)

@@ -122,6 +122,8 @@ namespace Tableload
             
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] strContent = oVecLines[(int)i].Split('\t');
                 StrucCTblGateItemFightScore item = new StrucCTblGateItemFightScore();
                 for (int index = 0, max = strContent.Length; index < max; index++)

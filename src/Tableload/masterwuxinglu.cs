@@ -129,6 +129,8 @@ public List<string> keyList = new List<string>(){"ItemID"};
             // from the third row is the configured data
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 var szOneLinevec = oVecLines[(int)i].Split('\t');
 
                 var oItem = new StrucCTblMasterWuXingLu();

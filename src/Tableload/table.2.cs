@@ -101,6 +101,8 @@ namespace Tableload {
             }
 
             for (uint nRow = 2; nRow < oVecLines.Count; ++nRow) {
+                if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
+                    continue;
                 string[] aszLines = oVecLines[(int)nRow].Split('\t');
                 var poItem = new StrucCTblHeroFarmLevel();
                 int nCol = 0;

@@ -168,6 +168,8 @@ namespace Tableload
 
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] valueSplits = oVecLines[(int)i].Split(new char[] { '\t' });
                 StrucCcopyFiveElements poItem = new StrucCcopyFiveElements();
 

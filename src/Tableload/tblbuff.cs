@@ -129,6 +129,8 @@ namespace Tableload
             // number a table editor shows.
             for (uint nLine = 2; nLine < oVecLines.Count; nLine++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)nLine].Trim()))
+                    continue;
                 string[] Content = oVecLines[(int)nLine].Split(new char[] { '\t' });
                 // Every field starts at its default. A row shorter than the header leaves its
                 // trailing fields at those defaults.

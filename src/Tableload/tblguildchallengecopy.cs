@@ -155,6 +155,8 @@ namespace Tableload
 			// line.
 			for(uint i=2; i<oVecLines.Count; i++)
 			{
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oValue = oVecLines[(int)i].Split('\t');
 				StrucCTblGuildChallengeCopy oItem = new StrucCTblGuildChallengeCopy();
 				int j=0;

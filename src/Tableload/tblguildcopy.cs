@@ -150,6 +150,8 @@ namespace Tableload
 			// Parsing starts at index 2, the third line. i + 1 is the file row printed in errors.
 			for(uint i=2; i<oVecLines.Count; i++)
 			{
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oValue = oVecLines[(int)i].Split('\t');
 				StrucCTblGuildCopy oItem = new StrucCTblGuildCopy();
 				int j=0;

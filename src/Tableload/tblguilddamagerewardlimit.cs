@@ -124,6 +124,8 @@ namespace Tableload
 			// Rows from index 2 on are data. i + 1 is the 1-based file row in error messages.
 			for(uint i=2; i<oVecLines.Count; i++)
 			{
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] oValue = oVecLines[(int)i].Split('\t');
 				StrucCTblGuildDamageRewardLimit oItem = new StrucCTblGuildDamageRewardLimit();
 				int j=0;

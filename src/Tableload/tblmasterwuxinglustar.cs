@@ -174,6 +174,8 @@ namespace Tableload {
             }
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] strRowArray = oVecLines[(int) i].Split('\t');
                 var poItem = new StrucCTblMasterWuXingLuStar();
                 int nReadNum = 0;

@@ -147,6 +147,8 @@ namespace Tableload {
             }
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim()))
+                    continue;
                 string[] strRowArray = oVecLines[(int) i].Split('\t');
                 var poItem = new StrucCTblMasterWuXingLuStudy();
                 int nReadNum = 0;

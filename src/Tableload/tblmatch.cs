@@ -103,6 +103,8 @@ namespace Tableload {
             // row.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
+                    continue;
                 string[] aValues = oVecLines[(int)i].Split('\t');
                 StrucCTblMatch poItem = new StrucCTblMatch();
                 int value_max = aValues.Length;
