@@ -318,7 +318,7 @@ namespace Tableload
             }
             
             // Throws if filePath no longer exists. Clearing attributes removes read-only.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter newWrite = new StreamWriter(filePath, false, Encoding.Unicode);
             newWrite.Write(sb);
             newWrite.Close();

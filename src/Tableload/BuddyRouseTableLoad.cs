@@ -264,7 +264,7 @@ namespace Tableload
 				}
 			}
 			// Throws if the file at filePath does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

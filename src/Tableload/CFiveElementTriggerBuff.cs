@@ -285,7 +285,7 @@ namespace Tableload
 					}
 				}
 			}
-			System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, overwriting the file.
 			var sw = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			sw.Write(sb);

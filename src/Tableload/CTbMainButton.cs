@@ -428,7 +428,7 @@ public class CTbMainButton
 				}
             }
             // Clears a read-only attribute so the StreamWriter can overwrite the file.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             var swriter = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             swriter.Write(sb);
             swriter.Close();

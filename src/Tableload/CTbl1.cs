@@ -535,7 +535,7 @@ namespace Tableload
 
             // The read-only attribute is cleared first so the overwrite does not fail. If the file
             // does not exist, this call throws.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();
@@ -929,7 +929,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

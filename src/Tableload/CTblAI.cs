@@ -1157,7 +1157,7 @@ namespace Tableload
             }
             // Clears attributes such as read-only so that the StreamWriter can overwrite the file.
             // This throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten (append is false) as UTF-16 with a byte-order mark, which
             // LoadFromFile's StreamReader recognises.
             StreamWriter tmpWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -350,7 +350,7 @@ namespace Tableload
 					}
 				}
 			}
-			System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			var sw = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

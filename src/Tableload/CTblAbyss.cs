@@ -306,7 +306,7 @@ namespace Tableload
 					}
 				}
 			}
-			System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			// Output is UTF-16 with a byte-order mark and CRLF row ends.
 			var sw = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			sw.Write(sb);

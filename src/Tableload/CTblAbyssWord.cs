@@ -389,7 +389,7 @@ namespace Tableload
             }
 
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter FileWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             FileWriter.Write(sb);
             FileWriter.Close();

@@ -825,7 +825,7 @@ namespace Tableload
                 }
 
                 // Clears a possible read-only flag so the overwrite below can open the file.
-                File.SetAttributes(filePath, FileAttributes.Normal);
+                if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
                 // The file is written as UTF-16 (Encoding.Unicode), whatever encoding it was read
                 // from.
                 StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -359,7 +359,7 @@ public class CTblAchievementActiveDegree
         }
         // Clears attributes such as read-only so the overwrite does not fail on a file checked out
         // read-only.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter oStreamOut = new StreamWriter(filePath, false, Encoding.Unicode);
         oStreamOut.Write(sb);
         oStreamOut.Close();

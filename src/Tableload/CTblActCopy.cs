@@ -643,7 +643,7 @@ public class CTblActCopy
             }
 		}
         // Removes read-only and other attributes so StreamWriter can overwrite the file.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter oStreamOut = new StreamWriter(filePath, false, Encoding.Unicode);
         oStreamOut.Write(sb);
         oStreamOut.Close();

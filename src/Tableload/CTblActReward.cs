@@ -194,7 +194,7 @@ public class CTblActReward
             }
         }
 
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // Written as UTF-16 (Encoding.Unicode), replacing the existing file.
         StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
         sw.Write(sb);

@@ -224,7 +224,7 @@ public class CTblActivityDisplay
             }
         }
 
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // Saved as UTF-16 (Encoding.Unicode) and overwrites the file.
         StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
         sw.Write(sb);

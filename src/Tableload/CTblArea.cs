@@ -319,7 +319,7 @@ namespace Tableload
 
             // Clears attributes such as read-only so that overwriting succeeds. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The table is written back as UTF-16 with a byte order mark, replacing the whole
             // file.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

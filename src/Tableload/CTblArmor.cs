@@ -463,7 +463,7 @@ namespace Tableload
 				}
 			}
 
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Overwrites the whole file as UTF-16 with a byte order mark.
 			var writer = new StreamWriter(filePath, false, Encoding.Unicode);
 			writer.Write(sb);

@@ -582,7 +582,7 @@ namespace Tableload {
 
             // Clears attributes such as read-only so the file can be overwritten. This throws if
             // the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark. StreamReader detects the mark on the next
             // load.
             StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);

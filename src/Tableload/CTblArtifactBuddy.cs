@@ -404,7 +404,7 @@ namespace Tableload {
 
             // Clears attributes such as read-only before overwriting. This throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark. The header rows use Environment.NewLine and
             // the data rows use "\r\n".
             StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);

@@ -403,7 +403,7 @@ public class CTblArtifactLevel
                     }
                 }
             }
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             var swriter = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             swriter.Write(sb);
             swriter.Close();

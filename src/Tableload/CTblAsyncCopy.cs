@@ -443,7 +443,7 @@ namespace Tableload
         
             // This clears a read-only flag so the overwrite can succeed. It throws if the file
             // does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
             var fs = new StreamWriter(filePath, false, Encoding.Unicode);
             fs.Write(sb);

@@ -344,7 +344,7 @@ namespace Tableload
         
             // This removes the read-only flag before overwriting. It throws if the file is
             // missing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var fs = new StreamWriter(filePath, false, Encoding.Unicode);
             fs.Write(sb);
             fs.Close();

@@ -517,7 +517,7 @@ public class CTblAuraTemplate
 
 		// Clears a read-only flag so the writer can open the file. The file must already exist, or
 		// this throws.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Overwrites the file as UTF-16 with a byte order mark, whatever encoding it was read
 		// with.
 		StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);

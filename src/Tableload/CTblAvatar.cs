@@ -677,7 +677,7 @@ namespace Tableload
 				
 			}
 			// Clears a read-only attribute so the overwrite below does not fail.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte order mark, whatever encoding the source file used.
 			StreamWriter oFile = new StreamWriter(filePath, false, UnicodeEncoding.Unicode);
 			oFile.Write(sb);

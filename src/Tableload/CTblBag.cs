@@ -269,7 +269,7 @@ public class CTblBag
 
 		// The file must already exist at filePath. Its read-only flag is cleared so it can be
 		// overwritten.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Output is UTF-16 with a byte order mark.
 		StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);
 		sw.Write (sb);

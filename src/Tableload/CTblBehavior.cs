@@ -478,7 +478,7 @@ namespace Tableload {
                 }
             }
             // Clears a read-only flag before overwriting. This throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, whatever encoding it had when
             // read.
             StreamWriter writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -669,7 +669,7 @@ namespace Tableload {
 			}
 			// Clears read-only and other attributes before overwriting; throws if the file does
 			// not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Output is UTF-16 with a byte-order mark and CRLF line ends, whatever the encoding of
 			// the file that was read.
 			StreamWriter oStreamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

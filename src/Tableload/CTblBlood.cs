@@ -252,7 +252,7 @@ namespace Tableload {
 					else { sb.Append("\r\n"); }
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter oStreamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             oStreamWriter.Write(sb);
             oStreamWriter.Close();

@@ -258,7 +258,7 @@ public class CTblBossDrop
         }
         // Clears read-only and other attributes so the overwrite does not fail on a locked-down
         // file.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // Writes UTF-16 with a byte order mark, not the encoding the file was read with.
         var fs = new StreamWriter(filePath, false, Encoding.Unicode);
         fs.Write(sb);

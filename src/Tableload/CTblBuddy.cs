@@ -1613,7 +1613,7 @@ namespace Tableload
             
             // Clears attributes such as read-only first, so the StreamWriter can overwrite the
             // file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, replacing the
             // whole file.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -293,7 +293,7 @@ public class CTblBuddyAct
             }
         }
         // Clears the read-only flag so the overwrite below can succeed.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, whatever encoding
         // the file was read in.
         StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

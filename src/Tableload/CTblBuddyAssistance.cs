@@ -231,7 +231,7 @@ public class CTblBuddyAssistance
                 }
             }
         }
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
         sw.Write(sb);
         sw.Close();

@@ -296,7 +296,7 @@ namespace Tableload
 
 
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter (filePath, false, Encoding.Unicode);
 
 			sw.Write (sb);

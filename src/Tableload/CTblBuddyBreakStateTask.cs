@@ -376,7 +376,7 @@ namespace Tableload
 
             // Clears read-only and other attributes so the overwrite does not fail on a
             // locked-down file.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

@@ -410,7 +410,7 @@ namespace Tableload
 
             // Clears read-only and other attributes so the overwrite can succeed; throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // Writes UTF-16 with a byte-order mark and CRLF line ends, whatever encoding the
             // source file used.

@@ -305,7 +305,7 @@ namespace Tableload
             }
 
             // Throws if the file is missing; clears read-only so the overwrite can succeed.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // Output is always UTF-16 with CRLF line ends.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -341,7 +341,7 @@ namespace Tableload
             }
 
             // Clears read-only so the overwrite is allowed.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

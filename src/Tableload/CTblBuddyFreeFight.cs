@@ -419,7 +419,7 @@ namespace Tableload
                 }
             }
             // Clears a read-only flag before overwriting. This throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with "\r\n" row ends, whatever encoding the source file had.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);

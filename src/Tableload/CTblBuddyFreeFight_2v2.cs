@@ -413,7 +413,7 @@ namespace Tableload
             }
             // Removes a read-only flag so the overwrite succeeds. This throws if the file is
             // missing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is always UTF-16 with "\r\n" line ends.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);

@@ -833,7 +833,7 @@ namespace Tableload
 			}
 			// Clears read-only and other attributes so the overwrite can open the file; this
 			// throws if the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
 			// The file is written as UTF-16 with a byte-order mark, which may differ from the
 			// encoding it was read in.

@@ -290,7 +290,7 @@ namespace Tableload
                 }
             }
             // This throws if the file does not exist and clears read-only before overwriting.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

@@ -394,7 +394,7 @@ namespace Tableload
             }
             // Clears read-only or other attributes so the overwrite can go ahead; it throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, which may differ from the encoding of the file
             // originally read.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -372,7 +372,7 @@ namespace Tableload {
 			
 			// Clears attributes such as read-only so the overwrite does not fail. The file must
 			// already exist.
-			File.SetAttributes(filePath, FileAttributes.Normal );
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
 			
 			// The file is written as UTF-16 and overwritten.
 			var file = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);//原先为Unicode编码

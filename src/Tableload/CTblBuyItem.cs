@@ -407,7 +407,7 @@ namespace Tableload
 
             // Clears read-only and other attributes so the overwrite can open the file. If the
             // file does not exist, this throws.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The file is written as UTF-16 with a byte-order mark, whatever encoding was read.
             StreamWriter text = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -368,7 +368,7 @@ namespace Tableload
 
 
             // Clears read-only so the overwrite succeeds. The file must exist.
-            File.SetAttributes(filePath, FileAttributes.Normal );
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
             // Overwrites as UTF-16.
             var file = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);//原先为Unicode编码
             file.Write(sb);

@@ -641,7 +641,7 @@ namespace Tableload
 
             // Removes read-only so the file can be overwritten. This throws if filePath does not
             // exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The output is UTF-16 with a byte-order mark, not the source encoding.
             StreamWriter text = new StreamWriter(filePath, false, Encoding.Unicode);

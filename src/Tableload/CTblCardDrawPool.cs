@@ -583,7 +583,7 @@ namespace Tableload
 
             // Clears read-only and other attributes first, so the overwrite does not fail on a
             // file marked read-only. This throws if the file does not exist.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 
             // Encoding.Unicode is UTF-16 little-endian and writes a byte-order mark.
             System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -411,7 +411,7 @@ namespace Tableload
 
             // Clears a read-only flag so the writer can overwrite the file. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter mySw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             mySw.Write(sb);
             mySw.Close();

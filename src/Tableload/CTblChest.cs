@@ -409,7 +409,7 @@ public class StrucCTblChest
             }
 
             // Removes read-only so the overwrite succeeds; throws if the file is missing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter mySw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             mySw.Write(sb);
             mySw.Close();

@@ -337,7 +337,7 @@ namespace Tableload
                 }
             }
 
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 
             System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 

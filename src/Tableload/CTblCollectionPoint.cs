@@ -252,7 +252,7 @@ namespace Tableload {
                         
             // Clears read-only or other attributes so the overwrite can succeed; throws if the
             // file does not exist.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark regardless of the encoding the file was read
             // in.
             StreamWriter output = new StreamWriter(this.filePath, false, Encoding.Unicode);

@@ -300,7 +300,7 @@ namespace Tableload {
             }
                         
             // Removes read-only attributes first; throws when the file is missing.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Always writes UTF-16 with a byte order mark.
             StreamWriter output = new StreamWriter(this.filePath, false, Encoding.Unicode);
             output.Write(sb);

@@ -218,7 +218,7 @@ namespace Tableload {
             }
                         
             // Clears read-only attributes before overwriting; fails if the file is missing.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte order mark.
             StreamWriter output = new StreamWriter(this.filePath, false, Encoding.Unicode);
             output.Write(sb);

@@ -385,7 +385,7 @@ namespace Tableload
                 }
             }
             // Clears read-only so the file can be overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);

@@ -355,7 +355,7 @@ namespace Tableload
                 }
             }
             // Clears read-only before overwriting. The output is UTF-16 with a byte order mark.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

@@ -297,7 +297,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes (filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes (filePath, FileAttributes.Normal);
 			// Written as UTF-16 and overwrites the file.
 			StreamWriter fs = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fs.Write(sb);

@@ -1073,7 +1073,7 @@ namespace Tableload
 
 			// This clears a read-only flag that would otherwise make the write fail. It throws if
 			// the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// The file is rewritten as UTF-16 with a byte order mark, whatever encoding the source
 			// used.
 			var fileStream = new StreamWriter(filePath, false, Encoding.Unicode);

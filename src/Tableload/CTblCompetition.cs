@@ -377,7 +377,7 @@ namespace Tableload
             }
             // Clears attributes such as read-only so the overwrite can proceed. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal); 
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. false
             // overwrites the file instead of appending.
             StreamWriter sw = new StreamWriter(filePath,false, System.Text.Encoding.Unicode);

@@ -2157,7 +2157,7 @@ namespace Tableload
 
             // The read-only attribute is cleared before overwriting, so the write does not fail on
             // a file checked out read-only.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 (Encoding.Unicode), not in the encoding it was read
             // with.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

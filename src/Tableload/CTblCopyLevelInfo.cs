@@ -438,7 +438,7 @@ namespace Tableload
 				}
 			}
 			// Clears attributes such as read-only so the overwrite can open the file.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
 			StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			writer.Write(sb);

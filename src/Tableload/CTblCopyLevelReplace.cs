@@ -1450,7 +1450,7 @@ namespace Tableload{
 
             // Resetting the attributes lets a read-only file be overwritten. This throws if the
             // file does not exist.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever the
             // encoding of the file that was read.
             var file = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);

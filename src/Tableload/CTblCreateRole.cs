@@ -290,7 +290,7 @@ namespace Tableload
 
             // Clears attributes such as read-only before the file is overwritten. The file must
             // already exist, or this call throws.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter swrier = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             swrier.Write(sb);
             swrier.Close();

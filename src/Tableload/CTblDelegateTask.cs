@@ -414,7 +414,7 @@ namespace Tableload
 
             // Clears read-only so the overwrite can go through. This throws if the file does not
             // exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 little-endian with a byte order mark, whatever
             // encoding it had before.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

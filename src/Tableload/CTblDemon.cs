@@ -239,7 +239,7 @@ namespace Tableload
 			}
 		}
 		// Clears a read-only flag so the overwrite can succeed.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Written as UTF-16 with a byte-order mark, whatever the source encoding was.
 		StreamWriter sw = new StreamWriter(filePath,false, Encoding.Unicode);
 		sw.Write(sb);
@@ -633,7 +633,7 @@ public class StrucCTblDemonAttrPool
 			}
 			}
 		}
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		StreamWriter sw = new StreamWriter(filePath,false, Encoding.Unicode);
 		sw.Write(sb);
 		sw.Close();

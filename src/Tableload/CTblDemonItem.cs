@@ -417,7 +417,7 @@ namespace Tableload
 			
 			// Clears a read-only flag first, so the overwrite below does not fail. This throws if
 			// the file does not exist.
-			File.SetAttributes(filePath,FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter (filePath, false, Encoding.Unicode);
 			sw.Write (sb);
 			sw.Close ();

@@ -397,7 +397,7 @@ namespace Tableload
 			}
 			
 			// Removes read-only before overwriting. This throws when the target file is missing.
-			File.SetAttributes(filePath,FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter (filePath, false, Encoding.Unicode);
 			sw.Write (sb);
 			sw.Close ();

@@ -496,7 +496,7 @@ namespace Tableload
 				}
 			} 
 
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			
 			// Writes UTF-16 (Encoding.Unicode) and replaces the file.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -243,7 +243,7 @@ namespace Tableload
 						sb.Append ("\r\n");
 				}
 			}
-			File.SetAttributes (filePath, System.IO.FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes (filePath, System.IO.FileAttributes.Normal);
 			var writer = new StreamWriter (filePath, false, Encoding.Unicode);
 			writer.Write (sb);
 			writer.Close ();

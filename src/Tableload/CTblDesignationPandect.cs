@@ -209,7 +209,7 @@ namespace Tableload
 						sb.Append ("\r\n");
 				}
 			}
-			File.SetAttributes (filePath, System.IO.FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes (filePath, System.IO.FileAttributes.Normal);
 			// Overwrites the file as UTF-16 after clearing its read-only flag.
 			var writer = new StreamWriter (filePath, false, Encoding.Unicode);
 			writer.Write (sb);

@@ -572,7 +572,7 @@ namespace Tableload
 			}
             // Clears read-only and other attributes so the overwrite below can succeed. This
             // throws if the file does not exist.
-            System.IO.File.SetAttributes(filePath,System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath,System.IO.FileAttributes.Normal);
         // Writes UTF-16 with a byte order mark, whatever encoding the source file used.
         System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			sw.Write(sb);

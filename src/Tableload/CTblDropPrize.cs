@@ -393,7 +393,7 @@ namespace Tableload
 			
 			// The read-only flag is cleared so the overwrite can go ahead. The file is written as
 			// UTF-16 (Encoding.Unicode), whatever its encoding was before.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter oWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			oWriter.Write(sb);
 			oWriter.Close();

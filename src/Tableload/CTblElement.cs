@@ -306,7 +306,7 @@ namespace Tableload
 			
 			
 			// The file is overwritten as UTF-16 after its read-only flag is cleared.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter oWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			oWriter.Write(sb);
 			oWriter.Close();

@@ -490,7 +490,7 @@ namespace Tableload
 			FileInfo file = new FileInfo(filePath);
 			// Clears ReadOnly and other attributes so the overwrite does not fail on a read-only
 			// file.
-			file.Attributes = FileAttributes.Normal;
+			if (file.Exists) file.Attributes = FileAttributes.Normal;
 			// The file is rewritten as UTF-16 with a byte order mark, whatever encoding it was
 			// read in.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -201,7 +201,7 @@ namespace Tableload
 				}
 			}
 			FileInfo file = new FileInfo(filePath);
-			file.Attributes = FileAttributes.Normal;
+			if (file.Exists) file.Attributes = FileAttributes.Normal;
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

@@ -1158,7 +1158,7 @@ namespace Tableload
 
             // Clears attributes such as read-only that would make the StreamWriter below fail to
             // open the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. The file is
             // replaced, not appended to, because the second argument is false.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

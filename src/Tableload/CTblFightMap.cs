@@ -372,7 +372,7 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 }
 
 // Clears read-only before overwriting. This throws if the file is missing.
-File.SetAttributes(filePath, FileAttributes.Normal); 
+if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 
 StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 sw.Write(sb);//写入一行信息

@@ -297,7 +297,7 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 }
 }
 
-File.SetAttributes(filePath, FileAttributes.Normal); 
+if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 
 StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 sw.Write(sb);//写入一行信息

@@ -419,7 +419,7 @@ namespace Tableload
 			}
 			// This clears read-only and other attributes so the overwrite can succeed. It throws
 			// if the file no longer exists.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sr = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sr.Write(sb);
 			sr.Close();

@@ -388,7 +388,7 @@ namespace Tableload
 				}
 			}
 
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter writer = new StreamWriter(filePath, false, Encoding.Unicode);
 			writer.Write(sb);
 			writer.Close();

@@ -1560,7 +1560,7 @@ namespace Tableload
 			}
 			// Clears a read-only flag so the overwrite below can open the file. The file must
 			// already exist, or this call throws.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// false overwrites the whole file. Encoding.Unicode writes UTF-16 with a byte-order
 			// mark; StreamReader detects that mark by default, so LoadFromFile can read the saved
 			// file back.

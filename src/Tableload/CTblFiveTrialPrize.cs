@@ -514,7 +514,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Overwrites in UTF-16; the read-only flag is cleared first so the write does not fail
 			// on it.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -356,7 +356,7 @@ namespace Tableload
 					i++;
 				}
 			}
-			File.SetAttributes(this.filePath, FileAttributes.Normal);
+			if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(this.filePath, false, Encoding.Unicode);
 			streamWriter.Write(this.sb);
 			streamWriter.Close();

@@ -479,7 +479,7 @@ namespace Tableload
 
             }
             // The file attributes are reset to Normal so a read-only file can be overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The file is rewritten as UTF-16 (Encoding.Unicode) with a byte order mark, whatever
             // encoding it had when read.

@@ -593,7 +593,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);  
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);  
             // Encoding.Unicode writes UTF-16LE with a byte-order mark, whatever encoding the
             // source file used.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);  

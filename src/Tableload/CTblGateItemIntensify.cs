@@ -313,7 +313,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 with a byte order mark, which may differ from how the
             // file was first encoded.
             var streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -391,7 +391,7 @@ namespace Tableload
 			}
             // Clears the read-only attribute so that the overwrite can succeed. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the input
             // used.
             StreamWriter sw = new StreamWriter(filePath,false,  Encoding.Unicode);

@@ -222,7 +222,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark.
             var streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             streamWriter.Write((object) sb);

@@ -177,7 +177,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             streamWriter.Write((object) sb);
             streamWriter.Close();

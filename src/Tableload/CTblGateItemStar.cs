@@ -343,7 +343,7 @@ public class CTblGateItemStar
             }
         }//end foreach
 
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter oStreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
         oStreamWriter.Write(sb);
         oStreamWriter.Close();

@@ -246,7 +246,7 @@ public class CTblGateitemPandect
             }
         }//end foreach
 
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // Writes UTF-16 with a byte order mark and replaces the whole file.
         StreamWriter oStreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
         oStreamWriter.Write(sb);

@@ -312,7 +312,7 @@ namespace Tableload
                 }
             }
             //写文件
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter fstream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             fstream.Write(sb);

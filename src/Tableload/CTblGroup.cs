@@ -374,7 +374,7 @@ namespace Tableload
             }
 
             // Clears a read-only flag that would otherwise make the StreamWriter fail.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter writer = new StreamWriter(filePath, false, Encoding.Unicode);
             writer.Write(sb);
             writer.Close();

@@ -552,7 +552,7 @@ namespace Tableload
 
             // Removes read-only and similar attributes before overwriting; this throws if the path
             // does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

@@ -532,7 +532,7 @@ namespace Tableload
 
 	    }
 	    // Clears any read-only flag before overwriting the file.
-	    File.SetAttributes(filePath,FileAttributes.Normal);
+	    if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 	    // Writes UTF-16 (Encoding.Unicode), whatever encoding the source file had.
 	    StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 	    sw.Write(sb);

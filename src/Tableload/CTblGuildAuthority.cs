@@ -565,7 +565,7 @@ namespace Tableload
 
             // Clears a read-only flag so the overwrite can succeed. This throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source
             // file used.
             var content = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

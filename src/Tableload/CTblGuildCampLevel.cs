@@ -315,7 +315,7 @@ namespace Tableload {
             }
 
             // Throws if filePath does not exist. The file is overwritten in UTF-16.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var content = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             content.Write(sb);
             content.Close();

@@ -487,7 +487,7 @@ namespace Tableload
 					}
 				}
 				//设为可读写与可写属性
-				File.SetAttributes(filePath, FileAttributes.Normal);
+				if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 				// Writes the file as UTF-16 with a byte-order mark, whatever the encoding of the
 				// source file. Removing read-only first keeps this constructor from failing on a
 				// locked-down file.

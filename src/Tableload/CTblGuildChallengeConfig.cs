@@ -1599,7 +1599,7 @@ namespace Tableload
             }
             // The file attributes are reset to Normal first, which clears a read-only flag so the
             // StreamWriter can overwrite the file.
-            System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. It replaces the
             // whole file, because the append argument is false.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -456,7 +456,7 @@ namespace Tableload
             }
             // Clears read-only and other attributes so the overwrite does not fail on a read-only
             // file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter writer = new StreamWriter(filePath, false,System.Text.Encoding.Unicode);
             writer.Write(sb);
             writer.Close();

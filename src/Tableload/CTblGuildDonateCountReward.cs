@@ -248,7 +248,7 @@ namespace Tableload
 				}
 			}
 
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// The text is written as UTF-16 with a byte order mark, whatever encoding the source
 			// file used.
 			StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

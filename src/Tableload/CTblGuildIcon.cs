@@ -252,7 +252,7 @@ namespace Tableload
             }
 
             // Clears a read-only flag so the overwrite cannot fail on it.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

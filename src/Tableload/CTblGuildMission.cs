@@ -580,7 +580,7 @@ namespace Tableload
 
 			// Clears attributes such as read-only so the overwrite does not fail; this throws if
 			// the file no longer exists.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// The file is overwritten as UTF-16 with a byte order mark.
 			StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			writer.Write(sb);

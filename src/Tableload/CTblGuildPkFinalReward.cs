@@ -262,7 +262,7 @@ namespace Tableload
 				}
 			}
 			// The file at filePath must already exist or this throws.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			streamWriter.Write(sb);
 			streamWriter.Close();

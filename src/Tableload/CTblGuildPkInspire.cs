@@ -435,7 +435,7 @@ namespace Tableload
 			}
 			// The file at filePath must already exist, and its read-only flag is cleared before
 			// overwriting.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			streamWriter.Write(sb);
 			streamWriter.Close();

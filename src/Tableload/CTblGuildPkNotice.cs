@@ -293,7 +293,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var output = new StreamWriter(filePath, false, Encoding.Unicode);
             output.Write(sb);
             output.Close();

@@ -390,7 +390,7 @@ namespace Tableload
             
             // Clears attributes such as read-only before overwriting. It throws if the file does
             // not exist.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16 little-endian (Encoding.Unicode), whatever the source
             // encoding was.
             StreamWriter wri = new StreamWriter(this.filePath, false, Encoding.Unicode);

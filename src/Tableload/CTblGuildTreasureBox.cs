@@ -664,7 +664,7 @@ namespace Tableload
             }
             // This clears a read-only flag so the overwrite can go ahead. It throws if the file
             // does not exist, so SaveToFile only updates a table that is already on disk.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
             // encoding the source file used.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -433,7 +433,7 @@ namespace Tableload
             }
             // Clears a read-only flag before overwriting. It throws if the file is not already on
             // disk.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

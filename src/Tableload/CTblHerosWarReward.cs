@@ -305,7 +305,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Written as UTF-16 with a byte order mark, overwriting the file.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);

@@ -866,7 +866,7 @@ namespace Tableload
 
 			// Clears read-only and other attributes so the overwrite can proceed. This throws if
 			// the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			streamWriter.Write(sb);

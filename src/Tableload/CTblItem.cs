@@ -1209,7 +1209,7 @@ public class CTblItem
             }
             // This clears a read-only flag so the overwrite succeeds. It throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source
             // file used.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

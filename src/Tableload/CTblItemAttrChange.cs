@@ -359,7 +359,7 @@ namespace Tableload
 
             // Clears attributes such as read-only so the overwrite can succeed; throws if the file
             // does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter oWrite;
             // Writes UTF-16 with a byte order mark, whatever the source encoding was.
             oWrite = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -324,7 +324,7 @@ namespace Tableload
             }
 
             // Clears read-only so the overwrite succeeds; throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter oWrite;
             // Output is UTF-16 with a byte order mark.
             oWrite = new StreamWriter(filePath, false, Encoding.Unicode);

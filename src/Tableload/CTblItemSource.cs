@@ -311,7 +311,7 @@ public class CTblItemSource
 		}
 		// Clears a read-only flag so the overwrite does not fail; this throws if the file no
 		// longer exists.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Writes UTF-16, whatever encoding the file was read in.
 		StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//第二个参数为是否追加数据
 		sw.Write(sb);

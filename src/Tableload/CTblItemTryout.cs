@@ -280,7 +280,7 @@ public class CTblItemTryout
 			}
 		}
 		// Removes a read-only flag before overwriting; the file must exist.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Output is UTF-16 regardless of the source encoding.
 		StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//第二个参数为是否追加数据
 		sw.Write(sb);

@@ -230,7 +230,7 @@ public class CTblItemTypeUse
 				}
 			}
 		}
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//第二个参数为是否追加数据
 		sw.Write(sb);
 		sw.Close();

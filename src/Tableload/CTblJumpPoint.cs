@@ -477,7 +477,7 @@ namespace Tableload
 
 			
 			// Clears read-only so the writer can overwrite. Throws if the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

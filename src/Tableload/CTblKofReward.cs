@@ -223,7 +223,7 @@ namespace Tableload
              }
 
              FileAttributes attributes = FileAttributes.Normal;
-             File.SetAttributes(filePath, attributes);
+             if (File.Exists(filePath)) File.SetAttributes(filePath, attributes);
              StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
              sw.Write(sb);
              sw.Close();

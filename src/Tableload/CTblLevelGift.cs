@@ -538,7 +538,7 @@ namespace Tableload
              FileAttributes attributes = FileAttributes.Normal;
              // Resets attributes so a read-only file can be overwritten; this throws if the file
              // does not exist.
-             File.SetAttributes(filePath, attributes);
+             if (File.Exists(filePath)) File.SetAttributes(filePath, attributes);
              StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
              sw.Write(sb);
              sw.Close();

@@ -286,7 +286,7 @@ namespace Tableload
 			}
 
 			// Clears attributes such as read-only so the overwrite below can open the file.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
 			// encoding the source text used.
@@ -598,7 +598,7 @@ namespace Tableload
 				}
 			}
 
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			
 			StreamWriter oFile = new StreamWriter(filePath, false, Encoding.Unicode);
 			oFile.Write(sb);

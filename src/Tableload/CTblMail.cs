@@ -494,7 +494,7 @@ namespace Tableload
 			}
 
 			// Removes attributes such as read-only before the file is overwritten.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			
 			// Output is UTF-16 little-endian with a byte-order mark and CRLF row endings.
 			StreamWriter oFile = new StreamWriter(filePath, false, Encoding.Unicode);

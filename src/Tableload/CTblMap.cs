@@ -455,7 +455,7 @@ namespace Tableload
 
 			
 			// Throws if filePath does not exist. Read-only is cleared so the write can go ahead.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Saves as UTF-16 with a byte-order mark.
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

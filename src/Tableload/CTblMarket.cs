@@ -737,7 +737,7 @@ namespace Tableload
             
             // Clears a read-only flag so the writer can overwrite the file. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath , FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
 
             // false means overwrite. Encoding.Unicode writes UTF-16 little-endian with a byte
             // order mark.

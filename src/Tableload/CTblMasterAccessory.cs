@@ -1058,7 +1058,7 @@ public class CTblMasterAccessory
 
         // Clears a read-only flag so the overwrite below can succeed. This throws if the file does
         // not exist.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
         // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, replacing the whole
         // file.

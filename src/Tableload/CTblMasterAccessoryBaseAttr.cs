@@ -375,7 +375,7 @@ namespace Tableload
             }
 
             //写入文件
-            System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 LE with a byte-order mark and replaces the file.
             System.IO.StreamWriter sw = new System.IO.StreamWriter( filePath, false, System.Text.Encoding.Unicode );
 

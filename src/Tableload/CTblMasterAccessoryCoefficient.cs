@@ -339,7 +339,7 @@ public class CTblMasterAccessoryCoefficient
         FileInfo fileInfo = new FileInfo(filePath);
         // Clears attributes such as read-only so the overwrite can go ahead. This throws if the
         // file does not exist.
-        fileInfo.Attributes = FileAttributes.Normal;
+        if (fileInfo.Exists) fileInfo.Attributes = FileAttributes.Normal;
         // Output is written as UTF-16 with a byte order mark, whatever the source encoding was.
         StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         streamWriter.Write(sb);

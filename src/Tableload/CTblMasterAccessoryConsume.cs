@@ -357,7 +357,7 @@ public class CTblMasterAccessoryConsume
         }
         FileInfo fileInfo = new FileInfo(filePath);
         // Clears read-only so the overwrite works. The file must already exist.
-        fileInfo.Attributes = FileAttributes.Normal;
+        if (fileInfo.Exists) fileInfo.Attributes = FileAttributes.Normal;
         StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         streamWriter.Write(sb);
         streamWriter.Close();

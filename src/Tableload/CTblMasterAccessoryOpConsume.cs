@@ -265,7 +265,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Overwrites the file as UTF-16 with a BOM.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

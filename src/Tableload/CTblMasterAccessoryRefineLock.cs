@@ -416,7 +416,7 @@ namespace Tableload
 						}
 					}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Rewrites the whole file as UTF-16. Row order follows dictionary enumeration, not the
 			// original file.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -676,7 +676,7 @@ namespace Tableload
 
             // Resets attributes such as read-only first, so the overwrite below can open the file.
             // The file must already exist.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, which may
             // differ from the encoding of the file that was read.
             var swrite = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);

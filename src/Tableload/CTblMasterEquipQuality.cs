@@ -296,7 +296,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
             }
 
             // Clears read-only so the file can be overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Written as UTF-16, whatever the encoding of the source file.
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);
             fwright.Write(sb);

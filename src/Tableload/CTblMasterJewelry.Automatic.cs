@@ -422,7 +422,7 @@ namespace Tableload
 			}
 			// This clears a read-only flag before overwriting; it throws if the file does not
 			// exist.
-			System.IO.File.SetAttributes(filePath,FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath,FileAttributes.Normal);
 			System.IO.StreamWriter outStream = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			outStream.Write(sb);
 			outStream.Close();

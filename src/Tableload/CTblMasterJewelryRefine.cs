@@ -356,7 +356,7 @@ namespace Tableload
 
             // Clears the read-only flag so the file can be overwritten. This throws if the file
             // does not exist.
-            System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, whatever encoding the source
             // file used.
             StreamWriter ew = new StreamWriter(filePath, false, Encoding.Unicode);

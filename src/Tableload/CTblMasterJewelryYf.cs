@@ -336,7 +336,7 @@ namespace Tableload
 
             // Throws if filePath does not exist. The read-only attribute is cleared before the
             // file is overwritten.
-            System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark.
             StreamWriter ew = new StreamWriter(filePath, false, Encoding.Unicode);
             ew.Write(sb);

@@ -374,7 +374,7 @@ namespace Tableload {
 
             // The read-only flag is cleared before writing, so an existing read-only file can be
             // overwritten. This throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, which may differ from the
             // encoding of the source text.
             StreamWriter mFile = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -337,7 +337,7 @@ public class CTblMatchmakingPkFreedom
         }
         // Clears read-only and other attributes so the overwrite below is not refused for a
         // read-only file.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter objReader = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         objReader.Write(sb);
         objReader.Close();

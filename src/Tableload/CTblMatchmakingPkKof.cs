@@ -303,7 +303,7 @@ public class CTblMatchmakingPkKof
             }
         }
         // Clears the read-only attribute so StreamWriter can overwrite the file.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter objReader = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         objReader.Write(sb);
         objReader.Close();

@@ -258,7 +258,7 @@ public class CTblMisc
             }
         }
         // Clears the read-only attribute before the overwrite.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         StreamWriter objReader = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         objReader.Write(sb);
         objReader.Close();

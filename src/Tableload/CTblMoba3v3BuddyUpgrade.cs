@@ -341,7 +341,7 @@ namespace Tableload
 			}
 			// Throws if the file does not exist; clearing attributes lets a read-only file be
 			// overwritten.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter fh = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fh.Write(sb);
 			fh.Close();

@@ -269,7 +269,7 @@ namespace Tableload
 				}
 			}
 			// File.SetAttributes throws if filePath is missing, before anything is written.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Overwrites the whole file as UTF-16.
 			StreamWriter fh = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fh.Write(sb);

@@ -223,7 +223,7 @@ namespace Tableload
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter fh = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fh.Write(sb);
 			fh.Close();

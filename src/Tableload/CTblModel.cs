@@ -1481,7 +1481,7 @@ public class CTblModel
 
         // The file's attributes are reset to Normal before writing, so a read-only flag doesn't
         // block the overwrite.
-        File.SetAttributes(filePath, FileAttributes.Normal);
+        if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
         // false overwrites the file. Encoding.Unicode writes UTF-16 little-endian with a byte
         // order mark.
         StreamWriter sw = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);

@@ -330,7 +330,7 @@ namespace Tableload
 
             // Clears a read-only flag so the overwrite can go ahead; throws if the file doesn't
             // exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, whatever the encoding of the source.
             StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             writer.Write(sb);

@@ -385,7 +385,7 @@ namespace Tableload
             }
             // Clears read-only or other attributes so the overwrite below does not fail; throws if
             // the file does not exist.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Written as UTF-16 with a byte order mark, which may differ from the encoding of the
             // source file.
             var textWriter = new StreamWriter(this.filePath,false, Encoding.Unicode);

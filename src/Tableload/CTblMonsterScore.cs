@@ -255,7 +255,7 @@ namespace Tableload
             }
             // Throws if the target file does not exist; attributes are cleared so a read-only file
             // can be overwritten.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte order mark and CRLF line endings.
             var textWriter = new StreamWriter(this.filePath,false, Encoding.Unicode);
             textWriter.Write(sb);

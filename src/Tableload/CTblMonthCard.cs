@@ -384,7 +384,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, whatever encoding the source file had.
 			using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode)) // Implicit conversion to unicode
 			{

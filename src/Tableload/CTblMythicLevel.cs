@@ -459,7 +459,7 @@ namespace Tableload
 
             // This clears read-only and similar attributes so the overwrite can succeed. It throws
             // if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source
             // file used.
             StreamWriter fs = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -314,7 +314,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter fs = new StreamWriter(filePath, false, Encoding.Unicode);
 
             fs.Write(sb);

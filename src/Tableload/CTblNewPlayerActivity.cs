@@ -252,7 +252,7 @@ namespace Tableload
                 }
             }
             // Clears read-only so the overwrite can succeed; throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Written as UTF-16 with a byte-order mark, whatever encoding the source file used.
             var objSw = new StreamWriter(filePath, false, Encoding.Unicode);
             objSw.Write(sb);

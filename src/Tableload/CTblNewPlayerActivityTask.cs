@@ -424,7 +424,7 @@ namespace Tableload
 
             // Clears a read-only attribute so the overwrite can succeed. This throws if the file
             // does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. The
             // StreamReader in LoadFromFile detects that mark when reading.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

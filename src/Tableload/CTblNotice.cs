@@ -326,7 +326,7 @@ namespace Tableload
             }
             // Throws if the file is missing; clearing read-only lets an existing file be
             // overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Saved as UTF-16 with a byte-order mark.
             var objSw = new StreamWriter(filePath, false, Encoding.Unicode);
             objSw.Write(sb);

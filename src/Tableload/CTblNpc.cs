@@ -430,7 +430,7 @@ public class CTblNpc
             }
         }
         // Drops the read-only attribute so the StreamWriter can overwrite the file.
-        System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
+        if (System.IO.File.Exists(this.filePath)) System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
         // Saved as UTF-16 LE with a byte-order mark, whatever the original encoding was.
         System.IO.StreamWriter sw = new System.IO.StreamWriter(this.filePath, false, System.Text.Encoding.Unicode);
         sw.Write(sb);

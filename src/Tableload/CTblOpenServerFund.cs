@@ -229,7 +229,7 @@ public class CTblOpenServerFund
             }
         }
         // Clears the read-only attribute before overwriting.
-        System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
+        if (System.IO.File.Exists(this.filePath)) System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
         // Writes UTF-16 LE with a byte-order mark.
         System.IO.StreamWriter sw = new System.IO.StreamWriter(this.filePath, false, System.Text.Encoding.Unicode);
         sw.Write(sb);

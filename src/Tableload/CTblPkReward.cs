@@ -242,7 +242,7 @@ namespace Tableload
 			}
 			// Clears read-only and other attributes before overwriting. The file is written as
 			// UTF-16 little-endian.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter writer = new StreamWriter(filePath, false, Encoding.Unicode);
 			writer.Write(sb);
 			writer.Close();

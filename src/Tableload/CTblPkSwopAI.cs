@@ -381,7 +381,7 @@ namespace  Tableload
 	            }
 	        }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 	        StreamWriter file = new StreamWriter(filePath, false, Encoding.Unicode);
 	        file.Write(sb);
             file.Close();

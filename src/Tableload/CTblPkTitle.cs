@@ -695,7 +695,7 @@ namespace Tableload
 
             // The read-only flag is cleared first, because opening a read-only file for writing
             // would throw.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

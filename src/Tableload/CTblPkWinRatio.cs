@@ -311,7 +311,7 @@ namespace Tableload
 
             // The read-only flag is cleared before overwriting. The output is UTF-16, with CRLF
             // rows and tab separators.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

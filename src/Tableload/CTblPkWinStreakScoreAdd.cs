@@ -294,7 +294,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so that the overwrite can open the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten as UTF-16 (little-endian, with byte-order mark), whatever
             // encoding it was read in.
             StreamWriter sw = new StreamWriter(filePath, false, UnicodeEncoding.Unicode);

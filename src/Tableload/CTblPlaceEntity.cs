@@ -888,7 +888,7 @@ namespace Tableload
 			}
 			// Clears read-only and other attributes so the overwrite is not refused. Throws if the
 			// file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write (sb);
 			sw.Close ();

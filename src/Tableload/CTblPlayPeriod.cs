@@ -543,7 +543,7 @@ namespace Tableload
 
             // The read-only attribute is cleared first. SetAttributes throws if the file does not
             // exist.
-            File.SetAttributes(filePath,FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             var sw = new StreamWriter(filePath,false,Encoding.Unicode);
              sw.Write(this.sb);
             sw.Close();

@@ -342,7 +342,7 @@ namespace Tableload
 
             // The read-only attribute is cleared first so the overwrite does not fail.
             // SetAttributes throws if the file does not exist.
-            File.SetAttributes(filePath,FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             // The text is written in UTF-16 (Encoding.Unicode), which begins with a byte-order
             // mark.
             var sw = new StreamWriter(filePath,false,Encoding.Unicode);

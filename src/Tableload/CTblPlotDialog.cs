@@ -612,7 +612,7 @@ namespace Tableload
             }
             // This clears read-only and other attributes so the overwrite can go ahead. It throws
             // if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is rewritten as UTF-16 with a BOM, whatever encoding it was read in.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);

@@ -296,7 +296,7 @@ namespace Tableload
                     }
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is UTF-16 with a BOM, and rows end in CRLF.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);

@@ -227,7 +227,7 @@ namespace Tableload
                 }
             }
             // Clears a read-only flag so the write below does not fail.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter file = new StreamWriter(filePath, false, Encoding.Unicode);
             file.Write(sb);
             file.Close();

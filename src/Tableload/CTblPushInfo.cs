@@ -332,7 +332,7 @@ namespace Tableload
 				}
 			}
             //写入文件
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter swriter = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             swriter.Write(sb);
             swriter.Close();

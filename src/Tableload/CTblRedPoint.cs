@@ -306,7 +306,7 @@ namespace Tableload
                 }
             }
             // Removes a read-only flag so opening the file for writing does not throw.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter file = new StreamWriter(filePath, false, Encoding.Unicode);
             file.Write(sb);
             file.Close();

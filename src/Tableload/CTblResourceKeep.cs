@@ -470,7 +470,7 @@ namespace Tableload
             }
             // Clears the read-only and other attributes so the overwrite that follows does not
             // fail on a read-only file.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             StreamWriter writer = new StreamWriter(this.filePath, false, Encoding.Unicode);
             writer.Write(this.sb);
             writer.Close();

@@ -498,7 +498,7 @@ namespace Tableload
                 }
             }
             // Clears read-only so the file can be overwritten.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             StreamWriter writer = new StreamWriter(this.filePath, false, Encoding.Unicode);
             writer.Write(this.sb);
             writer.Close();

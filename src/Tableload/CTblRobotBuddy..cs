@@ -267,7 +267,7 @@ namespace Tableload
 
             // The read-only flag is cleared first so the overwrite below can open the file; this
             // throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is rewritten as UTF-16 with a byte-order mark.
             StreamWriter outstream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             outstream.Write(sb);

@@ -614,7 +614,7 @@ namespace Tableload
             }
 
             // Clears read-only so the rewrite can succeed; throws if the file is absent.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte-order mark, overwriting the file.
             StreamWriter outstream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             outstream.Write(sb);

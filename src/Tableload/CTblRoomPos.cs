@@ -441,7 +441,7 @@ namespace Tableload
             }
             
             // Clears read-only and other flags so the overwrite is not refused.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sf = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
             sf.Write(sb);
             sf.Close();

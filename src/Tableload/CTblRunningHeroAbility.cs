@@ -317,7 +317,7 @@ namespace Tableload
                 }
 			}
             // Clears a read-only flag so the overwrite below does not fail on a locked-down file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             System.IO.StreamWriter file = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             file.Write(this.sb);
             file.Close();

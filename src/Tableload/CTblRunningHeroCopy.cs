@@ -379,7 +379,7 @@ namespace Tableload
                     }
 				}
 			}
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             System.IO.StreamWriter file = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             file.Write(this.sb);
             file.Close();

@@ -313,7 +313,7 @@ namespace Tableload
                 }
             }
             
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sf = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
             sf.Write(sb);
             sf.Close();

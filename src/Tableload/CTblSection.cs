@@ -709,7 +709,7 @@ namespace Tableload
                 }
             }
              // 设置文件为可写
-            File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // 保存文件到本地
             System.IO.StreamWriter file = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             // The whole file is built in memory before any writing starts, so a failure while

@@ -300,7 +300,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so the overwrite below can succeed.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 	
 		    // The file is written as UTF-16 with a byte-order mark (Encoding.Unicode), whatever
 		    // encoding it was read in.

@@ -640,7 +640,7 @@ public class CTblSkillCharge{
 			
 		}
 		// Clears read-only so the write can replace a locked-down file.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		var output = new StreamWriter(filePath, false, Encoding.Unicode);
 		output.Write(sb);
 		output.Close();

@@ -339,7 +339,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so the file can be overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 	
 		    // The file is always saved as UTF-16 with a byte-order mark, regardless of its
 		    // original encoding.

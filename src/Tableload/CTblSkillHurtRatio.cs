@@ -217,7 +217,7 @@ namespace Tableload
                 }
             }
             // Removes read-only or similar attributes before overwriting.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 	
 		    // Saved as UTF-16 with a byte-order mark.
 		    StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -2088,7 +2088,7 @@ namespace Tableload
             }
             // The attributes are reset so that a read-only file can be overwritten. This throws if
             // the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten, not appended to, and written as UTF-16 little-endian with a
             // byte order mark. This may differ from the encoding of the file that was read.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -1056,7 +1056,7 @@ namespace Tableload
 			}
 
             // Clears read-only and other attributes so the overwrite below can open the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
 			// encoding the source file used.

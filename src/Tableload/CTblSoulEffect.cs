@@ -304,7 +304,7 @@ namespace Tableload
             }
             // Clears attributes such as read-only before overwriting. This throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte order mark, replacing the whole file.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

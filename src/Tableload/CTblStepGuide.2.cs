@@ -529,7 +529,7 @@ namespace Tableload
             }
             // Clears a read-only flag so the overwrite succeeds; throws if the file does not
             // exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark, whatever encoding the file was read in.
             StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             writer.Write(sb);

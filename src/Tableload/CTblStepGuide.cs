@@ -444,7 +444,7 @@ namespace Tableload
                 }
             }
             // Clears read-only before overwriting. This throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is fully replaced, encoded as UTF-16 little-endian with a byte order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

@@ -765,7 +765,7 @@ namespace Tableload
 				}
 			}
 			// The file's attributes are reset first so that a read-only file can be overwritten.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte order mark.
 			StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sw.Write(sb);

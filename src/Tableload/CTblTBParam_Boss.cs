@@ -335,7 +335,7 @@ namespace Tableload
 
             }
             // Clearing the attributes lets a read-only file be overwritten.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is replaced entirely and written as UTF-16 (Encoding.Unicode), whatever
             // encoding it was read in.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

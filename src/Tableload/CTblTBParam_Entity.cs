@@ -876,7 +876,7 @@ namespace Tableload
             }
             // This clears a read-only flag so the overwrite can succeed. It throws if the file no
             // longer exists at filePath.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, whatever
             // encoding the file had before. The false argument replaces the file's contents.
             StreamWriter sw = new StreamWriter(this.filePath, false, Encoding.Unicode);

@@ -346,7 +346,7 @@ namespace Tableload
 			}
             // Clears a read-only attribute, because StreamWriter would otherwise fail to open the
             // file. Throws if the file does not exist.
-            File.SetAttributes(filePath , FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark. LoadFromFile's
             // StreamReader detects that mark when it reads the file back.
             var outFile = new StreamWriter(filePath , false , System.Text.Encoding.Unicode);

@@ -466,7 +466,7 @@ namespace Tableload
 			    }
 		    }
 		    // Clears a read-only flag so the overwrite does not fail on a locked-down file.
-		    File.SetAttributes(filePath, FileAttributes.Normal);
+		    if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		    // Written as UTF-16 with a byte-order mark, whatever encoding the source file had.
 		    StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 		    sw.Write(sb);

@@ -282,7 +282,7 @@ namespace Tableload
 				    j++;
 			    }
 		    }
-		    File.SetAttributes(filePath, FileAttributes.Normal);
+		    if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		    // Output is UTF-16 with a byte-order mark.
 		    StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 		    sw.Write(sb);

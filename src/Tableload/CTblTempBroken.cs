@@ -777,7 +777,7 @@ public class CTblTempBroken
 
 
         // Clears attributes such as read-only first, so the overwrite below can open the file.
-        System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+        if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
         // Overwrites the file as UTF-16 with a byte order mark, whatever the source file's
         // encoding was.
         StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -817,7 +817,7 @@ namespace Tableload
 
 			// Clears read-only or similar attributes so the overwrite does not fail. This throws
 			// if the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

@@ -348,7 +348,7 @@ namespace Tableload
             }
 
             // The read-only attribute is cleared so the StreamWriter can overwrite the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var output = new StreamWriter(filePath, false, Encoding.Unicode);
             output.Write(sb);
             output.Close();

@@ -467,7 +467,7 @@ namespace Tableload
             }
 
             // Clears the read-only attribute before overwriting the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var output = new StreamWriter(filePath, false, Encoding.Unicode);
             output.Write(sb);
             output.Close();

@@ -332,7 +332,7 @@ namespace Tableload
 
             // The read-only attribute is cleared so that overwriting a checked-in file still
             // succeeds.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is rewritten as UTF-16 (Encoding.Unicode), overwriting the existing
             // contents.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -818,7 +818,7 @@ namespace Tableload
             }
             // Clears read-only or other attributes so the overwrite succeeds. It throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter stream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             stream.Write(sb);
             stream.Close();

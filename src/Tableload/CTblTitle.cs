@@ -546,7 +546,7 @@ namespace Tableload
 			}
             // Clears a read-only attribute so the overwrite can succeed. Throws if the file is
             // missing.
-            File.SetAttributes(filePath , FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark, which the loader's
             // StreamReader detects.
             var outFile = new StreamWriter(filePath , false , System.Text.Encoding.Unicode);

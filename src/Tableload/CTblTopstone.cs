@@ -347,7 +347,7 @@ break;
 		}
 		// The read-only attribute is cleared first so the overwrite does not fail on a
 		// write-protected file.
-		File.SetAttributes( filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes( filePath, FileAttributes.Normal);
 		// The file is rewritten as UTF-16 whatever encoding it was loaded from.
 		StreamWriter output = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 		output.Write(sb);

@@ -379,7 +379,7 @@ namespace Tableload
             
             // Clears a read-only flag so the overwrite can succeed. This throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
             StreamWriter newWrite = new StreamWriter(filePath, false, Encoding.Unicode);
             newWrite.Write(sb);

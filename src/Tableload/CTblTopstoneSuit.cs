@@ -333,7 +333,7 @@ namespace Tableload
 	        }
 
 			// 修改文件属性
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 (Encoding.Unicode), overwriting the file after clearing any read-only
             // attribute.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -470,7 +470,7 @@ namespace Tableload
 
             // Clears read-only and other attributes so the overwrite is not refused; throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // Encoding.Unicode writes UTF-16 LE with a byte order mark, whatever encoding the
             // source file used.

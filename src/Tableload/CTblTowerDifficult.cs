@@ -803,7 +803,7 @@ namespace Tableload
             }
             // This clears a read-only flag so that the overwrite below does not fail on a locked
             // file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten as UTF-16 (Encoding.Unicode) with a byte-order mark,
             // whatever encoding it had before.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

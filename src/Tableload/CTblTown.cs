@@ -530,7 +530,7 @@ namespace Tableload
 	        }
 
 			// 修改文件属性
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites as UTF-16 after clearing a read-only attribute.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sw.Write(sb);

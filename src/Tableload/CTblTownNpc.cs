@@ -302,7 +302,7 @@ public class CTblTownNpc
 
 		// Clears a read-only flag first, since StreamWriter cannot open a read-only file for
 		// writing.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Written as UTF-16 with CRLF row endings whatever the source encoding was.
 		StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);
 		sw.Write(sb);

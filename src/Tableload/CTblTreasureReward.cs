@@ -359,7 +359,7 @@ namespace Tableload{
 			}
 			
 			// Clears attributes such as read-only before the file is overwritten.
-			File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			
 			// Encoding.Unicode writes UTF-16 little-endian with a byte order mark.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -363,7 +363,7 @@ namespace Tableload{
 			}
 			
 			// Removes read-only and similar attributes before overwriting.
-			File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			
 			// UTF-16 little-endian with a byte order mark.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

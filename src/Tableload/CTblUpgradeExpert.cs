@@ -361,7 +361,7 @@ namespace Tableload{
 			}
 			
 			// Clears read-only and similar attributes before the overwrite.
-			File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			
 			// Saved as UTF-16 little-endian with a byte order mark.
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -2196,7 +2196,7 @@ namespace Tableload
 
             // Clears attributes such as read-only so the overwrite below can open the file. Throws
             // if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // append is false, so the file is replaced. Encoding.Unicode writes UTF-16
             // little-endian with a byte order mark, which the reader in LoadFromFile detects on
             // the next load.

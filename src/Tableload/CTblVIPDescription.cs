@@ -297,7 +297,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter writer;                //写入流
             writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -329,7 +329,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

@@ -475,7 +475,7 @@ namespace Tableload
 
             // Clears a read-only flag so the overwrite can succeed; this throws if the file does
             // not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter writer;                //写入流
             writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -452,7 +452,7 @@ namespace Tableload
 				}
 			}
 			// Clears read-only and other attributes so the file can be overwritten.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

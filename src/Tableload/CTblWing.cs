@@ -516,7 +516,7 @@ namespace Tableload
             }
             // This clears read-only and other attributes so the overwrite can go ahead. It throws
             // if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             //保存到文件中
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);
             writer.Write(sb);
@@ -840,7 +840,7 @@ namespace Tableload
 
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             //保存到文件中
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);
             writer.Write(sb);

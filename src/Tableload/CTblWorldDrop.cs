@@ -321,7 +321,7 @@ namespace Tableload
 			}
 			// Clears flags such as read-only so the overwrite can succeed. This throws if the file
 			// no longer exists.
-			File.SetAttributes(this.filePath, FileAttributes.Normal);
+			if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
 			// Written as UTF-16 (Encoding.Unicode), which adds a byte-order mark.
 			StreamWriter streamWriter = new StreamWriter(this.filePath, false, Encoding.Unicode);
 			streamWriter.Write(this.sb);

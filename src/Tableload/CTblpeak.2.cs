@@ -430,7 +430,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte order mark.
 			StreamWriter writer = new StreamWriter(filePath, false, Encoding.Unicode);
 			writer.Write(sb);

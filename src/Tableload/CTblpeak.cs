@@ -395,7 +395,7 @@ public class CTblpeak
             }
         }
         // Clears attributes such as read-only so the overwrite can open the file.
-        System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
+        if (System.IO.File.Exists(this.filePath)) System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
         // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever encoding
         // the source file used.
         System.IO.StreamWriter sw = new System.IO.StreamWriter(this.filePath, false, System.Text.Encoding.Unicode);

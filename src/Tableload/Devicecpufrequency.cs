@@ -290,7 +290,7 @@ public class CTblDevicecpufrequency
 		}
 		// Throws if the file is missing. Clearing the attributes lets a read-only file be
 		// overwritten.
-		File.SetAttributes(filePath,FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 		// The output is UTF-16 with a byte order mark.
 		StreamWriter sw = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 		sw.Write(sb);

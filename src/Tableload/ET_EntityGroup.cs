@@ -402,7 +402,7 @@ namespace Tableload{
             }//foreach(
             // Clears read-only and similar flags so the overwrite below does not fail on a
             // locked-down file.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

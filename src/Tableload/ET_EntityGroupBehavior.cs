@@ -257,7 +257,7 @@ namespace Tableload{
                 }//for(j
             }//foreach(
             // Makes a read-only file writable before it is overwritten with UTF-16 text.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

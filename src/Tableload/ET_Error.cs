@@ -241,7 +241,7 @@ namespace Tableload{
             }//foreach(
             // Clears read-only before the file is overwritten; the output encoding is UTF-16,
             // which may differ from the source file.
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

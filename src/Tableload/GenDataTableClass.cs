@@ -278,7 +278,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so the overwrite does not fail.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, replacing the
             // whole file.
             StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
@@ -637,7 +637,7 @@ namespace Tableload
                 }
             }
             // Clears read-only and other attributes before overwriting the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte-order mark, replacing the file.
             StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             streamWriter.Write(sb);

@@ -280,7 +280,7 @@ namespace Tableload
             
             // Removes read-only and similar attributes so the overwrite can succeed. This throws
             // if the file is missing.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Rewrites the file as UTF-16 little-endian, with CRLF line ends on data rows.
             StreamWriter wri = new StreamWriter(this.filePath, false, Encoding.Unicode);
             wri.Write(this.sb);

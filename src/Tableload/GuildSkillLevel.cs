@@ -408,7 +408,7 @@ namespace Tableload
             }
             
             // Clears read-only before overwriting. It throws if the file is absent.
-            File.SetAttributes(this.filePath, FileAttributes.Normal);
+            if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 little-endian.
             StreamWriter wri = new StreamWriter(this.filePath, false, Encoding.Unicode);
             wri.Write(this.sb);

@@ -380,7 +380,7 @@ namespace Tableload
 			}
 			// Clears attributes such as read-only so the writer can overwrite the file. This
 			// throws if the file does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
 			// encoding the source file used.
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
@@ -769,7 +769,7 @@ namespace Tableload
 				}
 			}
 			// Throws if the file is missing. Output is UTF-16 with a byte-order mark.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			streamWriter.Write(sb);
 			streamWriter.Close();

@@ -315,7 +315,7 @@ namespace Tableload
 				}	
 			}
 			// Clears a read-only flag before overwriting.
-			File.SetAttributes(filePath, FileAttributes.Normal);					
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);					
 			System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

@@ -435,7 +435,7 @@ namespace Tableload
 
 			// Clears read-only so the overwrite can succeed. This throws if the file does not
 			// exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw;
 			// Written as UTF-16 with a BOM, whatever encoding the file was read in.
 			sw = new StreamWriter(filePath,false, UnicodeEncoding.Unicode);

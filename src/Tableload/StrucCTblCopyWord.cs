@@ -477,7 +477,7 @@ namespace Tableload
 
 
 			// This throws if filePath names a file that does not exist.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw;
 			sw = new StreamWriter(filePath,false, UnicodeEncoding.Unicode);
 			sw.Write(sb);

@@ -292,7 +292,7 @@ namespace Tableload
                 }
             }
             // Clears any read-only flag before overwriting.
-            File.SetAttributes(filePath,FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             StreamWriter sr = new StreamWriter(filePath, false, Encoding.Unicode);
             sr.Write(sb);
             sr.Close();

@@ -452,7 +452,7 @@ namespace Tableload
                 }
             }
             // Clears a read-only flag so the file can be overwritten.
-            File.SetAttributes(filePath,FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             StreamWriter sr = new StreamWriter(filePath, false, Encoding.Unicode);
             sr.Write(sb);
             sr.Close();

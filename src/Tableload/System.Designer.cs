@@ -615,7 +615,7 @@ namespace Tableload
 				}
 				//end.................................(~ ~!)................................
 			}
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);
 			sw.Close();

@@ -328,7 +328,7 @@ namespace Tableload
 			}
 
 		    // This clears a read-only flag so the overwrite can succeed.
-		    File.SetAttributes(filePath, FileAttributes.Normal);
+		    if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             System.IO.StreamWriter outfile = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             outfile.Write(sb);
             outfile.Close();
@@ -635,7 +635,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             System.IO.StreamWriter outfile = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             outfile.Write(sb);
             outfile.Close();

@@ -385,7 +385,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so the overwrite can go ahead.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 (Encoding.Unicode), whatever encoding it was read in.
             StreamWriter txt = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             txt.Write(sb);

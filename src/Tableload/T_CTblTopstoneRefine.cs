@@ -306,7 +306,7 @@ break;
 			}
 		}
 		
-		File.SetAttributes( filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes( filePath, FileAttributes.Normal);
 		StreamWriter output = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 		output.Write(sb);
 		output.Close();

@@ -289,7 +289,7 @@ namespace Tableload
             }
 
 			// The read-only attribute is cleared so the overwrite below can open the file.
-			File.SetAttributes(filePath,FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			// false means the file is overwritten. Encoding.Unicode writes UTF-16 little-endian
 			// with a byte order mark.
 			StreamWriter writer = new StreamWriter(filePath,false, System.Text.Encoding.Unicode);
@@ -1021,7 +1021,7 @@ namespace Tableload
             }
 
 			// The read-only attribute is cleared before overwriting.
-			File.SetAttributes(filePath,FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			// The table is overwritten as UTF-16 little-endian with a byte order mark.
 			StreamWriter writer = new StreamWriter(filePath,false, System.Text.Encoding.Unicode);
 			writer.Write(sb);

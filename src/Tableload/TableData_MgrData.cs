@@ -719,7 +719,7 @@ namespace Tableload
             // Sets the attributes to Normal so a read-only flag does not block the overwrite. The
             // Attributes setter throws if the file does not exist.
             FileInfo bw = new FileInfo(filePath);
-            bw.Attributes = FileAttributes.Normal;
+            if (bw.Exists) bw.Attributes = FileAttributes.Normal;
 
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
             // encoding the source file used.

@@ -378,7 +378,7 @@ namespace Tableload {
             }
             // Clears attributes such as read-only so the overwrite can succeed. This throws if the
             // file does not exist.
-            System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the whole file as UTF-16 (Encoding.Unicode), whatever encoding it had
             // when read.
             StreamWriter oMyStreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -528,7 +528,7 @@ namespace Tableload
             }
 
             // Normal attributes clear read-only first, so the StreamWriter can overwrite the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, whatever
             // encoding the file had when loaded.
             var swExcel = new StreamWriter(filePath, false, Encoding.Unicode);
@@ -975,7 +975,7 @@ namespace Tableload
 
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var swExcel = new StreamWriter(filePath, false, Encoding.Unicode);
             swExcel.Write(sb);
             swExcel.Close();

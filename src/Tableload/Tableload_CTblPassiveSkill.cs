@@ -454,7 +454,7 @@ namespace Tableload
             }
 
             // Removes a read-only flag before overwriting. This throws if the file is missing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte-order mark, which StreamReader detects when
             // the file is read back.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

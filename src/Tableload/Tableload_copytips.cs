@@ -423,7 +423,7 @@ namespace Tableload
                 }
             }
             // Clears read-only so the overwrite can proceed; it throws if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
             var _StreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             _StreamWriter.Write(sb);

@@ -368,7 +368,7 @@ namespace Tableload
                 }
             }
             // Throws if the file is missing; clears read-only before overwriting.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is UTF-16 with BOM regardless of the input encoding.
             var _StreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
             _StreamWriter.Write(sb);

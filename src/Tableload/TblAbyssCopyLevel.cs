@@ -1070,7 +1070,7 @@ namespace Tableload
 			}
 			// The file attributes are reset to Normal first, so a read-only flag on the table file
 			// does not block the overwrite.
-			File.SetAttributes(filePath,FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			// The file is rewritten as UTF-16 (Encoding.Unicode) whatever its original encoding
 			// was.
 			StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -415,7 +415,7 @@ namespace Tableload
 			}
 
 			// Clears attributes such as read-only so the overwrite does not fail.
-			System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
 			sw = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

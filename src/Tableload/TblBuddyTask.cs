@@ -436,7 +436,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark. StreamReader's default BOM
             // detection reads it back on the next load.
             StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

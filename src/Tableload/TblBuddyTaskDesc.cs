@@ -523,7 +523,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a BOM, which the StreamReader on the next load
             // detects.
             StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -392,7 +392,7 @@ namespace Tableload
 			}
 
 			// Removes read-only and other attributes before overwriting.
-			System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 			// The file is written as UTF-16 little-endian with a byte-order mark.
 			sw = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

@@ -277,7 +277,7 @@ namespace Tableload
 					}
 				}
 			}
-			File.SetAttributes (filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes (filePath, FileAttributes.Normal);
 			StreamWriter fs = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fs.Write(sb);
 			fs.Close();

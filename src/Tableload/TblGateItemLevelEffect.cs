@@ -312,7 +312,7 @@ namespace Tableload
 					}
 				}
 			}
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark and replaces the whole file.
             StreamWriter sw = new StreamWriter(filePath,false,  Encoding.Unicode);
             sw.Write(sb);

@@ -241,7 +241,7 @@ namespace Tableload
 			}
             // Clears the read-only attribute and then overwrites the file as UTF-16. This throws
             // if the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath,false,  Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

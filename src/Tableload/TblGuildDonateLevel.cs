@@ -358,7 +358,7 @@ namespace Tableload
                         sb.Append("\r\n");
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter writer = new StreamWriter(filePath, false,System.Text.Encoding.Unicode);
             writer.Write(sb);
             writer.Close();

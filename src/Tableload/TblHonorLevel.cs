@@ -441,7 +441,7 @@ namespace Tableload
 
 			// Throws if the file is missing. Otherwise it clears read-only so the overwrite
 			// succeeds.
-			File.SetAttributes(filePath, FileAttributes.Normal);
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			streamWriter.Write(sb);
 			streamWriter.Close();

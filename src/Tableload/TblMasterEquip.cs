@@ -727,7 +727,7 @@ namespace Tableload
 
             // Clears attributes such as read-only so the file can be overwritten. This throws if
             // the file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16 text (Encoding.Unicode), not in its original byte
             // encoding.
             var swTrue = new StreamWriter(filePath, false, Encoding.Unicode);

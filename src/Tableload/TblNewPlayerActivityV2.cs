@@ -601,7 +601,7 @@ namespace Tableload
       }
 
       // Clears a read-only flag so the overwrite does not throw.
-      File.SetAttributes(filePath, FileAttributes.Normal);
+      if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
       StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
       sw.Write(sb);
       sw.Close();

@@ -290,7 +290,7 @@ namespace Tableload
 
             }
             // This clears a read-only flag so the overwrite can proceed.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 
             sw.Write(sb);

@@ -394,7 +394,7 @@ public class CTblTownNpcMenu
 		}//end hashtable
 
 		// Removes a read-only flag so the writer can overwrite the file.
-		File.SetAttributes(filePath, FileAttributes.Normal);
+		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);
 		sw.Write(sb);
 		sw.Close();

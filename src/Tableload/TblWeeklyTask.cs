@@ -487,7 +487,7 @@ namespace Tableload
 			}
 
 			// Clears a read-only flag so the overwrite below can succeed.
-			File.SetAttributes(filePath, FileAttributes.Normal );
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
 			StreamWriter sw = new StreamWriter( filePath, false, System.Text.Encoding.Unicode );
 			sw.Write ( sb );
 			sw.Close();

@@ -380,7 +380,7 @@ namespace Tableload
                     i++;
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16. SetAttributes just above clears read-only first so
             // this open does not fail.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
@@ -762,7 +762,7 @@ namespace Tableload
                     i++;
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();
@@ -1039,7 +1039,7 @@ namespace Tableload
                     i++;
                 }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);
             sw.Close();

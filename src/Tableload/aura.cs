@@ -298,7 +298,7 @@ namespace Tableload
                 }
             }
 
-            System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(this.filePath)) System.IO.File.SetAttributes(this.filePath, System.IO.FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, whatever encoding the file originally had.
             StreamWriter sw = new StreamWriter(this.filePath, false, System.Text.Encoding.Unicode);
 

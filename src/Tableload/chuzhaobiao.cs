@@ -427,7 +427,7 @@ namespace Tableload
 
 			// Clearing the read-only attribute lets the overwrite succeed. If the file does not
 			// exist, SetAttributes throws.
-			File.SetAttributes(filePath, FileAttributes.Normal); 
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 			// The file is written as UTF-16, whatever encoding it was read with.
 			StreamWriter fs = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			fs.Write(sb);

@@ -319,7 +319,7 @@ namespace Tableload
 
 			} //end foreach
 
-			File.SetAttributes(filePath, FileAttributes.Normal); 
+			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 			// Output is UTF-16 with CRLF row endings, whatever the source encoding was.
 			StreamWriter fs = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			fs.Write(sb);

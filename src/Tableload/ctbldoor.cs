@@ -1103,7 +1103,7 @@ namespace Tableload
 
             // Clears attributes such as read-only so the overwrite can succeed. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The file is written as UTF-16 little-endian with a byte order mark. It overwrites
             // the whole file.

@@ -360,7 +360,7 @@ namespace Tableload
             }
 
             // Clears read-only and other attributes so the overwrite below can open the file.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter stw;
             stw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -315,7 +315,7 @@ namespace Tableload
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter stw;
             stw = new StreamWriter(filePath, false, Encoding.Unicode);

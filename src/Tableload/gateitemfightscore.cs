@@ -276,7 +276,7 @@ namespace Tableload
                         }
                     }
             }
-            File.SetAttributes(filePath, FileAttributes.Normal);  
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);  
             // The table is rewritten as UTF-16LE with a byte-order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);  
             sw.Write(sb);  

@@ -468,7 +468,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
             }
 
             // Removes read-only before writing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Saves as UTF-16 and replaces the file.
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);
             fwright.Write(sb);

@@ -244,7 +244,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
                 }
             }
 
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var fwright = new StreamWriter(filePath, false, Encoding.Unicode);
             fwright.Write(sb);
             fwright.Close();

@@ -310,7 +310,7 @@ namespace Tableload {
 
 
             // 文件如果有只读, 需要先去除.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, overwriting the
             // whole file.
             StreamWriter fw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -443,7 +443,7 @@ namespace Tableload
 
             // Clears attributes such as read-only before the file is overwritten. The file must
             // already exist, or this throws.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);
             writer.Write(sb);

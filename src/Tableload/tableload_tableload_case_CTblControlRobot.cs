@@ -295,7 +295,7 @@ namespace Tableload
             }
             // Clears attributes such as read-only so the overwrite can proceed. This throws if the
             // file does not exist.
-            File.SetAttributes(filePath, FileAttributes.Normal); 
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
             // Writes UTF-16 little-endian with a byte-order mark, overwriting any existing
             // content.
             StreamWriter sw = new StreamWriter(filePath,false, System.Text.Encoding.Unicode);

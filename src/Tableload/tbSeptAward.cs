@@ -364,7 +364,7 @@ namespace Tableload
             }
             
             //取消文件的只读属性
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte-order mark, overwriting the whole
             // file.
             System.IO.StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

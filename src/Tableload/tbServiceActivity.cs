@@ -565,7 +565,7 @@ namespace Tableload
             }
             
             //取消文件的只读属性
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 LE with a byte-order mark and replaces the file's contents.
             System.IO.StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
             sw.Write(sb);

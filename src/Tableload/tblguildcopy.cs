@@ -338,7 +338,7 @@ namespace Tableload
                 }
             }
             // Drops read-only and similar attributes before overwriting.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte-order mark.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);

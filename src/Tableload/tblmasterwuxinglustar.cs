@@ -381,7 +381,7 @@ namespace Tableload {
             }
 
             //writer 
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             StreamWriter wtableitemclass = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             wtableitemclass.Write(sb);
             wtableitemclass.Close();

@@ -309,7 +309,7 @@ namespace Tableload {
             }
 
             //writer 
-            System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
+            if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // Output is UTF-16 with CRLF row ends, in dictionary enumeration order.
             StreamWriter wtableitemclass = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             wtableitemclass.Write(sb);

@@ -489,7 +489,7 @@ namespace Tableload {
 
             // The read-only attribute is cleared before overwriting; File.SetAttributes throws if
             // the file is missing.
-            File.SetAttributes(filePath, FileAttributes.Normal);
+            if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark.
             StreamWriter mFile = new StreamWriter(filePath, false, Encoding.Unicode);
             mFile.Write(sb);
