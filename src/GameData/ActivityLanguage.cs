@@ -74,6 +74,8 @@ namespace GameData
             for (int i = 0; i < size; ++i)
             {
                 XmlElement node = source[i] as XmlElement;
+                if (node == null)
+                    continue;
                 // Only the result of the last group is returned. ParseActivityLan always yields
                 // true, so a file with at least one group returns true.
                 bRet = ParseActivityLan(node);
@@ -94,9 +96,11 @@ namespace GameData
             string itemName = rootNode.Name;
             for (int i = 0; i < size; ++i)
             {
-                // Every child node is cast to XmlElement. A comment or text node becomes null, and
-                // the attribute read below then throws.
+                // Every child node is cast to XmlElement. A comment or text node becomes null and
+                // is skipped.
                 XmlElement node = source[i] as XmlElement;
+                if (node == null)
+                    continue;
                 if (itemName.Equals("AttrProperty"))
                 {
                     // Only the AttrProperty group uses the "id" attribute; every other group uses

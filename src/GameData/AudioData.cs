@@ -112,14 +112,17 @@ namespace GameData
             _xmlDoc.LoadXml(strXmlContent);
             // The root AudioList holds group elements, and the audio records sit one level further
             // down inside those groups.
-            for (XmlElement _childNode = _xmlDoc.SelectSingleNode("AudioList").FirstChild as XmlElement;
+            for (XmlNode _childNode = _xmlDoc.SelectSingleNode("AudioList").FirstChild;
                 _childNode != null;
-                _childNode = _childNode.NextSibling as XmlElement)
+                _childNode = _childNode.NextSibling)
             {
-                for (XmlElement _aduioXmlNode = _childNode.FirstChild as XmlElement;
-                    _aduioXmlNode != null;
-                    _aduioXmlNode = _aduioXmlNode.NextSibling as XmlElement)
+                for (XmlNode _audioNode = _childNode.FirstChild;
+                    _audioNode != null;
+                    _audioNode = _audioNode.NextSibling)
                 {
+                    XmlElement _aduioXmlNode = _audioNode as XmlElement;
+                    if (_aduioXmlNode == null)
+                        continue;
                     // Element names are compared case-sensitively; any tag other than Audio,
                     // Random or Music is skipped.
                     if (_aduioXmlNode.Name.Equals("Audio"))
@@ -182,10 +185,13 @@ namespace GameData
             // With no id attribute GetAttribute returns an empty string, so such records share the
             // empty key and only the first is kept.
             temp._strAudioID = xmlElm.GetAttribute("id");
-            for (XmlElement iter = xmlElm.FirstChild as XmlElement;
-                iter != null;
-                iter = iter.NextSibling as XmlElement)
+            for (XmlNode iterNode = xmlElm.FirstChild;
+                iterNode != null;
+                iterNode = iterNode.NextSibling)
             {
+                XmlElement iter = iterNode as XmlElement;
+                if (iter == null)
+                    continue;
                 string strId = iter.GetAttribute("id");
                 // Each child must carry a numeric weight attribute; a missing or malformed one
                 // throws.

@@ -400,6 +400,8 @@ namespace GameData
             for (int i = 0; i < size; i++)
             {
                 XmlElement node = source[i] as XmlElement;
+                if (node == null)
+                    continue;
                 HaloData target = new HaloData();
                 target.strAssetID = node.GetAttribute("assetID");
                 // ParseType maps every id to HaloType.Hero, so a second halo entry in the file

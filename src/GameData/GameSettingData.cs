@@ -134,11 +134,13 @@ namespace GameData
             {
               if (root.ChildNodes.Count > 0)
               {
-                // Only element siblings are walked. A comment or text node ends the walk early,
-                // because the "as XmlElement" cast yields null.
-                XmlElement elementData = root.FirstChild as XmlElement;
-                while(elementData != null)
+                // Only element siblings are walked. A comment or text node is skipped.
+                XmlNode dataNode = root.FirstChild;
+                for (; dataNode != null; dataNode = dataNode.NextSibling)
                 {
+                  XmlElement elementData = dataNode as XmlElement;
+                  if (elementData == null)
+                      continue;
                   if(elementData.HasAttribute("name"))
                   {
                   		string key = elementData.Name;
@@ -157,9 +159,12 @@ namespace GameData
                         // getSettingPartData returns empty rather than null for it.
                         if (elementData.ChildNodes.Count > 0)
                         {
-                            XmlElement subElement = elementData.FirstChild as XmlElement;
-                            while (subElement != null)
+                            XmlNode subNode = elementData.FirstChild;
+                            for (; subNode != null; subNode = subNode.NextSibling)
                             {
+                                XmlElement subElement = subNode as XmlElement;
+                                if (subElement == null)
+                                    continue;
                                 if(subElement.HasAttribute("type"))
                                 {
                                 	string stringValue = subElement.GetAttribute("type");
@@ -167,11 +172,9 @@ namespace GameData
                                 	sysRecord.initData(stringValue,item,subElement);
 									recordList.Add(sysRecord);
                                 } 
-                                subElement = subElement.NextSibling as XmlElement;
                             }
                         }
                   }
-                  elementData = elementData.NextSibling as XmlElement;
                 }
               }
             }

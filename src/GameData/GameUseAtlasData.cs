@@ -87,32 +87,38 @@ namespace GameData
 
             // Throws if the "AtlasCommonData" root is missing. A missing "ID" or "Level" attribute
             // makes int.Parse throw, which aborts the load.
-            XmlElement refFile_root = xmldoc.SelectSingleNode("AtlasCommonData").FirstChild as XmlElement; 
-            while(refFile_root != null)
+            XmlNode groupNode = xmldoc.SelectSingleNode("AtlasCommonData").FirstChild;
+            for (; groupNode != null; groupNode = groupNode.NextSibling)
             {
+                XmlElement refFile_root = groupNode as XmlElement;
+                if (refFile_root == null)
+                    continue;
                 AtlasCommonData atlasData = new AtlasCommonData();
                 atlasData.groupID = int.Parse(refFile_root.GetAttribute("ID"));
-                XmlElement QualityLevelElement = refFile_root.FirstChild as XmlElement;
-                while (QualityLevelElement != null)
+                XmlNode qualityLevelNode = refFile_root.FirstChild;
+                for (; qualityLevelNode != null; qualityLevelNode = qualityLevelNode.NextSibling)
                 {
+                    XmlElement QualityLevelElement = qualityLevelNode as XmlElement;
+                    if (QualityLevelElement == null)
+                        continue;
                     AtlasQualityLevel qualityLevel = new AtlasQualityLevel();
                     qualityLevel.nQuality = int.Parse(QualityLevelElement.GetAttribute("Level"));
-                    XmlElement atlasAttrs = QualityLevelElement.FirstChild as XmlElement;
-                    // Like every walk here, this stops at the first non-element sibling, such as
-                    // an XML comment.
-                    while (atlasAttrs != null)
+                    XmlNode atlasAttrNode = QualityLevelElement.FirstChild;
+                    // Like every walk here, this skips non-element siblings, such as XML
+                    // comments.
+                    for (; atlasAttrNode != null; atlasAttrNode = atlasAttrNode.NextSibling)
                     {
+                        XmlElement atlasAttrs = atlasAttrNode as XmlElement;
+                        if (atlasAttrs == null)
+                            continue;
                         AtlasAttr atlasAttr = new AtlasAttr();
                         atlasAttr.atlasName = atlasAttrs.GetAttribute("Atlas");
                         atlasAttr.spriteName = atlasAttrs.GetAttribute("SpriteName");
-                        atlasAttrs = atlasAttrs.NextSibling as XmlElement;
                         qualityLevel.atlasAttrs.Add(atlasAttr);
                     }
-                    QualityLevelElement = QualityLevelElement.NextSibling as XmlElement;
                     atlasData.qualityLevels.Add(qualityLevel);
                 }
                 atlasDatas.Add(atlasData);
-                refFile_root = refFile_root.NextSibling as XmlElement;
             }
         }
 

@@ -119,14 +119,17 @@ public class MobaBroadcastLan : DataStructure
     //¹æÔòÌáÊ¾	
     private void LoadRuleTipsInfo(XmlElement xmlNode)
     {
-        XmlElement eItem = xmlNode.FirstChild as XmlElement;
+        XmlNode eNode = xmlNode.FirstChild;
         // Each call replaces the list, so a repeated rule element keeps only the last one's
         // entries.
         mobalanguage.lstRules = new List<Mobalanguage_RuleTips>();
 		
 		
-        while (eItem != null)
+        for (; eNode != null; eNode = eNode.NextSibling)
         {
+            XmlElement eItem = eNode as XmlElement;
+            if (eItem == null)
+                continue;
             Mobalanguage_RuleTips info = new Mobalanguage_RuleTips();
 			
 			// float.Parse uses the invariant culture and throws on a missing attribute, because
@@ -136,7 +139,6 @@ public class MobaBroadcastLan : DataStructure
 			info.voice			= eItem.GetAttribute("voice");
 			
             mobalanguage.lstRules.Add(info);
-            eItem = eItem.NextSibling as XmlElement;
         }
     }
 	
@@ -146,11 +148,14 @@ public class MobaBroadcastLan : DataStructure
 		// Both durations are read once from the section element and copied into every tower tip.
 		float warning_lasttime			= float.Parse(xmlNode.GetAttribute("warning_lasttime"), CultureInfo.InvariantCulture);
 		float releaseWarning_lasttime	= float.Parse(xmlNode.GetAttribute("releaseWarning_lasttime"), CultureInfo.InvariantCulture);
-        XmlElement eItem = xmlNode.FirstChild as XmlElement;
+        XmlNode eNode = xmlNode.FirstChild;
 
         mobalanguage.dictTowerTips = new Dictionary<int, Mobalanguage_TowerDefenseTips>();
-        while (eItem != null)
+        for (; eNode != null; eNode = eNode.NextSibling)
         {
+            XmlElement eItem = eNode as XmlElement;
+            if (eItem == null)
+                continue;
             Mobalanguage_TowerDefenseTips info = new Mobalanguage_TowerDefenseTips();
             info.templateid				= int.Parse(eItem.GetAttribute("pid"));
             info.desc				    = eItem.GetAttribute("desc");
@@ -159,7 +164,6 @@ public class MobaBroadcastLan : DataStructure
 			info.releaseWarning_lasttime= releaseWarning_lasttime;
             // Add throws on a repeated pid, so each tower template id may appear only once.
             mobalanguage.dictTowerTips.Add(info.templateid, info);
-            eItem = eItem.NextSibling as XmlElement;
         }
     }
     
@@ -168,11 +172,14 @@ public class MobaBroadcastLan : DataStructure
     {
 		// One duration from the section element applies to every kill tip.
 		float lasttime			= float.Parse(xmlNode.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
-        XmlElement eItem = xmlNode.FirstChild as XmlElement;
+        XmlNode eNode = xmlNode.FirstChild;
 
         mobalanguage.dictKillTips = new Dictionary<int, Mobalanguage_KillTips>();
-        while (eItem != null)
+        for (; eNode != null; eNode = eNode.NextSibling)
         {
+            XmlElement eItem = eNode as XmlElement;
+            if (eItem == null)
+                continue;
             Mobalanguage_KillTips info = new Mobalanguage_KillTips();
             info.lastTime			    = lasttime;
             info.type				    = int.Parse(eItem.GetAttribute("id"));
@@ -184,7 +191,6 @@ public class MobaBroadcastLan : DataStructure
 			
             // The id attribute is the key, and a duplicate id throws.
             mobalanguage.dictKillTips.Add(info.type, info);
-            eItem = eItem.NextSibling as XmlElement;
         }
     }
 	
@@ -200,24 +206,29 @@ public class MobaBroadcastLan : DataStructure
         mobalanguage.quickNews.shutupTips				= xmlNode.GetAttribute("shutuptips");
 		
         mobalanguage.quickNews.lstNews=new List<string>();
-        XmlElement eItem = xmlNode.FirstChild as XmlElement;
-        while (eItem != null)
+        XmlNode eNode = xmlNode.FirstChild;
+        for (; eNode != null; eNode = eNode.NextSibling)
         {
+            XmlElement eItem = eNode as XmlElement;
+            if (eItem == null)
+                continue;
             // Only the desc attribute of each child is kept, in document order.
             mobalanguage.quickNews.lstNews.Add(eItem.GetAttribute("desc"));
-            eItem = eItem.NextSibling as XmlElement;
         }
     }
 
     //ÓÎÏ·»î¶¯	
     private void LoadGameEventsInfo(XmlElement xmlNode)
     {
-        XmlElement eItem = xmlNode.FirstChild as XmlElement;
+        XmlNode eNode = xmlNode.FirstChild;
         mobalanguage.lstGameEvents = new List<Mobalanguage_GameEvent>();
 		
 		
-        while (eItem != null)
+        for (; eNode != null; eNode = eNode.NextSibling)
         {
+            XmlElement eItem = eNode as XmlElement;
+            if (eItem == null)
+                continue;
             Mobalanguage_GameEvent info = new Mobalanguage_GameEvent();
 			
 			info.type			= eItem.GetAttribute("type");
@@ -227,7 +238,6 @@ public class MobaBroadcastLan : DataStructure
 			info.lastTime		= float.Parse(eItem.GetAttribute("lasttime"), CultureInfo.InvariantCulture);
 			
             mobalanguage.lstGameEvents.Add(info);
-            eItem = eItem.NextSibling as XmlElement;
         }
     }
 }

@@ -279,8 +279,8 @@ namespace GameData
 
 
         /// <summary>
-        /// Each child of the root is cast directly to XmlElement, so a comment or text node throws
-        /// an InvalidCastException.
+        /// Only element children are read, so a comment or text node between elements is
+        /// skipped.
         /// </summary>
         private void LoadLanguageSetting(string strXml)
         {
@@ -290,7 +290,7 @@ namespace GameData
             doc.LoadXml(strFileSring);
             XmlNode root = doc.SelectSingleNode("LanguageSetting");
 
-            foreach (var element in root.ChildNodes)
+            foreach (var element in root.SelectNodes("*"))
             {
                 XmlElement xmlNation = (XmlElement)element;
                 String id = xmlNation.GetAttribute("id");
@@ -301,7 +301,7 @@ namespace GameData
                 nation.name = name;
                 nation.settings = new List<SettingData>();
 
-                foreach (var letNode in xmlNation.ChildNodes)
+                foreach (var letNode in xmlNation.SelectNodes("*"))
                 {
                     XmlElement xmlElementLanguage = (XmlElement)letNode;
                     String letId = xmlElementLanguage.GetAttribute("id");
@@ -338,7 +338,7 @@ namespace GameData
             doc.LoadXml(strFileSring);
             XmlNode root = doc.SelectSingleNode("AudioSetting");
 
-            foreach (var element in root.ChildNodes)
+            foreach (var element in root.SelectNodes("*"))
             {
                 XmlElement xmlNation = (XmlElement)element;
                 String id = xmlNation.GetAttribute("id");
@@ -349,7 +349,7 @@ namespace GameData
                 nation.name = name;
                 nation.settings = new List<SettingData>();
 
-                foreach (var letNode in xmlNation.ChildNodes)
+                foreach (var letNode in xmlNation.SelectNodes("*"))
                 {
                     XmlElement xmlElementLanguage = (XmlElement)letNode;
                     String letId = xmlElementLanguage.GetAttribute("id");
@@ -379,7 +379,7 @@ namespace GameData
             // The language node is required, and a missing one throws; the audio node below is
             // optional.
             XmlNode language = root.SelectSingleNode("language");
-            foreach (var element in language.ChildNodes)
+            foreach (var element in language.SelectNodes("*"))
             {
                 XmlElement xmlElement = (XmlElement)element;
                 String path = xmlElement.GetAttribute("path");
@@ -390,7 +390,7 @@ namespace GameData
             XmlNode audio = root.SelectSingleNode("audio");
             if (audio != null)
             {
-                foreach (var element in audio.ChildNodes)
+                foreach (var element in audio.SelectNodes("*"))
                 {
                     XmlElement xmlElement = (XmlElement)element;
                     String path = xmlElement.GetAttribute("path");

@@ -69,9 +69,9 @@ namespace GameData
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(effectList);
             XmlNode xmlRoot = doc.SelectSingleNode("Effectlist");
-            foreach (System.Xml.XmlElement deps in xmlRoot.ChildNodes)//获取子节点的集合
+            foreach (System.Xml.XmlElement deps in xmlRoot.SelectNodes("*"))//获取子节点的集合
             {
-                foreach (System.Xml.XmlElement effect in deps.ChildNodes)//获取子节点的集合
+                foreach (System.Xml.XmlElement effect in deps.SelectNodes("*"))//获取子节点的集合
                 {
                     EffectDepsInfo info;
                     info.strDepsName = deps.Name;
@@ -172,6 +172,7 @@ namespace GameData
                     for (int i = 0; i < nCount; i++)
                     {
                         XmlElement xmlData = xmlNodeList[i] as XmlElement;
+                        if (xmlData == null) continue;
                         // With sbNewVersion the atlas is not registered here, only its sprite
                         // lists are recorded.
                         if(!sbNewVersion)
@@ -184,8 +185,7 @@ namespace GameData
                             for(int j =0;j< sprites.Count;j++)
                             {
                                 XmlElement item = sprites[j] as XmlElement;
-                                // A non-element child, such as a comment, fails the cast and
-                                // throws on this access.
+                                if (item == null) continue;
                                 if(item.HasAttribute("id"))
                                 {
                                     string id = item.GetAttribute("id");
@@ -219,6 +219,7 @@ namespace GameData
                 for (int i = 0; i < xmlNodes.Count; i++)
                 {
                     XmlElement xmlULSubData = xmlNodes[i] as XmlElement;
+                    if (xmlULSubData == null) continue;
                     if (xmlULSubData.HasAttribute("id"))
                     {
                         string subID = xmlULSubData.GetAttribute("id");
@@ -251,6 +252,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eScene);
                 }
 
@@ -259,6 +261,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.ePickData, EAssetFileType.ePickData);
                 }
 
@@ -267,6 +270,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eCamera);
                 }
 
@@ -275,6 +279,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eConfig);
                 }
 
@@ -283,6 +288,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     sAssetInfo info = InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eDeps);
                     // Deps bundles are marked always-cached; the struct copy is written back
                     // because sAssetInfo is returned by value. On a duplicate id this overwrites
@@ -307,6 +313,7 @@ namespace GameData
                         for (int j = 0; j < nUGUICount; ++j)
                         {
                             xmlScene = xmlUGUINodeList[j] as XmlElement;
+                            if (xmlScene == null) continue;
                             sAssetInfo uiInfo = InsertResourseList(ref xmlScene, EAssetType.eAtlas, EAssetFileType.eAtlas);                            
                             if (uiInfo.strFile.Contains("ugui/"))
                             {
@@ -317,6 +324,7 @@ namespace GameData
                     else
                     {
                         xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         sAssetInfo uiInfo = InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eUI);
                         string strBundleFile = uiInfo.strFile;
                         // Bundle file "ui/main.unity3d" gives "main", the key into
@@ -350,6 +358,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eCharacter);
                 }
 
@@ -358,6 +367,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eAniController);
                 }
 
@@ -368,6 +378,7 @@ namespace GameData
                     for (int i = 0; i < nSceneCount; i++)
                     {
                         XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eMonster);
                     }
                 }
@@ -377,6 +388,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eOtherEntity);
                 }
                 xmlSceneNodeList = xmlRoot.SelectSingleNode("audio").ChildNodes;
@@ -384,6 +396,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InserAudioResourseList(ref xmlScene, EAssetType.eAudio, EAssetFileType.eAudio);
                 }
                 xmlSceneNodeList = xmlRoot.SelectSingleNode("uiaudio").ChildNodes;
@@ -391,6 +404,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InserAudioResourseList(ref xmlScene, EAssetType.eAudio, EAssetFileType.eUIAudio);
                 }
 
@@ -399,6 +413,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eEffect);
                 }
                 
@@ -407,6 +422,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eAvatar);
                 }
 
@@ -415,6 +431,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eTexture, EAssetFileType.eTexture);
                 }
 
@@ -423,6 +440,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eTexture, EAssetFileType.eUITexture);
                 }
                 
@@ -431,6 +449,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eOther);
                 }
 
@@ -439,6 +458,7 @@ namespace GameData
                 for (int i = 0; i < nSceneCount; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eWing);
                 }
 
@@ -450,6 +470,7 @@ namespace GameData
                     for (int i = 0; i < nSceneCount; i++)
                     {
                         XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         InsertResourseList(ref xmlScene, EAssetType.eVideo, EAssetFileType.eVideo);
                     }
                 }
@@ -462,6 +483,7 @@ namespace GameData
                     for (int i = 0; i < nSceneCount; i++)
                     {
                         XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eTimeline);
                     }
                 }
@@ -474,6 +496,7 @@ namespace GameData
                     for (int i = 0; i < nSceneCount; i++)
                     {
                         XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         InsertResourseList(ref xmlScene, EAssetType.eGameObject, EAssetFileType.eEffectTexture);
                     }
                 }
@@ -486,6 +509,7 @@ namespace GameData
                     for (int i = 0; i < nSceneCount; i++)
                     {
                         XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                        if (xmlScene == null) continue;
                         InsertResourseList(ref xmlScene, EAssetType.eObject, EAssetFileType.eMaterial);
                     }
                 }               
@@ -524,6 +548,7 @@ namespace GameData
                 for (int i = 0; i < xmlSceneNodeList.Count; i++)
                 {
                     XmlElement xmlScene = xmlSceneNodeList[i] as XmlElement;
+                    if (xmlScene == null) continue;
                     InsertMutipleResourceList(ref xmlScene, EAssetType.eObject);
                 }
             }
@@ -547,6 +572,7 @@ namespace GameData
                 for (int i = 0; i < nCloudCount; i++)
                 {
                     XmlElement xmlCloudData = xmlSubNodes[i] as XmlElement;
+                    if (xmlCloudData == null) continue;
                     if (xmlCloudData.HasAttribute("id"))
                         list.Add(xmlCloudData.GetAttribute("id"));
                 }
@@ -592,6 +618,7 @@ namespace GameData
                 for (int i = 0; i < xmlSubNodes.Count; i++)
                 {
                     XmlElement xmlULSubData = xmlSubNodes[i] as XmlElement;
+                    if (xmlULSubData == null) continue;
                     if (xmlULSubData.HasAttribute("id"))
                     {
                         string subID = xmlULSubData.GetAttribute("id");
@@ -644,6 +671,7 @@ namespace GameData
                         for (int j = 0; j < xmlDataList2.Count; j++)
                         {
                             XmlElement xmlULSubData = xmlDataList2[j] as XmlElement;
+                            if (xmlULSubData == null) continue;
                             if (xmlULSubData.HasAttribute("id"))
                             {
                                 string subID = xmlULSubData.GetAttribute("id");

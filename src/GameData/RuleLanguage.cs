@@ -232,8 +232,7 @@ namespace GameData
         }
         /// <summary>
         /// Expects RuleData &gt; rule (Name) &gt; sub-rule (Name) &gt; unit (TemplateID, Name,
-        /// Desc). Each child node is cast to XmlElement without a check, so a comment or text node
-        /// at these levels gives null and throws on GetAttribute.
+        /// Desc). Child nodes that are not elements, such as comments, are skipped at each level.
         /// </summary>
         void LoadXmlFile(string strFileName)
         {
@@ -252,6 +251,11 @@ namespace GameData
                 while (child != null)
                 {
                     XmlElement childItem = child as XmlElement;
+                    if (childItem == null)
+                    {
+                        child = child.NextSibling;
+                        continue;
+                    }
                     m_RuleName.Add(childItem.GetAttribute("Name"));
                     XmlNodeList tmpChilds = child.ChildNodes;
                     int nTmpCnt = tmpChilds.Count;
@@ -261,6 +265,8 @@ namespace GameData
                     {
                         XmlNode tmpChild = tmpChilds[i];
                         XmlElement tmpChildItem = tmpChilds[i] as XmlElement;
+                        if (tmpChildItem == null)
+                            continue;
                         listName.Add(tmpChildItem.GetAttribute("Name"));
                         XmlNodeList ruleUnitChilds = tmpChild.ChildNodes;
                         int nRuleUnitCnt = ruleUnitChilds.Count;
@@ -268,6 +274,8 @@ namespace GameData
                         for (int j = 0; j < nRuleUnitCnt; j++)
                         {
                             XmlElement ruleUnitItem = ruleUnitChilds[j] as XmlElement;
+                            if (ruleUnitItem == null)
+                                continue;
                             RuleUnit unit = new RuleUnit();
                             // int.Parse throws if TemplateID is missing or not a number, because
                             // GetAttribute returns an empty string for an absent attribute.

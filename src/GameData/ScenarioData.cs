@@ -210,15 +210,21 @@ namespace GameData
             {
                 XmlElement child;
                 //stage级
-                for (XmlElement stageElem = FirstNode.SelectSingleNode("Stage") as XmlElement;
-                    stageElem != null && stageElem.Name.Equals("Stage"); stageElem = stageElem.NextSibling as XmlElement)
+                for (XmlNode stageNode = FirstNode.SelectSingleNode("Stage");
+                    stageNode != null && (stageNode.Name.Equals("Stage") || !(stageNode is XmlElement)); stageNode = stageNode.NextSibling)
                 {
+                    XmlElement stageElem = stageNode as XmlElement;
+                    if (stageElem == null)
+                        continue;
                     StageTrigger stage = new StageTrigger();
                     stage.nStageID = int.Parse(stageElem.GetAttribute("StageID"));
 
                     //trigger部分
-                    for (child = stageElem.FirstChild as XmlElement; child != null; child = child.NextSibling as XmlElement)
+                    for (XmlNode childNode = stageElem.FirstChild; childNode != null; childNode = childNode.NextSibling)
                     {
+                        child = childNode as XmlElement;
+                        if (child == null)
+                            continue;
                         int nType = int.Parse(child.GetAttribute("Type"));
                         switch (nType)
                         {
@@ -729,8 +735,11 @@ namespace GameData
             xmlDoc.LoadXml(strXmlFile);
 
             XmlNode FirstNode = xmlDoc.SelectSingleNode("ScenarioData");
-            for (XmlElement scenarioElem = FirstNode.FirstChild as XmlElement; scenarioElem != null; scenarioElem = scenarioElem.NextSibling as XmlElement)
+            for (XmlNode scenarioNode = FirstNode.FirstChild; scenarioNode != null; scenarioNode = scenarioNode.NextSibling)
             {
+                XmlElement scenarioElem = scenarioNode as XmlElement;
+                if (scenarioElem == null)
+                    continue;
                 ScenarioUnit ScenarioUnit = new ScenarioUnit();
                 ScenarioUnit.nScenarioID = int.Parse(scenarioElem.GetAttribute("ID"));
 
@@ -740,13 +749,19 @@ namespace GameData
                     ScenarioUnit.canSkip = true;
 
 
-                XmlElement child = scenarioElem.FirstChild as XmlElement;
+                XmlNode childNode = scenarioElem.FirstChild;
                 int actorOrder = 0;
-                for (; child != null; child = child.NextSibling as XmlElement)
+                for (; childNode != null; childNode = childNode.NextSibling)
                 {
+                    XmlElement child = childNode as XmlElement;
+                    if (child == null)
+                        continue;
                     StepUnit stepUnit = new StepUnit();
-                    for (XmlElement actorElm = child.FirstChild as XmlElement; actorElm != null; actorElm = actorElm.NextSibling as XmlElement)
+                    for (XmlNode actorNode = child.FirstChild; actorNode != null; actorNode = actorNode.NextSibling)
                     {
+                        XmlElement actorElm = actorNode as XmlElement;
+                        if (actorElm == null)
+                            continue;
                         AddActorUnit(actorElm, stepUnit, ScenarioUnit.nScenarioID, actorOrder);
                         actorOrder++;
                     }

@@ -145,14 +145,20 @@ namespace GameData
             doc.LoadXml(xmlFileContent);
 
             // SelectSingleNode returns null if the DialogMap root is missing, and the access to
-            // FirstChild then throws. The loop stops at the first child that is not an element,
-            // such as a comment, and ignores everything after it.
-            for (XmlElement xe = doc.SelectSingleNode("DialogMap").FirstChild as XmlElement; xe != null; xe = xe.NextSibling as XmlElement)
+            // FirstChild then throws. Children that are not elements, such as comments, are
+            // skipped.
+            for (XmlNode xeNode = doc.SelectSingleNode("DialogMap").FirstChild; xeNode != null; xeNode = xeNode.NextSibling)
             {
+                XmlElement xe = xeNode as XmlElement;
+                if (xe == null)
+                    continue;
                 ScenarioDialog scenarioDialog = new ScenarioDialog();
                 scenarioDialog.nDialogID = int.Parse(xe.GetAttribute("ID"));
-                for (XmlElement xeee = xe.FirstChild as XmlElement; xeee != null; xeee = xeee.NextSibling as XmlElement)
+                for (XmlNode xeeeNode = xe.FirstChild; xeeeNode != null; xeeeNode = xeeeNode.NextSibling)
                 {
+                    XmlElement xeee = xeeeNode as XmlElement;
+                    if (xeee == null)
+                        continue;
                     Sentence sentence = new Sentence();
                     sentence.eActorType = int.Parse(xeee.GetAttribute("ActorType"));
                     sentence.nActorID = int.Parse(xeee.GetAttribute("ActorID"));
@@ -183,8 +189,11 @@ namespace GameData
             string xmlFileContent = ManagerLayer.Instance.dataLoader.LoadXmlFile(strFileName);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xmlFileContent);
-            for (XmlElement xe = doc.SelectSingleNode("Bubble").FirstChild as XmlElement; xe != null; xe = xe.NextSibling as XmlElement)
+            for (XmlNode xeNode = doc.SelectSingleNode("Bubble").FirstChild; xeNode != null; xeNode = xeNode.NextSibling)
             {
+                XmlElement xe = xeNode as XmlElement;
+                if (xe == null)
+                    continue;
                 Bubble temp = new Bubble();
                 temp.nBubbleID = int.Parse(xe.GetAttribute("ID"));
                 temp.strContext = xe.GetAttribute("Context");

@@ -65,10 +65,12 @@ namespace GameData
             var root = new System.Xml.XmlDocument();
             root.LoadXml(strContent);
 
-            // The loop follows elements only. A first child or sibling that is not an element,
-            // such as an XML comment, ends the list at that point.
-            for (var pChild = root.SelectSingleNode("PerformanceData").FirstChild as System.Xml.XmlElement; pChild != null; pChild = pChild.NextSibling as System.Xml.XmlElement)
+            // The loop reads elements only. A child that is not an element, such as an XML
+            // comment, is skipped.
+            for (var pNode = root.SelectSingleNode("PerformanceData").FirstChild; pNode != null; pNode = pNode.NextSibling)
             {
+                var pChild = pNode as System.Xml.XmlElement;
+                if (pChild == null) continue;
                 var cell = new PerformCellData();
                 cell.nPerformId = int.Parse(pChild.GetAttribute("ID"));
 
@@ -86,8 +88,10 @@ namespace GameData
                     cell.strbtnIcon = "";
 
                 //条件类型
-                for (var condiChild = pChild.SelectSingleNode("Condition").FirstChild as System.Xml.XmlElement; condiChild != null; condiChild = condiChild.NextSibling as System.Xml.XmlElement)
+                for (var condiNode = pChild.SelectSingleNode("Condition").FirstChild; condiNode != null; condiNode = condiNode.NextSibling)
                 {
+                    var condiChild = condiNode as System.Xml.XmlElement;
+                    if (condiChild == null) continue;
                     int nType = int.Parse(condiChild.GetAttribute("Type"));
                     string strParam = condiChild.GetAttribute("Param");
                     // Each condition Type may appear only once per perform, because Add throws on
@@ -99,7 +103,7 @@ namespace GameData
                 {
                     // Only the first element under Trigger is read, so a perform has exactly one
                     // trigger.
-                    var child = pChild.SelectSingleNode("Trigger").FirstChild as System.Xml.XmlElement;
+                    var child = pChild.SelectSingleNode("Trigger").SelectSingleNode("*") as System.Xml.XmlElement;
                     PerformTriggerType triggerType = (PerformTriggerType)int.Parse(child.GetAttribute("Type"));
                     PerformTriggerBase triggerTest = null;
                     switch (triggerType)
@@ -137,8 +141,10 @@ namespace GameData
 
 
                 //演出步骤
-                for (var stepChild = pChild.SelectSingleNode("Step").FirstChild as System.Xml.XmlElement; stepChild != null; stepChild = stepChild.NextSibling as System.Xml.XmlElement)
+                for (var stepNode = pChild.SelectSingleNode("Step").FirstChild; stepNode != null; stepNode = stepNode.NextSibling)
                 {
+                    var stepChild = stepNode as System.Xml.XmlElement;
+                    if (stepChild == null) continue;
                     var stepCell = new PerformStepCell();
                     stepCell.type = (PerformType)int.Parse(stepChild.GetAttribute("ActionType"));
                     stepCell.Param = stepChild.GetAttribute("Param");
@@ -166,8 +172,10 @@ namespace GameData
             root.LoadXml(strContent);
 
             //演出场景
-            for (var pChild = root.SelectSingleNode("PerformSceneData").FirstChild as System.Xml.XmlElement; pChild != null; pChild = pChild.NextSibling as System.Xml.XmlElement)
+            for (var pNode = root.SelectSingleNode("PerformSceneData").FirstChild; pNode != null; pNode = pNode.NextSibling)
             {
+                var pChild = pNode as System.Xml.XmlElement;
+                if (pChild == null) continue;
                 var cell = new PerformSceneData();
                 cell.nSceneId = int.Parse(pChild.GetAttribute("ID"));
                 cell.sceneAssetId = pChild.GetAttribute("SceneAssetId");

@@ -125,15 +125,19 @@ namespace GameData
                             {
                                 string strObjType = DataUtil.ReadString(stream);
                                 // Type.GetType with a full name and no assembly only finds types
-                                // in the calling assembly or mscorlib. If the type is not found,
-                                // the slot becomes null. In that case the item's bytes are not
-                                // consumed, so every later read in this stream is misaligned.
+                                // in the calling assembly or mscorlib. The payload carries no
+                                // length, so a type name that no longer resolves cannot be
+                                // skipped.
                                 Type getType = Type.GetType(strObjType);
                                 if (getType != null)
                                 {
                                     // Needs a public parameterless constructor on the stored type.
                                     getObjInfo = Activator.CreateInstance(getType) as ObjInfo;
                                     getObjInfo.Deserialize(stream);
+                                }
+                                else
+                                {
+                                    throw new InvalidDataException("Unknown object type: " + strObjType);
                                 }
                             }
                             objInfoList.Add(getObjInfo);
@@ -978,17 +982,19 @@ namespace GameData
                     if (xml_SceneObjects != null)
                     {
                         partInfo.sceneObjectShowList = new List<SceneObjectShowOrHide>();
-                        XmlElement xml_node = xml_SceneObjects.SelectSingleNode("ObjectRes") as XmlElement;
+                        XmlNode objectResNode = xml_SceneObjects.SelectSingleNode("ObjectRes");
                         // Walks siblings from the first ObjectRes. Every following element is read
-                        // as an ObjectRes, whatever its name. Walking stops at the first sibling
-                        // that is not an element, such as a comment.
-                        while (xml_node != null)
+                        // as an ObjectRes, whatever its name. Siblings that are not elements,
+                        // such as comments, are skipped.
+                        for (; objectResNode != null; objectResNode = objectResNode.NextSibling)
                         {
+                            XmlElement xml_node = objectResNode as XmlElement;
+                            if (xml_node == null)
+                                continue;
                             SceneObjectShowOrHide getObj = new SceneObjectShowOrHide();
                             getObj.strObjectRes = xml_node.GetAttribute("name");
                             getObj.bIsShow = IntToBool(xml_node.GetAttribute("show"));
                             partInfo.sceneObjectShowList.Add(getObj);
-                            xml_node = xml_node.NextSibling as XmlElement;
                         }
                     }
 
@@ -1003,9 +1009,12 @@ namespace GameData
                         XmlElement LoopObj = xml_node_dynamicBg.SelectSingleNode("loopObject") as XmlElement;
                         if (LoopObj != null)
                         {
-                            XmlElement loopChildNode = LoopObj.SelectSingleNode("object") as XmlElement;
-                            while (loopChildNode != null)
+                            XmlNode loopObjNode = LoopObj.SelectSingleNode("object");
+                            for (; loopObjNode != null; loopObjNode = loopObjNode.NextSibling)
                             {
+                                XmlElement loopChildNode = loopObjNode as XmlElement;
+                                if (loopChildNode == null)
+                                    continue;
                                 DyBgLoopObject loopObject = new DyBgLoopObject();
 
                                 loopObject.fMaxMoveDis = float.Parse(loopChildNode.GetAttribute("MaxDistance"));
@@ -1042,16 +1051,15 @@ namespace GameData
                                 loopObject.bIsLoop = IntToBool(loopChildNode.GetAttribute("IsLoop"));
 
                                 // Every element child is taken as a resource entry.
-                                XmlElement loopChildNode_ResChild = loopChildNode.FirstChild as XmlElement;
-                                while (loopChildNode_ResChild != null)
+                                XmlNode loopResNode = loopChildNode.FirstChild;
+                                for (; loopResNode != null; loopResNode = loopResNode.NextSibling)
                                 {
+                                    XmlElement loopChildNode_ResChild = loopResNode as XmlElement;
+                                    if (loopChildNode_ResChild == null)
+                                        continue;
                                     string strRes = loopChildNode_ResChild.GetAttribute("ObjectName");
                                     loopObject.listCommonRes.Add(strRes);
-                                    loopChildNode_ResChild = loopChildNode_ResChild.NextSibling as XmlElement;
                                 }
-                                // The next sibling is fetched before the object is stored. A
-                                // non-element sibling, such as a comment, stops the walk.
-                                loopChildNode = loopChildNode.NextSibling as XmlElement;
 
                                 sceneInfo.DyBgData.loopObject.Add(loopObject);
                             }
@@ -1060,9 +1068,12 @@ namespace GameData
                         XmlElement NotLoopObj = xml_node_dynamicBg.SelectSingleNode("NotloopObject") as XmlElement;
                         if (NotLoopObj != null)
                         {
-                            XmlElement NotLoopObj_ChildNode = NotLoopObj.SelectSingleNode("object") as XmlElement;
-                            while (NotLoopObj_ChildNode != null)
+                            XmlNode notLoopObjNode = NotLoopObj.SelectSingleNode("object");
+                            for (; notLoopObjNode != null; notLoopObjNode = notLoopObjNode.NextSibling)
                             {
+                                XmlElement NotLoopObj_ChildNode = notLoopObjNode as XmlElement;
+                                if (NotLoopObj_ChildNode == null)
+                                    continue;
                                 DyBgNotLoopObject notLoopObject = new DyBgNotLoopObject();
 
                                 notLoopObject.fMoveEndPos = float.Parse(NotLoopObj_ChildNode.GetAttribute("MoveEndPos"));
@@ -1083,15 +1094,16 @@ namespace GameData
 
 
 
-                                XmlElement NotLoopObj_ChildNode_ResChild = NotLoopObj_ChildNode.FirstChild as XmlElement;
-                                while (NotLoopObj_ChildNode_ResChild != null)
+                                XmlNode notLoopResNode = NotLoopObj_ChildNode.FirstChild;
+                                for (; notLoopResNode != null; notLoopResNode = notLoopResNode.NextSibling)
                                 {
+                                    XmlElement NotLoopObj_ChildNode_ResChild = notLoopResNode as XmlElement;
+                                    if (NotLoopObj_ChildNode_ResChild == null)
+                                        continue;
                                     string strRes = NotLoopObj_ChildNode_ResChild.GetAttribute("ObjectName");
                                     notLoopObject.listCommonRes.Add(strRes);
-                                    NotLoopObj_ChildNode_ResChild = NotLoopObj_ChildNode_ResChild.NextSibling as XmlElement;
                                 }
 
-                                NotLoopObj_ChildNode = NotLoopObj_ChildNode.NextSibling as XmlElement;
                                 sceneInfo.DyBgData.notloopObject.Add(notLoopObject);
                             }
                         }
@@ -1107,9 +1119,12 @@ namespace GameData
                             // Clears the stage-wide positions, so the last part file with a
                             // PVPPosition node defines all of them.
                             sceneInfo.PositionInfo.ClearNamePosition();
-                            XmlElement xml_node_PositionInfo = xml_node_PVPPosition.FirstChild as XmlElement;
-                            while (xml_node_PositionInfo != null)
+                            XmlNode positionInfoNode = xml_node_PVPPosition.FirstChild;
+                            for (; positionInfoNode != null; positionInfoNode = positionInfoNode.NextSibling)
                             {
+                                XmlElement xml_node_PositionInfo = positionInfoNode as XmlElement;
+                                if (xml_node_PositionInfo == null)
+                                    continue;
                                 NamePositionInfo namePositionInfo = new NamePositionInfo();
                                 namePositionInfo.strPositionName = xml_node_PositionInfo.GetAttribute("Name");
                                 namePositionInfo.vecPos = LSDataHelper.ParseLSVector(xml_node_PositionInfo.GetAttribute("BornPosEnd"), ',');
@@ -1189,7 +1204,6 @@ namespace GameData
                                 }
 
                                 sceneInfo.PositionInfo.AddNamePosition(namePositionInfo);
-                                xml_node_PositionInfo = xml_node_PositionInfo.NextSibling as XmlElement;
                             }
                         }
 
@@ -1199,12 +1213,14 @@ namespace GameData
                             // Watch positions are replaced per file, like the PVP positions. The
                             // lobby positions below are only ever appended.
                             sceneInfo.watchPosList.Clear();
-                            XmlElement xml_node_watchPos = xml_node_PVPPosition.FirstChild as XmlElement;
-                            while (xml_node_watchPos != null)
+                            XmlNode watchPosNode = xml_node_PVPPosition.FirstChild;
+                            for (; watchPosNode != null; watchPosNode = watchPosNode.NextSibling)
                             {
+                                XmlElement xml_node_watchPos = watchPosNode as XmlElement;
+                                if (xml_node_watchPos == null)
+                                    continue;
                                 LSVector pos = LSDataHelper.ParseLSVector(xml_node_watchPos.GetAttribute("Pos"), ',');
                                 sceneInfo.watchPosList.Add(pos);
-                                xml_node_watchPos = xml_node_watchPos.NextSibling as XmlElement;
                             }
                         }
 
@@ -1213,15 +1229,17 @@ namespace GameData
                         xml_node_PVPPosition = xml_node_entity.SelectSingleNode("Position") as XmlElement;
                         if (xml_node_PVPPosition != null)
                         {
-                            XmlElement xml_node_PositionInfo = xml_node_PVPPosition.FirstChild as XmlElement;
-                            while (xml_node_PositionInfo != null)
+                            XmlNode positionInfoNode = xml_node_PVPPosition.FirstChild;
+                            for (; positionInfoNode != null; positionInfoNode = positionInfoNode.NextSibling)
                             {
+                                XmlElement xml_node_PositionInfo = positionInfoNode as XmlElement;
+                                if (xml_node_PositionInfo == null)
+                                    continue;
                                 NamePositionInfo namePositionInfo = new NamePositionInfo();
                                 namePositionInfo.vecPos = LSDataHelper.ParseLSVector(xml_node_PositionInfo.GetAttribute("BornPos"), ',');
                                 namePositionInfo.bFaceRight = (xml_node_PositionInfo.GetAttribute("FaceRight").Equals("1")) ? true : false;
                                 namePositionInfo.vecScale = LSDataHelper.ParseVec(xml_node_PositionInfo.GetAttribute("Scale"), ',');
                                 sceneInfo.LobbyScene_HeroPos.Add(namePositionInfo);
-                                xml_node_PositionInfo = xml_node_PositionInfo.NextSibling as XmlElement;
                             }
                         }
 
@@ -1233,9 +1251,12 @@ namespace GameData
                         {
                             // Cleared per file, so only the last PlaceEntity node is kept.
                             sceneInfo.dictPlaceEntityInfo.Clear();
-                            XmlElement xml_node_PlaceObj = xml_node_PVPPosition.FirstChild as XmlElement;
-                            while (xml_node_PlaceObj != null)
+                            XmlNode placeObjNode = xml_node_PVPPosition.FirstChild;
+                            for (; placeObjNode != null; placeObjNode = placeObjNode.NextSibling)
                             {
+                                XmlElement xml_node_PlaceObj = placeObjNode as XmlElement;
+                                if (xml_node_PlaceObj == null)
+                                    continue;
                                 PlaceEntityInfo getPlaceEntity = null;
 
                                 // Pid is a single ID or an inclusive range "begin;end". Example:
@@ -1365,19 +1386,20 @@ namespace GameData
                                         sceneInfo.dictPlaceEntityInfo.Add(getPlaceEntity.pid, getPlaceEntity);
                                     }
                                 }
-
-                                xml_node_PlaceObj = xml_node_PlaceObj.NextSibling as XmlElement;
                             }
                         }
 
                         XmlElement xml_node_LoginCreatHero = xml_node_entity.SelectSingleNode("LoginCreatHero") as XmlElement;
                         if (xml_node_LoginCreatHero != null)
                         {
-                            XmlElement xml_node_HeroInfo = xml_node_LoginCreatHero.FirstChild as XmlElement;
+                            XmlNode heroInfoNode = xml_node_LoginCreatHero.FirstChild;
                             // Replaced for every file with this node.
                             partInfo.m_CreatHero = new BatchCreatHero();
-                            while (xml_node_HeroInfo != null)
+                            for (; heroInfoNode != null; heroInfoNode = heroInfoNode.NextSibling)
                             {
+                                XmlElement xml_node_HeroInfo = heroInfoNode as XmlElement;
+                                if (xml_node_HeroInfo == null)
+                                    continue;
                                 ObjInfo objHero = null;
 
                                 objHero = new ObjInfo();
@@ -1386,9 +1408,6 @@ namespace GameData
                                 objHero.vecPos = LSDataHelper.U3DVector2LSVector(ParseVec(xml_node_HeroInfo.GetAttribute("BornPos"), ','));
                                 objHero.vecScale = LSDataHelper.U3DVector2LSVector(ParseVec(xml_node_HeroInfo.GetAttribute("Scale"), ','));
                                 objHero.bFaceRight = (xml_node_HeroInfo.GetAttribute("FaceRight").Equals("1")) ? true : false;
-                                // Advances before storing, the same pattern as the other sibling
-                                // walks.
-                                xml_node_HeroInfo = xml_node_HeroInfo.NextSibling as XmlElement;
                                 partInfo.m_CreatHero.m_listCreatHero.Add(objHero);
                             }
                         }
@@ -1418,9 +1437,12 @@ namespace GameData
                         // Each element child with attributes becomes one list of its attribute
                         // values, in document order. The attribute names are not kept.
                         sceneInfo.lstGameEvents = new List<List<string>>();
-                        XmlElement event_child = xml_node_Game.FirstChild as XmlElement;
-                        while (event_child != null)
+                        XmlNode eventNode = xml_node_Game.FirstChild;
+                        for (; eventNode != null; eventNode = eventNode.NextSibling)
                         {
+                            XmlElement event_child = eventNode as XmlElement;
+                            if (event_child == null)
+                                continue;
                             if (event_child.HasAttributes)
                             {
                                 List<string> values = new List<string>();
@@ -1430,7 +1452,6 @@ namespace GameData
                                 }
                                 sceneInfo.lstGameEvents.Add(values);
                             }
-                            event_child = event_child.NextSibling as XmlElement;
                         }
                     }
 

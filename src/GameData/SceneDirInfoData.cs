@@ -583,11 +583,14 @@ namespace GameData
         {
             bool bRet = true;
             
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
             sCopyInfo mapCopy = null;
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 // Only "Copy" and "Map" children are read; any other element under City is
                 // skipped.
                 if (copyEle.Name.Equals("Copy"))
@@ -607,11 +610,14 @@ namespace GameData
 
 
                     sStageInfo stage = null;
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
+                    XmlNode stageNode = copyEle.FirstChild;
                     // Every child element of a Copy is treated as a stage and must carry a numeric
                     // ID.
-                    while (stageEle != null)
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
@@ -626,21 +632,20 @@ namespace GameData
 						stage.borthPoint=ParseVec(stageEle.GetAttribute("pt"), ',');
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         // A duplicate stage ID within one copy throws ArgumentException from
                         // Dictionary.Add and aborts the load.
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
 
                     //添加信息到场景组信息字典中
@@ -656,9 +661,12 @@ namespace GameData
                     mapCopy.nGroupID = Int32.Parse(copyEle.GetAttribute("GroupID"));
                     mapCopy.nCopyID = Int32.Parse(copyEle.GetAttribute("CopyID"));
                     mapCopy.dictMapStage = new Dictionary<int, sMapStageInfo>();
-                    XmlElement mapStageEle = copyEle.FirstChild as XmlElement;
-                    while (mapStageEle != null)
+                    XmlNode mapStageNode = copyEle.FirstChild;
+                    for (; mapStageNode != null; mapStageNode = mapStageNode.NextSibling)
                     {
+                        XmlElement mapStageEle = mapStageNode as XmlElement;
+                        if (mapStageEle == null)
+                            continue;
                         sMapStageInfo stage = new sMapStageInfo();
                         // Map stage attributes use lowercase names (id, uikey, name, tipdes),
                         // unlike the "ID" used for Copy stages.
@@ -668,13 +676,10 @@ namespace GameData
                         stage.tipdes = mapStageEle.GetAttribute("tipdes");
                         // A repeated map stage id within one Map throws ArgumentException.
                         mapCopy.dictMapStage.Add(stage.nStageID, stage);
-                        mapStageEle = mapStageEle.NextSibling as XmlElement;
                     }
 
                     AddToCityMapDict(mapCopy.nGroupID, ref mapCopy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -689,11 +694,14 @@ namespace GameData
         {
             bool bRet = true;
 
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("Copy"))
                 {
                     //先获取副本组名
@@ -816,9 +824,12 @@ namespace GameData
                     sStageInfo stage = null;
                     // Every child element of a PvM Copy is read as a stage and needs ID, Type and
                     // Index attributes; a missing one makes Int32.Parse throw.
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
-                    while (stageEle != null)
+                    XmlNode stageNode = copyEle.FirstChild;
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
@@ -827,26 +838,23 @@ namespace GameData
                         stage.nIndex = Int32.Parse(stageEle.GetAttribute("Index"));
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
 
                     //添加信息到场景组信息字典中
                     AddToPvmGroupDict(copy.nGroupID, ref copy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -862,11 +870,14 @@ namespace GameData
         {
             bool bRet = true;
 
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("Copy"))
                 {
                     //先获取副本组名
@@ -884,35 +895,35 @@ namespace GameData
 
 
                     sStageInfo stage = null;
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
-                    while (stageEle != null)
+                    XmlNode stageNode = copyEle.FirstChild;
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
                         stage.nStageID = Int32.Parse(stageEle.GetAttribute("ID"));
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
                     
                     //添加信息到场景组信息字典中
                     AddToLoginGroupDict(copy.nGroupID, ref copy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -928,11 +939,14 @@ namespace GameData
         {
             bool bRet = true;
 
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("Copy"))
                 {
                     //先获取副本组名
@@ -950,35 +964,35 @@ namespace GameData
 
 
                     sStageInfo stage = null;
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
-                    while (stageEle != null)
+                    XmlNode stageNode = copyEle.FirstChild;
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
                         stage.nStageID = Int32.Parse(stageEle.GetAttribute("ID"));
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
 
                     //添加信息到场景组信息字典中
                     AddToPVRGroupDict(copy.nGroupID, ref copy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -993,11 +1007,14 @@ namespace GameData
         {
             bool bRet = true;
 
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("Copy"))
                 {
                     //先获取副本组名
@@ -1015,35 +1032,35 @@ namespace GameData
 
 
                     sStageInfo stage = null;
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
-                    while (stageEle != null)
+                    XmlNode stageNode = copyEle.FirstChild;
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
                         stage.nStageID = Int32.Parse(stageEle.GetAttribute("ID"));
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
 
                     //添加信息到场景组信息字典中
                     AddToLobbyGroupDict(copy.nGroupID, ref copy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -1058,11 +1075,14 @@ namespace GameData
         {
             bool bRet = true;
 
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
             sCopyInfo copy = null;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("Copy"))
                 {
                     //先获取副本组名
@@ -1080,35 +1100,35 @@ namespace GameData
 
 
                     sStageInfo stage = null;
-                    XmlElement stageEle = copyEle.FirstChild as XmlElement;
-                    while (stageEle != null)
+                    XmlNode stageNode = copyEle.FirstChild;
+                    for (; stageNode != null; stageNode = stageNode.NextSibling)
                     {
+                        XmlElement stageEle = stageNode as XmlElement;
+                        if (stageEle == null)
+                            continue;
                         stage = new sStageInfo();
 
                         //获取stageid
                         stage.nStageID = Int32.Parse(stageEle.GetAttribute("ID"));
 
                         stage.listPartInfo = new List<sPartDirInfo>();
-                        XmlElement partEle = stageEle.FirstChild as XmlElement;
-                        while (partEle != null)
+                        XmlNode partNode = stageEle.FirstChild;
+                        for (; partNode != null; partNode = partNode.NextSibling)
                         {
+                            XmlElement partEle = partNode as XmlElement;
+                            if (partEle == null)
+                                continue;
                             sPartDirInfo partInfo = new sPartDirInfo();
                             partInfo.nPartID = Int32.Parse(partEle.GetAttribute("ID"));
                             partInfo.strPartName = partEle.GetAttribute("Name");
                             stage.listPartInfo.Add(partInfo);
-
-                            partEle = partEle.NextSibling as XmlElement;
                         }
                         copy.dictStage.Add(stage.nStageID, stage);
-
-                        stageEle = stageEle.NextSibling as XmlElement;
                     }
 
                     //添加信息到场景组信息字典中
                     AddToPVPGroupDict(copy.nGroupID, ref copy);
                 }
-
-                copyEle = copyEle.NextSibling as XmlElement;
             }
 
             return bRet;
@@ -1121,10 +1141,13 @@ namespace GameData
         private bool LoadShareInfo(XmlElement xmlNode)
         {
             // Only SharePic children are read; GroupID must be numeric or Int32.Parse throws.
-            XmlElement copyEle = xmlNode.FirstChild as XmlElement;
+            XmlNode copyNode = xmlNode.FirstChild;
 
-            while (copyEle != null)
+            for (; copyNode != null; copyNode = copyNode.NextSibling)
             {
+                XmlElement copyEle = copyNode as XmlElement;
+                if (copyEle == null)
+                    continue;
                 if (copyEle.Name.Equals("SharePic"))
                 {
                     ShareGroupInfo info = new ShareGroupInfo();
@@ -1147,7 +1170,6 @@ namespace GameData
                     }
                     AddToShareGroupDict(info);
                 }
-                copyEle = copyEle.NextSibling as XmlElement;
             }
             return true;
         }

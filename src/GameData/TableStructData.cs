@@ -112,8 +112,9 @@ namespace GameData
             for (int i = 0; i < childNum; ++i)
             {
                 System.Xml.XmlElement rootNode = childList[i] as System.Xml.XmlElement;
+                if (rootNode == null) continue;
                 // bSuccess keeps only the result of the last group. ParseItemLan always returns
-                // true, so the result is true whenever the root has at least one child.
+                // true, so the result is true whenever the root has at least one child element.
                 bSuccess = ParseItemLan(rootNode);
             }
             return bSuccess;
@@ -127,10 +128,9 @@ namespace GameData
             int childNum = childList.Count;
             for (int i = 0; i < childNum; ++i)
             {
-                // The as-cast gives null for comment or text child nodes. The GetAttribute call on
-                // the next line would then throw, so the file is expected to contain only elements
-                // here.
+                // The as-cast gives null for comment or text child nodes, which are skipped.
                 System.Xml.XmlElement node = childList[i] as System.Xml.XmlElement;
+                if (node == null) continue;
                 // The id attribute is read under an "AttrProperty" group, and type is read under
                 // any other group. A missing attribute gives an empty string, which makes
                 // int.Parse throw.
@@ -744,27 +744,26 @@ namespace GameData
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             xmlDoc.LoadXml(strXmlData);
             System.Xml.XmlNode root = xmlDoc.SelectSingleNode("LoadingTips");
-            // FirstChild and NextSibling cast with as: a comment or text node there gives null,
-            // which ends the loop early and silently drops every later sibling.
-            System.Xml.XmlElement node = root.FirstChild as System.Xml.XmlElement;
+            // Every child node is walked, and a comment or text node among them is skipped.
             TipsInfo Tipsdata = null;
-            while (node != null)
+            for (System.Xml.XmlNode groupNode = root.FirstChild; groupNode != null; groupNode = groupNode.NextSibling)
             {
+                System.Xml.XmlElement node = groupNode as System.Xml.XmlElement;
+                if (node == null) continue;
                 // The type attribute of a group becomes the ID of every tip inside it. A missing
                 // or non-numeric type or weight makes int.Parse throw.
                 int id = int.Parse(node.GetAttribute("type"));
-                System.Xml.XmlElement childNode = node.FirstChild as System.Xml.XmlElement;
-                while (childNode != null)
+                for (System.Xml.XmlNode tipNode = node.FirstChild; tipNode != null; tipNode = tipNode.NextSibling)
                 {
+                    System.Xml.XmlElement childNode = tipNode as System.Xml.XmlElement;
+                    if (childNode == null) continue;
                     Tipsdata = new TipsInfo();
                     Tipsdata.ID = id;
                     Tipsdata.strTips = childNode.GetAttribute("tips");
                     Tipsdata.nWeight = int.Parse(childNode.GetAttribute("weight"));
                     Tipsdata.strAltas = childNode.GetAttribute("Altas");
                     mTipsArray.Add(Tipsdata);
-                    childNode = childNode.NextSibling as System.Xml.XmlElement;
                 }
-                node = node.NextSibling as System.Xml.XmlElement;
             }
         }
         /// <summary>

@@ -78,12 +78,15 @@ namespace GameData
 
         private void LoadVideoTagLanguage(XmlElement xmlNode)
         {
-            XmlElement subXmlNode = xmlNode.FirstChild as XmlElement;
+            XmlNode tagChildNode = xmlNode.FirstChild;
             // Entries from every "tag" element are added to the same list.
             if (videoTagLanguage.lstVideoTags == null)
                 videoTagLanguage.lstVideoTags = new System.Collections.Generic.List<VideoTag>();
-            while (subXmlNode != null)
+            for (; tagChildNode != null; tagChildNode = tagChildNode.NextSibling)
             {
+                XmlElement subXmlNode = tagChildNode as XmlElement;
+                if (subXmlNode == null)
+                    continue;
                 VideoTag tag = new VideoTag();
                 // Any result other than "win" counts as a loss, 0.
                 tag.result = subXmlNode.GetAttribute("result") == "win" ? 1 : 0;
@@ -92,7 +95,6 @@ namespace GameData
                 tag.enemy_alive_hero_num = int.Parse(subXmlNode.GetAttribute("enemy_alive_hero_num"));
                 tag.desc = subXmlNode.GetAttribute("desc");
                 videoTagLanguage.lstVideoTags.Add(tag);
-                subXmlNode = subXmlNode.NextSibling as XmlElement;
             }
         }
 

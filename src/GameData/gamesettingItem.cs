@@ -69,9 +69,12 @@ namespace GameData
             if (Element.HasAttribute("name")) {
                 titleName = Element.GetAttribute("name");
                 if (Element.ChildNodes.Count > 0) {
-                    // The walk ends at the first child that is not an element, such as a comment
-                    // or text node.
-                    for (XmlElement selectelement = Element.FirstChild as XmlElement; selectelement != null; selectelement = selectelement.NextSibling as XmlElement) {
+                    // Children that are not elements, such as a comment or text node, are
+                    // skipped.
+                    for (XmlNode selectNode = Element.FirstChild; selectNode != null; selectNode = selectNode.NextSibling) {
+                        XmlElement selectelement = selectNode as XmlElement;
+                        if (selectelement == null)
+                            continue;
                         if (selectelement.HasAttribute("name")) {
                             string n = selectelement.GetAttribute("name");
                             // Keeps the first occurrence's order.
