@@ -84,4 +84,38 @@ public class GameDataFirstHalfTests
         Assert.Equal(7001, skills.GetHetiSkillId(FiveElements.FIVE_ELEMENTS_METAL));
         Assert.Equal(0, skills.GetHetiSkillId(FiveElements.FIVE_ELEMENTS_EARTH));
     }
+
+    [Fact]
+    public void AnAuraRowWithAnEmptyFollowColumnLoadsAsNotFollowing()
+    {
+        string copy = TestData.Copy();
+        File.WriteAllText(copy + "tbdata/table/tbl_aura.txt", "TblAuraTemplate\nAuraID\tAuraRange\tBuffKind\tBuffAttachMode\tLanguageName\tLanguageDescription\tDescription\tInterval\tDuration\tAuraRadius\tAuraBuffID\tAuraFollow\tAuraAutoEnd\n"
+            + "1\t1\t1\t0\tkey_aura_guard\tkey_aura_guard_desc\tGuard aura\t1000\t10000\t300\t2001\t1|0,100,0\t1\n"
+            + "2\t1\t1\t0\tkey_aura_calm\tkey_aura_calm_desc\tCalm aura\t1000\t10000\t300\t2001\t\t1\n");
+        Assert.True(TestData.LoadTables(copy));
+        BuffTemplateData buffs = new BuffTemplateData();
+        Assert.True(buffs.Initialize());
+        buffs.LoadGameData();
+
+        Assert.True(buffs.GetAura(1).bAuraFollow);
+        Assert.Equal(100, buffs.GetAura(1).nFollowOffsetY);
+        Assert.False(buffs.GetAura(2).bAuraFollow);
+        Assert.Equal(300, buffs.GetAura(2).nAuraRadius);
+    }
+
+    [Fact]
+    public void ACommentBetweenTheAttributeSectionsIsSkipped()
+    {
+        string copy = TestData.Copy();
+        File.WriteAllText(copy + "language/xml/Attr_language.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<root>\n"
+            + "\t<AttrProperty>\n\t\t<Attr id=\"1\" name=\"Attack\"/>\n\t</AttrProperty>\n"
+            + "\t<!-- rune attributes -->\n"
+            + "\t<AttrRune>\n\t\t<Attr type=\"3\" name=\"Rune power\"/>\n\t</AttrRune>\n</root>");
+        ManagerLayer.Instance = new ManagerLayer(new FileDataLoader(copy), null);
+        AttrLanguage attrs = new AttrLanguage();
+        attrs.Load();
+
+        Assert.Equal("Attack", attrs.AttrLanDic["AttrProperty1"]);
+        Assert.Equal("Rune power", attrs.AttrLanDic["AttrRune3"]);
+    }
 }

@@ -10,6 +10,13 @@ public class GameDataSecondHalfTests
     const string GuideStepHeader = "TblGuideStep\nid\tSerialId\tname\teventid\tguidetype\thandletype\tuichild\tuichildpos\tUIContent\tSoundGuide\tdyuiscrollviewevent\tdyuikey\tdyuichild\tchildUIType\tduration\twaitTime\tUnlockNewFuncParam\n";
     const string SkillChargeHeader = "TblSkillCharge\nChargeId\tStage\tDesc\tChargeTime\tStageActing\tStageUpSuccessSkill\tStageStartAddBuff\tStageStartRemoveBuff\tStageFailAddBuff\tStageFailRemoveBuff\tStageSuccessAddBuff\tStageSuccessRemoveBuff\tChargeSuccessUseSkillType\tChargeFailUseSkillType\tNoStageUpSkill\tMoveType\tBreakConditions\tHideChargeUI\n";
 
+    /// <summary>A row for the table in file: "0" in every column of its header but the given ones.</summary>
+    static string RowOf(string file, Dictionary<string, string> cells)
+    {
+        string[] columns = File.ReadAllLines(file)[1].Split('\t');
+        return string.Join("\t", System.Array.ConvertAll(columns, c => cells.TryGetValue(c, out string v) ? v : "0")) + "\n";
+    }
+
     static GuideNewData LoadGuides()
     {
         string copy = TestData.Copy();
@@ -102,5 +109,22 @@ public class GameDataSecondHalfTests
         Assert.Equal(new List<int> { 11, 12 }, first.StartAddBuffList);
         Assert.Equal(new List<int> { 15 }, charge.SkillChargeStageDataList[1].SuccessRemoveBuffList);
         Assert.Null(read.GetSkillChargeData(0));
+    }
+
+    [Fact]
+    public void ASkillLevelIndexWithOnlyAHitCountLoads()
+    {
+        string copy = TestData.Copy();
+        string table = copy + "tbdata/table/skilllevel.txt";
+        File.AppendAllText(table, RowOf(table, new() { ["skillid"] = "1001", ["index1"] = "3" }));
+        Assert.True(TestData.LoadTables(copy));
+        DataLayer.Instance = new DataLayer();
+        SkillLevelTempData skills = new SkillLevelTempData();
+        skills.Initialize();
+        skills.LoadGameData();
+
+        SAttackPower hit = skills.GetSkillLevelData(1001).GetAttackPower("index1");
+        Assert.Equal(3, hit.nDataCount);
+        Assert.Equal(0, hit.nDamageWeight);
     }
 }

@@ -112,4 +112,20 @@ public class GameDataTests
         Assert.Equal("OK", read.dictLanKeyValue["key_ok"]);
         Assert.False(new LanguageKey("en").LoadBinery(true));
     }
+
+    [Fact]
+    public void APitWithoutSkillsIsBuiltWithTheOtherTemplates()
+    {
+        string data = TestData.Copy();
+        string[] cells = new string[49];
+        for (int i = 0; i < cells.Length; i++)
+            cells[i] = "0";
+        cells[0] = "9";
+        cells[47] = "1;0;0";
+        File.AppendAllText(data + "tbdata/table/template_pit.txt", string.Join("\t", cells) + "\n");
+        Assert.True(TestData.LoadTables(data));
+
+        Assert.Empty(BuildDataLayer(data, null, TempDir()));
+        Assert.Empty(DataLayer.Instance.entityTempData.GetPitData()[9].dicListSkill[0]);
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using Xunit;
@@ -57,6 +58,85 @@ public class TableLoadTests
         finally
         {
             Console.SetError(was);
+        }
+    }
+
+    [Fact]
+    public void SaveAfterTheAsyncLoadLeavesThePreloadedTablesAsTheyAre()
+    {
+        string copy = TestData.Copy();
+        tablemgr.empty();
+        var helper = new FileTableHelper(copy);
+        tablemgr.Instance.tableHelper = helper;
+        float last = 0;
+        tablemgr.Instance.LoadAllTables_Async(copy, "land", (progress, file) => last = Math.Max(last, progress));
+        for (int frame = 0; frame < 3000 && last < 1f; frame++)
+        {
+            helper.UpdateLoadFile();
+            Thread.Sleep(10);
+        }
+        byte[] npc = File.ReadAllBytes(copy + "tbdata/table/npc.txt");
+
+        tablemgr.Instance.SaveAllTables();
+        Assert.Equal(npc, File.ReadAllBytes(copy + "tbdata/table/npc.txt"));
+    }
+
+    [Fact]
+    public void BlankLinesAmongTheRowsAreSkipped()
+    {
+        string copy = TestData.Copy();
+        string file = copy + "tbdata/table/npc.txt";
+        string[] lines = File.ReadAllLines(file);
+        File.WriteAllLines(file, new[] { lines[0], lines[1], "", lines[2], " " });
+        Assert.True(TestData.LoadTables(copy));
+        Assert.Equal(new[] { 1 }, tablemgr.Instance.g_oTblNpc.m_hTblNpc.Keys);
+    }
+
+    [Fact]
+    public void ATableThatFailedOnARepeatedKeyLoadsTheFixedFileNextTime()
+    {
+        string copy = TestData.Copy();
+        string file = copy + "tbdata/table/stage.txt";
+        string[] header = File.ReadAllLines(file);
+        File.AppendAllLines(file, new[] { "5\tFirst", "5\tSecond" });
+        Assert.False(TestData.LoadTables(copy));
+
+        File.WriteAllLines(file, new[] { header[0], header[1], "5\tFirst", "6\tSecond" });
+        Assert.True(tablemgr.Instance.g_oTblStage.LoadFromFile(copy));
+        Assert.Equal("Second", tablemgr.Instance.g_oTblStage.Get(6).m_strName);
+    }
+
+    [Fact]
+    public void AReloadWhoseFirstRowHasNoKeyFailsInsteadOfThrowing()
+    {
+        // skill_charge.txt in data/ ends its load on ChargeId 1.
+        Assert.True(TestData.LoadTables(TestData.Root));
+        string copy = TestData.Copy();
+        string file = copy + "tbdata/table/skill_charge.txt";
+        string[] lines = File.ReadAllLines(file);
+        File.WriteAllLines(file, new[] { lines[0], lines[1], lines[3] });
+        Assert.False(TestData.LoadTables(copy));
+    }
+
+    [Fact]
+    public void DotDecimalRatiosLoadAndSaveTheSameUnderACommaCulture()
+    {
+        CultureInfo was = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            string copy = TestData.Copy();
+            File.AppendAllText(copy + "tbdata/table/armor.txt", "1\t1\tLight\t1.5\t0.25\t10\t3\n");
+            Assert.True(TestData.LoadTables(copy));
+            Tableload.StrucCTblArmor armor = tablemgr.Instance.g_oTblArmor.Get(1)[0];
+            Assert.Equal(1.5, armor.m_dMoveSpeedRatio);
+            Assert.Equal(0.25, armor.m_dActionSpeedRatio);
+            tablemgr.Instance.SaveAllTables();
+            Assert.Equal("1\t1\tLight\t1.5\t0.25\t10\t3", File.ReadAllLines(copy + "tbdata/table/armor.txt")[2]);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = was;
         }
     }
 }
