@@ -317,7 +317,7 @@ namespace Tableload
                 }
             }
             
-            // Throws if filePath no longer exists. Clearing attributes removes read-only.
+            // Skipped if filePath does not exist. Clearing attributes removes read-only.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter newWrite = new StreamWriter(filePath, false, Encoding.Unicode);
             newWrite.Write(sb);

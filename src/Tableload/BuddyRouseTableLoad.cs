@@ -263,7 +263,7 @@ namespace Tableload
 					j++;
 				}
 			}
-			// Throws if the file at filePath does not exist.
+			// Skipped if the file at filePath does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);

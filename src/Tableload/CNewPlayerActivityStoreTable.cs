@@ -105,8 +105,7 @@ namespace Tableload
 			while (aLineStr != null)
 			{			
 		        aLineStr = tr.ReadLine();
-				// An empty row is only logged, not skipped; its Day stays 0, so it joins the
-				// previous day's group.
+				// An empty row is logged and kept in oVecLines, and skipped as a row.
 				if(aLineStr != null && string.IsNullOrEmpty(aLineStr.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count + 1);
 				if(aLineStr != null) oVecLines.Add(aLineStr);
 				

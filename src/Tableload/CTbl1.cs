@@ -534,7 +534,7 @@ namespace Tableload
             }
 
             // The read-only attribute is cleared first so the overwrite does not fail. If the file
-            // does not exist, this call throws.
+            // does not exist, this call is skipped.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);

@@ -78,8 +78,7 @@ namespace Tableload
             while (tmpStrLine != null)
             {
                 tmpStrLine = tmpRead.ReadLine();
-                // Blank data lines are only logged and then kept. They pass through the row loop
-                // as a single empty cell.
+                // Blank data lines are logged and kept in oVecLines, and skipped by the row loop.
                 if (tmpStrLine != null && tmpStrLine.Trim().Equals(""))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (tmpStrLine != null)
@@ -1156,7 +1155,7 @@ namespace Tableload
                 }
             }
             // Clears attributes such as read-only so that the StreamWriter can overwrite the file.
-            // This throws if the file does not exist.
+            // This is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten (append is false) as UTF-16 with a byte-order mark, which
             // LoadFromFile's StreamReader recognises.

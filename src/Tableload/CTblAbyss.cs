@@ -107,7 +107,7 @@ namespace Tableload
 			while (sLine != null)
 			{
 				sLine = StreamReader.ReadLine();
-				// Empty lines are logged but kept, so they become rows with ID 0.
+				// Empty lines are logged and kept in oVecLines, and skipped as rows.
 				if (sLine!=null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count + 1);
 				if(sLine!=null)

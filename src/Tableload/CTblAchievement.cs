@@ -56,9 +56,8 @@ namespace Tableload
 			oVecLines.Add(strLine);
 			while (strLine != null) {
 				strLine = sr.ReadLine ();
-				// A blank row is only reported. It is still stored and parsed below as a record
-				// whose fields are all defaults. The row number is 1-based: with two lines already
-				// stored, the blank line is row 3.
+				// A blank row is only reported. It is still stored, and the loop below skips it. The
+				// row number is 1-based: with two lines already stored, the blank line is row 3.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat ("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null)

@@ -90,8 +90,7 @@ public class CTblAchievementActiveDegree
         while (sTemp != null)
         {
             sTemp = oReader.ReadLine();
-            // Blank or whitespace-only rows are reported but still kept, so they are parsed as
-            // rows and then keyed like any other row.
+            // Blank or whitespace-only rows are reported and kept in oVecLines, but not parsed.
             if (sTemp != null && string.IsNullOrEmpty(sTemp.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (sTemp != null) oVecLines.Add(sTemp);
         }

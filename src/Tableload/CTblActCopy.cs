@@ -166,7 +166,7 @@ public class CTblActCopy
         while (sTemp != null)
         {
             sTemp = oReader.ReadLine();
-            // An empty line is logged but still parsed, so it produces a record with Id 0.
+            // An empty line is logged and kept in oVecLines, but not parsed as a record.
             if (sTemp != null && string.IsNullOrEmpty(sTemp.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (sTemp != null) oVecLines.Add(sTemp);
         }

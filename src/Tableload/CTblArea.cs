@@ -75,8 +75,7 @@ namespace Tableload
             while (sText != null)//一行一行读取数据，直到文件末尾
             {
                 sText = sr.ReadLine();
-                // A blank or whitespace-only line is only logged and is still kept. It then parses
-                // as a row whose fields stay at their defaults.
+                // A blank or whitespace-only line is logged and kept in oVecLines, and skipped as a row.
                 if (sText != null && string.IsNullOrEmpty(sText.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (sText != null) oVecLines.Add(sText);
@@ -317,7 +316,7 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only so that overwriting succeeds. This throws if the
+            // Clears attributes such as read-only so that overwriting succeeds. This is skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The table is written back as UTF-16 with a byte order mark, replacing the whole

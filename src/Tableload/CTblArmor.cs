@@ -486,8 +486,8 @@ namespace Tableload
 		{
 			if(nID == 0)
 			{
-				// m_nLastKey is static and is reset in LoadFromFile, so a blank first row finds no
-				// group and fails the load.
+				// m_nLastKey is static and is reset in LoadFromFile, so a first row with a blank ID finds
+				// no group and fails the load.
 				nID = m_nLastKey;
 				if (nID==0) 
 				{

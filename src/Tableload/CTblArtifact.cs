@@ -62,8 +62,7 @@ namespace Tableload {
             oVecLines.Add (row);
             while (row != null) {
                 row = sr.ReadLine ();
-                // A blank line is logged but still added. Its single empty cell gives an id of 0,
-                // so a second blank line fails as a repeated id.
+                // A blank line is logged and added to oVecLines, but the data loop skips it.
                 if (row != null && string.IsNullOrEmpty (row.Trim())) {
                     // oVecLines.Count+1 is the 1-based number of the line just read, because that
                     // line has not been added yet.
@@ -580,7 +579,7 @@ namespace Tableload {
 
             }
 
-            // Clears attributes such as read-only so the file can be overwritten. This throws if
+            // Clears attributes such as read-only so the file can be overwritten. This is skipped if
             // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark. StreamReader detects the mark on the next

@@ -402,7 +402,7 @@ namespace Tableload {
 
             }
 
-            // Clears attributes such as read-only before overwriting. This throws if the file does
+            // Clears attributes such as read-only before overwriting. This is skipped if the file does
             // not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark. The header rows use Environment.NewLine and

@@ -105,8 +105,7 @@ namespace Tableload
             while (tmpStrLine1 != null)
             {
                 tmpStrLine1 = oStream.ReadLine();
-                // A blank line is logged but still kept. Its single empty field then gives an Id
-                // of 0.
+                // A blank line is logged and kept in oVecLines, but skipped as a row.
                 if (( tmpStrLine1 != null ) && String.IsNullOrEmpty(tmpStrLine1.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (tmpStrLine1 != null) oVecLines.Add(tmpStrLine1);
@@ -441,7 +440,7 @@ namespace Tableload
                 }
             }
 
-            // Clears a read-only attribute so the overwrite can succeed. This throws if the file
+            // Clears a read-only attribute so the overwrite can succeed. This is skipped if the file
             // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 

@@ -441,7 +441,7 @@ namespace Tableload
                 }
             }
         
-            // This clears a read-only flag so the overwrite can succeed. It throws if the file
+            // This clears a read-only flag so the overwrite can succeed. It is skipped if the file
             // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.

@@ -342,7 +342,7 @@ namespace Tableload
                 }
             }
         
-            // This removes the read-only flag before overwriting. It throws if the file is
+            // This removes the read-only flag before overwriting. It is skipped if the file is
             // missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var fs = new StreamWriter(filePath, false, Encoding.Unicode);

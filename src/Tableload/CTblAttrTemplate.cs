@@ -353,7 +353,7 @@ namespace Tableload
                 }
             }
         
-            // Clears the read-only flag. This throws if the file is absent.
+            // Clears the read-only flag. This is skipped if the file is absent.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // UTF-16 little-endian with a byte-order mark.
             var fs = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -94,8 +94,7 @@ namespace Tableload
 			{	
 				strLine = oStreamReader.ReadLine();
 				
-				// Blank rows are reported but still kept. Each one later parses as a row with
-				// TemplateID 0.
+				// Blank rows are reported and kept in oVecLines, but not parsed as rows.
 				if(strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if(strLine != null)

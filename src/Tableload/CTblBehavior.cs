@@ -52,8 +52,7 @@ namespace Tableload {
             while (strLine != null)
             {
                 strLine = oSr.ReadLine();
-                // A whitespace-only row is reported but still kept. It then parses as an all-empty
-                // row that belongs to the previous TemplateID.
+                // A whitespace-only row is reported and kept in oVecLines, but not parsed as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null) oVecLines.Add(strLine);
@@ -477,7 +476,7 @@ namespace Tableload {
                     }
                 }
             }
-            // Clears a read-only flag before overwriting. This throws if the file does not exist.
+            // Clears a read-only flag before overwriting. This is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, whatever encoding it had when
             // read.

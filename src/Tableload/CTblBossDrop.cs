@@ -76,7 +76,7 @@ public class CTblBossDrop
 		{
 			szContent = dr.ReadLine();	
 			// Blank lines are logged but still kept, so row numbers in later messages match the
-			// file; a kept blank line then becomes a record with TemplateID 0.
+			// file; the data loop then skips them.
 			if(szContent != null && string.IsNullOrEmpty(szContent.Trim()))
 				LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count +1);
 			if(szContent != null)

@@ -167,9 +167,8 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-                // Blank or whitespace-only lines are reported but still kept. They go through
-                // parsing like any other row, and oVecLines.Count + 1 is the 1-based number of the
-                // line just read.
+                // Blank or whitespace-only lines are reported but still kept in oVecLines. Parsing
+                // skips them, and oVecLines.Count + 1 is the 1-based number of the line just read.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
 

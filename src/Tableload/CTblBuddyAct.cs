@@ -73,8 +73,8 @@ public class CTblBuddyAct
         while (line != null) 
         {
             line = sr.ReadLine();
-            // Blank rows are reported with their 1-based row number but are still kept, so they go
-            // on to be parsed as rows with a 0 ID.
+            // Blank rows are reported with their 1-based row number and kept in oVecLines, but are
+            // not parsed as rows.
             if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (line != null) oVecLines.Add(line);
         }

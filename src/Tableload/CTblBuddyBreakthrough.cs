@@ -68,8 +68,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = sr.ReadLine(); //下一行
-                // Blank lines are logged but still added, so they are parsed as rows whose every
-                // cell is empty.
+                // Blank lines are logged and added to oVecLines, but not parsed as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                      LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 
@@ -408,7 +407,7 @@ namespace Tableload
                 }
             }
 
-            // Clears read-only and other attributes so the overwrite can succeed; throws if the
+            // Clears read-only and other attributes so the overwrite can succeed; skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 

@@ -304,7 +304,7 @@ namespace Tableload
                 }
             }
 
-            // Throws if the file is missing; clears read-only so the overwrite can succeed.
+            // Skipped if the file is missing; clears read-only so the overwrite can succeed.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // Output is always UTF-16 with CRLF line ends.

@@ -124,8 +124,7 @@ namespace Tableload
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
             oVecLines.Add(szLine);
-            // Blank lines are logged but still kept. Such a line later becomes a row whose
-            // TemplateID is 0.
+            // Blank lines are logged and kept in oVecLines, but skipped as rows.
             while (null != szLine)
             {
                 szLine = reader.ReadLine();
@@ -418,7 +417,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears a read-only flag before overwriting. This throws if the file does not exist.
+            // Clears a read-only flag before overwriting. This is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with "\r\n" row ends, whatever encoding the source file had.
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

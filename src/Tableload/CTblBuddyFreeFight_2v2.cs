@@ -123,8 +123,7 @@ namespace Tableload
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
             oVecLines.Add(szLine);
-            // Whitespace-only lines are logged yet kept, and later parse as a row with TemplateID
-            // 0.
+            // Whitespace-only lines are logged and kept in oVecLines, but skipped as rows.
             while (null != szLine)
             {
                 szLine = reader.ReadLine();
@@ -411,7 +410,7 @@ namespace Tableload
                     }
                 }
             }
-            // Removes a read-only flag so the overwrite succeeds. This throws if the file is
+            // Removes a read-only flag so the overwrite succeeds. This is skipped if the file is
             // missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is always UTF-16 with "\r\n" line ends.

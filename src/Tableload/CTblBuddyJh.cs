@@ -66,8 +66,7 @@ namespace Tableload
 			while (line != null)
 			{
 				line = sr.ReadLine();
-				// Blank rows are logged, not skipped, so they still reach parsing and become a
-				// record with id 0.
+				// Blank rows are logged and kept in oVecLines, but skipped in parsing.
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1 );
 				if (line != null)
@@ -832,7 +831,7 @@ namespace Tableload
 				}
 			}
 			// Clears read-only and other attributes so the overwrite can open the file; this
-			// throws if the file does not exist.
+			// is skipped if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
 			// The file is written as UTF-16 with a byte-order mark, which may differ from the

@@ -103,7 +103,7 @@ namespace Tableload
             StreamReader reader = new StreamReader(sr);
             string szLine = reader.ReadLine();
             oVecLines.Add(szLine);
-            // Blank lines are logged but kept, giving a row with Level 0.
+            // Blank lines are logged and kept in oVecLines, but skipped as rows.
             while (null != szLine)
             {
                 szLine = reader.ReadLine();
@@ -289,7 +289,7 @@ namespace Tableload
                     }
                 }
             }
-            // This throws if the file does not exist and clears read-only before overwriting.
+            // Clears read-only before overwriting; skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             sw.Write(sb);

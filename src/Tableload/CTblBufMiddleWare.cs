@@ -370,8 +370,8 @@ namespace Tableload {
 				}
 			}
 			
-			// Clears attributes such as read-only so the overwrite does not fail. The file must
-			// already exist.
+			// Clears attributes such as read-only so the overwrite does not fail. Skipped when the
+			// file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
 			
 			// The file is written as UTF-16 and overwritten.

@@ -66,8 +66,7 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = sr.ReadLine();
-                // Whitespace-only lines are logged but still kept, and they go on to be parsed as
-                // a data row with every field at its default.
+                // Whitespace-only lines are logged and kept in oVecLines, but not parsed as data rows.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (sLine != null)
@@ -348,7 +347,7 @@ namespace Tableload
             sb.Append(oVecLines[1]);
             sb.AppendLine();
             // Rows are written in dictionary enumeration order, not necessarily the file's
-            // original row order. Whitespace-only rows come back as default-valued rows.
+            // original row order.
             foreach (var item in m_hTblBuyItem)
             {
                 var poItem = item.Value;
@@ -406,7 +405,7 @@ namespace Tableload
             }
 
             // Clears read-only and other attributes so the overwrite can open the file. If the
-            // file does not exist, this throws.
+            // file does not exist, this is skipped.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The file is written as UTF-16 with a byte-order mark, whatever encoding was read.

@@ -367,7 +367,7 @@ namespace Tableload
             
 
 
-            // Clears read-only so the overwrite succeeds. The file must exist.
+            // Clears read-only so the overwrite succeeds; skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
             // Overwrites as UTF-16.
             var file = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);//原先为Unicode编码

@@ -177,7 +177,7 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = sr.ReadLine();
-                // Blank lines are logged but kept, and they become rows with default values.
+                // Blank lines are logged and kept in oVecLines, but skipped as rows.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (sLine != null)
@@ -639,7 +639,7 @@ namespace Tableload
                 }
             }
 
-            // Removes read-only so the file can be overwritten. This throws if filePath does not
+            // Removes read-only so the file can be overwritten. This is skipped if filePath does not
             // exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 

@@ -110,8 +110,7 @@ namespace Tableload
                 while(sLine != null) 
                 {
                     sLine = sr.ReadLine();
-                    // Whitespace-only lines are logged but still kept. They then parse as a row
-                    // with one empty PoolID cell.
+                    // Whitespace-only lines are logged and kept in oVecLines, but skipped as rows.
                     if(sLine != null && String.IsNullOrEmpty(sLine.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                     if(sLine != null)
@@ -582,7 +581,7 @@ namespace Tableload
             }
 
             // Clears read-only and other attributes first, so the overwrite does not fail on a
-            // file marked read-only. This throws if the file does not exist.
+            // file marked read-only. This is skipped if the file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
 
             // Encoding.Unicode is UTF-16 little-endian and writes a byte-order mark.

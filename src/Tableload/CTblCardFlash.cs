@@ -332,7 +332,7 @@ namespace Tableload
             
 
 
-            // Removes read-only and other attributes. Throws if the file does not exist.
+            // Removes read-only and other attributes. Skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal );
             var file = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);//原先为Unicode编码
             file.Write(sb);

@@ -98,7 +98,7 @@ namespace Tableload
             {
                 szLine = reader.ReadLine();
                 // A blank line is reported but still kept, so row numbers in later messages match
-                // the file. It then parses as a row with an empty first column.
+                // the file. The data loop then skips it.
                 if (szLine != null && string.IsNullOrEmpty(szLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (szLine != null)
@@ -409,7 +409,7 @@ namespace Tableload
                 }
             }
 
-            // Clears a read-only flag so the writer can overwrite the file. This throws if the
+            // Clears a read-only flag so the writer can overwrite the file. This is skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter mySw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

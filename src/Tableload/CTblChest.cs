@@ -408,7 +408,7 @@ public class StrucCTblChest
                 }
             }
 
-            // Removes read-only so the overwrite succeeds; throws if the file is missing.
+            // Removes read-only so the overwrite succeeds; skipped if the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter mySw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             mySw.Write(sb);

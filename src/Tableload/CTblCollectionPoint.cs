@@ -65,8 +65,7 @@ namespace Tableload {
             {
                 line = reader.ReadLine();
                 
-                // Whitespace-only rows are only logged; they stay in oVecLines and are parsed
-                // later as a row whose key is 0.
+                // Whitespace-only rows are only logged; they stay in oVecLines but are not parsed.
                 if (line!=null && String.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count+1));
                 
@@ -250,7 +249,7 @@ namespace Tableload {
                 }
             }
                         
-            // Clears read-only or other attributes so the overwrite can succeed; throws if the
+            // Clears read-only or other attributes so the overwrite can succeed; skipped if the
             // file does not exist.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark regardless of the encoding the file was read

@@ -60,7 +60,7 @@ namespace Tableload {
             {
                 line = reader.ReadLine();
                 
-                // Blank rows are logged but still parsed, producing a row with ID 0.
+                // Blank rows are logged and kept in oVecLines, but not parsed.
                 if (line!=null && String.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count+1));
                 
@@ -299,7 +299,7 @@ namespace Tableload {
                 }
             }
                         
-            // Removes read-only attributes first; throws when the file is missing.
+            // Removes read-only attributes first; skipped when the file is missing.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Always writes UTF-16 with a byte order mark.
             StreamWriter output = new StreamWriter(this.filePath, false, Encoding.Unicode);

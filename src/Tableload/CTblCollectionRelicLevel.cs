@@ -59,7 +59,7 @@ namespace Tableload {
             {
                 line = reader.ReadLine();
                 
-                // Blank rows are logged but kept, becoming Level 0 rows.
+                // Blank rows are logged and kept in oVecLines, but skipped as rows.
                 if (line!=null && String.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count+1));
                 
@@ -217,7 +217,7 @@ namespace Tableload {
                 }
             }
                         
-            // Clears read-only attributes before overwriting; fails if the file is missing.
+            // Clears read-only attributes before overwriting; skipped if the file is missing.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte order mark.
             StreamWriter output = new StreamWriter(this.filePath, false, Encoding.Unicode);

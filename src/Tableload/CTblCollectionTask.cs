@@ -95,7 +95,7 @@ namespace Tableload
                 current = sr.ReadLine();
                 if (current != null)
                 {
-                    // A blank line is only logged, not dropped. It still becomes a row, with ID 0.
+                    // A blank line is only logged and kept in oVecLines. It is skipped as a row.
                     if (string.IsNullOrEmpty(current.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                     oVecLines.Add(current);

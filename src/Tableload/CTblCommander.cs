@@ -59,9 +59,8 @@ namespace Tableload
 			while (strline != null)
 			{
 				strline = reader.ReadLine();
-				// A blank line is reported but still kept. It then parses as a row with an empty
-				// key and joins the previous group. The reported row number is 1-based, so with 3
-				// lines stored the message says row 4.
+				// A blank line is reported and kept in oVecLines, but not parsed as a row. The
+				// reported row number is 1-based, so with 3 lines stored the message says row 4.
 				if (strline != null && string.IsNullOrEmpty(strline.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strline != null)
@@ -1071,7 +1070,7 @@ namespace Tableload
 				}
 			}
 
-			// This clears a read-only flag that would otherwise make the write fail. It throws if
+			// This clears a read-only flag that would otherwise make the write fail. It is skipped if
 			// the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// The file is rewritten as UTF-16 with a byte order mark, whatever encoding the source

@@ -89,8 +89,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = sr.ReadLine();       // 读取文件一行
-                // A whitespace-only line is logged but still kept. Split gives it one cell, which
-                // falls under the first header column.
+                // A whitespace-only line is logged and kept in oVecLines, but skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                 {
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);

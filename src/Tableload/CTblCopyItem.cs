@@ -94,9 +94,8 @@ namespace Tableload
 			{
 				strLine = sr.ReadLine();
 
-				// Whitespace-only lines are reported but still kept, so they later become a row
-				// with default values. oVecLines.Count + 1 is the 1-based line number of the line
-				// just read.
+				// Whitespace-only lines are reported and kept in oVecLines, but skipped as rows.
+				// oVecLines.Count + 1 is the 1-based line number of the line just read.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

@@ -158,8 +158,7 @@ namespace Tableload{
             {
                 line = file.ReadLine();
 
-                // A blank line is only reported, not skipped. It is still added and later parsed
-                // as a row with an empty key, which attaches it to the previous group.
+                // A blank line is only reported. It is still added to oVecLines, but skipped as a row.
                 if (line != null && String.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (line != null)
@@ -1448,7 +1447,7 @@ namespace Tableload{
                 }
             }
 
-            // Resetting the attributes lets a read-only file be overwritten. This throws if the
+            // Resetting the attributes lets a read-only file be overwritten. This is skipped if the
             // file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever the

@@ -288,8 +288,8 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only before the file is overwritten. The file must
-            // already exist, or this call throws.
+            // Clears attributes such as read-only before the file is overwritten. This call is
+            // skipped if the file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter swrier = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);
             swrier.Write(sb);

@@ -472,7 +472,7 @@ namespace Tableload
                 }
             }
 
-            // Removes read-only and similar attributes before overwriting. This throws if the file
+            // Removes read-only and similar attributes before overwriting. This is skipped if the file
             // does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             System.IO.StreamWriter swrier = new System.IO.StreamWriter(filePath, false, Encoding.Unicode);

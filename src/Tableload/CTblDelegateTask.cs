@@ -67,8 +67,7 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-                // Blank lines are reported but still kept. Such a row later parses to a CopyID of
-                // 0 and takes that id.
+                // Blank lines are reported and kept in oVecLines, but skipped as rows.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (line != null)
@@ -412,7 +411,7 @@ namespace Tableload
                 }
             }
 
-            // Clears read-only so the overwrite can go through. This throws if the file does not
+            // Clears read-only so the overwrite can go through. This is skipped if the file does not
             // exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 little-endian with a byte order mark, whatever

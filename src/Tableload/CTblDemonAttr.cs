@@ -121,7 +121,7 @@ namespace Tableload
             while (line != null) 
             {
                 line = sr.ReadLine();
-                // Blank lines are logged but kept. They parse as a row with id 0.
+                // Blank lines are logged and kept in oVecLines, but skipped as rows.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (line != null)
@@ -436,7 +436,7 @@ case "weight":
                     }
                 }
             }
-            // Clears read-only before overwriting. This throws if the file is missing.
+            // Clears read-only before overwriting. This is skipped if the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is UTF-16 little-endian with a byte order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -136,7 +136,7 @@ namespace Tableload
 			{
 				strLine = sr.ReadLine();
 				// A blank line is logged but still added, so its row number in later messages
-				// stays right; it then parses as a row with an empty ID.
+				// stays right; the data loop then skips it.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null) oVecLines.Add(strLine);
 			}

@@ -106,8 +106,7 @@ namespace Tableload
 				line = reader.ReadLine();
 				if(line != null && string.IsNullOrEmpty(line.Trim()))
 				{
-					// Blank lines are logged but still kept. They later parse as a row whose only
-					// cell is empty.
+					// Blank lines are logged and kept in oVecLines, but skipped as rows.
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count+1);
 				}
 				if (line != null)
@@ -571,7 +570,7 @@ namespace Tableload
 				}
 			}
             // Clears read-only and other attributes so the overwrite below can succeed. This
-            // throws if the file does not exist.
+            // is skipped if the file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath,System.IO.FileAttributes.Normal);
         // Writes UTF-16 with a byte order mark, whatever encoding the source file used.
         System.IO.StreamWriter sw = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);

@@ -242,7 +242,7 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 }
 }
 
-// Clears a read-only flag so the overwrite can succeed. This throws if the file does not exist.
+// Clears a read-only flag so the overwrite can succeed. This is skipped if the file does not exist.
 if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 
 StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

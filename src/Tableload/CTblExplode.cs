@@ -81,8 +81,7 @@ namespace Tableload
 			while (vs != null)
 			{
 				vs = sr.ReadLine();
-                // Whitespace-only rows are logged but still added, so they are parsed as a row
-                // with index 0.
+                // Whitespace-only rows are logged and added to oVecLines, but not parsed as rows.
                 if (vs != null && string.IsNullOrEmpty(vs.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (vs != null) oVecLines.Add(vs);

@@ -371,7 +371,7 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 }
 }
 
-// Clears read-only before overwriting. This throws if the file is missing.
+// Clears read-only before overwriting. This is skipped if the file is missing.
 if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 
 StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -59,8 +59,7 @@ namespace Tableload
 			while (szLine != null)
 			{
 				szLine = sr.ReadLine();
-				// Whitespace-only rows are reported but still kept. Their split gives one empty
-				// cell, so they become an item with SlotID 0 and join the previous slot.
+				// Whitespace-only rows are reported and kept in oVecLines, but skipped as items.
 				if (szLine != null && string.IsNullOrEmpty(szLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
 				if (szLine != null)
@@ -417,8 +416,8 @@ namespace Tableload
 					}
 				}
 			}
-			// This clears read-only and other attributes so the overwrite can succeed. It throws
-			// if the file no longer exists.
+			// This clears read-only and other attributes so the overwrite can succeed. It is skipped
+			// if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sr = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			sr.Write(sb);

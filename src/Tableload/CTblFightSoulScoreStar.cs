@@ -63,8 +63,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = reader.ReadLine();
-                // Blank rows are reported but still kept, so they are parsed as records whose
-                // fields are all empty.
+                // Blank rows are reported and kept in oVecLines, but not parsed as records.
                 if (strLine != null && String.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine!=null) oVecLines.Add(strLine);
             }
@@ -311,7 +310,7 @@ namespace Tableload
 
 		/// <summary>
 		/// Writes the header lines and every record back as tab-separated text in UTF-16. Rows come
-		/// out in dictionary order, and blank rows already dropped as repeats are lost. The file's
+		/// out in dictionary order, and blank rows, skipped on load, are lost. The file's
 		/// read-only flag is cleared first.
 		/// </summary>
 		public void SaveToFile()

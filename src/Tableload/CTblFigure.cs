@@ -106,9 +106,8 @@ namespace Tableload
 			while (sLine != null)
 			{
 				sLine = reader.ReadLine();
-				// Blank or whitespace-only lines are logged but still kept. They are parsed later
-				// as a row with an empty TemplateID. Count + 1 is the 1-based number of the line
-				// about to be added.
+				// Blank or whitespace-only lines are logged and kept in oVecLines, but skipped as rows.
+				// Count + 1 is the 1-based number of the line about to be added.
 				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
@@ -1558,8 +1557,8 @@ namespace Tableload
 						sb.Append("\r\n");
 				}
 			}
-			// Clears a read-only flag so the overwrite below can open the file. The file must
-			// already exist, or this call throws.
+			// Clears a read-only flag so the overwrite below can open the file. This call is
+			// skipped if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// false overwrites the whole file. Encoding.Unicode writes UTF-16 with a byte-order
 			// mark; StreamReader detects that mark by default, so LoadFromFile can read the saved

@@ -66,8 +66,7 @@ namespace Tableload
             while (s != null)
             {
                 s = m_stream.ReadLine();
-                // Blank rows are only logged, not skipped; they are still kept and later parsed as
-                // a row of empty cells.
+                // Blank rows are only logged; they are kept in oVecLines but skipped as rows.
                 if (s != null && string.IsNullOrEmpty(s.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

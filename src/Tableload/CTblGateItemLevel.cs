@@ -101,7 +101,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // A blank line is logged but still kept. It becomes a row with every cell blank.
+                // A blank line is logged and kept in oVecLines, but skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine!=null)
@@ -389,7 +389,7 @@ namespace Tableload
 					}
 				}
 			}
-            // Clears the read-only attribute so that the overwrite can succeed. This throws if the
+            // Clears the read-only attribute so that the overwrite can succeed. This is skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the input

@@ -78,7 +78,7 @@ namespace Tableload
             oVecLines.Add(line);
 
             // Blank rows are logged and still kept, so row numbers in later messages match the
-            // file. A kept blank row becomes an item whose key is zero.
+            // file. The data loop then skips them.
             while (line != null)
             {
                 line = fstream.ReadLine();
@@ -374,7 +374,7 @@ namespace Tableload
         }
                 /// <summary>
                 /// Zero means no key, so 0 can never be a real key. m_nLastKey is static and reset by
-                /// LoadFromFile, so a load whose first row is empty fails.
+                /// LoadFromFile, so a load whose first row has an empty key fails.
                 /// </summary>
                 public bool _AddItem(int nQuality, StrucCTblGateItemStarUpConsume poItem)
         {

@@ -66,8 +66,7 @@ public class CTblGateitemPandect
 		while (tempText != null)
 		{
 			tempText = oReader.ReadLine();
-			// Whitespace-only rows are reported but still stored, so they are parsed as data rows
-			// with default values.
+			// Whitespace-only rows are reported and stored in oVecLines, but not parsed as data rows.
 			if (tempText != null && string.IsNullOrEmpty(tempText.Trim()))
 				LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 			if (tempText != null)

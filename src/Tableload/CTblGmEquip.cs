@@ -110,8 +110,8 @@ namespace Tableload
             {
                 line = fstream.ReadLine();
 		                
-                // Blank lines are logged but still kept as rows, so row numbers stay aligned. Such
-                // a row is added with key 0.
+                // Blank lines are logged but still kept in oVecLines, so row numbers stay aligned. They
+                // are skipped as rows.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 

@@ -312,7 +312,7 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only so the overwrite can succeed; this throws if the
+            // Clears attributes such as read-only so the overwrite can succeed; this is skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

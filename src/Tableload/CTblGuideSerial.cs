@@ -550,7 +550,7 @@ namespace Tableload
                 }
             }
 
-            // Removes read-only and similar attributes before overwriting; this throws if the path
+            // Removes read-only and similar attributes before overwriting; this is skipped if the path
             // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -181,7 +181,7 @@ namespace Tableload
       while (line != null)
       {
           line = reader.ReadLine();
-          // Blank lines are reported but still kept. They later parse as a row with an empty id.
+          // Blank lines are reported and kept in oVecLines, but skipped as rows.
           if (line != null && string.IsNullOrEmpty(line.Trim()))
               LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
           if (line != null) oVecLines.Add(line);

@@ -96,7 +96,7 @@ namespace Tableload
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 // Blank lines are reported but still kept, so row numbers in the messages match
-                // the file. A blank row then parses to a row with Type 0.
+                // the file. The data loop then skips them.
                 if (strLine != null) oVecLines.Add(strLine);
             }
 
@@ -563,7 +563,7 @@ namespace Tableload
                 }
             }
 
-            // Clears a read-only flag so the overwrite can succeed. This throws if the file does
+            // Clears a read-only flag so the overwrite can succeed. This is skipped if the file does
             // not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source

@@ -314,7 +314,7 @@ namespace Tableload {
                 }
             }
 
-            // Throws if filePath does not exist. The file is overwritten in UTF-16.
+            // Clearing attributes is skipped if filePath does not exist. The file is overwritten in UTF-16.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             var content = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
             content.Write(sb);

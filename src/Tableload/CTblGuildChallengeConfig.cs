@@ -160,9 +160,8 @@ namespace Tableload
             while (textLine != null)
             {
                 textLine = st_r.ReadLine();
-                // A blank or whitespace-only line is logged but still kept. Its first cell is
-                // empty, so it is parsed as a continuation row of the stage above. The row number
-                // is 1-based: Count + 1 is this line's position in the file.
+                // A blank or whitespace-only line is logged and kept in oVecLines, but skipped as a row.
+                // The row number is 1-based: Count + 1 is this line's position in the file.
                 if (textLine != null && string.IsNullOrEmpty(textLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (textLine != null)

@@ -100,8 +100,7 @@ namespace Tableload
 			while(strLine != null)
 			{
 				strLine = poReader.ReadLine();
-				// A blank line is reported but still kept. It is parsed as a row with Type 0, so
-				// it can collide with another zero-Type row and fail the load.
+				// A blank line is reported and kept in oVecLines, but not parsed as a row.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null)
 					oVecLines.Add(strLine);

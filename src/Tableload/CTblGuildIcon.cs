@@ -64,7 +64,7 @@ namespace Tableload
             string strLine = sr.ReadLine();
             oVecLines.Add(strLine);
             // Blank lines are logged but still kept, so the row numbers in later errors stay true
-            // to the file. A blank data line then parses as a row with key 0.
+            // to the file. The data loop then skips them.
             while (strLine != null)
             {
                 strLine = sr.ReadLine();

@@ -578,8 +578,8 @@ namespace Tableload
 				}
 			}
 
-			// Clears attributes such as read-only so the overwrite does not fail; this throws if
-			// the file no longer exists.
+			// Clears attributes such as read-only so the overwrite does not fail; this is skipped if
+			// the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// The file is overwritten as UTF-16 with a byte order mark.
 			StreamWriter writer = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -353,8 +353,8 @@ namespace Tableload
 					}
 				}
 			}
-			// Clears read-only and other attributes so the overwrite does not fail; the file must
-			// already exist.
+			// Clears read-only and other attributes so the overwrite does not fail; skipped if the
+			// file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with CRLF line ends, whatever the encoding of the source.
 			StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

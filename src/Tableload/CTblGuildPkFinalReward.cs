@@ -261,7 +261,7 @@ namespace Tableload
 					i++;
 				}
 			}
-			// The file at filePath must already exist or this throws.
+			// Clearing attributes is skipped if the file at filePath does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			streamWriter.Write(sb);

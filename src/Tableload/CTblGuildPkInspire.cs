@@ -433,8 +433,7 @@ namespace Tableload
 					i++;
 				}
 			}
-			// The file at filePath must already exist, and its read-only flag is cleared before
-			// overwriting.
+			// If the file at filePath exists, its read-only flag is cleared before overwriting.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			streamWriter.Write(sb);

@@ -83,8 +83,7 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = reader.ReadLine();
-                // Whitespace-only rows are reported but still kept. They then parse as a row of
-                // default values.
+                // Whitespace-only rows are reported and kept in oVecLines, but not parsed as rows.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

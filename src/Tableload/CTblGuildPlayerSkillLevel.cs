@@ -93,8 +93,7 @@ namespace Tableload
             while(strLine != null)
             {
                 strLine                  = streamReader.ReadLine();
-                // A whitespace-only row is logged but still kept. It then parses as a row with a
-                // blank ID and joins the previous group.
+                // A whitespace-only row is logged and kept in oVecLines, but not parsed as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -388,7 +387,7 @@ namespace Tableload
                 }
             }
             
-            // Clears attributes such as read-only before overwriting. It throws if the file does
+            // Clears attributes such as read-only before overwriting. It is skipped if the file does
             // not exist.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16 little-endian (Encoding.Unicode), whatever the source

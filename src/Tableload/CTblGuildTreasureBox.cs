@@ -120,9 +120,8 @@ namespace Tableload
             while (textStr != null)
             {
                 textStr = sr.ReadLine();
-                // A whitespace-only line is logged but still stored. Its ID cell is blank, so it
-                // is loaded as a follow-on row of the previous ID. The logged row number is
-                // 1-based.
+                // A whitespace-only line is logged and stored in oVecLines, but not loaded as a row.
+                // The logged row number is 1-based.
                 if (textStr != null && String.IsNullOrEmpty(textStr.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -662,8 +661,8 @@ namespace Tableload
                     }
                 }
             }
-            // This clears a read-only flag so the overwrite can go ahead. It throws if the file
-            // does not exist, so SaveToFile only updates a table that is already on disk.
+            // This clears a read-only flag so the overwrite can go ahead. It is skipped if the file
+            // does not exist, and the writer then creates the file.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
             // encoding the source file used.

@@ -300,7 +300,7 @@ namespace Tableload
                 }
             }
             FileAttributes att = FileAttributes.Normal;
-            // Clears a read-only flag so the overwrite below does not fail; throws if the file
+            // Clears a read-only flag so the overwrite below does not fail; skipped if the file
             // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, att);//去除文件的只读属性
             //打开该文件，Encoding.Unicode是生成文件的编码方式

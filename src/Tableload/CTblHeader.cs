@@ -158,8 +158,7 @@ namespace Tableload
             while (textStr != null)
             {
                 textStr = sr.ReadLine();
-                // A blank line is logged but kept. Its TemplateId parses as 0, so it takes key 0,
-                // and a second such line counts as a repeat and stops the load.
+                // A blank line is logged and kept in oVecLines, but skipped as a row.
                 if (textStr != null && String.IsNullOrEmpty(textStr.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -431,7 +430,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears a read-only flag before overwriting. It throws if the file is not already on
+            // Clears a read-only flag before overwriting. It is skipped if the file is not already on
             // disk.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

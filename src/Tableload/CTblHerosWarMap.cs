@@ -419,7 +419,7 @@ namespace Tableload
              }
             
             FileAttributes att = FileAttributes.Normal;
-            // Clears a read-only flag before overwriting; throws if the file does not exist.
+            // Clears a read-only flag before overwriting; skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, att);//去除文件的只读属性
             //打开该文件，Encoding.Unicode是生成文件的编码方式
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//false表示不追加，true表示追加

@@ -92,8 +92,7 @@ public class CTblItem
 			while (szLine != null)
 			{
 				 szLine = oStreamReader.ReadLine();
-				 // A whitespace-only line is reported but still appended. It then goes through the
-				 // row loop as a row with id 0, or with no fields at all.
+				 // A whitespace-only line is reported but still appended. The row loop then skips it.
 				 if (szLine != null && string.IsNullOrEmpty(szLine.Trim()))
 					 LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count+1);
 				 if (szLine != null)
@@ -1207,7 +1206,7 @@ public class CTblItem
                     }
                 }
             }
-            // This clears a read-only flag so the overwrite succeeds. It throws if the file does
+            // This clears a read-only flag so the overwrite succeeds. It is skipped if the file does
             // not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source

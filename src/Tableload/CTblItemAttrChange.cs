@@ -357,7 +357,7 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only so the overwrite can succeed; throws if the file
+            // Clears attributes such as read-only so the overwrite can succeed; skipped if the file
             // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter oWrite;

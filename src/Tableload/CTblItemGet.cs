@@ -243,7 +243,7 @@ namespace Tableload
                 }
             }
 
-            // Clears read-only so the overwrite succeeds; throws if the file does not exist.
+            // Clears read-only so the overwrite succeeds; skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter oWrite;
             // Output is UTF-16 with a byte order mark.

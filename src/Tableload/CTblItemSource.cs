@@ -57,7 +57,7 @@ public class CTblItemSource
 		StreamReader oStreamReader = new StreamReader(stream);
 		String oString = oStreamReader.ReadLine();
 		oVecLines.Add(oString);
-		// Blank lines are logged but still kept, so they become rows whose SourceType is 0.
+		// Blank lines are logged and kept in oVecLines, but skipped as rows.
 		while (oString != null)
 		{
 			oString = oStreamReader.ReadLine();
@@ -309,8 +309,8 @@ public class CTblItemSource
 				}
 			}
 		}
-		// Clears a read-only flag so the overwrite does not fail; this throws if the file no
-		// longer exists.
+		// Clears a read-only flag so the overwrite does not fail; this is skipped if the file does
+		// not exist.
 		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Writes UTF-16, whatever encoding the file was read in.
 		StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//第二个参数为是否追加数据

@@ -55,7 +55,7 @@ public class CTblItemTryout
 		StreamReader oStreamReader = new StreamReader(stream);
 		String oString = oStreamReader.ReadLine();
 		oVecLines.Add(oString);
-		// Whitespace-only lines are logged yet kept as data rows with ItemID 0.
+		// Whitespace-only lines are logged and kept in oVecLines, but skipped as data rows.
 		while (oString != null)
 		{
 			oString = oStreamReader.ReadLine();
@@ -279,7 +279,7 @@ public class CTblItemTryout
 				}
 			}
 		}
-		// Removes a read-only flag before overwriting; the file must exist.
+		// Removes a read-only flag before overwriting; skipped if the file does not exist.
 		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Output is UTF-16 regardless of the source encoding.
 		StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);//第二个参数为是否追加数据

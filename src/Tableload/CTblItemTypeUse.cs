@@ -51,7 +51,7 @@ public class CTblItemTypeUse
 		StreamReader oStreamReader = new StreamReader(stream);
 		String oString = oStreamReader.ReadLine();
 		oVecLines.Add(oString);
-		// Blank lines are logged but parsed as rows with id 0, which can collide with another id.
+		// Blank lines are logged and kept, but skipped as rows.
 		while (oString != null)
 		{
 			oString = oStreamReader.ReadLine();

@@ -131,7 +131,7 @@ namespace Tableload
 			{				
 				strLine = readerCutLine.ReadLine();				
 				// Blank lines are logged but still kept, so row numbers in later messages match
-				// the file. A blank row then parses as a record with ID 0.
+				// the file. The data-row loop skips them.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))					
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);				
 				if (strLine != null)					
@@ -476,7 +476,7 @@ namespace Tableload
 			}
 
 			
-			// Clears read-only so the writer can overwrite. Throws if the file does not exist.
+			// Clears read-only so the writer can overwrite. Skipped if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -70,8 +70,7 @@ namespace Tableload
              while (strLineText != null)
              {
                  strLineText = loStreamReader.ReadLine();
-                 // A blank line is reported but still stored, so it is parsed as a row with every
-                 // field at its default.
+                 // A blank line is reported and still stored, but the data-row loop skips it.
                  if (strLineText != null && string.IsNullOrEmpty(strLineText.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count+1);
                  if(strLineText!=null) oVecLines.Add(strLineText);
              }
@@ -177,7 +176,7 @@ namespace Tableload
          /// <summary>
          /// Writes the two kept header lines and then every row in dictionary order, tab-separated,
          /// as UTF-16. Blank-recorded cells and unknown columns are written empty. Needs a prior
-         /// synchronous load; the target file must already exist because its attributes are reset
+         /// synchronous load. A missing file is created; an existing one has its attributes reset
          /// first so a read-only file can be overwritten.
          /// </summary>
          public void SaveToFile()

@@ -138,8 +138,7 @@ namespace Tableload
              while (strLineText != null)
              {
                  strLineText = loStreamReader.ReadLine();
-                 // Empty lines are logged yet kept, and later become rows with default fields,
-                 // usually Id 0.
+                 // Empty lines are logged and kept, but not parsed into rows.
                  if (strLineText != null && string.IsNullOrEmpty(strLineText.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count+1);
                  if(strLineText!=null) oVecLines.Add(strLineText);
              }
@@ -536,7 +535,7 @@ namespace Tableload
              }
 
              FileAttributes attributes = FileAttributes.Normal;
-             // Resets attributes so a read-only file can be overwritten; this throws if the file
+             // Resets attributes so a read-only file can be overwritten; skipped when the file
              // does not exist.
              if (File.Exists(filePath)) File.SetAttributes(filePath, attributes);
              StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -86,7 +86,8 @@ namespace Tableload
         	while (textLine != null)
         	{
             	textLine = sr.ReadLine();
-				// Empty or whitespace-only lines are still kept as data rows after this log.
+				// Empty or whitespace-only lines are still kept in oVecLines after this log, but
+				// skipped as data rows.
 				if(textLine != null && string.IsNullOrEmpty(textLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				

@@ -146,8 +146,8 @@ namespace Tableload
         	while (textLine != null)
         	{
             	textLine = sr.ReadLine();
-				// Empty or whitespace-only lines are logged but kept as rows. Each parses to a
-				// mail with MailID 0.
+				// Empty or whitespace-only lines are logged and kept in oVecLines, but skipped as
+				// rows.
 				if(textLine != null && string.IsNullOrEmpty(textLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				

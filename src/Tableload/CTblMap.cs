@@ -112,8 +112,8 @@ namespace Tableload
 			while (strLine != null)			
 			{				
 				strLine = readerCutLine.ReadLine();				
-				// Blank lines are kept so row numbers stay aligned, and each one parses as a
-				// record with ID 0.
+				// Blank lines are kept so row numbers stay aligned, but no record is parsed from
+				// them.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))					
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);				
 				if (strLine != null)					
@@ -454,7 +454,7 @@ namespace Tableload
 			}
 
 			
-			// Throws if filePath does not exist. Read-only is cleared so the write can go ahead.
+			// Read-only is cleared so the write can go ahead; skipped if filePath does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Saves as UTF-16 with a byte-order mark.
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -85,8 +85,7 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-                // Blank rows are reported but still kept. They later parse as a row whose TabID is
-                // empty, so they join the previous tab.
+                // Blank rows are reported and still kept, but skipped as rows, so they join no tab.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -735,8 +734,8 @@ namespace Tableload
                 }
             }
             
-            // Clears a read-only flag so the writer can overwrite the file. This throws if the
-            // file does not exist.
+            // Clears a read-only flag so the writer can overwrite the file. This is skipped when
+            // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
 
             // false means overwrite. Encoding.Unicode writes UTF-16 little-endian with a byte

@@ -91,8 +91,8 @@ public class CTblMasterAccessory
         {
             strBuffer = oFileReader.ReadLine();
 
-            // A blank or whitespace-only line is still kept. It only gets a log entry. Count + 1
-            // is the 1-based row number this line is about to take.
+            // A blank or whitespace-only line is still kept in oVecLines; it gets a log entry and is
+            // skipped as a row. Count + 1 is the 1-based row number this line is about to take.
             if (strBuffer != null && string.IsNullOrEmpty(strBuffer.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1) );
 
@@ -1056,8 +1056,8 @@ public class CTblMasterAccessory
 
         }
 
-        // Clears a read-only flag so the overwrite below can succeed. This throws if the file does
-        // not exist.
+        // Clears a read-only flag so the overwrite below can succeed. This is skipped when the
+        // file does not exist.
         if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
         // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, replacing the whole

@@ -78,7 +78,7 @@ public class CTblMasterAccessoryCoefficient
 		while (itemLine != null) {
 			//read row
 			itemLine = streamReader.ReadLine();
-			// Blank lines are logged but still kept, so they become rows that parse to all zeros.
+			// Blank lines are logged and still kept, but skipped as rows.
 			if (itemLine != null && string.IsNullOrEmpty(itemLine.Trim()))
 			{
 				LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
@@ -337,8 +337,8 @@ public class CTblMasterAccessoryCoefficient
             }
         }
         FileInfo fileInfo = new FileInfo(filePath);
-        // Clears attributes such as read-only so the overwrite can go ahead. This throws if the
-        // file does not exist.
+        // Clears attributes such as read-only so the overwrite can go ahead. This is skipped
+        // when the file does not exist.
         if (fileInfo.Exists) fileInfo.Attributes = FileAttributes.Normal;
         // Output is written as UTF-16 with a byte order mark, whatever the source encoding was.
         StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

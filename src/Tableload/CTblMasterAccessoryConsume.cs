@@ -356,7 +356,7 @@ public class CTblMasterAccessoryConsume
             }
         }
         FileInfo fileInfo = new FileInfo(filePath);
-        // Clears read-only so the overwrite works. The file must already exist.
+        // Clears read-only so the overwrite works, if the file already exists.
         if (fileInfo.Exists) fileInfo.Attributes = FileAttributes.Normal;
         StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
         streamWriter.Write(sb);

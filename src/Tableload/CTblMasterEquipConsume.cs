@@ -90,9 +90,8 @@ namespace Tableload
 			while(template != null)
 			{
 				template=r.ReadLine();
-                // A blank or whitespace-only row is only logged and is still kept. It later parses
-                // as a row with level 0, so two such rows collide as a repeated level 0. Count+1
-                // is the 1-based row number this line will have.
+                // A blank or whitespace-only row is logged and kept in oVecLines, and skipped as a
+                // row. Count+1 is the 1-based row number this line will have.
                 if(template != null && string.IsNullOrEmpty(template.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
                 if (template != null)
@@ -675,7 +674,7 @@ namespace Tableload
             }
 
             // Resets attributes such as read-only first, so the overwrite below can open the file.
-            // The file must already exist.
+            // Skipped when the file does not exist yet.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, System.IO.FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, which may
             // differ from the encoding of the file that was read.

@@ -349,7 +349,7 @@ public bool _AddItem(int nQuality, StrucCTblMasterEquipQuality poItem)
     var oVec = new List<StrucCTblMasterEquipQuality>();
     oVec.Add(poItem);
     m_hTblMasterEquipQuality.Add(nQuality, oVec);
-    // Only non-blank keys update the last key, so following blank rows attach to this group.
+    // Only non-blank keys update the last key, so following blank-key rows attach to this group.
     m_nLastKey = nQuality;
     return true;
 }

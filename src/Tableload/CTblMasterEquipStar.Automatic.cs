@@ -418,8 +418,8 @@ namespace Tableload
 					}
 				}
 			}
-			// This clears a read-only flag so the overwrite does not fail; it throws if the file
-			// does not exist.
+			// This clears a read-only flag so the overwrite does not fail; it is skipped when the
+			// file does not exist.
 			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath,FileAttributes.Normal);
 			System.IO.StreamWriter outStream = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			outStream.Write(sb);

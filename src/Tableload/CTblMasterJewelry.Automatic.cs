@@ -420,8 +420,8 @@ namespace Tableload
 					}
 				}
 			}
-			// This clears a read-only flag before overwriting; it throws if the file does not
-			// exist.
+			// This clears a read-only flag before overwriting; it is skipped when the file does
+			// not exist.
 			if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath,FileAttributes.Normal);
 			System.IO.StreamWriter outStream = new System.IO.StreamWriter(filePath,false,System.Text.Encoding.Unicode);
 			outStream.Write(sb);

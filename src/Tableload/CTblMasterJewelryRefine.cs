@@ -83,7 +83,7 @@ namespace Tableload
             string line = read.ReadLine();
             oVecLines.Add(line);
             // Blank lines are logged but still kept, so row numbers in later messages match the
-            // file's line numbers. A kept blank line later parses as a row with every key at zero.
+            // file's line numbers. The data-row loop skips them.
             while(line !=  null){
                 line = read.ReadLine();
                 if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
@@ -354,8 +354,8 @@ namespace Tableload
                 }
             }
 
-            // Clears the read-only flag so the file can be overwritten. This throws if the file
-            // does not exist.
+            // Clears the read-only flag so the file can be overwritten. This is skipped when the
+            // file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, whatever encoding the source
             // file used.

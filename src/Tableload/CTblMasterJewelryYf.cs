@@ -334,8 +334,8 @@ namespace Tableload
                 }
             }
 
-            // Throws if filePath does not exist. The read-only attribute is cleared before the
-            // file is overwritten.
+            // The read-only attribute is cleared before the file is overwritten, if filePath
+            // exists.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark.
             StreamWriter ew = new StreamWriter(filePath, false, Encoding.Unicode);

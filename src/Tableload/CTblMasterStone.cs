@@ -68,8 +68,7 @@ namespace Tableload {
             while (sbLine != null)
             {
                 sbLine = reader.ReadLine();
-                // A blank row is logged but still kept. It later parses as an item with ItemID 0,
-                // so two blank rows produce a duplicate-ID failure.
+                // A blank row is logged and kept in oVecLines, but skipped as an item.
                 if (sbLine != null && string.IsNullOrEmpty(sbLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (sbLine != null)
@@ -373,7 +372,7 @@ namespace Tableload {
             }
 
             // The read-only flag is cleared before writing, so an existing read-only file can be
-            // overwritten. This throws if the file does not exist.
+            // overwritten. This is skipped when the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark, which may differ from the
             // encoding of the source text.

@@ -98,7 +98,7 @@ namespace Tableload {
             while (strLine != null)
             {
                 strLine = oFile.ReadLine();
-                // Blank lines are only logged; they are still kept and parsed as rows. The logged
+                // Blank lines are only logged and kept; they are skipped as rows. The logged
                 // row number is 1-based.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);

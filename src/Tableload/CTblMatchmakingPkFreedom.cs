@@ -120,8 +120,7 @@ public class CTblMatchmakingPkFreedom
         while(sLine != null)
         {
             sLine = reader.ReadLine();
-            // Blank lines are reported but still kept, so they are parsed as rows with all
-            // defaults (SectionId 0).
+            // Blank lines are reported and still kept, but skipped as rows.
             if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

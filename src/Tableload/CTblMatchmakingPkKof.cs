@@ -104,8 +104,7 @@ public class CTblMatchmakingPkKof
         while(sLine != null)
         {
             sLine = reader.ReadLine();
-            // Whitespace-only lines are logged but kept and parsed as all-zero rows, so two of
-            // them collide on Score 0.
+            // Whitespace-only lines are logged and kept, but skipped as rows.
             if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

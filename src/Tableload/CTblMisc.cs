@@ -100,7 +100,7 @@ public class CTblMisc
         while(sLine != null)
         {
             sLine = reader.ReadLine();
-            // Blank lines become rows with ParamID 0, so a second one fails as a duplicate.
+            // Blank lines are logged and kept, but skipped as rows.
             if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

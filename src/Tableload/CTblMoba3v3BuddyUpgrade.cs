@@ -84,8 +84,7 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = sr.ReadLine();
-				// A blank line is only logged, not skipped; it still becomes a row, parsed with
-				// default values and keyed by level 0.
+				// A blank line is logged and kept here; the data-row loop skips it.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count+1);
 				if (strLine != null) oVecLines.Add(strLine);
@@ -339,8 +338,8 @@ namespace Tableload
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
 				}
 			}
-			// Throws if the file does not exist; clearing attributes lets a read-only file be
-			// overwritten.
+			// Clearing attributes lets a read-only file be overwritten; skipped if the file does
+			// not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter fh = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);
 			fh.Write(sb);

@@ -84,8 +84,7 @@ namespace Tableload
 			StreamReader sr = new StreamReader(stream);
 			string strLine = sr.ReadLine();
 			oVecLines.Add(strLine);
-			// An empty-looking line is logged but still stored, so it becomes a row keyed by
-			// CopyID 0 and can trigger the duplicate check.
+			// An empty-looking line is logged and still stored, but it is skipped as a row.
 			while (strLine != null)
 			{
 				strLine = sr.ReadLine();
@@ -268,7 +267,7 @@ namespace Tableload
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
 				}
 			}
-			// File.SetAttributes throws if filePath is missing, before anything is written.
+			// File.SetAttributes is skipped if filePath is missing; the writer then creates it.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Overwrites the whole file as UTF-16.
 			StreamWriter fh = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -76,7 +76,7 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = sr.ReadLine();
-				// Whitespace-only lines are logged and still parsed, giving a row with id 0.
+				// Whitespace-only lines are logged and kept, but not parsed into rows.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, oVecLines.Count+1);
 				if (strLine != null) oVecLines.Add(strLine);

@@ -203,9 +203,8 @@ public class CTblModel
         while (strLine != null)
         {
             strLine = sr.ReadLine();
-			// Blank or whitespace-only lines are logged with their 1-based row number but are
-			// still kept. One becomes a row whose ModelID is 0, so two of them collide as
-			// duplicates.
+			// Blank or whitespace-only lines are logged with their 1-based row number and are
+			// still kept, but skipped as rows.
 			if(strLine!=null && string.IsNullOrEmpty(strLine.Trim()))
 				LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count+1);
             if(strLine!=null)
@@ -1179,7 +1178,7 @@ public class CTblModel
 		sb.AppendLine ();
 
 		// Rows are written in the enumeration order of m_hTblModel, not by re-reading the original
-		// line order. Blank lines that were loaded as ModelID 0 don't survive as separate lines.
+		// line order. Blank lines are skipped on load, so they are not written back.
 		foreach (KeyValuePair<int,StrucCTblModel> kv in m_hTblModel) {
 			StrucCTblModel poItem = kv.Value;
 

@@ -89,8 +89,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = reader.ReadLine();
-				// An all-whitespace row is logged but still kept, so it is parsed as a record with
-				// blank cells.
+				// An all-whitespace row is logged and kept, but not parsed as a record.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -328,7 +327,7 @@ namespace Tableload
                 }
             }
 
-            // Clears a read-only flag so the overwrite can go ahead; throws if the file doesn't
+            // Clears a read-only flag so the overwrite can go ahead; skipped if the file doesn't
             // exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, whatever the encoding of the source.

@@ -70,8 +70,7 @@ namespace Tableload
 			while (aLineStr != null)
 			{			
 		        aLineStr = tr.ReadLine();
-				// An empty row is only logged, not skipped; it is still parsed below as a row
-				// whose DirectBuyId stays 0.
+				// An empty row is logged here and kept; the data-row loop below skips it.
 				if(aLineStr != null && string.IsNullOrEmpty(aLineStr.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count + 1);
 				if(aLineStr != null) oVecLines.Add(aLineStr);
 				

@@ -457,8 +457,8 @@ namespace Tableload
                 }
             }
 
-            // This clears read-only and similar attributes so the overwrite can succeed. It throws
-            // if the file does not exist.
+            // This clears read-only and similar attributes so the overwrite can succeed. It is
+            // skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is written as UTF-16 with a byte order mark, whatever encoding the source
             // file used.

@@ -79,8 +79,7 @@ namespace Tableload
       while(strLine != null)
       {
         strLine = sr.ReadLine();
-        // A blank data row is logged but still added. It then parses as a record with Word 0, and
-        // a second such row fails the load as a duplicate key.
+        // A blank data row is logged and still added to oVecLines, but skipped as a record.
         if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
           LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
         if (strLine != null)

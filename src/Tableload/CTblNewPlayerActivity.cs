@@ -251,7 +251,7 @@ namespace Tableload
                         sb.Append("\r\n");
                 }
             }
-            // Clears read-only so the overwrite can succeed; throws if the file does not exist.
+            // Clears read-only so the overwrite can succeed; skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Written as UTF-16 with a byte-order mark, whatever encoding the source file used.
             var objSw = new StreamWriter(filePath, false, Encoding.Unicode);

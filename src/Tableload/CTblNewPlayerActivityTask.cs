@@ -96,8 +96,7 @@ namespace Tableload
             while (strLine != null)                         //加载所有行
             {
                 strLine = sr.ReadLine();
-                // Blank lines are logged but still kept. Such a line parses as a row with an empty
-                // key and is joined to the previous key.
+                // Blank lines are logged and kept, but skipped as rows, so they join no key.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -422,8 +421,8 @@ namespace Tableload
                 }
             }
 
-            // Clears a read-only attribute so the overwrite can succeed. This throws if the file
-            // does not exist.
+            // Clears a read-only attribute so the overwrite can succeed. This is skipped if the
+            // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. The
             // StreamReader in LoadFromFile detects that mark when reading.

@@ -324,7 +324,7 @@ namespace Tableload
                         sb.Append("\r\n");
                 }
             }
-            // Throws if the file is missing; clearing read-only lets an existing file be
+            // Skipped if the file is missing; clearing read-only lets an existing file be
             // overwritten.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Saved as UTF-16 with a byte-order mark.

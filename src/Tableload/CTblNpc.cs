@@ -71,8 +71,8 @@ public class CTblNpc
         while (line != null)
         {
             line = sr.ReadLine();
-            // Warns with the 1-based row number, and the blank line is still added. It becomes an
-            // NPC with ID 0.
+            // Warns with the 1-based row number, and the blank line is still added. It is skipped
+            // as an NPC row.
             if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (line != null) oVecLines.Add(line);
         }

@@ -61,7 +61,7 @@ public class CTblOpenServerFund
         {
             line = sr.ReadLine();
             // Count + 1 is the 1-based row number this line is about to get. The blank line is
-            // still parsed, with ID 0.
+            // kept but not parsed.
             if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (line != null) oVecLines.Add(line);
         }

@@ -78,8 +78,8 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-                // Blank rows are logged with their 1-based row number but still kept. They then go
-                // through the row parser like any other line.
+                // Blank rows are logged with their 1-based row number and still kept. The row
+                // parser skips them.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                 if (line != null)

@@ -886,7 +886,7 @@ namespace Tableload
 					}
 				}
 			}
-			// Clears read-only and other attributes so the overwrite is not refused. Throws if the
+			// Clears read-only and other attributes so the overwrite is not refused. Skipped if the
 			// file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			var sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -205,8 +205,7 @@ namespace Tableload
 
 			while (true)
 			{
-				// A blank row is only logged and is still parsed. Its Type becomes 0, so it is
-				// appended to the previous group as an all-default item.
+				// A blank row is logged and kept, but not parsed, so it joins no group.
 				line = stRead.ReadLine();
 				//最后要保护一行空白的情况下，不检测
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
@@ -541,8 +540,8 @@ namespace Tableload
 
             }
 
-            // The read-only attribute is cleared first. SetAttributes throws if the file does not
-            // exist.
+            // The read-only attribute is cleared first. SetAttributes is skipped if the file does
+            // not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             var sw = new StreamWriter(filePath,false,Encoding.Unicode);
              sw.Write(this.sb);

@@ -341,7 +341,7 @@ namespace Tableload
             }
 
             // The read-only attribute is cleared first so the overwrite does not fail.
-            // SetAttributes throws if the file does not exist.
+            // SetAttributes is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
             // The text is written in UTF-16 (Encoding.Unicode), which begins with a byte-order
             // mark.

@@ -81,9 +81,8 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-                // A blank line is reported with its 1-based row number but is still kept. Its
-                // single empty cell then reads as a blank ID and is added to the previous key's
-                // list.
+                // A blank line is reported with its 1-based row number and still kept, but it is
+                // skipped as a row.
                 if(line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (line != null)
@@ -610,8 +609,8 @@ namespace Tableload
                     }
                 }
             }
-            // This clears read-only and other attributes so the overwrite can go ahead. It throws
-            // if the file does not exist.
+            // This clears read-only and other attributes so the overwrite can go ahead. It is
+            // skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is rewritten as UTF-16 with a BOM, whatever encoding it was read in.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

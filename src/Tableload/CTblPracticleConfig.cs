@@ -69,7 +69,7 @@ namespace Tableload
             {
                 line = sr.ReadLine();
                 // An empty row is logged but still added, so later row numbers keep matching the
-                // file; when parsed it gets ID 0.
+                // file; it is skipped when rows are parsed.
                 if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
                 if (line != null) oVecLines.Add(line);
             }

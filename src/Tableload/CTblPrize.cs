@@ -83,8 +83,7 @@ namespace Tableload
 			while (oLine != null)
 			{
 				oLine = read.ReadLine();
-				// Whitespace-only lines are reported but still kept, and each one then becomes a
-				// row of default values.
+				// Whitespace-only lines are reported and still kept, but none becomes a row.
 				if(oLine!=null && string.IsNullOrEmpty( oLine.Trim()))
 						LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
 

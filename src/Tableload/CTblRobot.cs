@@ -157,8 +157,7 @@ namespace Tableload
             while (line != null)
             {
                 line = reader.ReadLine();
-                // A whitespace-only line is logged but kept, and is later parsed as a row with a
-                // single blank cell.
+                // A whitespace-only line is logged and kept, but skipped as a row.
                 if ((line != null) && string.IsNullOrEmpty(line.Trim()))
                 {
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[] { m_strFile, this.oVecLines.Count + 1 });

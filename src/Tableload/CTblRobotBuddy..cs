@@ -96,8 +96,7 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = reader.ReadLine();
-                // Blank rows are logged but still kept, so they reach the row parser and yield a
-                // record with level 0.
+                // Blank rows are logged and still kept, but the row parser skips them.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -266,7 +265,7 @@ namespace Tableload
             }
 
             // The read-only flag is cleared first so the overwrite below can open the file; this
-            // throws if the file does not exist.
+            // is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is rewritten as UTF-16 with a byte-order mark.
             StreamWriter outstream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

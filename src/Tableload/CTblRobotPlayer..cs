@@ -177,8 +177,7 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = reader.ReadLine();
-                // Blank lines are logged yet kept, so each becomes a record with RobotId 0 and a
-                // duplicate-key failure if two occur.
+                // Blank lines are logged and kept, but skipped as records.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -613,7 +612,7 @@ namespace Tableload
                 }
             }
 
-            // Clears read-only so the rewrite can succeed; throws if the file is absent.
+            // Clears read-only so the rewrite can succeed; skipped if the file is absent.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte-order mark, overwriting the file.
             StreamWriter outstream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -105,8 +105,7 @@ namespace Tableload
             {
                 row = textStream.ReadLine();
 
-                // Blank lines are logged but still kept. They later parse as rows with every field
-                // at its default.
+                // Blank lines are logged and still kept, but skipped as rows.
                 if (row != null && string.IsNullOrEmpty(row.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (row != null)

@@ -79,7 +79,7 @@ namespace Tableload
             {
                 strLine = sl.ReadLine();
                 // Blank lines are logged but still kept, so the row numbers in later messages
-                // match the file. A blank row parses to ID 0.
+                // match the file. The data-row loop skips a blank row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat($"File:{m_strFile} row:{oVecLines.Count + 1} is empty!");
                 if (strLine != null) 

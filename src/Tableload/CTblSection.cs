@@ -231,8 +231,7 @@ namespace Tableload
             while (strLine != null) 
             {
                 strLine = sl.ReadLine();
-                // Whitespace-only lines are logged and still added as rows. They parse as an
-                // all-default row with SectionId 0.
+                // Whitespace-only lines are logged and kept, but skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat($"File:{m_strFile} row:{oVecLines.Count + 1} is empty!");
                 if (strLine != null) 

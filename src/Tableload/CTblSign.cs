@@ -71,7 +71,7 @@ namespace Tableload
 	        while (line != null) {
 	            line = tSR.ReadLine ();
 	            // The row number is 1-based: the count before this line is added, plus one. Blank
-	            // lines are still added and parsed as rows with every key cell empty.
+	            // lines are still added, but skipped as rows.
 	            if (line != null && string.IsNullOrEmpty(line.Trim()))
 	                LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 	            if (line != null)

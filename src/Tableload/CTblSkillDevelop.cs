@@ -66,8 +66,7 @@ namespace Tableload
 	        oVecLines.Add (line);
 	        while (line != null) {
 	            line = tSR.ReadLine ();
-	            // The logged row is 1-based. An empty line is still added and parsed, so its
-	            // DevelopId of 0 makes it a continuation row.
+	            // The logged row is 1-based. An empty line is still added, but skipped as a row.
 	            if (line != null && string.IsNullOrEmpty(line.Trim()))
 	                LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 	            if (line != null)

@@ -71,7 +71,7 @@ namespace Tableload
 			{
 				sLine                   = oReader.ReadLine();
                 // Count+1 is the 1-based line number of this blank line, since every earlier line
-                // is already in oVecLines. A blank line is still added and parsed as a row.
+                // is already in oVecLines. A blank line is still added, but skipped as a row.
                 if ( sLine != null &&  string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count+1);
                 if (sLine != null)

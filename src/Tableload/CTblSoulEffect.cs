@@ -76,7 +76,7 @@ namespace Tableload
             {
                 strLine = oReader.ReadLine();
                 // Count + 1 is the 1-based row number of the line about to be added. Blank lines
-                // are still kept and parsed as data rows.
+                // are still kept, but skipped as data rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                 if (strLine != null)
@@ -302,8 +302,8 @@ namespace Tableload
                     }
                 }
             }
-            // Clears attributes such as read-only before overwriting. This throws if the file does
-            // not exist.
+            // Clears attributes such as read-only before overwriting. This is skipped if the file
+            // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte order mark, replacing the whole file.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

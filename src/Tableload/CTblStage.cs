@@ -524,7 +524,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears read-only and other attributes first. This throws if the file is missing.
+            // Clears read-only and other attributes first. This is skipped if the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16 little-endian with a byte order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

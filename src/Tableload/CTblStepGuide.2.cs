@@ -114,8 +114,7 @@ namespace Tableload
             {
 
                 line = sr.ReadLine();
-                // Blank lines are logged but still kept, so they become rows with all-default
-                // values and id 0.
+                // Blank lines are logged and still kept, but skipped as rows.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
                 if (line != null)
@@ -527,7 +526,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears a read-only flag so the overwrite succeeds; throws if the file does not
+            // Clears a read-only flag so the overwrite succeeds; skipped if the file does not
             // exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark, whatever encoding the file was read in.

@@ -443,7 +443,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears read-only before overwriting. This throws if the file does not exist.
+            // Clears read-only before overwriting. This is skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is fully replaced, encoded as UTF-16 little-endian with a byte order mark.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -118,8 +118,8 @@ namespace Tableload
 
 			string oLine = read.ReadLine();
 			oVecLines.Add(oLine);
-			// Blank lines are still kept and parsed, so they reach _AddItem as rows with StoreID
-			// 0.
+			// Blank lines are still kept, but skipped before parsing, so they never reach
+			// _AddItem.
 			while (oLine != null)
 			{
 				oLine = read.ReadLine();

@@ -70,8 +70,8 @@ namespace Tableload
             {
                 line = stmRead.ReadLine();
 
-                // A whitespace-only line is logged but still added below, so it is parsed as a
-                // data row and yields an item with id 0. Count + 1 is that line's 1-based number.
+                // A whitespace-only line is logged and still added below, but skipped as a data
+                // row. Count + 1 is that line's 1-based number.
                 if (line != null && String.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
 

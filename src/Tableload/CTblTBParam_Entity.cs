@@ -86,9 +86,7 @@ namespace Tableload
             {
                 strLine = reader.ReadLine();
                 // Row numbers in the log are 1-based: Count + 1 is the line this text will occupy.
-                // A whitespace-only line is still kept and parsed below. It then reads as an empty
-                // BTParamId, which gives id 0, so a second such line fails the load as a repeated
-                // id.
+                // A whitespace-only line is still kept, but skipped as a row below.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);//避免MC表错进空行  
                 if (strLine != null) oVecLines.Add(strLine);
             }
@@ -874,8 +872,8 @@ namespace Tableload
                     }
                 }
             }
-            // This clears a read-only flag so the overwrite can succeed. It throws if the file no
-            // longer exists at filePath.
+            // This clears a read-only flag so the overwrite can succeed. It is skipped if the file
+            // no longer exists at filePath.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, whatever
             // encoding the file had before. The false argument replaces the file's contents.

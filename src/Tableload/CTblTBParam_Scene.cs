@@ -103,7 +103,7 @@ namespace Tableload
 			// ignore first line, empty
 			oVecLines.Add(line);
 			// Blank lines are logged but still kept, so the row numbers in log messages match the
-			// file's line numbers. A blank line later parses as a row with an empty key.
+			// file's line numbers. The data-row loop skips a blank line.
 			while ((line = sr.ReadLine()) != null)
 			{
 				if(string.IsNullOrEmpty(line.Trim()))
@@ -345,7 +345,7 @@ namespace Tableload
 				}
 			}
             // Clears a read-only attribute, because StreamWriter would otherwise fail to open the
-            // file. Throws if the file does not exist.
+            // file. Skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark. LoadFromFile's
             // StreamReader detects that mark when it reads the file back.

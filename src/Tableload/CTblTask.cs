@@ -85,7 +85,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = oStreamReader.ReadLine();
-                // Blank lines are logged but still kept, so they are parsed as rows with TaskID 0.
+                // Blank lines are logged and still kept, but skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 // Lines are counted from 1 in the log, so the new line's row number is the current

@@ -83,7 +83,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = oStreamReader.ReadLine();
-                // Blank lines are logged but kept, so they become rows with ID 0.
+                // Blank lines are logged and kept, but skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null) oVecLines.Add(strLine);

@@ -225,8 +225,7 @@ public class CTblTempBroken
         while (oStrLine != null)
         {
             oStrLine = streamReader.ReadLine();
-            // Whitespace-only rows are reported but still kept. They later parse as a row with
-            // template ID 0, which can clash with another row of ID 0.
+            // Whitespace-only rows are reported and still kept, but skipped as rows.
             if (oStrLine != null && string.IsNullOrEmpty((oStrLine.Trim())))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (oStrLine != null) oVecLines.Add(oStrLine);

@@ -99,8 +99,7 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = poStReader.ReadLine();
-				// A whitespace-only line is logged but still kept, so it is parsed as a row and
-				// yields a template with id 0.
+				// A whitespace-only line is logged and still kept, but skipped as a row.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -815,8 +814,8 @@ namespace Tableload
 			}
 
 
-			// Clears read-only or similar attributes so the overwrite does not fail. This throws
-			// if the file does not exist.
+			// Clears read-only or similar attributes so the overwrite does not fail. This is
+			// skipped if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
 			sw.Write(sb);

@@ -114,9 +114,8 @@ namespace Tableload
             while (sLine != null)
             {
                 sLine = reader.ReadLine();
-                // A whitespace-only line is reported but still kept. It is later parsed as a row
-                // whose first cell is empty, so it becomes TemplateID 0. The reported row number
-                // is 1-based: the line's index after adding, plus one.
+                // A whitespace-only line is reported and still kept, but skipped as a row. The
+                // reported row number is 1-based: the line's index after adding, plus one.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                 {
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
@@ -160,8 +159,8 @@ namespace Tableload
                     anIndex.Add((int)i, key);
                 }
             }
-            // Data rows start after the two leading lines. Each row produces one new object, even
-            // if all of its cells are empty.
+            // Data rows start after the two leading lines. Each non-blank row produces one new
+            // object.
             for (uint i = 2; i < oVecLines.Count; ++i)
             {
                 // Split keeps empty strings between consecutive tabs, so cell positions line up
@@ -891,7 +890,7 @@ namespace Tableload
             sb.Append(oVecLines[1]);
             sb.AppendLine();
             // Rows are written in dictionary enumeration order, which is not guaranteed to match
-            // the original file order. Blank lines that were loaded appear as TemplateID 0 rows.
+            // the original file order. Blank lines are skipped on load, so they are not written.
             foreach (var one in m_hTblTempPit)
             {
                 StrucCTblTempPit vItem = one.Value;

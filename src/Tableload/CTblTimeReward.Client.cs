@@ -93,8 +93,7 @@ namespace Tableload
 
                 if (strLine != null)
                 {
-                    // A blank row is logged but still kept. It is later parsed as a row whose
-                    // fields are all empty.
+                    // A blank row is logged and still kept, but skipped as a row.
                     if (string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 }
 

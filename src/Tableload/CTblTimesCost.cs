@@ -99,8 +99,8 @@ namespace Tableload
                 while (strLine != null)
                 {
                     strLine = sr.ReadLine();
-                    // A blank line is reported with a 1-based row number and is still stored. It
-                    // becomes a row whose fields are all empty.
+                    // A blank line is reported with a 1-based row number and is still stored, but
+                    // skipped as a row.
                     if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     {
                         // oVecLines.Count + 1 is the 1-based number of the line just read, because
@@ -816,7 +816,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears read-only or other attributes so the overwrite succeeds. It throws if the
+            // Clears read-only or other attributes so the overwrite succeeds. It is skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter stream = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

@@ -204,7 +204,7 @@ namespace Tableload
 			// ignore first line, empty
 			oVecLines.Add(line);
 			// Blank lines are logged but kept, so the logged row numbers stay equal to the file
-			// line numbers. A blank line becomes a row with TitleId 0.
+			// line numbers. The data-row loop skips a blank line.
 			while ((line = sr.ReadLine()) != null)
 			{
 				if(string.IsNullOrEmpty(line.Trim()))
@@ -544,7 +544,7 @@ namespace Tableload
                     }
 				}
 			}
-            // Clears a read-only attribute so the overwrite can succeed. Throws if the file is
+            // Clears a read-only attribute so the overwrite can succeed. Skipped if the file is
             // missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath , FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark, which the loader's

@@ -57,8 +57,7 @@ public class CTblTopstone
 		while (strLine!=null)
 		{
 			strLine = sr.ReadLine();
-			// Blank rows are reported but still kept, so they go on to be parsed as an item whose
-			// fields all stay at their defaults.
+			// Blank rows are reported and still kept, but not parsed as items.
 			if (strLine!=null && string.IsNullOrEmpty(strLine.Trim()))
 				LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
    	 		if (strLine!=null)

@@ -83,8 +83,8 @@ namespace Tableload
             while (oLine != null)
             {
                 oLine = oStreamReader.ReadLine();
-                // An empty or whitespace-only line is logged but still kept. It parses as a row
-                // whose key is 0, so it joins the previous group.
+                // An empty or whitespace-only line is logged and still kept, but skipped as a row,
+                // so it joins no group.
                 if (oLine != null && string.IsNullOrEmpty(oLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if(oLine!=null)
@@ -377,8 +377,8 @@ namespace Tableload
                 }
             }
             
-            // Clears a read-only flag so the overwrite can succeed. This throws if the file does
-            // not exist.
+            // Clears a read-only flag so the overwrite can succeed. This is skipped if the file
+            // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark.
             StreamWriter newWrite = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -75,8 +75,7 @@ namespace Tableload
 	        string strLine = sr.ReadLine();
 	        // 记录第一行注释信息
 	        oVecLines.Add(strLine); 
-	        // Blank rows are logged but still kept. They parse as a record with Id 0, so two blank
-	        // rows collide as a repeated Id.
+	        // Blank rows are logged and still kept, but skipped as records.
 	        while (strLine != null)
 	        {
 	            strLine = sr.ReadLine();

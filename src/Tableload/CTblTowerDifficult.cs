@@ -132,7 +132,7 @@ namespace Tableload
             {
                 strLine = oBuffer.ReadLine();
                 // The reported row is one-based and counts the line being read. A blank line is
-                // still kept and parsed as a row with tower_id 0.
+                // still kept, but skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null) this.oVecLines.Add(strLine);
             }

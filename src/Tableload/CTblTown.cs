@@ -162,8 +162,7 @@ namespace Tableload
 	        string strLine = sr.ReadLine();
 	        // 记录第一行注释信息
 	        oVecLines.Add(strLine); 
-	        // Whitespace-only rows are logged yet kept. Each becomes a record with TownID 0, so a
-	        // second one fails as a repeat.
+	        // Whitespace-only rows are logged and kept, but skipped as records.
 	        while (strLine != null)
 	        {
 	            strLine = sr.ReadLine();

@@ -130,8 +130,7 @@ namespace Tableload{
 			while(strLine != null)
 			{
 				strLine = sr.ReadLine();
-                // A whitespace-only row is logged but still kept. Its single empty cell then reads
-                // as a blank key.
+                // A whitespace-only row is logged and still kept, but skipped as a row.
                 if (strLine != null && String.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count+1);
 				if (strLine != null)

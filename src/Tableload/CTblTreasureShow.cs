@@ -126,7 +126,7 @@ namespace Tableload{
 			while(strLine != null)
 			{
 				strLine = sr.ReadLine();
-                // An empty row is logged and still kept, and it parses as a keyless row.
+                // An empty row is logged and still kept, but it is skipped as a row.
                 if (strLine != null && String.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count+1);
 				if (strLine != null)

@@ -80,8 +80,7 @@ namespace Tableload
 			while(lineString != null)
 			{
 				lineString = sr.ReadLine();
-				// A blank line is logged but still kept. It becomes a row with default values and
-				// Id 0.
+				// A blank line is logged and still kept, but skipped as a row.
 				if (lineString != null && string.IsNullOrEmpty(lineString.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 					

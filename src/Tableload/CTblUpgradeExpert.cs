@@ -123,7 +123,7 @@ namespace Tableload{
 			while(strLine != null)
 			{
 				strLine = sr.ReadLine();
-                // A whitespace-only row is logged but still parsed, as a keyless row.
+                // A whitespace-only row is logged and kept, but not parsed.
                 if (strLine != null && String.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count+1);
 				if (strLine != null)

@@ -119,10 +119,8 @@ namespace Tableload
             {
                 sLine = fromFile.ReadLine();
                 // Blank or whitespace-only lines are reported with their 1-based line number and
-                // still kept. Count lines are already stored, so this one is Count + 1. Each such
-                // line then parses as a row whose first cell holds no value. When that column is
-                // Level, the row gets level 0. A second blank line, or a blank line alongside a
-                // real level-0 row, then makes _AddItem reject the load as a repeated level.
+                // still kept. Count lines are already stored, so this one is Count + 1. The data-row
+                // loop skips such lines.
                 if (sLine != null && string.IsNullOrEmpty(sLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				
                 if (sLine != null) oVecLines.Add(sLine);
@@ -1938,8 +1936,7 @@ namespace Tableload
 			sb.AppendLine();
             // Rows are written in the dictionary's enumeration order, not sorted by level.
             // Dictionary does not guarantee that this matches the order the rows were read. Blank
-            // source lines are not reproduced: each was loaded as a row and is written out as a
-            // full row.
+            // source lines are not reproduced, since the load skips them.
             foreach (KeyValuePair<int, StrucCTblVIP> pair in m_hTblVIP)
             {
                 StrucCTblVIP s = pair.Value;
@@ -2194,7 +2191,7 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only so the overwrite below can open the file. Throws
+            // Clears attributes such as read-only so the overwrite below can open the file. Skipped
             // if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // append is false, so the file is replaced. Encoding.Unicode writes UTF-16

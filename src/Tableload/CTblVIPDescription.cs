@@ -119,8 +119,7 @@ namespace Tableload
                 while (oStrLine != null)
                 {
                     oStrLine = sr.ReadLine();
-                    // A whitespace-only row is logged but still kept, so it is parsed as a record
-                    // with a blank level.
+                    // A whitespace-only row is logged and still kept, but not parsed as a record.
                     if (oStrLine != null && string.IsNullOrEmpty(oStrLine.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

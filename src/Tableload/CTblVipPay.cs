@@ -473,8 +473,8 @@ namespace Tableload
 
             }
 
-            // Clears a read-only flag so the overwrite can succeed; this throws if the file does
-            // not exist.
+            // Clears a read-only flag so the overwrite can succeed; this is skipped if the file
+            // does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             StreamWriter writer;                //写入流

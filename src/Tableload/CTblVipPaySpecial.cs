@@ -79,7 +79,7 @@ namespace Tableload
 			{
 				strLine = reader.ReadLine();
 				// Blank lines are logged but still kept, so row numbers in later messages match
-				// the file. A blank row then parses to ID 0 and joins the previous group.
+				// the file. The data-row loop skips a blank row.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 

@@ -514,8 +514,8 @@ namespace Tableload
 
                 }
             }
-            // This clears read-only and other attributes so the overwrite can go ahead. It throws
-            // if the file does not exist.
+            // This clears read-only and other attributes so the overwrite can go ahead. It is
+            // skipped if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             //保存到文件中
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -313,7 +313,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears a read-only flag before overwriting; throws if the file does not exist.
+            // Clears a read-only flag before overwriting; skipped when the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte order mark, whatever the source encoding was.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

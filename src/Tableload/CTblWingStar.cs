@@ -396,7 +396,7 @@ namespace Tableload
                     }
                 }
             }
-            // Removes a read-only flag first; throws if the file is missing.
+            // Removes a read-only flag first; skipped if the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The output is UTF-16 with a byte order mark and CRLF row endings.
             StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);

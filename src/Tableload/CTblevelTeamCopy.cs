@@ -306,7 +306,7 @@ public class CTblevelTeamCopy
             }
         }
         FileInfo fileInfo = new FileInfo(filePath);
-        // Removes the read-only attribute before overwriting. This throws if the file is missing.
+        // Removes the read-only attribute before overwriting. This is skipped if the file is missing.
         if (fileInfo.Exists) fileInfo.Attributes = FileAttributes.Normal;
         // Saves as UTF-16 with a byte order mark, with CRLF after every row.
         StreamWriter streamWriter = new StreamWriter(filePath, false, System.Text.Encoding.Unicode);

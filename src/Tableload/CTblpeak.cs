@@ -77,7 +77,7 @@ public class CTblpeak
         {
             line = sr.ReadLine();
             // Count + 1 is the 1-based number this line will have once it is added. The empty line
-            // is still kept and parsed as a row with an empty CopyID, which becomes 0.
+            // is still kept in oVecLines, and skipped as a row.
             if (line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (line != null) oVecLines.Add(line);
         }

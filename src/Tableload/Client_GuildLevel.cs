@@ -122,8 +122,8 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // An empty line is logged but kept, so logged row numbers match the file. It later
-                // becomes a row with Level 0 and can then clash with a real level 0 row.
+                // An empty line is logged but kept, so logged row numbers match the file. It is
+                // skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

@@ -96,8 +96,8 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // Blank lines are logged and kept so row numbers stay right. A blank line then
-                // loads as a Type 0 row.
+                // Blank lines are logged and kept so row numbers stay right. A blank line is
+                // skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

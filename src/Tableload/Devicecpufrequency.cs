@@ -288,7 +288,7 @@ public class CTblDevicecpufrequency
 				}
 			}
 		}
-		// Throws if the file is missing. Clearing the attributes lets a read-only file be
+		// Skipped when the file is missing. Clearing the attributes lets a read-only file be
 		// overwritten.
 		if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 		// The output is UTF-16 with a byte order mark.

@@ -139,8 +139,8 @@ namespace Tableload{
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // Empty rows are logged but still kept, so they also become data rows with default
-                // values below.
+                // Empty rows are logged but still kept in oVecLines; they are skipped as data rows
+                // below.
                 if(strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

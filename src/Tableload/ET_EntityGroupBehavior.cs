@@ -105,7 +105,7 @@ namespace Tableload{
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // Empty lines are logged but kept, so they still become rows with GroupType 0.
+                // Empty lines are logged but kept in oVecLines, and skipped as rows.
                 if(strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

@@ -101,8 +101,7 @@ namespace Tableload{
             while (strLine != null)
             {
                 strLine = sr.ReadLine();
-                // Empty lines are logged but still kept as rows, so one empty line gives ID 0 and
-                // a second one is a duplicate.
+                // Empty lines are logged and kept in oVecLines, but skipped as rows.
                 if(strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

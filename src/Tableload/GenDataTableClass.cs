@@ -67,8 +67,7 @@ namespace Tableload
             {
                 strLine = streamReader.ReadLine();
                 // The row number is 1-based and is the position the line is about to take. A blank
-                // line is logged but still kept, so it is parsed as a record with every field at
-                // its default.
+                // line is logged but still kept in oVecLines, and skipped as a record.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -433,8 +432,8 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = streamReader.ReadLine();
-                // Blank lines are logged with a 1-based row number and still parsed as rows. Such
-                // a row gets ParamID 0 and joins the previous group.
+                // Blank lines are logged with a 1-based row number and kept in oVecLines, but
+                // skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

@@ -108,7 +108,7 @@ namespace Tableload
             while(strLine != null)
             {
                 strLine                  = streamReader.ReadLine();
-                // Empty rows are logged and still parsed. They produce a row with Times 0.
+                // Empty rows are logged and kept in oVecLines, but skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -278,8 +278,8 @@ namespace Tableload
                 }
             }
             
-            // Removes read-only and similar attributes so the overwrite can succeed. This throws
-            // if the file is missing.
+            // Removes read-only and similar attributes so the overwrite can succeed. This is
+            // skipped if the file is missing.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Rewrites the file as UTF-16 little-endian, with CRLF line ends on data rows.
             StreamWriter wri = new StreamWriter(this.filePath, false, Encoding.Unicode);

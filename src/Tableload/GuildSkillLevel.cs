@@ -138,8 +138,7 @@ namespace Tableload
             while(strLine != null)
             {
                 strLine                  = streamReader.ReadLine();
-                // Blank rows are only logged. They then parse as a continuation row of the
-                // previous ID.
+                // Blank rows are logged and kept in oVecLines, and skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -407,7 +406,7 @@ namespace Tableload
                 }
             }
             
-            // Clears read-only before overwriting. It throws if the file is absent.
+            // Clears read-only before overwriting. It is skipped if the file is absent.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 little-endian.
             StreamWriter wri = new StreamWriter(this.filePath, false, Encoding.Unicode);

@@ -82,8 +82,7 @@ namespace Tableload
                 line = streamReader.ReadLine();
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
 				{
-					// Blank rows are only logged. They are still added and parsed as an item with
-					// default values, which can then clash with another ID 0 row.
+					// Blank rows are logged and still added to oVecLines, but skipped as items.
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				}
 
@@ -379,7 +378,7 @@ namespace Tableload
 				}
 			}
 			// Clears attributes such as read-only so the writer can overwrite the file. This
-			// throws if the file does not exist.
+			// is skipped if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Encoding.Unicode writes UTF-16 little-endian with a byte-order mark, whatever
 			// encoding the source file used.
@@ -768,7 +767,7 @@ namespace Tableload
 					}
 				}
 			}
-			// Throws if the file is missing. Output is UTF-16 with a byte-order mark.
+			// Skipped if the file is missing. Output is UTF-16 with a byte-order mark.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);
 			streamWriter.Write(sb);

@@ -143,8 +143,8 @@ namespace Tableload
                 while (l != null)
                 {
                     l = sr.ReadLine();
-                    // Whitespace-only lines are reported but still kept and parsed, so they become
-                    // a row with default values.
+                    // Whitespace-only lines are reported and kept in oVecLines, but skipped as
+                    // rows.
                     if(l != null && String.IsNullOrEmpty(l.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count + 1);
                     if (l != null) oVecLines.Add(l);

@@ -127,7 +127,7 @@ namespace Tableload
                 while (l != null)
                 {
                     l = sr.ReadLine();
-                    // Blank lines are reported but still added as rows with default values.
+                    // Blank lines are reported and kept in oVecLines, but skipped as rows.
                     if(l != null && String.IsNullOrEmpty(l.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count + 1);
                     if (l != null) oVecLines.Add(l);

@@ -161,7 +161,7 @@ namespace Tableload
                 while (l != null)
                 {
                     l = sr.ReadLine();
-                    // Whitespace-only lines are logged but still become rows with default values.
+                    // Whitespace-only lines are logged and kept in oVecLines, but skipped as rows.
                     if(l != null && String.IsNullOrEmpty(l.Trim()))
                         LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile,oVecLines.Count + 1);
                     if (l != null) oVecLines.Add(l);

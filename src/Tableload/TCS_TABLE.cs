@@ -113,7 +113,7 @@ namespace Tableload
                 }
             }
             // Data starts at line 2, after the two header lines. A blank line was still added to
-            // oVecLines above, so it becomes a row with every field 0 and level 0.
+            // oVecLines above, but is skipped here.
             for (uint idxLine = 2; idxLine < oVecLines.Count; idxLine++)
             {
                 if (string.IsNullOrEmpty(oVecLines[(int)idxLine].Trim()))

@@ -81,7 +81,7 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = sr.ReadLine();
-				// Blank lines are logged but still kept, so they are parsed as rows below. The
+				// Blank lines are logged and kept, but skipped as rows below. The
 				// logged row number is 1-based.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
@@ -528,8 +528,7 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = sr.ReadLine();
-				// Blank lines are logged and still parsed, giving a row with ID 0 that joins the
-				// previous group.
+				// Blank lines are logged and kept, but skipped as rows below.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
 				if(strLine != null) oVecLines.Add(strLine);

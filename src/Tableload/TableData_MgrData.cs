@@ -254,8 +254,7 @@ namespace Tableload
             {
                 strLine = sr.ReadLine();
                 // The reported row is 1-based: Count + 1 is the number of the line about to be
-                // added. Blank lines are still kept and parsed below. A blank line splits into one
-                // empty cell, so it yields a record with Level 0.
+                // added. Blank lines are still kept, but skipped as rows below.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1 );
 
@@ -716,8 +715,8 @@ namespace Tableload
                 }
             }
 
-            // Sets the attributes to Normal so a read-only flag does not block the overwrite. The
-            // Attributes setter throws if the file does not exist.
+            // Sets the attributes to Normal so a read-only flag does not block the overwrite. This is
+            // skipped when the file does not exist.
             FileInfo bw = new FileInfo(filePath);
             if (bw.Exists) bw.Attributes = FileAttributes.Normal;
 

@@ -69,7 +69,7 @@ namespace Tableload {
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                 {
                     // The count is taken before the line is added, so Count + 1 is the 1-based
-                    // line number in the file. The blank line is still kept and parsed as a row.
+                    // line number in the file. The blank line is still kept, but skipped as a row.
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 }
                 if (line != null)
@@ -376,7 +376,7 @@ namespace Tableload {
                     }
                 }
             }
-            // Clears attributes such as read-only so the overwrite can succeed. This throws if the
+            // Clears attributes such as read-only so the overwrite can succeed. Skipped when the
             // file does not exist.
             if (System.IO.File.Exists(filePath)) System.IO.File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the whole file as UTF-16 (Encoding.Unicode), whatever encoding it had

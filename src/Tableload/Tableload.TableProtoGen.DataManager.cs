@@ -111,8 +111,7 @@ namespace Tableload
             while (lineStr != null)
             {
                 lineStr = sr.ReadLine();
-                // A blank line is reported but still kept. It then parses as a row whose first
-                // cell is empty, so its id becomes 0.
+                // A blank line is reported and kept, but skipped as a row.
                 if( lineStr != null && string.IsNullOrEmpty(lineStr.Trim()) )
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (lineStr != null)

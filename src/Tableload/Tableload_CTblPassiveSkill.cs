@@ -164,8 +164,7 @@ namespace Tableload
             while (strLine != null)                         //加载所有行
             {
                 strLine = sr.ReadLine();
-                // An empty line is logged but still parsed. It has a blank PassiveID, so it joins
-                // the previous skill.
+                // An empty line is logged and kept, but skipped as a row.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -453,7 +452,7 @@ namespace Tableload
                 }
             }
 
-            // Removes a read-only flag before overwriting. This throws if the file is missing.
+            // Removes a read-only flag before overwriting. Skipped when the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 little-endian with a byte-order mark, which StreamReader detects when
             // the file is read back.

@@ -166,7 +166,7 @@ namespace Tableload
             {
                 szLine = sReader.ReadLine();
                 // Blank lines are reported but still kept, so row numbers in later messages match
-                // the file; such a row parses with every field default, StageId 0.
+                // the file; they are skipped as rows.
                 if (szLine != null && string.IsNullOrEmpty(szLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (szLine != null) oVecLines.Add(szLine);
             }
@@ -422,7 +422,7 @@ namespace Tableload
                     }
                 }
             }
-            // Clears read-only so the overwrite can proceed; it throws if the file does not exist.
+            // Clears read-only so the overwrite can proceed; skipped when the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
             var _StreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

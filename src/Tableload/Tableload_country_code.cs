@@ -138,8 +138,8 @@ namespace Tableload
             while (szLine != null)
             {
                 szLine = sReader.ReadLine();
-                // Empty lines stay in oVecLines so reported row numbers match the file; they load
-                // as a row with ID 0.
+                // Empty lines stay in oVecLines so reported row numbers match the file; they are
+                // skipped as rows.
                 if (szLine != null && string.IsNullOrEmpty(szLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (szLine != null) oVecLines.Add(szLine);
             }
@@ -367,7 +367,7 @@ namespace Tableload
                     }
                 }
             }
-            // Throws if the file is missing; clears read-only before overwriting.
+            // Clears read-only before overwriting; skipped when the file is missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Output is UTF-16 with BOM regardless of the input encoding.
             var _StreamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -207,8 +207,7 @@ namespace Tableload
 			{
 				strLine = s.ReadLine();
 				
-				// Whitespace-only lines are logged but still kept. They become data rows whose
-				// CopyID is 0.
+				// Whitespace-only lines are logged and kept, but skipped as data rows.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 					

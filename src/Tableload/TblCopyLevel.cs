@@ -94,8 +94,7 @@ namespace Tableload
 	
 			string text = sr.ReadLine();
 			oVecLines.Add(text);
-			// Whitespace-only rows are logged but still kept, so they take part in parsing and
-			// produce a record keyed 0.
+			// Whitespace-only rows are logged and kept, but skipped when parsing.
 			while(text != null)
 			{
 				text = sr.ReadLine();

@@ -239,8 +239,7 @@ namespace Tableload
 		                }
 					}
 			}
-            // Clears the read-only attribute and then overwrites the file as UTF-16. This throws
-            // if the file does not exist.
+            // Clears the read-only attribute if the file exists, then writes the file as UTF-16.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             StreamWriter sw = new StreamWriter(filePath,false,  Encoding.Unicode);
             sw.Write(sb);

@@ -161,8 +161,7 @@ namespace Tableload
                     anIndex.Add((int)i, key);
                 }
             }
-            // Data starts at line index 2. A blank line becomes a row with Level 0 and can trigger
-            // the duplicate check.
+            // Data starts at line index 2. A blank line is skipped.
             for (uint i = 2, imax = (uint)oVecLines.Count; i < imax; i++)
             {
                 if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))

@@ -288,9 +288,8 @@ namespace Tableload
             while (oStr != null)
             {
                 oStr = readFileStream.ReadLine();
-                // A blank line is logged but still kept as a row. The number logged is its 1-based
-                // line number. When parsed, a blank line yields a single empty ItemID cell, so its
-                // id is 0.
+                // A blank line is logged and kept, but skipped as a row. The number logged is its
+                // 1-based line number.
                 if (oStr != null && string.IsNullOrEmpty(oStr.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (oStr != null) oVecLines.Add(oStr);
@@ -725,7 +724,7 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only so the file can be overwritten. This throws if
+            // Clears attributes such as read-only so the file can be overwritten. Skipped when
             // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the file as UTF-16 text (Encoding.Unicode), not in its original byte

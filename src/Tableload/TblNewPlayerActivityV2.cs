@@ -94,8 +94,8 @@ namespace Tableload
     public static string m_strFile = "gamedata/tbdata/table/newplayeractivity_v2";
     public Dictionary<int, List<StrucCTblNewPlayerActivityV2>> m_hTblNewPlayerActivityV2 = new Dictionary<int, List<StrucCTblNewPlayerActivityV2>>();
     /// <summary>
-    /// This is static, so it is shared by every instance and is reset by LoadFromFile. A blank
-    /// first row fails the load.
+    /// This is static, so it is shared by every instance and is reset by LoadFromFile. A first
+    /// row with a blank Day fails the load.
     /// </summary>
     public static int m_nLastKey = 0;
 
@@ -168,8 +168,7 @@ namespace Tableload
       while(strLine != null)
       {
         strLine = sr.ReadLine();
-        // A blank row is logged but still added. It parses as a task with Day 0 and is appended to
-        // the previous Day's list.
+        // A blank row is logged and added to oVecLines, but skipped as a task.
         if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
           LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
         if (strLine != null)

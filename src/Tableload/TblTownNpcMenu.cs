@@ -440,7 +440,7 @@ public class CTblTownNpcMenu
 		var oList = new List<StrucCTblTownNpcMenu>();
 		oList.Add(poItem);
 		m_hTblTownNpcMenu.Add(nID,oList);
-		// Only explicit IDs update the last key, so consecutive blank rows all join the same
+		// Only explicit IDs update the last key, so consecutive blank-ID rows all join the same
 		// group.
 		m_nLastKey = nID;
 		return true;

@@ -137,7 +137,7 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = oStreamText.ReadLine();
-                // A blank line is only logged, then kept like any other line. The logged row
+                // A blank line is logged and kept in oVecLines, but skipped as a row. The logged row
                 // number is 1-based.
                 if (strLine != null && String.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);

@@ -116,8 +116,7 @@ namespace Tableload
                 line = sr.ReadLine();
                 if ((line != null) && (String.IsNullOrEmpty(line.Trim())))//检查空行
                 {
-                    // Empty rows are reported but still kept. Parsed later, they give an AuraID of
-                    // 0, and a second such row fails the duplicate check.
+                    // Empty rows are reported and kept, but skipped when parsing.
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                 }
                 if (line != null)

@@ -425,8 +425,8 @@ namespace Tableload
 
 			} //end foreach
 
-			// Clearing the read-only attribute lets the overwrite succeed. If the file does not
-			// exist, SetAttributes throws.
+			// Clearing the read-only attribute lets the overwrite succeed. It is skipped when the
+			// file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
 			// The file is written as UTF-16, whatever encoding it was read with.
 			StreamWriter fs = new StreamWriter(filePath,false,System.Text.Encoding.Unicode);

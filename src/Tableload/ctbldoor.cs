@@ -148,8 +148,7 @@ namespace Tableload
             while (line != null)
             {
                 line = sr.ReadLine();
-    			// Blank lines are logged but still kept. They are parsed as rows with every field
-    			// empty, which means the StageID is 0 and the row joins the previous stage.
+    			// Blank lines are logged and kept, but skipped as rows.
     			if(line != null && string.IsNullOrEmpty(line.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile, this.oVecLines.Count+1);
                 if(line != null) this.oVecLines.Add(line);
             }
@@ -1101,7 +1100,7 @@ namespace Tableload
             }
             
 
-            // Clears attributes such as read-only so the overwrite can succeed. This throws if the
+            // Clears attributes such as read-only so the overwrite can succeed. Skipped when the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 

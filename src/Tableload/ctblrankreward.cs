@@ -344,8 +344,8 @@ namespace Tableload
             if (nRankBoardRewardType == 0)
             {
                 nRankBoardRewardType = m_nLastKey;
-                // m_nLastKey is reset in LoadFromFile, so a load whose first row is blank fails
-                // here.
+                // m_nLastKey is reset in LoadFromFile, so a load whose first row has a blank type
+                // fails here.
                 if (nRankBoardRewardType == 0)
                 {
                     LSLog.LogErrorFormat(String.Format("Load File {0} failed, key of first row is null", m_strFile));

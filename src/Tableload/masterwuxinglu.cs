@@ -158,7 +158,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
                                 else
                                 {
                                     // A blank id becomes 0 and is stored under key 0; a second
-                                    // blank row fails as a repeat.
+                                    // blank-id row fails as a repeat.
                                     oItem.m_nItemID = 0;
                                     List<int> spaceColumns;
 

@@ -65,8 +65,7 @@ namespace Tableload {
             oVecLines.Add(szLine);
             while (szLine != null) {
                 szLine = sr.ReadLine();
-                // An empty line is only logged. It is still added and parsed as a row, so all its
-                // cells count as blank.
+                // An empty line is logged and added, but skipped as a row.
                 if (szLine != null && string.IsNullOrEmpty(szLine.Trim())){
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count+1);
                 }

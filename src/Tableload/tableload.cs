@@ -54,8 +54,8 @@ namespace Tableload
 
     /// <summary>
     /// Loads the tab-separated copyFiveElements table. Line 0 and line 1 are header lines that are
-    /// kept word for word. Line 1 names the columns, and every later line is one row, keyed by
-    /// CopyType.
+    /// kept word for word. Line 1 names the columns, and every later non-blank line is one row,
+    /// keyed by CopyType.
     /// </summary>
     public class CcopyFiveElements
     {
@@ -129,8 +129,7 @@ namespace Tableload
             {
                 line = sm.ReadLine();
 
-                // A blank line is logged and still kept, and it later parses as a row with
-                // CopyType 0.
+                // A blank line is logged and still kept, but later skipped as a row.
                 if (line != null && string.IsNullOrEmpty(line.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -441,8 +440,8 @@ namespace Tableload
                 }
             }
 
-            // Clears attributes such as read-only before the file is overwritten. The file must
-            // already exist, or this throws.
+            // Clears attributes such as read-only before the file is overwritten. Skipped when the
+            // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Encoding.Unicode writes UTF-16 LE with a byte order mark.
             var writer = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -847,8 +847,8 @@ namespace Tableload
                     }
                 }
             }
-            // Clears a read-only flag so the overwrite can succeed. SetAttributes throws if the
-            // file does not exist.
+            // Clears a read-only flag so the overwrite can succeed. Skipped when the file does not
+            // exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Overwrites the whole file, encoded as UTF-16 little-endian with a byte order mark.
             var sw = new StreamWriter(filePath, false, Encoding.Unicode);

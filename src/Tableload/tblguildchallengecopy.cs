@@ -118,8 +118,8 @@ namespace Tableload
 			{
 				strLine = reader.ReadLine();
                 // oVecLines.Count + 1 is the 1-based file row of the line just read. With two
-                // lines stored, a blank third line reports row 3. Blank lines are still kept and
-                // parsed as rows.
+                // lines stored, a blank third line reports row 3. Blank lines are still kept, but
+                // skipped as rows.
                 if ( strLine!=null && string.IsNullOrEmpty(strLine.Trim()) ) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null) oVecLines.Add(strLine);
 			}

@@ -117,7 +117,7 @@ namespace Tableload
 			{
 				strLine = reader.ReadLine();
                 // The reported row is 1-based: Count + 1 is the number of the line just read.
-                // Blank lines are still added and parsed.
+                // Blank lines are still added, but skipped as rows.
                 if ( strLine!=null && string.IsNullOrEmpty(strLine.Trim()) ) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null) oVecLines.Add(strLine);
 			}

@@ -91,8 +91,8 @@ namespace Tableload
 			while (strLine != null)
 			{
 				strLine = reader.ReadLine();
-                // Count + 1 is the 1-based row number of this line. Blank lines are reported but
-                // still parsed.
+                // Count + 1 is the 1-based row number of this line. Blank lines are reported and
+                // kept, but skipped as rows.
                 if ( strLine!=null && string.IsNullOrEmpty(strLine.Trim()) ) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (strLine != null) oVecLines.Add(strLine);
 			}

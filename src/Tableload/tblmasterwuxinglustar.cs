@@ -138,7 +138,7 @@ namespace Tableload {
             while (strLine != null)
             {
                 strLine = oFile.ReadLine();
-                // Blank lines are logged but still kept and parsed as rows. The logged row number
+                // Blank lines are logged and kept, but skipped as rows. The logged row number
                 // is 1-based.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);

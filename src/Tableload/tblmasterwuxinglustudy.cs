@@ -112,8 +112,7 @@ namespace Tableload {
             while (strLine != null)
             {
                 strLine = oFile.ReadLine();
-                // Blank lines are only logged. They are parsed as rows with Level 0, so a second
-                // one collides on key 0 and fails the load.
+                // Blank lines are logged and kept, but skipped as rows.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)

@@ -64,8 +64,7 @@ namespace Tableload {
             while (sbLine != null)
             {
                 sbLine = reader.ReadLine();
-                // A whitespace-only row is logged but kept. It becomes an item with MatchId 0, and
-                // a second such row makes _AddItem fail the whole load.
+                // A whitespace-only row is logged and kept, but skipped as an item.
                 if (sbLine != null && string.IsNullOrEmpty(sbLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (sbLine != null)
@@ -487,8 +486,8 @@ namespace Tableload {
                 }
             }
 
-            // The read-only attribute is cleared before overwriting; File.SetAttributes throws if
-            // the file is missing.
+            // The read-only attribute is cleared before overwriting; skipped when the file is
+            // missing.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is written as UTF-16 with a byte-order mark.
             StreamWriter mFile = new StreamWriter(filePath, false, Encoding.Unicode);
