@@ -143,6 +143,7 @@ public class CTbMainButton
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
                 StrucCTbMainButton _oItem_ = new StrucCTbMainButton();
 				var arr = oVecLines[(int)i].Split('\t');
 				var arrLength = arr.Length;

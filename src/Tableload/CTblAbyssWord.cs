@@ -151,7 +151,7 @@ namespace Tableload
             {
                 oneLine = streamReader.ReadLine();
                 // Count + 1 is the 1-based row number the blank line will occupy; blank rows are
-                // still kept and parsed.
+                // kept but not parsed.
                 if (oneLine != null && string.IsNullOrEmpty(oneLine.Trim())) LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (oneLine != null) oVecLines.Add(oneLine);
             }
@@ -192,6 +192,7 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; i++)
             {
             		string line = oVecLines[(int)i];
+            		if (string.IsNullOrEmpty(line.Trim())) continue;
                     string[] tokens = line.Split('\t');
                     var item = new StrucCTblAbyssWord();
                     for (int j = 0; j < tokens.Length; j++)

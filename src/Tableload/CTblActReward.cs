@@ -71,7 +71,7 @@ public class CTblActReward
 		while (szLine != null)
 		{
 			szLine = sr.ReadLine();
-			// A blank line is logged but kept, and becomes a row with MinLevel 0.
+			// A blank line is logged and kept, but skipped as a row.
 			if (szLine != null && string.IsNullOrEmpty(szLine.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (szLine != null) oVecLines.Add(szLine);
@@ -107,6 +107,7 @@ public class CTblActReward
 		//read from line3
 		for (uint i = 2; i < oVecLines.Count; i++) {
 			string szTemp = oVecLines [(int)i];
+			if (string.IsNullOrEmpty(szTemp.Trim())) continue;
 			string[] aszField = szTemp.Split ('\t');
 			StrucCTblActReward poItem = new StrucCTblActReward();
 

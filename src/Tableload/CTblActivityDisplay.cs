@@ -76,7 +76,7 @@ public class CTblActivityDisplay
 		while (szLine != null)
 		{
 			szLine = sr.ReadLine();
-			// A blank line is reported but still kept and parsed as a row, so its ID stays 0.
+			// A blank line is reported and kept, but skipped as a row.
 			if (szLine != null && string.IsNullOrEmpty(szLine.Trim()))
                 LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
             if (szLine != null) oVecLines.Add(szLine);
@@ -114,6 +114,7 @@ public class CTblActivityDisplay
 		//read from line3
 		for (uint i = 2; i < oVecLines.Count; i++) {
 			string szTemp = oVecLines [(int)i];
+			if (string.IsNullOrEmpty(szTemp.Trim())) continue;
 			string[] aszField = szTemp.Split ('\t');
 			StrucCTblActivityDisplay poItem = new StrucCTblActivityDisplay();
 

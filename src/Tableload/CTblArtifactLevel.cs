@@ -127,6 +127,7 @@ public class CTblArtifactLevel
 			}
 			for (uint i = 2; i < oVecLines.Count; i++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
                 StrucCTblArtifactLevel _oItem_ = new StrucCTblArtifactLevel();
 				var arr = oVecLines[(int)i].Split('\t');
 				var arrLength = arr.Length;

@@ -103,8 +103,7 @@ public class CTblAuraTemplate
 		oVecLines.Add (strLine);
 		while (strLine != null) {
 			strLine = sr.ReadLine();
-			// A blank line is logged but still kept. Its single empty cell makes a row with AuraID
-			// 0, so a second blank line fails the load as a repeat.
+			// A blank line is logged and kept, but skipped as a row.
 			if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 				LSLog.LogErrorFormat ("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
 			if (strLine != null)
@@ -140,6 +139,7 @@ public class CTblAuraTemplate
 		
 		// i+1 in the messages below is the 1-based file row. For example, i = 2 is row 3.
 		for (uint i = 2; i < oVecLines.Count; i++) {
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 			var splits = oVecLines[(int)i].Split ('\t');
 			StrucCTblAuraTemplate stItem = new StrucCTblAuraTemplate ();
 			for (int sj = 0;sj < splits.Length;sj++)
@@ -515,8 +515,8 @@ public class CTblAuraTemplate
 			}
 		}
 
-		// Clears a read-only flag so the writer can open the file. The file must already exist, or
-		// this throws.
+		// Clears a read-only flag so the writer can open the file; skipped when the file does not
+		// exist, and the writer then creates it.
 		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Overwrites the file as UTF-16 with a byte order mark, whatever encoding it was read
 		// with.

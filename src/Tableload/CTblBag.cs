@@ -105,8 +105,7 @@ public class CTblBag
 		oVecLines.Add (strLine);
 		while (strLine != null) {
 			strLine = sr.ReadLine();
-			// Blank lines are kept and parsed as a row with ID 0, so two of them make the load
-			// fail as a repeat.
+			// Blank lines are logged and kept, but skipped as rows.
 			if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 				LSLog.LogErrorFormat ("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
 			if (strLine != null)
@@ -138,6 +137,7 @@ public class CTblBag
 		
 		// Data rows start after the kept first line and the header line.
 		for (uint i = 2; i < oVecLines.Count; i++) {
+			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 			var splits = oVecLines[(int)i].Split ('\t');
 			StrucCTblBag stItem = new StrucCTblBag ();
 			for (int sj = 0;sj < splits.Length;sj++)
@@ -267,8 +267,8 @@ public class CTblBag
 			}
 		}
 
-		// The file must already exist at filePath. Its read-only flag is cleared so it can be
-		// overwritten.
+		// If the file exists, its read-only flag is cleared so it can be overwritten; otherwise the
+		// writer creates it.
 		if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 		// Output is UTF-16 with a byte order mark.
 		StreamWriter sw = new StreamWriter(filePath,false,Encoding.Unicode);

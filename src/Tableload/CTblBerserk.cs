@@ -82,8 +82,7 @@ namespace Tableload {
 			while (sLine != null)
 			{
 				sLine = oReader.ReadLine();
-				// Blank rows are logged but still kept, so they are parsed as records whose
-				// TemplateID is 0 and get attached to the previous ID's group.
+				// Blank rows are logged and kept, but skipped as records.
 				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (sLine != null)
@@ -127,6 +126,7 @@ namespace Tableload {
 			// Read Data
 			for (uint iline = 2; iline < oVecLines.Count; iline++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)iline].Trim())) continue;
 				// Only a trailing carriage return is trimmed; other whitespace in cells is kept,
 				// and a padded number fails TryParse and is logged.
 				string[] arrField = (oVecLines[(int)iline].Trim('\r')).Split('\t');
@@ -667,7 +667,7 @@ namespace Tableload {
 					}
 				}
 			}
-			// Clears read-only and other attributes before overwriting; throws if the file does
+			// Clears read-only and other attributes before overwriting; skipped if the file does
 			// not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Output is UTF-16 with a byte-order mark and CRLF line ends, whatever the encoding of

@@ -138,6 +138,7 @@ namespace Tableload {
 			// Read Data
 			for (uint iline = 2; iline < oVecLines.Count; iline++)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)iline].Trim())) continue;
 				string[] arrField = (oVecLines[(int)iline].Trim('\r')).Split('\t');
 				StrucCTblBlood poItem = new StrucCTblBlood();
 				for (int ifiled = 0, ilen = arrField.Length; ifiled < ilen; ifiled++)

@@ -97,6 +97,7 @@ namespace Tableload
 
             for (uint i = 2; (int)i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
                 StrucCTblBuddyEnergy poItem = new StrucCTblBuddyEnergy();
                 string[] part = oVecLines[(int)i].Split('\t');
                 for (int cc = 0; cc < part.Length; cc++)

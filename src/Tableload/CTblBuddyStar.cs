@@ -118,6 +118,7 @@ namespace Tableload
             // line in the file.
             for (uint iRow = 2; iRow < oVecLines.Count; iRow++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) iRow].Trim())) continue;
                 var _struct = new StrucCTblBuddyStar();
                 String[] oFields = oVecLines[(int) iRow].Split('\t');
                 var iZombie = 0;
@@ -392,8 +393,8 @@ namespace Tableload
                 }
               
             }
-            // Clears read-only or other attributes so the overwrite can go ahead; it throws if the
-            // file does not exist.
+            // Clears read-only or other attributes so the overwrite can go ahead; it is skipped if
+            // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // Writes UTF-16 with a byte-order mark, which may differ from the encoding of the file
             // originally read.

@@ -57,8 +57,7 @@ namespace Tableload
             while(talkLine != null)
             {
                 talkLine = sr.ReadLine();
-                // Blank rows are logged but still kept. They are parsed as a record with all
-                // fields empty, so Id is 0.
+                // Blank rows are logged and kept, but skipped as records.
                 if (talkLine != null && string.IsNullOrEmpty(talkLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (talkLine != null)
@@ -98,6 +97,7 @@ namespace Tableload
             // i + 1 in the error messages below is the 1-based file row of this data line.
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
                 StrucCTblCompetition stStruc = new StrucCTblCompetition();
                 string[] strSplit = oVecLines[(int)i].Split('\t');
                 for (int j = 0,jcnt = strSplit.Length; j < jcnt; j++)
@@ -375,8 +375,8 @@ namespace Tableload
                     }
                 }
             }
-            // Clears attributes such as read-only so the overwrite can proceed. This throws if the
-            // file does not exist.
+            // Clears attributes such as read-only so the overwrite can proceed. This is skipped if
+            // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
             // Encoding.Unicode writes UTF-16 little-endian with a byte-order mark. false
             // overwrites the file instead of appending.

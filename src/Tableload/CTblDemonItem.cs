@@ -77,9 +77,7 @@ namespace Tableload
 			while (sLine != null)
 			{
 				sLine = oFile.ReadLine ();
-				// An empty or whitespace-only line is logged but still kept, so it is parsed below
-				// as a row. Its id then becomes 0, and a second such line trips the repeat-id
-				// check.
+				// An empty or whitespace-only line is logged and kept, but skipped as a row below.
 				if (sLine != null && string.IsNullOrEmpty(sLine.Trim())) {
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count + 1);
 				}
@@ -110,6 +108,7 @@ namespace Tableload
 			// The row number logged is i+1, the 1-based line in the file.
 			for(uint i=2; i<oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				string[] aLine=oVecLines[(int)i].Split (new char[] {'\t'});
 				StrucCTblDemonItem oInfo=new StrucCTblDemonItem();
 				for(int j=0, jEnd=aLine.Length; j<jEnd; ++j)
@@ -415,8 +414,8 @@ namespace Tableload
 				}
 			}
 			
-			// Clears a read-only flag first, so the overwrite below does not fail. This throws if
-			// the file does not exist.
+			// Clears a read-only flag first, so the overwrite below does not fail. This is skipped
+			// if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter (filePath, false, Encoding.Unicode);
 			sw.Write (sb);

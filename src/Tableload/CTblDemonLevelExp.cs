@@ -119,8 +119,7 @@ namespace Tableload
 			while (sLine != null)
 			{
 				sLine = oFile.ReadLine ();
-				// Blank lines are logged but kept. Each one parses as level 0, so two of them fail
-				// as a repeat.
+				// Blank lines are logged and kept, but skipped as rows.
 				if (sLine != null && string.IsNullOrEmpty(sLine.Trim())) {
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!",m_strFile,oVecLines.Count + 1);
 				}
@@ -150,6 +149,7 @@ namespace Tableload
 			}
 			for(uint i=2; i<oVecLines.Count; ++i)
 			{
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				string[] aLine=oVecLines[(int)i].Split (new char[] {'\t'});
 				StrucCTblDemonLevelExp oInfo=new StrucCTblDemonLevelExp();
 				for(int j=0, jEnd=aLine.Length; j<jEnd; ++j)
@@ -396,7 +396,7 @@ namespace Tableload
 				}
 			}
 			
-			// Removes read-only before overwriting. This throws when the target file is missing.
+			// Removes read-only before overwriting. This is skipped when the target file is missing.
 			if (File.Exists(filePath)) File.SetAttributes(filePath,FileAttributes.Normal);
 			StreamWriter sw = new StreamWriter (filePath, false, Encoding.Unicode);
 			sw.Write (sb);

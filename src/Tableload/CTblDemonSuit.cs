@@ -56,8 +56,7 @@ namespace Tableload
 			oVecLines.Add(line);
 			while ((line = reader.ReadLine()) != null)
 			{
-				// Blank rows are logged but still kept, so they are parsed as an item with suit_id
-				// 0 and will collide with any other 0 id.
+				// Blank rows are logged and kept, but skipped as items.
 				if (String.IsNullOrEmpty(line.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (line != null)
@@ -91,6 +90,7 @@ namespace Tableload
 			//从第三个开始才是数据
 			for (uint i = 2u; i < oVecLines.Count; i++)
 			{
+				if (String.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				System.String[] vecData = oVecLines[(int)i].Split('\t');
 				StrucCTblDemonSuit oItem = new StrucCTblDemonSuit();
 				for (int k = 0, kMax = vecData.Length; k < kMax; ++k)

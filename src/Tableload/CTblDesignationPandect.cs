@@ -50,7 +50,7 @@ namespace Tableload
 			oVecLines.Add(line);
 			while ((line = reader.ReadLine()) != null)
 			{
-				// An empty row is only logged; it still becomes an item with Level 0.
+				// An empty row is logged and kept, but skipped as an item.
 				if (String.IsNullOrEmpty(line.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 				if (line != null)
@@ -84,6 +84,7 @@ namespace Tableload
 			//从第三个开始才是数据
 			for (uint i = 2u; i < oVecLines.Count; i++)
 			{
+				if (String.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				// Data starts at the third line; Level, Exp and Attr are matched by header name,
 				// not by position.
 				System.String[] vecData = oVecLines[(int)i].Split('\t');

@@ -87,9 +87,9 @@ namespace Tableload
             while (strLine != null)
             {
                 strLine = oReader.ReadLine();
-                // Whitespace-only lines are reported but still kept, so they are parsed as data
-                // rows below. The count is taken before the line is added, so Count + 1 is the
-                // 1-based file line number.
+                // Whitespace-only lines are reported and kept, but skipped as data rows below.
+                // The count is taken before the line is added, so Count + 1 is the 1-based file
+                // line number.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -132,6 +132,7 @@ namespace Tableload
             // 填充数据
             for (uint k = 2; k < oVecLines.Count; ++k)
             {
+                if (string.IsNullOrEmpty(oVecLines[ (int)k ].Trim())) continue;
                 string [] arrString = oVecLines[ (int)k ].Split( '\t' );
                 // A fresh item per row. Fields with no column in the file keep their default
                 // values.

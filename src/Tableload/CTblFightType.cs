@@ -107,9 +107,8 @@ namespace Tableload
 			while (line != null)
 			{
 				line = streamReader.ReadLine();
-				// A whitespace-only line is reported but still kept and parsed as a row. Its
-				// single empty cell marks the first column as blank. The reported row number is
-				// 1-based.
+				// A whitespace-only line is reported and kept, but skipped as a row. The reported
+				// row number is 1-based.
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
@@ -156,6 +155,7 @@ namespace Tableload
 			index = 2u;
 			while (index < this.oVecLines.Count)
 			{
+				if (string.IsNullOrEmpty(this.oVecLines[(int)index].Trim())) { index += 1u; continue; }
 				string[] cells = this.oVecLines[(int)index].Split(new char[]
 				{
 					'\t'

@@ -120,8 +120,7 @@ namespace Tableload
 			while (line != null)
 			{
 				line = streamReader.ReadLine();
-				// A blank line is logged but still added and parsed as a row, and it then keys at
-				// MatchID 0.
+				// A blank line is logged and still added, but skipped as a row.
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
@@ -169,6 +168,7 @@ namespace Tableload
 			index = 2u;
 			while (index < this.oVecLines.Count)
 			{
+				if (string.IsNullOrEmpty(this.oVecLines[(int)index].Trim())) { index += 1u; continue; }
 				string[] cells = this.oVecLines[(int)index].Split(new char[]
 				{
 					'\t'

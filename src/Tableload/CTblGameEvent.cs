@@ -142,8 +142,7 @@ namespace Tableload
 			while (line != null)
 			{
 				line = streamReader.ReadLine();
-				// A blank line is still parsed. Its StageID reads as 0, so it becomes a
-				// continuation row of the previous stage.
+				// A blank line is logged and kept, but skipped as a row.
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
@@ -188,6 +187,7 @@ namespace Tableload
 			index = 2u;
 			while (index < this.oVecLines.Count)
 			{
+				if (string.IsNullOrEmpty(this.oVecLines[(int)index].Trim())) { index += 1u; continue; }
 				string[] cells = this.oVecLines[(int)index].Split(new char[]
 				{
 					'\t'

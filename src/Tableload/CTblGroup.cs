@@ -69,7 +69,7 @@ namespace Tableload
             oVecLines.Add(strLine);
 
             // Blank lines are logged but still stored, so row numbers in later messages match the
-            // file. A blank row then parses into a record with GroupID 0.
+            // file. A blank row is then skipped, not parsed into a record.
             while (strLine != null)
             {
                 strLine = reader.ReadLine();
@@ -116,6 +116,7 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; ++i)
             {	
             	string line = oVecLines[(int)i];
+            	if (string.IsNullOrEmpty(line.Trim())) continue;
                 string[] columns = line.Split('\t');
 				
                 StrucCTblGroup aItem = new StrucCTblGroup();

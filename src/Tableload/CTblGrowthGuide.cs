@@ -169,6 +169,7 @@ namespace Tableload
             for (uint i = 2; i < oVecLines.Count; ++i)
             {	
             	string line = oVecLines[(int)i];
+            	if (string.IsNullOrEmpty(line.Trim())) continue;
                 string[] columns = line.Split('\t');
 				
                 StrucCTblGrowthGuide aItem = new StrucCTblGrowthGuide();

@@ -109,8 +109,8 @@ namespace Tableload
 				{
 					strLine = reader.ReadLine();
 					{
-						// A whitespace-only row is logged but still kept, so the row numbers in
-						// later messages stay aligned with the file.
+						// A whitespace-only row is logged and kept, so the row numbers in later
+						// messages stay aligned with the file, but it is skipped as a row.
 						if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 							LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 					}
@@ -150,6 +150,7 @@ namespace Tableload
 				//获取表的内容
 				for (uint i = 2; i < oVecLines.Count; ++i)
 				{
+					if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 					//获取当前行值
 					string[] oneLines = oVecLines[(int)i]
 						.Split('\t');

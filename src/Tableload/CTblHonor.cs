@@ -139,9 +139,8 @@ namespace Tableload
 			{
 				strLine = reader.ReadLine();
 
-				// Blank or whitespace-only lines are logged but still kept. They then parse into a
-				// record with ID 0, which collides if a second blank row appears. The logged row
-				// number is 1-based.
+				// Blank or whitespace-only lines are logged and kept, but skipped as records. The
+				// logged row number is 1-based.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -188,6 +187,7 @@ namespace Tableload
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
 				var data = oVecLines[(int)i];
+				if (string.IsNullOrEmpty(data.Trim())) continue;
 
 				string[] cols = data.Split('\t');
 				StrucCTblHonor strucCTblHonor = new StrucCTblHonor();
@@ -864,8 +864,8 @@ namespace Tableload
 
 			}
 
-			// Clears read-only and other attributes so the overwrite can proceed. This throws if
-			// the file does not exist.
+			// Clears read-only and other attributes so the overwrite can proceed. This is skipped
+			// if the file does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			// Writes UTF-16 with a byte-order mark, whatever encoding the source file used.
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -81,8 +81,7 @@ namespace Tableload
             while (lineStr != null)
             {
                 lineStr = reader.ReadLine();
-                // Blank lines are logged but still kept, so they are parsed as rows with a blank
-                // ID and join the previous group.
+                // Blank lines are logged and kept, but skipped as rows.
                 if (lineStr != null && string.IsNullOrEmpty(lineStr.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, (oVecLines.Count + 1));
                 if (lineStr != null)
@@ -123,6 +122,7 @@ namespace Tableload
             {
 
                 var line = oVecLines[(int)nId];
+                if (string.IsNullOrEmpty(line.Trim())) continue;
                 string[] aszValue = line.Split('\t');
 
                 //创建一个结构且初始化默认值！
@@ -383,8 +383,8 @@ namespace Tableload
                     }
                 }
             }
-            // Clears read-only or other attributes so the overwrite below does not fail; throws if
-            // the file does not exist.
+            // Clears read-only or other attributes so the overwrite below does not fail; skipped
+            // if the file does not exist.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Written as UTF-16 with a byte order mark, which may differ from the encoding of the
             // source file.

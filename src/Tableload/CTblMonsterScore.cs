@@ -103,6 +103,7 @@ namespace Tableload
             {
 
                 var line = oVecLines[(int)nId];
+                if (string.IsNullOrEmpty(line.Trim())) continue;
                 string[] aszValue = line.Split('\t');
 
                 //创建一个结构且初始化默认值！
@@ -253,7 +254,7 @@ namespace Tableload
                         }
                     }
             }
-            // Throws if the target file does not exist; attributes are cleared so a read-only file
+            // Skipped if the target file does not exist; attributes are cleared so a read-only file
             // can be overwritten.
             if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
             // Output is UTF-16 with a byte order mark and CRLF line endings.

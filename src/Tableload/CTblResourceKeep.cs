@@ -106,8 +106,8 @@ namespace Tableload
             while (line != null)
             {
                 line = reader.ReadLine();
-                // A whitespace-only line is reported but still kept, so it is parsed later as a
-                // row with a single blank cell. The row number printed is 1-based.
+                // A whitespace-only line is reported and kept, but skipped as a row later. The row
+                // number printed is 1-based.
                 if ((line != null) && string.IsNullOrEmpty(line.Trim()))
                 {
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[] { m_strFile, this.oVecLines.Count + 1 });
@@ -147,6 +147,7 @@ namespace Tableload
             // reported as row 3.
             for (uint j = 2; j < this.oVecLines.Count; j++)
             {
+                if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim())) continue;
                 strArray2 = this.oVecLines[(int)j].Split(new char[] { '\t' });
                 StrucCTblResourceKeep item = new StrucCTblResourceKeep();
                 int num4 = 0;

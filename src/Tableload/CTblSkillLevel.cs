@@ -295,8 +295,8 @@ namespace Tableload
             {
                 oneLine = reader.ReadLine();
                 // The reported row is 1-based and counts the line just read, so the third line of
-                // the file is reported as row 3. The blank line is still added and parsed as a row
-                // whose first cell is empty.
+                // the file is reported as row 3. The blank line is still added, but skipped as a
+                // row.
                 if (oneLine != null && string.IsNullOrEmpty(oneLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count+1);
                 if (oneLine != null)
@@ -344,6 +344,7 @@ namespace Tableload
                 // Data rows start at list index 2, after the leading line and the header. Errors
                 // report i+1 so the numbers match the file's 1-based line numbers.
                 var record = oVecLines[(int) i];
+                if (string.IsNullOrEmpty(record.Trim())) continue;
                 // Cells are split on tabs with no quoting, so a tab inside a text value starts a
                 // new column.
                 var col = record.Split('\t');
@@ -2086,8 +2087,8 @@ namespace Tableload
                     }
                 }
             }
-            // The attributes are reset so that a read-only file can be overwritten. This throws if
-            // the file does not exist.
+            // The attributes are reset so that a read-only file can be overwritten. This is skipped
+            // if the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
             // The file is overwritten, not appended to, and written as UTF-16 little-endian with a
             // byte order mark. This may differ from the encoding of the file that was read.

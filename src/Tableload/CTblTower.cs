@@ -98,8 +98,7 @@ namespace Tableload
 
             {
                 strLine = sr.ReadLine();
-                // Blank lines are reported but still kept, so they reach the row loop and come out
-                // as rows with tower_id 0.
+                // Blank lines are reported and kept, but the row loop skips them.
                 if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (strLine != null)
@@ -144,6 +143,7 @@ namespace Tableload
             // 按照索引的顺序一条条的放到管理类中;
             for (UInt32 i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) i].Trim())) continue;
                 string[] separator = {"\t"};
                 string[] valArr = oVecLines[(int) i].Split(separator, StringSplitOptions.None);
                 StrucCTblTower stItem = new StrucCTblTower();
@@ -468,7 +468,7 @@ namespace Tableload
                 }
             }
 
-            // Clears read-only and other attributes so the overwrite is not refused; throws if the
+            // Clears read-only and other attributes so the overwrite is not refused; skipped if the
             // file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 

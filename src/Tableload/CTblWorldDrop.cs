@@ -61,8 +61,7 @@ namespace Tableload
 			while (line != null)
 			{
 				line = streamReader.ReadLine();
-				// Blank lines are only logged, not skipped. They become rows in which every cell
-				// is empty.
+				// Blank lines are logged and kept here, and skipped as rows below.
 				if (line != null && string.IsNullOrEmpty(line.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
@@ -113,6 +112,7 @@ namespace Tableload
 			index = 2U;
 			while (index < this.oVecLines.Count)
 			{
+				if (string.IsNullOrEmpty(this.oVecLines[(int)index].Trim())) { index += 1U; continue; }
 				string[] cells = this.oVecLines[(int)index].Split(new char[]
 				{
 					'\t'
@@ -319,8 +319,8 @@ namespace Tableload
 					}
 				}
 			}
-			// Clears flags such as read-only so the overwrite can succeed. This throws if the file
-			// no longer exists.
+			// Clears flags such as read-only so the overwrite can succeed. This is skipped if the
+			// file no longer exists.
 			if (File.Exists(this.filePath)) File.SetAttributes(this.filePath, FileAttributes.Normal);
 			// Written as UTF-16 (Encoding.Unicode), which adds a byte-order mark.
 			StreamWriter streamWriter = new StreamWriter(this.filePath, false, Encoding.Unicode);

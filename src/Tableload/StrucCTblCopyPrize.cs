@@ -164,6 +164,7 @@ namespace Tableload
 		
 		for(uint i = 2; i < oVecLines.Count; i++)
 		{
+		if (string.IsNullOrEmpty(oVecLines[((int)i)].Trim())) continue;
         StrucCTblCopyPrize poItem = new StrucCTblCopyPrize();
         string[] thisLine = oVecLines[((int)i)].Split('\t');
         int j = 0;
@@ -433,7 +434,7 @@ namespace Tableload
 			}
 
 
-			// Clears read-only so the overwrite can succeed. This throws if the file does not
+			// Clears read-only so the overwrite can succeed. This is skipped if the file does not
 			// exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw;

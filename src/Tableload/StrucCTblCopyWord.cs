@@ -159,6 +159,7 @@ namespace Tableload
 		
 		for(uint i = 2; i < oVecLines.Count; i++)
 		{
+		if (string.IsNullOrEmpty(oVecLines[((int)i)].Trim())) continue;
         StrucCTblCopyWord poItem = new StrucCTblCopyWord();
         string[] thisLine = oVecLines[((int)i)].Split('\t');
         int j = 0;
@@ -476,7 +477,7 @@ namespace Tableload
 			}
 
 
-			// This throws if filePath names a file that does not exist.
+			// This is skipped if filePath names a file that does not exist.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter sw;
 			sw = new StreamWriter(filePath,false, UnicodeEncoding.Unicode);

@@ -91,7 +91,7 @@ namespace Tableload
             {
                 header = sr.ReadLine(); //从文件读一行文本
 			    // The row number is reported before the line is added, so Count + 1 is its 1-based
-			    // line number. Blank lines are still kept and parsed as data.
+			    // line number. Blank lines are still kept, but skipped as data.
 			    if (header != null && string.IsNullOrEmpty(header.Trim())) 
 						LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (header != null) oVecLines.Add(header);
@@ -130,6 +130,7 @@ namespace Tableload
             for (uint row = 2; row < oVecLines.Count; ++row)
             {
                 var line = oVecLines[(int)row];
+                if (string.IsNullOrEmpty(line.Trim())) continue;
 			    string[] data = line.Split('\t');  // 0->attrGroupID,1->quality,2->weight,3->attrDatas,4->desc
 
                 // 仅以AttrGroupID作区分
@@ -494,6 +495,7 @@ namespace Tableload
             for (uint row = 2; row < oVecLines.Count; ++row)
             {
                 var line = oVecLines[(int)row];
+                if (string.IsNullOrEmpty(line.Trim())) continue;
 
                 string[] data = line.Split('\t');  // 0->SuitID,1->SuitName,2->SuitItem,3->SuitAttr,4->Desc
 

@@ -136,8 +136,8 @@ namespace Tableload
             while (text != null)
             {
                 text = streamReader.ReadLine();
-                // A blank line is only logged, not dropped. Count + 1 is the 1-based row number it
-                // is about to take.
+                // A blank line is logged and kept, but skipped as a row. Count + 1 is the 1-based
+                // row number it is about to take.
                 if (text != null && string.IsNullOrEmpty(text.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",
                          m_strFile, oVecLines.Count + 1);
@@ -180,6 +180,7 @@ namespace Tableload
             for (uint nLine = 2; nLine < oVecLines.Count; nLine++)
             {
                 var strLine = oVecLines[(int)nLine];
+                if (string.IsNullOrEmpty(strLine.Trim())) continue;
                 var strDatas = strLine.Split('\t');
 
                 StrucCTblBuddyTask poItem = new StrucCTblBuddyTask();

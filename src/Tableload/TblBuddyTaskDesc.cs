@@ -175,7 +175,7 @@ namespace Tableload
             {
                 text = streamReader.ReadLine();
                 // Whitespace-only lines are logged with their 1-based row number but still kept.
-                // They are then parsed as a row with a blank TaskID.
+                // They are then skipped as rows.
                 if (text != null && string.IsNullOrEmpty(text.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",
                          m_strFile, oVecLines.Count + 1);
@@ -219,6 +219,7 @@ namespace Tableload
             for (uint nLine = 2; nLine < oVecLines.Count; nLine++)
             {
                 var strLine = oVecLines[(int)nLine];
+                if (string.IsNullOrEmpty(strLine.Trim())) continue;
                 var strDatas = strLine.Split('\t');
 
                 StrucCTblBuddyTaskDesc poItem = new StrucCTblBuddyTaskDesc();

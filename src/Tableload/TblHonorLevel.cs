@@ -177,8 +177,7 @@ namespace Tableload
 			{
 				strLine = reader.ReadLine();
 
-				// A blank line is logged but kept, and parses to level 0, so two blank rows
-				// collide as duplicates.
+				// A blank line is logged and kept, but skipped as a row.
 				if (strLine != null && string.IsNullOrEmpty(strLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
 
@@ -220,6 +219,7 @@ namespace Tableload
 			for (uint i = 2; i < oVecLines.Count; ++i)
 			{
 				var data = oVecLines[(int)i];
+				if (string.IsNullOrEmpty(data.Trim())) continue;
 
 				string[] cols = data.Split('\t');
 				StrucCTblHonorLevel strucCTblHonorLevel = new StrucCTblHonorLevel();
@@ -439,7 +439,7 @@ namespace Tableload
 
 			}
 
-			// Throws if the file is missing. Otherwise it clears read-only so the overwrite
+			// Skipped if the file is missing. Otherwise it clears read-only so the overwrite
 			// succeeds.
 			if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 			StreamWriter streamWriter = new StreamWriter(filePath, false, Encoding.Unicode);

@@ -171,6 +171,7 @@ namespace Tableload
 			
 			// Starts at 2 to skip the comment and header lines.
 			for (uint i = 2; i < oVecLines.Count; i ++) {
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				string [] strRow = oVecLines[(int)i].Split(new char[] {'\t',});
 				
 				StrucCTblWeeklyTask poItemTemp = new StrucCTblWeeklyTask();

@@ -194,6 +194,7 @@ namespace Tableload
 			}
 			
 			for (uint i = 2; i < oVecLines.Count; i ++) {
+				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
 				string [] strRow = oVecLines[(int)i].Split(new char[] {'\t',});
 				
 				StrucCTblWorldBoss poItemTemp = new StrucCTblWorldBoss();

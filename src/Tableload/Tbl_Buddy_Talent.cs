@@ -175,6 +175,7 @@ namespace Tableload
 
             for (uint iRow = 2; iRow < oVecLines.Count; iRow++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int) iRow].Trim())) continue;
                 var _struct = new StrucCTblBuddyTalent();
                 String[] oFields = oVecLines[(int) iRow].Split('\t');
                 var iZombie = 0;

@@ -88,8 +88,7 @@ namespace Tableload
             while(talkLine != null)
             {
                 talkLine = sr.ReadLine();
-                // Blank rows are logged but kept. They parse with TypeId 0 and so join the
-                // previous group.
+                // Blank rows are logged and kept, but skipped as rows.
                 if (talkLine != null && string.IsNullOrEmpty(talkLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if (talkLine != null)
@@ -122,6 +121,7 @@ namespace Tableload
             }
             for (uint i = 2; i < oVecLines.Count; i++)
             {
+                if (string.IsNullOrEmpty(oVecLines[(int)i].Trim())) continue;
                 StrucCTblControlRobot stStruc = new StrucCTblControlRobot();
                 string[] strSplit = oVecLines[(int)i].Split('\t');
                 for (int j = 0,jcnt = strSplit.Length; j < jcnt; j++)
@@ -293,8 +293,8 @@ namespace Tableload
                     }
                 }
             }
-            // Clears attributes such as read-only so the overwrite can proceed. This throws if the
-            // file does not exist.
+            // Clears attributes such as read-only so the overwrite can proceed. This is skipped if
+            // the file does not exist.
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal); 
             // Writes UTF-16 little-endian with a byte-order mark, overwriting any existing
             // content.

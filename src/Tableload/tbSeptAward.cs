@@ -157,8 +157,7 @@ namespace Tableload
             while(null != readLine)
             {
                 readLine = txrdr.ReadLine();
-                // Whitespace-only rows are logged but still stored, so they go on to be parsed as
-                // a record with all default values.
+                // Whitespace-only rows are logged and still stored, but skipped as records.
                 if (readLine != null && string.IsNullOrEmpty(readLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if(null != readLine)
@@ -196,6 +195,7 @@ namespace Tableload
             for (uint nLine = 2; nLine < oVecLines.Count; ++nLine)
             {
                 readLine = oVecLines[(int)nLine];
+                if (string.IsNullOrEmpty(readLine.Trim())) continue;
                 var szLineArray = readLine.Split('\t');
                 var poItem = new StrucCTblSeptAward();
 

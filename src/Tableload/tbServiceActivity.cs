@@ -176,8 +176,7 @@ namespace Tableload
             while(null != readLine)
             {
                 readLine = txrdr.ReadLine();
-                // Blank rows are logged but kept, so each becomes a record with ActivityID 0 and
-                // can clash with another such row as a duplicate.
+                // Blank rows are logged and kept, but skipped as records.
                 if (readLine != null && string.IsNullOrEmpty(readLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
                 if(null != readLine)
@@ -213,6 +212,7 @@ namespace Tableload
             for (uint nLine = 2; nLine < oVecLines.Count; ++nLine)
             {
                 readLine = oVecLines[(int)nLine];
+                if (string.IsNullOrEmpty(readLine.Trim())) continue;
                 var szLineArray = readLine.Split('\t');
                 var poItem = new StrucCTblServiceActivity();
 
