@@ -218,7 +218,6 @@ public class CTblItemSource
 			// row; rows before it stay loaded.
 			if (!_AddItem(oElementInfo.m_nSourceType, oElementInfo))
 			{
-				textBytes = null;
 				return false;
 			}
 		}

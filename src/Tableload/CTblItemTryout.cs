@@ -209,7 +209,6 @@ public class CTblItemTryout
 			// table.
 			if (!_AddItem(oElementInfo.m_nItemID, oElementInfo))
 			{
-				textBytes = null;
 				return false;
 			}
 		}

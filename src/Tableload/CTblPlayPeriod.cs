@@ -201,7 +201,7 @@ namespace Tableload
 				string c = stRead.ReadLine();
 				oVecLines.Add(c);
 			}
-			else { textBytes = null; return false; }
+			else { return false; }
 
 			while (true)
 			{

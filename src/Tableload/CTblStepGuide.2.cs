@@ -405,7 +405,6 @@ namespace Tableload
 
                 {
 
-                    textBytes = null;
                     return false;
 
                 }
