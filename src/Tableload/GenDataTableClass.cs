@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using Tableload;
@@ -154,7 +155,7 @@ namespace Tableload
                             case "disX":
                                 if (strField.Length > 0)
                                 {
-                                    if (!double.TryParse(strField, out poItem.m_ddisX))
+                                    if (!double.TryParse(strField, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out poItem.m_ddisX))
                                     {
                                         if (!string.IsNullOrEmpty(strField))
                                             LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, iLineIndex + 1, "ddisX");
@@ -179,7 +180,7 @@ namespace Tableload
                             case "disY":
                                 if (strField.Length > 0)
                                 {
-                                    if (!double.TryParse(strField, out poItem.m_ddisY))
+                                    if (!double.TryParse(strField, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out poItem.m_ddisY))
                                     {
                                         if (!string.IsNullOrEmpty(strField))
                                             LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", m_strFile, iLineIndex + 1, "ddisY");
@@ -256,12 +257,12 @@ namespace Tableload
                                 sb.Append(poItem.m_nping.ToString());
                                 break;
                             case "disX":
-                                // double.ToString uses the current culture, matching the
-                                // culture-dependent double.TryParse used on load.
-                                sb.Append(poItem.m_ddisX.ToString());
+                                // double.ToString uses the invariant culture, matching the
+                                // invariant double.TryParse used on load.
+                                sb.Append(poItem.m_ddisX.ToString(CultureInfo.InvariantCulture));
                                 break;
                             case "disY":
-                                sb.Append(poItem.m_ddisY.ToString());
+                                sb.Append(poItem.m_ddisY.ToString(CultureInfo.InvariantCulture));
                                 break;
                             case "NODEFINE":
                                 sb.Append("");
