@@ -585,8 +585,8 @@ public class LSUtils
             }
             else if (type.IsArray)
             {
-                // Each array element is printed through its own runtime type, so a null element
-                // throws on GetType.
+                // Each array element is printed through its own runtime type. A null element
+                // prints as an empty line.
                 var arr = value as System.Collections.IEnumerable;
                 if (!String.IsNullOrEmpty(name))
                 {
@@ -600,7 +600,8 @@ public class LSUtils
                 sb.AppendLine();
                 foreach (object o in arr)
                 {
-                    PrintObject(o.GetType(), o, sb, tab);
+                    if (o != null)
+                        PrintObject(o.GetType(), o, sb, tab);
                     sb.AppendLine();
                 }
                 sb.AppendTabs(tab);
