@@ -45,7 +45,7 @@ namespace Tableload
         public StringBuilder sb;
         /// <summary>
         /// Set by PreLoadFileBundle and used by the next LoadFromFile instead of reading from disk.
-        /// LoadFromFile clears it once it succeeds.
+        /// LoadFromFile clears it once it succeeds or stops on a duplicate key.
         /// </summary>
         private byte[] textBytes;
 
