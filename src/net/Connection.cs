@@ -59,10 +59,10 @@ namespace net
 			try
 			{
 				byte[] body;
-				using (MemoryStream memoryStream2 = new MemoryStream())
+				using (MemoryStream memoryStream = new MemoryStream())
 				{
-					this.Serialize<Packet>(memoryStream2, packet);
-					body = memoryStream2.ToArray();
+					this.Serialize<Packet>(memoryStream, packet);
+					body = memoryStream.ToArray();
 				}
 				// For example, a 300-byte body gives the header bytes 00 00 01 2C.
 				int length = IPAddress.HostToNetworkOrder(body.Length);
@@ -76,9 +76,9 @@ namespace net
 				Array.Copy(body, 0, frame, lengthBytes.Length + serialBytes.Length, body.Length);
 				this.Send(frame, frame.Length);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				LSLog.LogError("sendMessage2 error:" + ((ex2 != null) ? ex2.ToString() : null));
+				LSLog.LogError("sendMessage2 error:" + ((ex != null) ? ex.ToString() : null));
 			}
 			// The identity is returned even if sending failed.
 			return identity;
@@ -106,12 +106,12 @@ namespace net
 		{
 			// The counter is static, so identities are unique across all connections. 0 is skipped
 			// after wraparound because heartbeats use 0.
-			uint num = Connection.mIdentityCounter += 1U;
-			if (num == 0U)
+			uint identity = Connection.mIdentityCounter += 1U;
+			if (identity == 0U)
 			{
-				num += 1U;
+				identity += 1U;
 			}
-			return this.sendMessage<Request>(PacketType.Request, num, request);
+			return this.sendMessage<Request>(PacketType.Request, identity, request);
 		}
 
 		public uint sendResponse(uint identity, Response resp)
