@@ -36,8 +36,7 @@ namespace net
 					// Void calls are fire-and-forget: no entry is kept, and done is never called.
 					if (!(response.GetType() == new protocol.Void().GetType()))
 					{
-						IExtensible pendingRequest = request;
-						this.mActiveIdentityDic.pushRequestResponseAction(identity, pendingRequest, response, done);
+						this.mActiveIdentityDic.pushRequestResponseAction(identity, request, response, done);
 					}
 				}
 			}
@@ -54,12 +53,12 @@ namespace net
 				if (rpc_request != null)
 				{
 					// Requests for unregistered services are silently dropped.
-					IService serviceByIndex = this.mServiceRepository.getServiceByIndex((int)rpc_request.service);
-					if (serviceByIndex == null)
+					IService service = this.mServiceRepository.getServiceByIndex((int)rpc_request.service);
+					if (service == null)
 					{
 						return;
 					}
-					IExtensible requestPrototype = serviceByIndex.GetRequestPrototype(rpc_request.method);
+					IExtensible requestPrototype = service.GetRequestPrototype(rpc_request.method);
 					using (MemoryStream memoryStream = new MemoryStream(rpc_request.request))
 					{
 						// Throws if the service returns no prototype for this method, and the
@@ -67,7 +66,7 @@ namespace net
 						this.Deserialize<IExtensible>(memoryStream, ref requestPrototype);
 						// m_Controller must be set beforehand, or this throws.
 						this.m_Controller.identity = identity;
-						serviceByIndex.CallMethod(rpc_request.method, this.m_Controller, requestPrototype, null);
+						service.CallMethod(rpc_request.method, this.m_Controller, requestPrototype, null);
 					}
 				}
 				else
@@ -93,8 +92,8 @@ namespace net
 				{
 					IExtensible request = null;
 					IExtensible response = null;
-					Controller.MessageCBDelegate messageCBDelegate = null;
-					this.mActiveIdentityDic.getRequestResponseAction(identity, out request, out response, out messageCBDelegate);
+					Controller.MessageCBDelegate done = null;
+					this.mActiveIdentityDic.getRequestResponseAction(identity, out request, out response, out done);
 					// The entry is removed before the callback runs, so a repeated reply with the
 					// same identity finds nothing.
 					this.mActiveIdentityDic.popRequestResponseAction(identity);
@@ -126,7 +125,7 @@ namespace net
 							this.Deserialize<IExtensible>(memoryStream, ref response);
 						}
 					}
-					if (messageCBDelegate == null)
+					if (done == null)
 					{
 						if (request == null)
 						{
@@ -146,7 +145,7 @@ namespace net
 						}
 						return;
 					}
-					messageCBDelegate(request, response, null);
+					done(request, response, null);
 				}
 				else
 				{
@@ -167,17 +166,17 @@ namespace net
 		{
 			IExtensible request = null;
 			IExtensible response = null;
-			Controller.MessageCBDelegate messageCBDelegate = null;
+			Controller.MessageCBDelegate done = null;
 			// Only logs. The next line still dereferences the dictionary.
 			if (this.mActiveIdentityDic == null)
 			{
 				LSLog.LogError("mActiveIdentityDic is null!");
 			}
-			this.mActiveIdentityDic.getRequestResponseAction(identity, out request, out response, out messageCBDelegate);
+			this.mActiveIdentityDic.getRequestResponseAction(identity, out request, out response, out done);
 			this.mActiveIdentityDic.popRequestResponseAction(identity);
-			if (messageCBDelegate != null && rpc_error != null)
+			if (done != null && rpc_error != null)
 			{
-				messageCBDelegate(request, null, rpc_error);
+				done(request, null, rpc_error);
 				return;
 			}
 			// Throws if rpc_error is null.
