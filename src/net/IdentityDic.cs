@@ -63,11 +63,11 @@ namespace net
 		/// </summary>
 		public void freeIdentities()
 		{
-			foreach (KeyValuePair<uint, IdentityDic.RequestResponseAction> keyValuePair in this.m_dictIdentity)
+			foreach (KeyValuePair<uint, IdentityDic.RequestResponseAction> entry in this.m_dictIdentity)
 			{
-				keyValuePair.Value.request = null;
-				keyValuePair.Value.done = null;
-				keyValuePair.Value.response = null;
+				entry.Value.request = null;
+				entry.Value.done = null;
+				entry.Value.response = null;
 			}
 			this.m_dictIdentity.Clear();
 		}
