@@ -23,9 +23,9 @@ namespace net
 				LSLog.Log(LSLogTag.Default, "已断网，无法发送协议");
 				return;
 			}
-			Controller controller2 = (Controller)controller;
-			// The done argument is ignored. Replies go only to controller2.MessageCB.
-			this.mRpcProxy.rpcRequest<T>(service_index, method_index, request, responsePrototype, controller2.MessageCB);
+			Controller netController = (Controller)controller;
+			// The done argument is ignored. Replies go only to netController.MessageCB.
+			this.mRpcProxy.rpcRequest<T>(service_index, method_index, request, responsePrototype, netController.MessageCB);
 		}
 
 		private ServiceRpcProxy mRpcProxy;
