@@ -22,7 +22,7 @@ public enum TCPType
 public class TcpProtocol : net.Connection
 {
     public const int BUFFER_SIZE = 1048576;
-    private const int bufferSize = (int)0x10000;
+    private const int bufferSize = 0x10000;
     public delegate void Delegate_Error(CloseType err);
     public Delegate_Error OnError;
     public delegate void Delegate_OnConnected();
@@ -793,7 +793,7 @@ public class TcpProtocol : net.Connection
 
                 lock (queueLocker)
                 {
-                    pkt = (Buffer)m_queResived.Dequeue();
+                    pkt = m_queResived.Dequeue();
                 }
 
                 if (pkt != null)
@@ -828,7 +828,7 @@ public class TcpProtocol : net.Connection
 
                 lock (queueLocker)
                 {
-                    pkt = (Buffer)m_queResived.Dequeue();
+                    pkt = m_queResived.Dequeue();
                 }
 
                 if (pkt != null)
