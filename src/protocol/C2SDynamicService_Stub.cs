@@ -40,7 +40,7 @@ namespace protocol
             // Method indexes are the wire identity of each call: together with service_index they
             // pick the server handler, so renumbering or reordering these methods breaks the
             // protocol.
-            uint method_index = (uint) 0;
+            uint method_index = 0;
             // The response is created empty before sending; the channel fills it and the
             // generalized callback hands this same object to done.
             global::protocol.C2SPKAllInfoResponse response = new global::protocol.C2SPKAllInfoResponse();
@@ -61,7 +61,7 @@ namespace protocol
         {
             // Index 1 must match the server's handler for team info; every index in this stub is
             // unique and runs 0 to 36 in declaration order.
-            uint method_index = (uint) 1;
+            uint method_index = 1;
             global::protocol.C2STeamAllInfoResponse response = new global::protocol.C2STeamAllInfoResponse();
             channel.CallMethod<global::protocol.C2STeamAllInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STeamAllInfoResponse>(
@@ -78,7 +78,7 @@ namespace protocol
         {
             // Index 2 sends a score request; index 9 later reuses the score response type as its
             // request, so the two must stay distinct slots.
-            uint method_index = (uint) 2;
+            uint method_index = 2;
             global::protocol.C2SGetDynamicScoreResponse response = new global::protocol.C2SGetDynamicScoreResponse();
             channel.CallMethod<global::protocol.C2SGetDynamicScoreRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SGetDynamicScoreResponse>(
@@ -95,7 +95,7 @@ namespace protocol
         {
             // Index 3 resets the team mode; the index, not the method name, decides which server
             // handler runs.
-            uint method_index = (uint) 3;
+            uint method_index = 3;
             global::protocol.C2SResetTeamResponse response = new global::protocol.C2SResetTeamResponse();
             channel.CallMethod<global::protocol.C2SResetTeamRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetTeamResponse>(
@@ -110,7 +110,7 @@ namespace protocol
             global::protocol.C2SLevelTeamAllInfoRequest request, 
             global::System.Action<global::protocol.C2SLevelTeamAllInfoResponse> done)
         {
-            uint method_index = (uint) 4;
+            uint method_index = 4;
             global::protocol.C2SLevelTeamAllInfoResponse response = new global::protocol.C2SLevelTeamAllInfoResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamAllInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamAllInfoResponse>(
@@ -127,7 +127,7 @@ namespace protocol
         {
             // Wipeout calls for level, nightmare and elite modes use indexes 5, 11 and 20, so each
             // mode keeps its own slot.
-            uint method_index = (uint) 5;
+            uint method_index = 5;
             global::protocol.C2SWipeoutLevelTeamResponse response = new global::protocol.C2SWipeoutLevelTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutLevelTeamRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutLevelTeamResponse>(
@@ -142,7 +142,7 @@ namespace protocol
             global::protocol.C2SLevelTeamFriendListRequest request, 
             global::System.Action<global::protocol.C2SLevelTeamFriendListResponse> done)
         {
-            uint method_index = (uint) 6;
+            uint method_index = 6;
             global::protocol.C2SLevelTeamFriendListResponse response = new global::protocol.C2SLevelTeamFriendListResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamFriendListRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamFriendListResponse>(
@@ -157,7 +157,7 @@ namespace protocol
             global::protocol.C2SSectionRewardRequest request, 
             global::System.Action<global::protocol.C2SSectionRewardResponse> done)
         {
-            uint method_index = (uint) 7;
+            uint method_index = 7;
             global::protocol.C2SSectionRewardResponse response = new global::protocol.C2SSectionRewardResponse();
             channel.CallMethod<global::protocol.C2SSectionRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SSectionRewardResponse>(
@@ -174,7 +174,7 @@ namespace protocol
         {
             // Index 8 buys extra attempts for the level team mode only; the 3v3 purchase has its
             // own index 25.
-            uint method_index = (uint) 8;
+            uint method_index = 8;
             global::protocol.C2SLevelTeamBuyTimesResponse response = new global::protocol.C2SLevelTeamBuyTimesResponse();
             channel.CallMethod<global::protocol.C2SLevelTeamBuyTimesRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SLevelTeamBuyTimesResponse>(
@@ -191,7 +191,7 @@ namespace protocol
         {
             // This call sends a score response object as its request and expects only an empty
             // Void back, so done carries no data.
-            uint method_index = (uint) 9;
+            uint method_index = 9;
             // Calls with a Void response still pass a fresh instance, because the channel always
             // fills a response object.
             global::protocol.Void response = new global::protocol.Void();
@@ -208,7 +208,7 @@ namespace protocol
             global::protocol.C2SNightmareTeamInfoRequest request, 
             global::System.Action<global::protocol.C2SNightmareTeamInfoResponse> done)
         {
-            uint method_index = (uint) 10;
+            uint method_index = 10;
             global::protocol.C2SNightmareTeamInfoResponse response = new global::protocol.C2SNightmareTeamInfoResponse();
             channel.CallMethod<global::protocol.C2SNightmareTeamInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareTeamInfoResponse>(
@@ -223,7 +223,7 @@ namespace protocol
             global::protocol.C2SWipeoutNightmareTeamRequest request, 
             global::System.Action<global::protocol.C2SWipeoutNightmareTeamResponse> done)
         {
-            uint method_index = (uint) 11;
+            uint method_index = 11;
             global::protocol.C2SWipeoutNightmareTeamResponse response = new global::protocol.C2SWipeoutNightmareTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutNightmareTeamRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutNightmareTeamResponse>(
@@ -238,7 +238,7 @@ namespace protocol
             global::protocol.C2SResetNightmareRequest request, 
             global::System.Action<global::protocol.C2SResetNightmareResponse> done)
         {
-            uint method_index = (uint) 12;
+            uint method_index = 12;
             global::protocol.C2SResetNightmareResponse response = new global::protocol.C2SResetNightmareResponse();
             channel.CallMethod<global::protocol.C2SResetNightmareRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetNightmareResponse>(
@@ -253,7 +253,7 @@ namespace protocol
             global::protocol.C2SNightmareThreeStarRewardRequest request, 
             global::System.Action<global::protocol.C2SNightmareThreeStarRewardResponse> done)
         {
-            uint method_index = (uint) 13;
+            uint method_index = 13;
             global::protocol.C2SNightmareThreeStarRewardResponse response = new global::protocol.C2SNightmareThreeStarRewardResponse();
             channel.CallMethod<global::protocol.C2SNightmareThreeStarRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SNightmareThreeStarRewardResponse>(
@@ -268,7 +268,7 @@ namespace protocol
             global::protocol.C2SMythicInfoRequest request, 
             global::System.Action<global::protocol.C2SMythicInfoResponse> done)
         {
-            uint method_index = (uint) 14;
+            uint method_index = 14;
             global::protocol.C2SMythicInfoResponse response = new global::protocol.C2SMythicInfoResponse();
             channel.CallMethod<global::protocol.C2SMythicInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicInfoResponse>(
@@ -283,7 +283,7 @@ namespace protocol
             global::protocol.C2SMythicWordRequest request, 
             global::System.Action<global::protocol.C2SMythicWordResponse> done)
         {
-            uint method_index = (uint) 15;
+            uint method_index = 15;
             global::protocol.C2SMythicWordResponse response = new global::protocol.C2SMythicWordResponse();
             channel.CallMethod<global::protocol.C2SMythicWordRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicWordResponse>(
@@ -299,7 +299,7 @@ namespace protocol
             global::System.Action<global::protocol.Void> done)
         {
             // This call sends a server-to-client notice type as its request; its reply is Void.
-            uint method_index = (uint) 16;
+            uint method_index = 16;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CMythicWordNtf>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
@@ -314,7 +314,7 @@ namespace protocol
             global::protocol.C2SMythicChangeCopyRequest request, 
             global::System.Action<global::protocol.C2SMythicChangeCopyResponse> done)
         {
-            uint method_index = (uint) 17;
+            uint method_index = 17;
             global::protocol.C2SMythicChangeCopyResponse response = new global::protocol.C2SMythicChangeCopyResponse();
             channel.CallMethod<global::protocol.C2SMythicChangeCopyRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicChangeCopyResponse>(
@@ -329,7 +329,7 @@ namespace protocol
             global::protocol.C2SMythicDrawRewardRequest request, 
             global::System.Action<global::protocol.C2SMythicDrawRewardResponse> done)
         {
-            uint method_index = (uint) 18;
+            uint method_index = 18;
             global::protocol.C2SMythicDrawRewardResponse response = new global::protocol.C2SMythicDrawRewardResponse();
             channel.CallMethod<global::protocol.C2SMythicDrawRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMythicDrawRewardResponse>(
@@ -344,7 +344,7 @@ namespace protocol
             global::protocol.C2SEliteTeamInfoRequest request, 
             global::System.Action<global::protocol.C2SEliteTeamInfoResponse> done)
         {
-            uint method_index = (uint) 19;
+            uint method_index = 19;
             global::protocol.C2SEliteTeamInfoResponse response = new global::protocol.C2SEliteTeamInfoResponse();
             channel.CallMethod<global::protocol.C2SEliteTeamInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteTeamInfoResponse>(
@@ -359,7 +359,7 @@ namespace protocol
             global::protocol.C2SWipeoutEliteTeamRequest request, 
             global::System.Action<global::protocol.C2SWipeoutEliteTeamResponse> done)
         {
-            uint method_index = (uint) 20;
+            uint method_index = 20;
             global::protocol.C2SWipeoutEliteTeamResponse response = new global::protocol.C2SWipeoutEliteTeamResponse();
             channel.CallMethod<global::protocol.C2SWipeoutEliteTeamRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SWipeoutEliteTeamResponse>(
@@ -374,7 +374,7 @@ namespace protocol
             global::protocol.C2SResetEliteTeamRequest request, 
             global::System.Action<global::protocol.C2SResetEliteTeamResponse> done)
         {
-            uint method_index = (uint) 21;
+            uint method_index = 21;
             global::protocol.C2SResetEliteTeamResponse response = new global::protocol.C2SResetEliteTeamResponse();
             channel.CallMethod<global::protocol.C2SResetEliteTeamRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SResetEliteTeamResponse>(
@@ -389,7 +389,7 @@ namespace protocol
             global::protocol.C2SEliteThreeStarRewardRequest request, 
             global::System.Action<global::protocol.C2SEliteThreeStarRewardResponse> done)
         {
-            uint method_index = (uint) 22;
+            uint method_index = 22;
             global::protocol.C2SEliteThreeStarRewardResponse response = new global::protocol.C2SEliteThreeStarRewardResponse();
             channel.CallMethod<global::protocol.C2SEliteThreeStarRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SEliteThreeStarRewardResponse>(
@@ -405,7 +405,7 @@ namespace protocol
             global::System.Action<global::protocol.Void> done)
         {
             // Finishing inheritance returns Void, so done only signals that the call completed.
-            uint method_index = (uint) 23;
+            uint method_index = 23;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.C2SSectionInheritFinishRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
@@ -420,7 +420,7 @@ namespace protocol
             global::protocol.C2SMoba3v3AllInfoRequest request, 
             global::System.Action<global::protocol.C2SMoba3v3AllInfoResponse> done)
         {
-            uint method_index = (uint) 24;
+            uint method_index = 24;
             global::protocol.C2SMoba3v3AllInfoResponse response = new global::protocol.C2SMoba3v3AllInfoResponse();
             channel.CallMethod<global::protocol.C2SMoba3v3AllInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3AllInfoResponse>(
@@ -435,7 +435,7 @@ namespace protocol
             global::protocol.C2SMoba3v3BuyTimeRequest request, 
             global::System.Action<global::protocol.C2SMoba3v3BuyTimeResponse> done)
         {
-            uint method_index = (uint) 25;
+            uint method_index = 25;
             global::protocol.C2SMoba3v3BuyTimeResponse response = new global::protocol.C2SMoba3v3BuyTimeResponse();
             channel.CallMethod<global::protocol.C2SMoba3v3BuyTimeRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SMoba3v3BuyTimeResponse>(
@@ -452,7 +452,7 @@ namespace protocol
         {
             // Unlike the other calls, the response here is an S2C type, which must match the
             // server's declared reply for index 26.
-            uint method_index = (uint) 26;
+            uint method_index = 26;
             global::protocol.S2CMythicTeamNoteOffResponse response = new global::protocol.S2CMythicTeamNoteOffResponse();
             channel.CallMethod<global::protocol.C2SMythicTeamNoteOffRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.S2CMythicTeamNoteOffResponse>(
@@ -467,7 +467,7 @@ namespace protocol
             global::protocol.C2STopSportsAllInfoRequest request, 
             global::System.Action<global::protocol.C2STopSportsAllInfoResponse> done)
         {
-            uint method_index = (uint) 27;
+            uint method_index = 27;
             global::protocol.C2STopSportsAllInfoResponse response = new global::protocol.C2STopSportsAllInfoResponse();
             channel.CallMethod<global::protocol.C2STopSportsAllInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsAllInfoResponse>(
@@ -482,7 +482,7 @@ namespace protocol
             global::protocol.C2STopSportsRankRewardsRequest request, 
             global::System.Action<global::protocol.C2STopSportsRankRewardsResponse> done)
         {
-            uint method_index = (uint) 28;
+            uint method_index = 28;
             global::protocol.C2STopSportsRankRewardsResponse response = new global::protocol.C2STopSportsRankRewardsResponse();
             channel.CallMethod<global::protocol.C2STopSportsRankRewardsRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2STopSportsRankRewardsResponse>(
@@ -498,7 +498,7 @@ namespace protocol
             global::System.Action<global::protocol.Void> done)
         {
             // Index 29 carries a team copy count notice and returns Void.
-            uint method_index = (uint) 29;
+            uint method_index = 29;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CTeamCopyCountNtf>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
@@ -513,7 +513,7 @@ namespace protocol
             global::protocol.C2SDrawSectionRewardRequest request, 
             global::System.Action<global::protocol.C2SDrawSectionRewardResponse> done)
         {
-            uint method_index = (uint) 30;
+            uint method_index = 30;
             global::protocol.C2SDrawSectionRewardResponse response = new global::protocol.C2SDrawSectionRewardResponse();
             channel.CallMethod<global::protocol.C2SDrawSectionRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawSectionRewardResponse>(
