@@ -229,7 +229,7 @@ namespace protocol
         {
             // Indexes 0 to 6 in this stub must equal the case numbers in CallMethod and in both
             // prototype switches.
-            uint method_index = (uint) 0;
+            uint method_index = 0;
             global::protocol.C2SAchievementListResponse response = new global::protocol.C2SAchievementListResponse();
             channel.CallMethod<global::protocol.C2SAchievementListRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementListResponse>(
@@ -241,7 +241,7 @@ namespace protocol
             global::protocol.C2SAchievementDrawRequest request, 
             global::System.Action<global::protocol.C2SAchievementDrawResponse> done)
         {
-            uint method_index = (uint) 1;
+            uint method_index = 1;
             global::protocol.C2SAchievementDrawResponse response = new global::protocol.C2SAchievementDrawResponse();
             channel.CallMethod<global::protocol.C2SAchievementDrawRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementDrawResponse>(
@@ -253,7 +253,7 @@ namespace protocol
             global::protocol.C2SAchievementActiveDegreeInfoRequest request, 
             global::System.Action<global::protocol.C2SAchievementActiveDegreeInfoResponse> done)
         {
-            uint method_index = (uint) 2;
+            uint method_index = 2;
             global::protocol.C2SAchievementActiveDegreeInfoResponse response = new global::protocol.C2SAchievementActiveDegreeInfoResponse();
             channel.CallMethod<global::protocol.C2SAchievementActiveDegreeInfoRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SAchievementActiveDegreeInfoResponse>(
@@ -265,7 +265,7 @@ namespace protocol
             global::protocol.C2SDrawActiveDegreeRewardRequest request, 
             global::System.Action<global::protocol.C2SDrawActiveDegreeRewardResponse> done)
         {
-            uint method_index = (uint) 3;
+            uint method_index = 3;
             global::protocol.C2SDrawActiveDegreeRewardResponse response = new global::protocol.C2SDrawActiveDegreeRewardResponse();
             channel.CallMethod<global::protocol.C2SDrawActiveDegreeRewardRequest>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawActiveDegreeRewardResponse>(
@@ -277,7 +277,7 @@ namespace protocol
             global::protocol.S2CAchievementChangeNtf request, 
             global::System.Action<global::protocol.Void> done)
         {
-            uint method_index = (uint) 4;
+            uint method_index = 4;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CAchievementChangeNtf>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
@@ -290,7 +290,7 @@ namespace protocol
                 global::System.Action<global::protocol.C2SFinishAchievementResponse> done)
         {
             // Index 5 must match the dispatcher's FinishAchievement case.
-            uint method_index = (uint)5;
+            uint method_index = 5;
             global::protocol.C2SFinishAchievementResponse response = new global::protocol.C2SFinishAchievementResponse();
             channel.CallMethod<global::protocol.C2SFinishAchievementRequest>(service_index, method_index, controller, request, response,
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SFinishAchievementResponse>(
@@ -302,7 +302,7 @@ namespace protocol
             global::System.Action<global::protocol.Void> done)
         {
             // Index 6 sends a removal notice and expects only a Void back.
-            uint method_index = (uint)6;
+            uint method_index = 6;
             global::protocol.Void response = new global::protocol.Void();
             channel.CallMethod<global::protocol.S2CRemoveAchievementNtf>(service_index, method_index, controller, request, response,
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.Void>(
