@@ -93,7 +93,7 @@ namespace protocol
             global::System.Action<global::protocol.C2SGetRank2Response> done)
         {
             // Index 0 must match the single case in CallMethod and both prototype switches.
-            uint method_index = (uint) 0;
+            uint method_index = 0;
             global::protocol.C2SGetRank2Response response = new global::protocol.C2SGetRank2Response();
             channel.CallMethod<global::protocol.C2SGetRank2Request>(service_index, method_index, controller, request, response, 
                 global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SGetRank2Response>(
