@@ -12,7 +12,7 @@ namespace protocol
         {
             // Service number 28 is sent with every stub call, so both ends must use the same
             // value, and no other service on the channel may reuse it.
-            this.service_index = (uint)28;
+            this.service_index = 28;
         }
 
         public virtual void GetBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
@@ -44,7 +44,7 @@ namespace protocol
         {
             switch (method_index)
             {
-                case (uint)0:
+                case 0:
                 {
                     // The cast throws InvalidCastException if the request was built for a
                     // different index, so the caller must have decoded it with the prototype for
@@ -52,22 +52,22 @@ namespace protocol
                     this.GetBuddyTask(controller, (global::protocol.C2SBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SBuddyTaskResponse>(done));
                     break;
                 }
-                case (uint)1:
+                case 1:
                 {
                     this.PickBuddyTask(controller, (global::protocol.C2SPickBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SPickBuddyTaskResponse>(done));
                     break;
                 }
-                case (uint)2:
+                case 2:
                 {
                     this.RefreshBuddyTask(controller, (global::protocol.C2SRefreshBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done));
                     break;
                 }
-                case (uint)3:
+                case 3:
                 {
                     this.DrawBuddyTask(controller, (global::protocol.C2SDrawBuddyTaskRewardRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done));
                     break;
                 }
-                case (uint)4:
+                case 4:
                 {
                     this.QuickBuddyTask(controller, (global::protocol.C2SQuickBuddyTaskRequest)request, global::protocol.RpcUtil.SpecializeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done));
                     break;
@@ -87,15 +87,15 @@ namespace protocol
         {
             switch (method_index)
             {
-                case (uint)0:
+                case 0:
                     return new global::protocol.C2SBuddyTaskRequest();
-                case (uint)1:
+                case 1:
                     return new global::protocol.C2SPickBuddyTaskRequest();
-                case (uint)2:
+                case 2:
                     return new global::protocol.C2SRefreshBuddyTaskRequest();
-                case (uint)3:
+                case 3:
                     return new global::protocol.C2SDrawBuddyTaskRewardRequest();
-                case (uint)4:
+                case 4:
                     return new global::protocol.C2SQuickBuddyTaskRequest();
                 default:
                     throw new global::System.InvalidOperationException("Can't get here");
@@ -110,15 +110,15 @@ namespace protocol
         {
             switch (method_index)
             {
-                case (uint)0:
+                case 0:
                     return new global::protocol.C2SBuddyTaskResponse();
-                case (uint)1:
+                case 1:
                     return new global::protocol.C2SPickBuddyTaskResponse();
-                case (uint)2:
+                case 2:
                     return new global::protocol.C2SRefreshBuddyTaskResponse();
-                case (uint)3:
+                case 3:
                     return new global::protocol.C2SDrawBuddyTaskRewardResponse();
-                case (uint)4:
+                case 4:
                     return new global::protocol.C2SQuickBuddyTaskResponse();
                 default:
                     throw new global::System.InvalidOperationException("Can't get here");
@@ -161,7 +161,7 @@ namespace protocol
         
         public override void GetBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SBuddyTaskRequest request, global::System.Action<global::protocol.C2SBuddyTaskResponse> done)
         {
-            uint method_index = (uint)0;
+            uint method_index = 0;
             // A new response object is made for each call, so concurrent calls never share one.
             global::protocol.C2SBuddyTaskResponse response = new global::protocol.C2SBuddyTaskResponse();
             // GeneralizeCallback pairs done with this response, so the channel fills the object
@@ -172,14 +172,14 @@ namespace protocol
         
         public override void PickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SPickBuddyTaskRequest request, global::System.Action<global::protocol.C2SPickBuddyTaskResponse> done)
         {
-            uint method_index = (uint)1;
+            uint method_index = 1;
             global::protocol.C2SPickBuddyTaskResponse response = new global::protocol.C2SPickBuddyTaskResponse();
             this.channel.CallMethod<global::protocol.C2SPickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SPickBuddyTaskResponse>(done, response));
         }
         
         public override void RefreshBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SRefreshBuddyTaskRequest request, global::System.Action<global::protocol.C2SRefreshBuddyTaskResponse> done)
         {
-            uint method_index = (uint)2;
+            uint method_index = 2;
             global::protocol.C2SRefreshBuddyTaskResponse response = new global::protocol.C2SRefreshBuddyTaskResponse();
             this.channel.CallMethod<global::protocol.C2SRefreshBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SRefreshBuddyTaskResponse>(done, response));
         }
@@ -188,14 +188,14 @@ namespace protocol
         {
             // Index 3 is the reward draw; the method is named DrawBuddyTask but its request and
             // response types are the DrawBuddyTaskReward ones.
-            uint method_index = (uint)3;
+            uint method_index = 3;
             global::protocol.C2SDrawBuddyTaskRewardResponse response = new global::protocol.C2SDrawBuddyTaskRewardResponse();
             this.channel.CallMethod<global::protocol.C2SDrawBuddyTaskRewardRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SDrawBuddyTaskRewardResponse>(done, response));
         }
         
         public override void QuickBuddyTask(global::protocol.IRpcController controller, global::protocol.C2SQuickBuddyTaskRequest request, global::System.Action<global::protocol.C2SQuickBuddyTaskResponse> done)
         {
-            uint method_index = (uint)4;
+            uint method_index = 4;
             global::protocol.C2SQuickBuddyTaskResponse response = new global::protocol.C2SQuickBuddyTaskResponse();
             this.channel.CallMethod<global::protocol.C2SQuickBuddyTaskRequest>(this.service_index, method_index, controller, request, response, global::protocol.RpcUtil.GeneralizeCallback<global::protocol.C2SQuickBuddyTaskResponse>(done, response));
         }
