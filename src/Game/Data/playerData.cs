@@ -245,15 +245,15 @@ namespace Game.Data
         {
             switch (this.state)
             {
-                case 0:
+                case (int)PlayerState.NOGame:
                     return "不在游戏中";
-                case 1:
+                case (int)PlayerState.INGame:
                     return "进入游戏";
-                case 2:
+                case (int)PlayerState.Desk:
                     return "在桌上";
-                case 3:
+                case (int)PlayerState.Ready:
                     return "准备好了";
-                case 4:
+                case (int)PlayerState.War:
                     return "开战中";
                 default:
                     return "Error State : " + this.state;
@@ -307,15 +307,15 @@ namespace Game.Data
         public virtual void UpdatePlayerState()
         {
             this.dskState = DeskPlayerState.None;
-            if (this.state == 3)
+            if (this.state == (int)PlayerState.Ready)
             {
                 this.dskState = DeskPlayerState.Ready;
             }
-            else if (this.state == 2)
+            else if (this.state == (int)PlayerState.Desk)
             {
                 this.dskState = DeskPlayerState.Desk;
             }
-            else if (this.state == 4)
+            else if (this.state == (int)PlayerState.War)
             {
                 if (this.outline == 1)
                 {
