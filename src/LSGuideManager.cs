@@ -320,17 +320,17 @@ public class LSGuideManager : IMsgPipe
             return;
         }
 
-        C2SGuideInfoResponse restCopyInfo = null;
+        C2SGuideInfoResponse restGuideInfo = null;
         try
         {
-            restCopyInfo = (C2SGuideInfoResponse)responseStub;
+            restGuideInfo = (C2SGuideInfoResponse)responseStub;
 
-            int count = restCopyInfo.response.Count;
+            int count = restGuideInfo.response.Count;
 
             //设置多条主线步骤的进度
             for (int i = 0; i < count; ++i)
             {
-                protocol.GuideInfo oData = restCopyInfo.response[i];
+                protocol.GuideInfo oData = restGuideInfo.response[i];
                 // The count from the server replaces the local finish count for that guide id.
                 m_GuideData.SetGuideOneStepFinishCount(oData.guide_id, oData.count);
             }
