@@ -85,9 +85,8 @@ public class EncryptUtil
         {
             return null;
         }
-        string shaValue = code;
         //转换成byte[]
-        byte[] resBytes = Encoding.UTF8.GetBytes(shaValue);
+        byte[] resBytes = Encoding.UTF8.GetBytes(code);
         //转换key
         byte[] keyBytes = Encoding.UTF8.GetBytes(key);
         int lens = resBytes.Length;
