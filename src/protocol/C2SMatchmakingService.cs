@@ -373,7 +373,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingRoomInfoResponse>(done, responsePrototype));
     }
     public override void CreateWaitingRoom(IRpcController controller,
@@ -384,7 +384,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingCreateWaitingRoomResponse>(done, responsePrototype));
     }
     public override void LeaveWaitingRoom(IRpcController controller,
@@ -395,7 +395,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingLeaveWaitingRoomResponse>(done, responsePrototype));
     }
     public override void JoinWaitingRoom(IRpcController controller,
@@ -406,7 +406,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingJoinWaitingRoomResponse>(done, responsePrototype));
     }
     public override void Invite(IRpcController controller,
@@ -417,7 +417,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingInviteResponse>(done, responsePrototype));
     }
     /// <summary>
@@ -432,7 +432,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void ReplyInvite(IRpcController controller,
@@ -443,7 +443,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingReplyInviteResponse>(done, responsePrototype));
     }
     public override void RefuseInviteNtf(IRpcController controller,
@@ -454,7 +454,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void AddMemberNtf(IRpcController controller,
@@ -465,7 +465,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void RemoveMemberNtf(IRpcController controller,
@@ -476,7 +476,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void EnterWaitingRoomNtf(IRpcController controller,
@@ -487,7 +487,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void StartMatch(IRpcController controller,
@@ -498,7 +498,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.C2SMatchmakingStartMatchResponse>(done, responsePrototype));
     }
     public override void CancelMatchNtf(IRpcController controller,
@@ -509,7 +509,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void MatchResultNtf(IRpcController controller,
@@ -520,7 +520,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void StartMatchNtf(IRpcController controller,
@@ -531,7 +531,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     /// <summary>
@@ -546,7 +546,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void KickedNtf(IRpcController controller,
@@ -557,7 +557,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void RecentTeamers(IRpcController controller,
@@ -568,7 +568,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.S2CRecentTeamersResponse>(done, responsePrototype));
     }
     public override void CancelMatch(IRpcController controller,
@@ -579,7 +579,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.S2CMatchmakingCancelMatchResponse>(done, responsePrototype));
     }
     public override void Ready(IRpcController controller,
@@ -590,7 +590,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.S2CMatchmakingReadyResponse>(done, responsePrototype));
     }
     public override void ReadyNtf(IRpcController controller,
@@ -601,7 +601,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
     public override void Assist(IRpcController controller,
@@ -612,7 +612,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.S2CMatchmakingAssistResponse>(done, responsePrototype));
     }
     public override void AssistNtf(IRpcController controller,
@@ -623,7 +623,7 @@ namespace protocol {
       channel.CallMethod(service_index, method_index,
           controller,
           request,
-          (ProtoBuf.IExtensible)responsePrototype,
+          responsePrototype,
           RpcUtil.GeneralizeCallback<global::protocol.Void>(done, responsePrototype));
     }
   }}
