@@ -75,9 +75,9 @@ public class XmlMgr
         // The second pass turns "<a />" into "<a/>". It rewrites the file as UTF-8 with no byte
         // order mark.
         str = str.Replace(" />", "/>");
-        StreamWriter writer2 = new StreamWriter(path, false, new UTF8Encoding(false));
-        writer2.Write(str);
-        writer2.Close();
+        StreamWriter fileWriter = new StreamWriter(path, false, new UTF8Encoding(false));
+        fileWriter.Write(str);
+        fileWriter.Close();
     }
     public XplResourselistOriginal g_oXplResourselistOriginal = new XplResourselistOriginal();
     public XplMissileLaunch g_oXplMissileLaunch = new XplMissileLaunch();
@@ -634,18 +634,18 @@ public class XplResourselistOriginal
                     }
 
                     string sSetTypeName = element.Name;
-                    StructResourselistOriginal obj = new StructResourselistOriginal();
-                    obj.xmlDoc = m_XmlDoc;
-                    obj.elementNode = element;
-                    obj.ParseResourse();
+                    StructResourselistOriginal oSet = new StructResourselistOriginal();
+                    oSet.xmlDoc = m_XmlDoc;
+                    oSet.elementNode = element;
+                    oSet.ParseResourse();
                     // A repeated element name keeps the later element.
                     if (!m_hXplResourselistOriginal.ContainsKey(sSetTypeName))
                     {
-                        m_hXplResourselistOriginal.Add(sSetTypeName, obj);
+                        m_hXplResourselistOriginal.Add(sSetTypeName, oSet);
                     }
                     else
                     {
-                        m_hXplResourselistOriginal[sSetTypeName] = obj;
+                        m_hXplResourselistOriginal[sSetTypeName] = oSet;
                     }
                 }
             }
