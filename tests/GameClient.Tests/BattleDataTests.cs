@@ -3,7 +3,7 @@ using System.IO;
 using GameData;
 using Xunit;
 
-public class GameDataFirstHalfTests
+public class BattleDataTests
 {
     const string BTBehaviorHeader = "TblBTBehavior\nID\tDescription\tBehavior\tPrimeSkills\tPowerfulSkills\tComboActions\tCondition\tParam\tConditionEvent\tTimelineActions\tTimelineActionInterval\tBeAttackLaySkillData\n";
 

@@ -3,7 +3,7 @@ using System.IO;
 using GameData;
 using Xunit;
 
-public class GameDataSecondHalfTests
+public class GuideAndSkillDataTests
 {
     const string GuideSerialHeader = "TblGuideSerial\nid\tname\tpriority\tCondition\tPreSerialId\tMutexGuideId\tCount\tSkip\tException\tKeyStep\tGuide_Mode\tCopyId\n";
     const string GuideTriggerHeader = "TblGuideTrigger\neventid\teventDesc\ttriggertype\tuikey\tuichild\tuietype\n";
