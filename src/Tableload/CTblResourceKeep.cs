@@ -77,21 +77,21 @@ namespace Tableload
         /// </summary>
         public bool LoadFromFile(string path = "", string area = "land")
         {
-            string[] strArray2;
+            string[] strs;
             // Both collections are cleared up front so that reloading does not trip the duplicate
             // check or leave stale blank-cell records.
             this.m_hTblResourceKeep.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
-            string str = m_strFile.Replace("$area$", area);
+            string sAreaFile = m_strFile.Replace("$area$", area);
             if (this.textBytes == null)
             {
-                this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, str);
+                this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, sAreaFile);
                 // Substring(9) removes the first nine characters of the table path. For example,
                 // "gamedata/tbdata/table/resourcekeep" becomes "/tbdata/table/resourcekeep", which
                 // is appended to path with ".txt".
-                this.filePath = path + str.Substring(9) + ".txt";
+                this.filePath = path + sAreaFile.Substring(9) + ".txt";
             }
             if (this.textBytes == null)
             {
@@ -127,20 +127,20 @@ namespace Tableload
             }
             for (uint i = 0; i < vecDesc.Length; i++)
             {
-                string str4 = vecDesc[i];
-                if (!this.keyList.Contains(str4))
+                string strKey = vecDesc[i];
+                if (!this.keyList.Contains(strKey))
                 {
                     LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
-                    str4 = "NODEFINE";
+                    strKey = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
-                    this.anIndex[(int)i] = str4;
+                    this.anIndex[(int)i] = strKey;
                 }
                 else
                 {
-                    this.anIndex.Add((int)i, str4);
+                    this.anIndex.Add((int)i, strKey);
                 }
             }
             // j + 1 in the error messages gives the 1-based file line. For example, j = 2 is
@@ -148,29 +148,29 @@ namespace Tableload
             for (uint j = 2; j < this.oVecLines.Count; j++)
             {
                 if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim())) continue;
-                strArray2 = this.oVecLines[(int)j].Split(new char[] { '\t' });
+                strs = this.oVecLines[(int)j].Split(new char[] { '\t' });
                 StrucCTblResourceKeep item = new StrucCTblResourceKeep();
-                int num4 = 0;
-                for (int size = strArray2.Length; num4 < size; num4 = num4 + 1)
+                int iCol = 0;
+                for (int size = strs.Length; iCol < size; iCol = iCol + 1)
                 {
-                    string str2 = strArray2[num4];
+                    string str = strs[iCol];
                     // Cells beyond the header's column count are dropped.
-                    if (num4 > (this.anIndex.Count - 1))
+                    if (iCol > (this.anIndex.Count - 1))
                     {
                         continue;
                     }
-                    string str5 = this.anIndex[num4];  // 当前键
-                    switch (str5)
+                    string strKey = this.anIndex[iCol];  // 当前键
+                    switch (strKey)
                     {
                         case "Id":
                             // A non-empty cell that fails to parse is logged, and TryParse leaves
                             // the field at 0. That cell is not recorded as blank, so it is saved
                             // back as "0".
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nId))
+                                if (!int.TryParse(str, out item.m_nId))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nId" });
                                     }
@@ -180,24 +180,24 @@ namespace Tableload
                             // For an empty cell, the field is set to 0 and the column index is
                             // recorded, so that SaveToFile can restore the cell as empty.
                             item.m_nId = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list))
+                            if (!this.spaceList.TryGetValue(item, out List<int> idPos))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                idPos = new List<int>();
+                                idPos.Add(iCol);
+                                this.spaceList.Add(item, idPos);
                             }
                             else
                             {
-                                list.Add(num4);
+                                idPos.Add(iCol);
                             }
                             break;
 
                         case "Level":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nLevel))
+                                if (!int.TryParse(str, out item.m_nLevel))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nLevel" });
                                     }
@@ -205,24 +205,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nLevel = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list2))
+                            if (!this.spaceList.TryGetValue(item, out List<int> levelPos))
                             {
-                                list2 = new List<int>();
-                                list2.Add(num4);
-                                this.spaceList.Add(item, list2);
+                                levelPos = new List<int>();
+                                levelPos.Add(iCol);
+                                this.spaceList.Add(item, levelPos);
                             }
                             else
                             {
-                                list2.Add(num4);
+                                levelPos.Add(iCol);
                             }
                             break;
 
                         case "Exp":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nExp))
+                                if (!int.TryParse(str, out item.m_nExp))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nExp" });
                                     }
@@ -230,24 +230,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nExp = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list3))
+                            if (!this.spaceList.TryGetValue(item, out List<int> expPos))
                             {
-                                list3 = new List<int>();
-                                list3.Add(num4);
-                                this.spaceList.Add(item, list3);
+                                expPos = new List<int>();
+                                expPos.Add(iCol);
+                                this.spaceList.Add(item, expPos);
                             }
                             else
                             {
-                                list3.Add(num4);
+                                expPos.Add(iCol);
                             }
                             break;
 
                         case "ExpDiamond":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nExpDiamond))
+                                if (!int.TryParse(str, out item.m_nExpDiamond))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nExpDiamond" });
                                     }
@@ -255,24 +255,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nExpDiamond = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list4))
+                            if (!this.spaceList.TryGetValue(item, out List<int> expDiamondPos))
                             {
-                                list4 = new List<int>();
-                                list4.Add(num4);
-                                this.spaceList.Add(item, list4);
+                                expDiamondPos = new List<int>();
+                                expDiamondPos.Add(iCol);
+                                this.spaceList.Add(item, expDiamondPos);
                             }
                             else
                             {
-                                list4.Add(num4);
+                                expDiamondPos.Add(iCol);
                             }
                             break;
 
                         case "Gold":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nGold))
+                                if (!int.TryParse(str, out item.m_nGold))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nGold" });
                                     }
@@ -280,24 +280,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nGold = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list5))
+                            if (!this.spaceList.TryGetValue(item, out List<int> goldPos))
                             {
-                                list5 = new List<int>();
-                                list5.Add(num4);
-                                this.spaceList.Add(item, list5);
+                                goldPos = new List<int>();
+                                goldPos.Add(iCol);
+                                this.spaceList.Add(item, goldPos);
                             }
                             else
                             {
-                                list5.Add(num4);
+                                goldPos.Add(iCol);
                             }
                             break;
 
                         case "GoldDiamond":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nGoldDiamond))
+                                if (!int.TryParse(str, out item.m_nGoldDiamond))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nGoldDiamond" });
                                     }
@@ -305,24 +305,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nGoldDiamond = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list6))
+                            if (!this.spaceList.TryGetValue(item, out List<int> goldDiamondPos))
                             {
-                                list6 = new List<int>();
-                                list6.Add(num4);
-                                this.spaceList.Add(item, list6);
+                                goldDiamondPos = new List<int>();
+                                goldDiamondPos.Add(iCol);
+                                this.spaceList.Add(item, goldDiamondPos);
                             }
                             else
                             {
-                                list6.Add(num4);
+                                goldDiamondPos.Add(iCol);
                             }
                             break;
 
                         case "DaysLimit":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nDaysLimit))
+                                if (!int.TryParse(str, out item.m_nDaysLimit))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nDaysLimit" });
                                     }
@@ -330,24 +330,24 @@ namespace Tableload
                                 break;
                             }
                             item.m_nDaysLimit = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list7))
+                            if (!this.spaceList.TryGetValue(item, out List<int> daysLimitPos))
                             {
-                                list7 = new List<int>();
-                                list7.Add(num4);
-                                this.spaceList.Add(item, list7);
+                                daysLimitPos = new List<int>();
+                                daysLimitPos.Add(iCol);
+                                this.spaceList.Add(item, daysLimitPos);
                             }
                             else
                             {
-                                list7.Add(num4);
+                                daysLimitPos.Add(iCol);
                             }
                             break;
 
                         case "MaxDiamond":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nMaxDiamond))
+                                if (!int.TryParse(str, out item.m_nMaxDiamond))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nMaxDiamond" });
                                     }
@@ -355,15 +355,15 @@ namespace Tableload
                                 break;
                             }
                             item.m_nMaxDiamond = 0;
-                            if (!this.spaceList.TryGetValue(item, out List<int> list8))
+                            if (!this.spaceList.TryGetValue(item, out List<int> maxDiamondPos))
                             {
-                                list8 = new List<int>();
-                                list8.Add(num4);
-                                this.spaceList.Add(item, list8);
+                                maxDiamondPos = new List<int>();
+                                maxDiamondPos.Add(iCol);
+                                this.spaceList.Add(item, maxDiamondPos);
                             }
                             else
                             {
-                                list8.Add(num4);
+                                maxDiamondPos.Add(iCol);
                             }
                             break;
 
@@ -373,7 +373,7 @@ namespace Tableload
                 }
                 // A repeated Id aborts the whole load. The following rows are not read, and
                 // textBytes is cleared so the next load reads the file again.
-                if (!this._AddItem((int)item.m_nId, item))
+                if (!this._AddItem(item.m_nId, item))
                 {
                     this.textBytes = null;
                     return false;
@@ -403,52 +403,52 @@ namespace Tableload
             this.sb.AppendLine();
             foreach (KeyValuePair<int, StrucCTblResourceKeep> pair in this.m_hTblResourceKeep)
             {
-                StrucCTblResourceKeep keep1 = pair.Value;
-                bool flag = this.spaceList.TryGetValue(keep1, out var list);
-                int num = 0;
+                StrucCTblResourceKeep item = pair.Value;
+                bool bEmpty = this.spaceList.TryGetValue(item, out var arlInfo);
+                int i = 0;
                 int count = this.anIndex.Count;
-                while (num < count)
+                while (i < count)
                 {
                     // A cell that was blank when loaded is written blank again, even if the field
                     // has since been changed.
-                    if (flag && list.Contains(num))
+                    if (bEmpty && arlInfo.Contains(i))
                     {
                         this.sb.Append("");
                     }
                     else
                     {
-                        switch (this.anIndex[num])
+                        switch (this.anIndex[i])
                         {
                             case "Id":
-                                this.sb.Append(keep1.m_nId.ToString());
+                                this.sb.Append(item.m_nId.ToString());
                                 break;
 
                             case "Level":
-                                this.sb.Append(keep1.m_nLevel.ToString());
+                                this.sb.Append(item.m_nLevel.ToString());
                                 break;
 
                             case "Exp":
-                                this.sb.Append(keep1.m_nExp.ToString());
+                                this.sb.Append(item.m_nExp.ToString());
                                 break;
 
                             case "ExpDiamond":
-                                this.sb.Append(keep1.m_nExpDiamond.ToString());
+                                this.sb.Append(item.m_nExpDiamond.ToString());
                                 break;
 
                             case "Gold":
-                                this.sb.Append(keep1.m_nGold.ToString());
+                                this.sb.Append(item.m_nGold.ToString());
                                 break;
 
                             case "GoldDiamond":
-                                this.sb.Append(keep1.m_nGoldDiamond.ToString());
+                                this.sb.Append(item.m_nGoldDiamond.ToString());
                                 break;
 
                             case "DaysLimit":
-                                this.sb.Append(keep1.m_nDaysLimit.ToString());
+                                this.sb.Append(item.m_nDaysLimit.ToString());
                                 break;
 
                             case "MaxDiamond":
-                                this.sb.Append(keep1.m_nMaxDiamond.ToString());
+                                this.sb.Append(item.m_nMaxDiamond.ToString());
                                 break;
 
                             case "NODEFINE":
@@ -458,7 +458,7 @@ namespace Tableload
                     }
                     // Tabs go only between columns, so the number of fields per line matches the
                     // number of header columns.
-                    if (num < (this.anIndex.Count - 1))
+                    if (i < (this.anIndex.Count - 1))
                     {
                         this.sb.Append("\t");
                     }
@@ -466,7 +466,7 @@ namespace Tableload
                     {
                         this.sb.Append("\r\n");
                     }
-                    num++;
+                    i++;
                 }
             }
             // Clears the read-only and other attributes so the overwrite that follows does not
@@ -500,7 +500,7 @@ namespace Tableload
                 LSLog.LogErrorFormat(string.Format("Load File {0} failed, nId {1} repeat", m_strFile, (uint)nId), new object[0]);
                 return false;
             }
-            this.m_hTblResourceKeep.Add((int)nId, poItem);
+            this.m_hTblResourceKeep.Add(nId, poItem);
             return true;
         }
     }
