@@ -138,13 +138,13 @@ namespace Tableload
             anIndex.Clear();
             this.spaceList.Clear();
             this.oVecLines = new List<string>();
-            string str = m_strFile.Replace("$area$", area);
+            string sAreaFile = m_strFile.Replace("$area$", area);
             if (this.textBytes == null)
             {
-                this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, str);
+                this.textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, sAreaFile);
                 // Substring(9) drops the leading "gamedata/", giving for example
                 // "tbdata/table/robot" appended to path, plus ".txt".
-                this.filePath = path + str.Substring(9) + ".txt";
+                this.filePath = path + sAreaFile.Substring(9) + ".txt";
             }
             if (this.textBytes == null)
             {
@@ -177,49 +177,49 @@ namespace Tableload
             }
             for (uint i = 0; i < vecDesc.Length; i++)
             {
-                string str4 = vecDesc[i];
-                if (!this.keyList.Contains(str4))
+                string strKey = vecDesc[i];
+                if (!this.keyList.Contains(strKey))
                 {
                     LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
-                    str4 = "NODEFINE";
+                    strKey = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
                 if (this.anIndex.ContainsKey((int)i))
                 {
-                    this.anIndex[(int)i] = str4;
+                    this.anIndex[(int)i] = strKey;
                 }
                 else
                 {
-                    this.anIndex.Add((int)i, str4);
+                    this.anIndex.Add((int)i, strKey);
                 }
             }
             for (uint j = 2; j < this.oVecLines.Count; j++)
             {
                 if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim()))
                     continue;
-                string[] strArray2 = this.oVecLines[(int)j].Split(new char[] { '\t' });
+                string[] strs = this.oVecLines[(int)j].Split(new char[] { '\t' });
                 StrucCTblRobot item = new StrucCTblRobot();
-                int num4 = 0;
-                for (int size = strArray2.Length; num4 < size; num4++)
+                int iCol = 0;
+                for (int size = strs.Length; iCol < size; iCol++)
                 {
-                    string str2 = strArray2[num4];
+                    string str = strs[iCol];
                     // Cells past the last header column are ignored.
-                    if (num4 > (this.anIndex.Count - 1))
+                    if (iCol > (this.anIndex.Count - 1))
                     {
                         continue;
                     }
-                    string str5 = this.anIndex[num4];
-                    List<int> list;
-                    switch (str5)
+                    string strKey = this.anIndex[iCol];
+                    List<int> arlInfo;
+                    switch (strKey)
                     {
                         case "RobotId":
                             // A non-empty cell that does not parse is logged and left at 0. Only
                             // truly empty cells are recorded for restoring blank on save.
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nRobotId))
+                                if (!int.TryParse(str, out item.m_nRobotId))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nRobotId" });
                                     }
@@ -227,22 +227,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nRobotId = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "AttrMin":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nAttrMin))
+                                if (!int.TryParse(str, out item.m_nAttrMin))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nAttrMin" });
                                     }
@@ -250,22 +250,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nAttrMin = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "AttrMax":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nAttrMax))
+                                if (!int.TryParse(str, out item.m_nAttrMax))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nAttrMax" });
                                     }
@@ -273,22 +273,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nAttrMax = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "Level":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nLevel))
+                                if (!int.TryParse(str, out item.m_nLevel))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nLevel" });
                                     }
@@ -296,22 +296,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nLevel = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "Jungong":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nJungong))
+                                if (!int.TryParse(str, out item.m_nJungong))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nJungong" });
                                     }
@@ -319,22 +319,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nJungong = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "Section":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nSection))
+                                if (!int.TryParse(str, out item.m_nSection))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nSection" });
                                     }
@@ -342,22 +342,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nSection = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "Vip":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nVip))
+                                if (!int.TryParse(str, out item.m_nVip))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nVip" });
                                     }
@@ -365,22 +365,22 @@ namespace Tableload
                                 break;
                             }
                             item.m_nVip = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "BuddyCount":
-                            if (str2.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(str2, out item.m_nBuddyCount))
+                                if (!int.TryParse(str, out item.m_nBuddyCount))
                                 {
-                                    if (!string.IsNullOrEmpty(str2))
+                                    if (!string.IsNullOrEmpty(str))
                                     {
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[] { m_strFile, (j + 1), "nBuddyCount" });
                                     }
@@ -388,14 +388,14 @@ namespace Tableload
                                 break;
                             }
                             item.m_nBuddyCount = 0;
-                            if (!this.spaceList.TryGetValue(item, out list))
+                            if (!this.spaceList.TryGetValue(item, out arlInfo))
                             {
-                                list = new List<int>();
-                                list.Add(num4);
-                                this.spaceList.Add(item, list);
+                                arlInfo = new List<int>();
+                                arlInfo.Add(iCol);
+                                this.spaceList.Add(item, arlInfo);
                                 break;
                             }
-                            list.Add(num4);
+                            arlInfo.Add(iCol);
                             break;
 
                         case "NODEFINE":
@@ -432,52 +432,52 @@ namespace Tableload
             this.sb.AppendLine();
             foreach (KeyValuePair<int, StrucCTblRobot> pair in this.m_hTblRobot)
             {
-                StrucCTblRobot robot1 = pair.Value;
-                bool flag = this.spaceList.TryGetValue(robot1, out var list);
-                int num = 0;
+                StrucCTblRobot item = pair.Value;
+                bool bEmpty = this.spaceList.TryGetValue(item, out var arlInfo);
+                int i = 0;
                 int count = this.anIndex.Count;
-                while (num < count)
+                while (i < count)
                 {
                     // A cell that was empty when loaded stays empty on save, whatever the field
                     // holds now.
-                    if (flag && list.Contains(num))
+                    if (bEmpty && arlInfo.Contains(i))
                     {
                         this.sb.Append("");
                     }
                     else
                     {
-                        switch (this.anIndex[num])
+                        switch (this.anIndex[i])
                         {
                             case "RobotId":
-                                this.sb.Append(robot1.m_nRobotId.ToString());
+                                this.sb.Append(item.m_nRobotId.ToString());
                                 break;
 
                             case "AttrMin":
-                                this.sb.Append(robot1.m_nAttrMin.ToString());
+                                this.sb.Append(item.m_nAttrMin.ToString());
                                 break;
 
                             case "AttrMax":
-                                this.sb.Append(robot1.m_nAttrMax.ToString());
+                                this.sb.Append(item.m_nAttrMax.ToString());
                                 break;
 
                             case "Level":
-                                this.sb.Append(robot1.m_nLevel.ToString());
+                                this.sb.Append(item.m_nLevel.ToString());
                                 break;
 
                             case "Jungong":
-                                this.sb.Append(robot1.m_nJungong.ToString());
+                                this.sb.Append(item.m_nJungong.ToString());
                                 break;
 
                             case "Section":
-                                this.sb.Append(robot1.m_nSection.ToString());
+                                this.sb.Append(item.m_nSection.ToString());
                                 break;
 
                             case "Vip":
-                                this.sb.Append(robot1.m_nVip.ToString());
+                                this.sb.Append(item.m_nVip.ToString());
                                 break;
 
                             case "BuddyCount":
-                                this.sb.Append(robot1.m_nBuddyCount.ToString());
+                                this.sb.Append(item.m_nBuddyCount.ToString());
                                 break;
 
                             case "NODEFINE":
@@ -485,7 +485,7 @@ namespace Tableload
                                 break;
                         }
                     }
-                    if (num < (this.anIndex.Count - 1))
+                    if (i < (this.anIndex.Count - 1))
                     {
                         this.sb.Append("\t");
                     }
@@ -493,7 +493,7 @@ namespace Tableload
                     {
                         this.sb.Append("\r\n");
                     }
-                    num++;
+                    i++;
                 }
             }
             // Clears read-only so the file can be overwritten.
@@ -524,7 +524,7 @@ namespace Tableload
                 LSLog.LogErrorFormat(string.Format("Load File {0} failed, nRobotId {1} repeat", m_strFile, (uint)nRobotId), new object[0]);
                 return false;
             }
-            this.m_hTblRobot.Add((int)nRobotId, poItem);
+            this.m_hTblRobot.Add(nRobotId, poItem);
             return true;
         }
     }
