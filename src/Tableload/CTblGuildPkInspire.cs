@@ -83,8 +83,8 @@ namespace Tableload
 		/// </summary>
 		public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
 		{
-			string text = m_strFile.Replace("$area$", area);
-			tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, delegate(byte[] bytes)
+			string tableFile = m_strFile.Replace("$area$", area);
+			tablemgr.Instance.tableHelper.LoadBundleFileAsync(tableFile, delegate(byte[] bytes)
 			{
 				textBytes = bytes;
 				if (callback != null)
@@ -114,12 +114,12 @@ namespace Tableload
 			}
        Stream stream = new MemoryStream(textBytes);
             StreamReader streamReader = new StreamReader(stream);
-			string text = streamReader.ReadLine();
-			oVecLines.Add(text);
-			while (text != null)
+			string sLine = streamReader.ReadLine();
+			oVecLines.Add(sLine);
+			while (sLine != null)
 			{
-				text = streamReader.ReadLine();
-				if (text != null && string.IsNullOrEmpty(text.Trim()))
+				sLine = streamReader.ReadLine();
+				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
 					{
@@ -127,68 +127,68 @@ namespace Tableload
 						oVecLines.Count + 1
 					});
 				}
-				if (text != null)
+				if (sLine != null)
 				{
-					oVecLines.Add(text);
+					oVecLines.Add(sLine);
 				}
 			}
 			streamReader.Close();
 			// Header row of column names; fewer than two lines throws.
-			string[] array = oVecLines[1].Split(new char[]
+			string[] vecDesc = oVecLines[1].Split(new char[]
 			{
 				'\t'
 			});
-			if (array.Length != keyList.Count)
+			if (vecDesc.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.EDITOR, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
-			for (uint num = 0u; num < array.Length; num += 1u)
+			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
-				string text2 = array[(int)num];
+				string strKey = vecDesc[(int)i];
 				// Unknown columns become NODEFINE: ignored on load, written empty on save.
-				if (!keyList.Contains(text2))
+				if (!keyList.Contains(strKey))
 				{
-					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, array[(int)num]));
-					text2 = "NODEFINE";
+					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
+					strKey = "NODEFINE";
 				}
-				if (this.anIndex.ContainsKey((int)num))
+				if (this.anIndex.ContainsKey((int)i))
 				{
-					this.anIndex[(int)num] = text2;
+					this.anIndex[(int)i] = strKey;
 				}
 				else
 				{
-					this.anIndex.Add((int)num, text2);
+					this.anIndex.Add((int)i, strKey);
 				}
 			}
-			for (uint num = 2u; num < this.oVecLines.Count; num += 1u)
+			for (uint j = 2u; j < this.oVecLines.Count; j += 1u)
 			{
-				if (string.IsNullOrEmpty(this.oVecLines[(int)num].Trim()))
+				if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim()))
 				    continue;
-				string[] array2 = this.oVecLines[(int)num].Split(new char[]
+				string[] strs = this.oVecLines[(int)j].Split(new char[]
 				{
 					'\t'
 				});
 				StrucCTblGuildPkInspire strucCTblGuildPkInspire = new StrucCTblGuildPkInspire();
 				int i = 0;
-				int num2 = array2.Length;
-				while (i < num2)
+				int size = strs.Length;
+				while (i < size)
 				{
-					string text3 = array2[i];
+					string str = strs[i];
 					if (i <= this.anIndex.Count - 1)
 					{
 						switch (this.anIndex[i])
 						{
 						case "ID":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
 								// A bad number only logs and leaves the field at 0; the row is
 								// still kept.
-								if (!int.TryParse(text3, out strucCTblGuildPkInspire.m_nID) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkInspire.m_nID) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nID"
 									});
 								}
@@ -198,36 +198,36 @@ namespace Tableload
 								// A blank ID is stored as 0 and indexed under key 0, so only one
 								// such row can load.
 								strucCTblGuildPkInspire.m_nID = 0;
-								List<int> list;
-								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out list))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo))
 								{
-									list.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list = new List<int>();
-									list.Add(i);
-									spaceList.Add(strucCTblGuildPkInspire, list);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkInspire, arlInfo);
 								}
 							}
 							break;
 						case "Name":
 							// String columns keep empty text as it is, so they need no blank
 							// tracking.
-							if (array.Length > i)
+							if (vecDesc.Length > i)
 							{
-								strucCTblGuildPkInspire.m_strName = text3;
+								strucCTblGuildPkInspire.m_strName = str;
 							}
 							break;
 						case "AttrID":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkInspire.m_nAttrID) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkInspire.m_nAttrID) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nAttrID"
 									});
 								}
@@ -235,28 +235,28 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkInspire.m_nAttrID = 0;
-								List<int> list2;
-								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out list2))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo))
 								{
-									list2.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list2 = new List<int>();
-									list2.Add(i);
-									spaceList.Add(strucCTblGuildPkInspire, list2);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkInspire, arlInfo);
 								}
 							}
 							break;
 						case "Value":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkInspire.m_nValue) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkInspire.m_nValue) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nValue"
 									});
 								}
@@ -264,28 +264,28 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkInspire.m_nValue = 0;
-								List<int> list3;
-								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out list3))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo))
 								{
-									list3.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list3 = new List<int>();
-									list3.Add(i);
-									spaceList.Add(strucCTblGuildPkInspire, list3);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkInspire, arlInfo);
 								}
 							}
 							break;
 						case "Limit":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkInspire.m_nLimit) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkInspire.m_nLimit) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nLimit"
 									});
 								}
@@ -293,28 +293,28 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkInspire.m_nLimit = 0;
-								List<int> list4;
-								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out list4))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo))
 								{
-									list4.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list4 = new List<int>();
-									list4.Add(i);
-									spaceList.Add(strucCTblGuildPkInspire, list4);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkInspire, arlInfo);
 								}
 							}
 							break;
 						case "Weight":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkInspire.m_nWeight) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkInspire.m_nWeight) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nWeight"
 									});
 								}
@@ -322,29 +322,29 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkInspire.m_nWeight = 0;
-								List<int> list5;
-								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out list5))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo))
 								{
-									list5.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list5 = new List<int>();
-									list5.Add(i);
-									spaceList.Add(strucCTblGuildPkInspire, list5);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkInspire, arlInfo);
 								}
 							}
 							break;
 						case "Consume":
-							if (array.Length > i)
+							if (vecDesc.Length > i)
 							{
-								strucCTblGuildPkInspire.m_strConsume = text3;
+								strucCTblGuildPkInspire.m_strConsume = str;
 							}
 							break;
 						case "Reward":
-							if (array.Length > i)
+							if (vecDesc.Length > i)
 							{
-								strucCTblGuildPkInspire.m_strReward = text3;
+								strucCTblGuildPkInspire.m_strReward = str;
 							}
 							break;
 						case "NODEFINE":
@@ -378,14 +378,14 @@ namespace Tableload
 			foreach (KeyValuePair<int, StrucCTblGuildPkInspire> current in this.m_hTblGuildPkInspire)
 			{
 				StrucCTblGuildPkInspire strucCTblGuildPkInspire = current.Value;
-				List<int> list;
-				bool flag = spaceList.TryGetValue(strucCTblGuildPkInspire, out list);
+				List<int> arlInfo;
+				bool bEmpty = spaceList.TryGetValue(strucCTblGuildPkInspire, out arlInfo);
 				int i = 0;
 				int count = anIndex.Count;
 				while (i < count)
 				{
 					// Numeric cells that were blank on load are written blank again.
-					if (flag && list.Contains(i))
+					if (bEmpty && arlInfo.Contains(i))
 					{
 						this.sb.Append("");
 					}
