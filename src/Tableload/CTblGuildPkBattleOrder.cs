@@ -40,8 +40,8 @@ namespace Tableload
 		/// </summary>
 		public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
 		{
-			string text = m_strFile.Replace("$area$", area);
-			tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, delegate(byte[] bytes)
+			string tableFile = m_strFile.Replace("$area$", area);
+			tablemgr.Instance.tableHelper.LoadBundleFileAsync(tableFile, delegate(byte[] bytes)
 			{
 				textBytes = bytes;
 				if (callback != null)
@@ -76,12 +76,12 @@ namespace Tableload
             StreamReader streamReader = new StreamReader(stream);
 			// Line 0 is kept only for SaveToFile; line 1 holds the column names and data starts at
 			// line 2.
-			string text = streamReader.ReadLine();
-			oVecLines.Add(text);
-			while (text != null)
+			string sLine = streamReader.ReadLine();
+			oVecLines.Add(sLine);
+			while (sLine != null)
 			{
-				text = streamReader.ReadLine();
-				if (text != null && string.IsNullOrEmpty(text.Trim()))
+				sLine = streamReader.ReadLine();
+				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 				{
 					// The row number is 1-based and counts the header lines, so it matches the
 					// line number in the text file.
@@ -91,71 +91,71 @@ namespace Tableload
 						oVecLines.Count + 1
 					});
 				}
-				if (text != null)
+				if (sLine != null)
 				{
-					oVecLines.Add(text);
+					oVecLines.Add(sLine);
 				}
 			}
 			streamReader.Close();
 			// An input with fewer than two lines throws here, because oVecLines[1] does not exist.
-			string[] array = oVecLines[1].Split(new char[]
+			string[] vecDesc = oVecLines[1].Split(new char[]
 			{
 				'\t'
 			});
-			if (array.Length != keyList.Count)
+			if (vecDesc.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.EDITOR, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
-			for (uint num = 0u; num < array.Length; num += 1u)
+			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
-				string text2 = array[(int)num];
+				string strKey = vecDesc[(int)i];
 				// Unknown header names map to NODEFINE, so their cells are skipped on load and
 				// written back empty on save.
-				if (!keyList.Contains(text2))
+				if (!keyList.Contains(strKey))
 				{
-					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, array[(int)num]));
-					text2 = "NODEFINE";
+					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
+					strKey = "NODEFINE";
 				}
-				if (this.anIndex.ContainsKey((int)num))
+				if (this.anIndex.ContainsKey((int)i))
 				{
-					this.anIndex[(int)num] = text2;
+					this.anIndex[(int)i] = strKey;
 				}
 				else
 				{
-					this.anIndex.Add((int)num, text2);
+					this.anIndex.Add((int)i, strKey);
 				}
 			}
-			for (uint num = 2u; num < this.oVecLines.Count; num += 1u)
+			for (uint j = 2u; j < this.oVecLines.Count; j += 1u)
 			{
-				if (string.IsNullOrEmpty(this.oVecLines[(int)num].Trim()))
+				if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim()))
 				    continue;
-				string[] array2 = this.oVecLines[(int)num].Split(new char[]
+				string[] strs = this.oVecLines[(int)j].Split(new char[]
 				{
 					'\t'
 				});
 				StrucCTblGuildPkBattleOrder strucCTblGuildPkBattleOrder = new StrucCTblGuildPkBattleOrder();
 				int i = 0;
-				int num2 = array2.Length;
-				while (i < num2)
+				int size = strs.Length;
+				while (i < size)
 				{
-					string text3 = array2[i];
+					string str = strs[i];
 					// Cells beyond the header's column count are ignored.
 					if (i <= this.anIndex.Count - 1)
 					{
 						switch (this.anIndex[i])
 						{
 						case "ID":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
 								// On a bad number TryParse leaves the field at 0 and only logs, so
 								// the row is still added, and a 0 ID makes it join the previous
 								// group.
-								if (!int.TryParse(text3, out strucCTblGuildPkBattleOrder.m_nID) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkBattleOrder.m_nID) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nID"
 									});
 								}
@@ -165,28 +165,28 @@ namespace Tableload
 								// An empty ID means "same group as the row above"; _AddItem turns
 								// 0 into the last key.
 								strucCTblGuildPkBattleOrder.m_nID = 0;
-								List<int> list4;
-								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out list4))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out arlInfo))
 								{
-									list4.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list4 = new List<int>();
-									list4.Add(i);
-									spaceList.Add(strucCTblGuildPkBattleOrder, list4);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkBattleOrder, arlInfo);
 								}
 							}
 							break;
 						case "BattleRank":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkBattleOrder.m_nBattleRank) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkBattleOrder.m_nBattleRank) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nBattleRank"
 									});
 								}
@@ -194,28 +194,28 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkBattleOrder.m_nBattleRank = 0;
-								List<int> list3;
-								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out list3))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out arlInfo))
 								{
-									list3.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list3 = new List<int>();
-									list3.Add(i);
-									spaceList.Add(strucCTblGuildPkBattleOrder, list3);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkBattleOrder, arlInfo);
 								}
 							}
 							break;
 						case "Rank":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkBattleOrder.m_nRank) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkBattleOrder.m_nRank) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nRank"
 									});
 								}
@@ -223,28 +223,28 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkBattleOrder.m_nRank = 0;
-								List<int> list2;
-								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out list2))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out arlInfo))
 								{
-									list2.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list2 = new List<int>();
-									list2.Add(i);
-									spaceList.Add(strucCTblGuildPkBattleOrder, list2);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkBattleOrder, arlInfo);
 								}
 							}
 							break;
 						case "Group":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
-								if (!int.TryParse(text3, out strucCTblGuildPkBattleOrder.m_nGroup) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkBattleOrder.m_nGroup) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nGroup"
 									});
 								}
@@ -252,16 +252,16 @@ namespace Tableload
 							else
 							{
 								strucCTblGuildPkBattleOrder.m_nGroup = 0;
-								List<int> list;
-								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out list))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out arlInfo))
 								{
-									list.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list = new List<int>();
-									list.Add(i);
-									spaceList.Add(strucCTblGuildPkBattleOrder, list);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkBattleOrder, arlInfo);
 								}
 							}
 							break;
@@ -299,15 +299,15 @@ namespace Tableload
 				for (int i = 0; i < current.Value.Count; i++)
 				{
 					StrucCTblGuildPkBattleOrder strucCTblGuildPkBattleOrder = current.Value[i];
-					List<int> list;
-					bool flag = spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out list);
+					List<int> arlInfo;
+					bool bEmpty = spaceList.TryGetValue(strucCTblGuildPkBattleOrder, out arlInfo);
 					int j = 0;
 					int count = anIndex.Count;
 					while (j < count)
 					{
 						// Only the first row of a group writes its ID; for later rows, columns
 						// blank in the source stay blank.
-						if ((i != 0 || j != 0) && flag && list.Contains(j))
+						if ((i != 0 || j != 0) && bEmpty && arlInfo.Contains(j))
 						{
 							this.sb.Append("");
 						}
