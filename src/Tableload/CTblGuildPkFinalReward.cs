@@ -54,8 +54,8 @@ namespace Tableload
 		/// </summary>
 		public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
 		{
-			string text = m_strFile.Replace("$area$", area);
-			tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, delegate(byte[] bytes)
+			string tableFile = m_strFile.Replace("$area$", area);
+			tablemgr.Instance.tableHelper.LoadBundleFileAsync(tableFile, delegate(byte[] bytes)
 			{
 				textBytes = bytes;
 				if (callback != null)
@@ -85,12 +85,12 @@ namespace Tableload
 			}
        Stream stream = new MemoryStream(textBytes);
             StreamReader streamReader = new StreamReader(stream);
-			string text = streamReader.ReadLine();
-			oVecLines.Add(text);
-			while (text != null)
+			string sLine = streamReader.ReadLine();
+			oVecLines.Add(sLine);
+			while (sLine != null)
 			{
-				text = streamReader.ReadLine();
-				if (text != null && string.IsNullOrEmpty(text.Trim()))
+				sLine = streamReader.ReadLine();
+				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 				{
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[]
 					{
@@ -98,70 +98,70 @@ namespace Tableload
 						oVecLines.Count + 1
 					});
 				}
-				if (text != null)
+				if (sLine != null)
 				{
-					oVecLines.Add(text);
+					oVecLines.Add(sLine);
 				}
 			}
 			streamReader.Close();
 			// Line 1 is the header of column names; rows from index 2 on are data. Fewer than two
 			// lines throws.
-			string[] array = oVecLines[1].Split(new char[]
+			string[] vecDesc = oVecLines[1].Split(new char[]
 			{
 				'\t'
 			});
-			if (array.Length != keyList.Count)
+			if (vecDesc.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.EDITOR, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
-			for (uint num = 0u; num < array.Length; num += 1u)
+			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
-				string text2 = array[(int)num];
+				string strKey = vecDesc[(int)i];
 				// Columns the code does not know become NODEFINE and are written back empty on
 				// save.
-				if (!keyList.Contains(text2))
+				if (!keyList.Contains(strKey))
 				{
-					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, array[(int)num]));
-					text2 = "NODEFINE";
+					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
+					strKey = "NODEFINE";
 				}
-				if (this.anIndex.ContainsKey((int)num))
+				if (this.anIndex.ContainsKey((int)i))
 				{
-					this.anIndex[(int)num] = text2;
+					this.anIndex[(int)i] = strKey;
 				}
 				else
 				{
-					this.anIndex.Add((int)num, text2);
+					this.anIndex.Add((int)i, strKey);
 				}
 			}
-			for (uint num = 2u; num < this.oVecLines.Count; num += 1u)
+			for (uint j = 2u; j < this.oVecLines.Count; j += 1u)
 			{
-				if (string.IsNullOrEmpty(this.oVecLines[(int)num].Trim()))
+				if (string.IsNullOrEmpty(this.oVecLines[(int)j].Trim()))
 				    continue;
-				string[] array2 = this.oVecLines[(int)num].Split(new char[]
+				string[] strs = this.oVecLines[(int)j].Split(new char[]
 				{
 					'\t'
 				});
 				StrucCTblGuildPkFinalReward strucCTblGuildPkFinalReward = new StrucCTblGuildPkFinalReward();
 				int i = 0;
-				int num2 = array2.Length;
-				while (i < num2)
+				int size = strs.Length;
+				while (i < size)
 				{
-					string text3 = array2[i];
+					string str = strs[i];
 					if (i <= this.anIndex.Count - 1)
 					{
 						switch (this.anIndex[i])
 						{
 						case "Rank":
-							if (text3.Length > 0)
+							if (str.Length > 0)
 							{
 								// A non-numeric Rank is logged and left at 0, so two such rows
 								// collide as duplicates at 0.
-								if (!int.TryParse(text3, out strucCTblGuildPkFinalReward.m_nRank) && !string.IsNullOrEmpty(text3))
+								if (!int.TryParse(str, out strucCTblGuildPkFinalReward.m_nRank) && !string.IsNullOrEmpty(str))
 								{
 									LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!", new object[]
 									{
 										m_strFile,
-										num + 1u,
+										j + 1u,
 										"nRank"
 									});
 								}
@@ -171,25 +171,25 @@ namespace Tableload
 								// A blank Rank is kept as 0 and is not treated as a continuation,
 								// unlike the battle order table.
 								strucCTblGuildPkFinalReward.m_nRank = 0;
-								List<int> list;
-								if (spaceList.TryGetValue(strucCTblGuildPkFinalReward, out list))
+								List<int> arlInfo;
+								if (spaceList.TryGetValue(strucCTblGuildPkFinalReward, out arlInfo))
 								{
-									list.Add(i);
+									arlInfo.Add(i);
 								}
 								else
 								{
-									list = new List<int>();
-									list.Add(i);
-									spaceList.Add(strucCTblGuildPkFinalReward, list);
+									arlInfo = new List<int>();
+									arlInfo.Add(i);
+									spaceList.Add(strucCTblGuildPkFinalReward, arlInfo);
 								}
 							}
 							break;
 						case "Reward":
 							// Compares with the header width, so a row wider than the header never
 							// reaches here anyway.
-							if (array.Length > i)
+							if (vecDesc.Length > i)
 							{
-								strucCTblGuildPkFinalReward.m_strReward = text3;
+								strucCTblGuildPkFinalReward.m_strReward = str;
 							}
 							break;
 						case "NODEFINE":
@@ -224,14 +224,14 @@ namespace Tableload
 			foreach (KeyValuePair<int, StrucCTblGuildPkFinalReward> current in this.m_hTblGuildPkFinalReward)
 			{
 				StrucCTblGuildPkFinalReward strucCTblGuildPkFinalReward = current.Value;
-				List<int> list;
-				bool flag = spaceList.TryGetValue(strucCTblGuildPkFinalReward, out list);
+				List<int> arlInfo;
+				bool bEmpty = spaceList.TryGetValue(strucCTblGuildPkFinalReward, out arlInfo);
 				int i = 0;
 				int count = anIndex.Count;
 				while (i < count)
 				{
 					// Columns that were blank on load are written blank again.
-					if (flag && list.Contains(i))
+					if (bEmpty && arlInfo.Contains(i))
 					{
 						this.sb.Append("");
 					}
