@@ -107,26 +107,26 @@ namespace Tableload {
                     continue;
                 string[] anElement = oVecLines[(int)nLine].Split('\t');
                 StrucCTblArtifact stInfo = new StrucCTblArtifact();
-                int num = 0;
-                int num2 = anElement.Length;
-                while (num < num2)
+                int i = 0;
+                int size = anElement.Length;
+                while (i < size)
                 {
-                    string text = anElement[num];
+                    string str = anElement[i];
                     // Cells beyond the header width are dropped without a message.
-                    if (num > anIndex.Count - 1) { }
+                    if (i > anIndex.Count - 1) { }
                     else
                     {
-                        switch (anIndex[num])
+                        switch (anIndex[i])
                         {
                         case "Id":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
                                 // On a parse failure TryParse leaves the field at 0 and the error
                                 // is logged, but the row is still added. A failed id therefore
                                 // becomes id 0.
-                                if (!int.TryParse(text, out stInfo.m_nId))
+                                if (!int.TryParse(str, out stInfo.m_nId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nId");
                                 }
                             }
@@ -136,296 +136,296 @@ namespace Tableload {
                                 // against this row object so that SaveToFile writes the cell blank
                                 // again and not as "0".
                                 stInfo.m_nId = 0;
-                                List<int> list;
-                                if (this.spaceList.TryGetValue(stInfo, out list))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list = new List<int>();
-                                    list.Add(num);
-                                    this.spaceList.Add(stInfo, list);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "Name":
-                            // num is always below anIndex.Count, which equals anIndex1.Length, so
+                            // i is always below anIndex.Count, which equals anIndex1.Length, so
                             // this check always holds. String cells are stored as given, and an empty
                             // string is kept as empty.
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strName = text;
+                                stInfo.m_strName = str;
                             }
                             break;
                         case "ImgSp":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strImgSp = text;
+                                stInfo.m_strImgSp = str;
                             }
                             break;
                         case "ImgEffect":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strImgEffect = text;
+                                stInfo.m_strImgEffect = str;
                             }
                             break;
                         case "noImgSp":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strnoImgSp = text;
+                                stInfo.m_strnoImgSp = str;
                             }
                             break;
                         case "noImgEffect":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strnoImgEffect = text;
+                                stInfo.m_strnoImgEffect = str;
                             }
                             break;
                         case "IsOpen":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nIsOpen))
+                                if (!int.TryParse(str, out stInfo.m_nIsOpen))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nIsOpen");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nIsOpen = 0;
-                                List<int> list2;
-                                if (this.spaceList.TryGetValue(stInfo, out list2))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list2.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list2 = new List<int>();
-                                    list2.Add(num);
-                                    this.spaceList.Add(stInfo, list2);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "noOpenSuo":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strnoOpenSuo = text;
+                                stInfo.m_strnoOpenSuo = str;
                             }
                             break;
                         case "AttrIcon":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strAttrIcon = text;
+                                stInfo.m_strAttrIcon = str;
                             }
                             break;
                         case "powerIcon":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strpowerIcon = text;
+                                stInfo.m_strpowerIcon = str;
                             }
                             break;
                         case "openBg":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_stropenBg = text;
+                                stInfo.m_stropenBg = str;
                             }
                             break;
                         case "noOpenBg":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strnoOpenBg = text;
+                                stInfo.m_strnoOpenBg = str;
                             }
                             break;
                         case "powerDesc":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strpowerDesc = text;
+                                stInfo.m_strpowerDesc = str;
                             }
                             break;
                         case "powerDesc_Note":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strpowerDesc_Note = text;
+                                stInfo.m_strpowerDesc_Note = str;
                             }
                             break;
                         case "QualityItem":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nQualityItem))
+                                if (!int.TryParse(str, out stInfo.m_nQualityItem))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nQualityItem");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nQualityItem = 0;
-                                List<int> list3;
-                                if (this.spaceList.TryGetValue(stInfo, out list3))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list3.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list3 = new List<int>();
-                                    list3.Add(num);
-                                    this.spaceList.Add(stInfo, list3);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "QualityComsume":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strQualityComsume = text;
+                                stInfo.m_strQualityComsume = str;
                             }
                             break;
                         case "QualityItem2":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nQualityItem2))
+                                if (!int.TryParse(str, out stInfo.m_nQualityItem2))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nQualityItem2");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nQualityItem2 = 0;
-                                List<int> list4;
-                                if (this.spaceList.TryGetValue(stInfo, out list4))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list4.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list4 = new List<int>();
-                                    list4.Add(num);
-                                    this.spaceList.Add(stInfo, list4);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "QualityComsume2":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strQualityComsume2 = text;
+                                stInfo.m_strQualityComsume2 = str;
                             }
                             break;
                         case "SkillDamageRatio":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strSkillDamageRatio = text;
+                                stInfo.m_strSkillDamageRatio = str;
                             }
                             break;
                         case "QualityLevelLimit":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strQualityLevelLimit = text;
+                                stInfo.m_strQualityLevelLimit = str;
                             }
                             break;
                         case "SkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nSkillId))
+                                if (!int.TryParse(str, out stInfo.m_nSkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nSkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nSkillId = 0;
-                                List<int> list5;
-                                if (this.spaceList.TryGetValue(stInfo, out list5))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list5.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list5 = new List<int>();
-                                    list5.Add(num);
-                                    this.spaceList.Add(stInfo, list5);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "Sprint_SkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nSprint_SkillId))
+                                if (!int.TryParse(str, out stInfo.m_nSprint_SkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nSprint_SkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nSprint_SkillId = 0;
-                                List<int> list6;
-                                if (this.spaceList.TryGetValue(stInfo, out list6))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list6.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list6 = new List<int>();
-                                    list6.Add(num);
-                                    this.spaceList.Add(stInfo, list6);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "SkillName":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strSkillName = text;
+                                stInfo.m_strSkillName = str;
                             }
                             break;
                         case "SkillName_Note":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strSkillName_Note = text;
+                                stInfo.m_strSkillName_Note = str;
                             }
                             break;
                         case "Effect":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strEffect = text;
+                                stInfo.m_strEffect = str;
                             }
                             break;
                         case "Effect_Note":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strEffect_Note = text;
+                                stInfo.m_strEffect_Note = str;
                             }
                             break;
                         case "Decompose":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nDecompose))
+                                if (!int.TryParse(str, out stInfo.m_nDecompose))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nDecompose");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nDecompose = 0;
-                                List<int> list7;
-                                if (this.spaceList.TryGetValue(stInfo, out list7))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list7.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list7 = new List<int>();
-                                    list7.Add(num);
-                                    this.spaceList.Add(stInfo, list7);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "NODEFINE": break;
                         }
                     }
-                    num++;
+                    i++;
                 }
                 // The id is taken after all cells are read, so the position of the Id column does
                 // not matter.
