@@ -105,22 +105,22 @@ namespace Tableload {
                     continue;
                 string[] anElement = oVecLines[(int)nLine].Split('\t');
                 StrucCTblArtifactBuddy stInfo = new StrucCTblArtifactBuddy();
-                int num = 0;
-                int num2 = anElement.Length;
-                while (num < num2)
+                int i = 0;
+                int size = anElement.Length;
+                while (i < size)
                 {
-                    string text = anElement[num];
-                    if (num > anIndex.Count - 1) { }
+                    string str = anElement[i];
+                    if (i > anIndex.Count - 1) { }
                     else
                     {
-                        switch (anIndex[num])
+                        switch (anIndex[i])
                         {
                         case "BuddyId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nBuddyId))
+                                if (!int.TryParse(str, out stInfo.m_nBuddyId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nBuddyId");
                                 }
                             }
@@ -130,174 +130,174 @@ namespace Tableload {
                                 // row continues the previous id. The blank column is recorded so
                                 // the cell is saved blank.
                                 stInfo.m_nBuddyId = 0;
-                                List<int> list;
-                                if (this.spaceList.TryGetValue(stInfo, out list))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list = new List<int>();
-                                    list.Add(num);
-                                    this.spaceList.Add(stInfo, list);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "Name":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strName = text;
+                                stInfo.m_strName = str;
                             }
                             break;
                         case "ArtifactId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
                                 // A non-numeric ArtifactId is logged and left at 0. The row is
                                 // still added.
-                                if (!int.TryParse(text, out stInfo.m_nArtifactId))
+                                if (!int.TryParse(str, out stInfo.m_nArtifactId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nArtifactId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nArtifactId = 0;
-                                List<int> list2;
-                                if (this.spaceList.TryGetValue(stInfo, out list2))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list2.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list2 = new List<int>();
-                                    list2.Add(num);
-                                    this.spaceList.Add(stInfo, list2);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "ModelId":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strModelId = text;
+                                stInfo.m_strModelId = str;
                             }
                             break;
                         case "TextureId":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strTextureId = text;
+                                stInfo.m_strTextureId = str;
                             }
                             break;
                         case "EffectId":
-                            if (anIndex1.Length > num)
+                            if (anIndex1.Length > i)
                             {
-                                stInfo.m_strEffectId = text;
+                                stInfo.m_strEffectId = str;
                             }
                             break;
                         case "SkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nSkillId))
+                                if (!int.TryParse(str, out stInfo.m_nSkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nSkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nSkillId = 0;
-                                List<int> list3;
-                                if (this.spaceList.TryGetValue(stInfo, out list3))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list3.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list3 = new List<int>();
-                                    list3.Add(num);
-                                    this.spaceList.Add(stInfo, list3);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "SprintSkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nSprintSkillId))
+                                if (!int.TryParse(str, out stInfo.m_nSprintSkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nSprintSkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nSprintSkillId = 0;
-                                List<int> list4;
-                                if (this.spaceList.TryGetValue(stInfo, out list4))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list4.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list4 = new List<int>();
-                                    list4.Add(num);
-                                    this.spaceList.Add(stInfo, list4);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "OriginalSkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nOriginalSkillId))
+                                if (!int.TryParse(str, out stInfo.m_nOriginalSkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nOriginalSkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nOriginalSkillId = 0;
-                                List<int> list5;
-                                if (this.spaceList.TryGetValue(stInfo, out list5))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list5.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list5 = new List<int>();
-                                    list5.Add(num);
-                                    this.spaceList.Add(stInfo, list5);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "OriginalSprintSkillId":
-                            if (text.Length > 0)
+                            if (str.Length > 0)
                             {
-                                if (!int.TryParse(text, out stInfo.m_nOriginalSprintSkillId))
+                                if (!int.TryParse(str, out stInfo.m_nOriginalSprintSkillId))
                                 {
-                                    if(!string.IsNullOrEmpty(text))
+                                    if(!string.IsNullOrEmpty(str))
                                         LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile,nLine+1,"nOriginalSprintSkillId");
                                 }
                             }
                             else
                             {
                                 stInfo.m_nOriginalSprintSkillId = 0;
-                                List<int> list6;
-                                if (this.spaceList.TryGetValue(stInfo, out list6))
+                                List<int> arlInfo;
+                                if (this.spaceList.TryGetValue(stInfo, out arlInfo))
                                 {
-                                    list6.Add(num);
+                                    arlInfo.Add(i);
                                 }
                                 else
                                 {
-                                    list6 = new List<int>();
-                                    list6.Add(num);
-                                    this.spaceList.Add(stInfo, list6);
+                                    arlInfo = new List<int>();
+                                    arlInfo.Add(i);
+                                    this.spaceList.Add(stInfo, arlInfo);
                                 }
                             }
                             break;
                         case "NODEFINE": break;
                         }
                     }
-                    num++;
+                    i++;
                 }
                 // Rows with a blank id must come directly after their group. An id given earlier
                 // that is then repeated is rejected.
