@@ -301,19 +301,19 @@ namespace Tableload
                 string[] strTok = oVecLines[(int)nIndex].Split('\t');
                 StrucCTblArtifactGrade pItem = new StrucCTblArtifactGrade();
 
-                int num3 = 0;
+                int i = 0;
                 int length = strTok.Length;
-                while (num3 < length)
+                while (i < length)
                 {
-                    string value = strTok[num3];
+                    string value = strTok[i];
                     // Cells past the last header column have no name and are ignored.
-                    if (num3 > (anIndex.Count - 1)) // value is too long 
+                    if (i > (anIndex.Count - 1)) // value is too long 
                     {
-                        num3++;
+                        i++;
                         continue;
                     }
 
-                    switch (anIndex[num3])
+                    switch (anIndex[i])
                     {
                         case "Level":
                             if (value.Length > 0)
@@ -338,12 +338,12 @@ namespace Tableload
                                 // blank cells in the same row append to it.
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -363,22 +363,22 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
                             break;
                         case "Comsume":
                             // String columns keep a blank cell as "" and need no spaceList entry,
-                            // because writing "" back restores the empty cell. num3 is always
+                            // because writing "" back restores the empty cell. i is always
                             // below titleData.Length here, since anIndex has one entry per header
                             // cell.
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strComsume = value;
                             }
@@ -398,12 +398,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -423,12 +423,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -448,12 +448,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -473,12 +473,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -498,12 +498,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -523,42 +523,42 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
                             break;
                         case "Attr1":
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strAttr1 = value;
                             }
                             break;
                         case "Attr2":
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strAttr2 = value;
                             }
                             break;
                         case "Attr3":
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strAttr3 = value;
                             }
                             break;
                         case "Attr4":
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strAttr4 = value;
                             }
                             break;
                         case "Attr5":
-                            if (titleData.Length > num3)
+                            if (titleData.Length > i)
                             {
                                 pItem.m_strAttr5 = value;
                             }
@@ -578,12 +578,12 @@ namespace Tableload
                                 List<int> ss;
                                 if (spaceList.TryGetValue(pItem, out ss))
                                 {
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                 }
                                 else
                                 {
                                     ss = new List<int>();
-                                    ss.Add(num3);
+                                    ss.Add(i);
                                     spaceList.Add(pItem, ss);
                                 }
                             }
@@ -594,7 +594,7 @@ namespace Tableload
                             break;
                     }
 
-                    num3++;
+                    i++;
                 }
 
                 // The key is the parsed Level. A blank or unparsable Level gives 0, so two such
