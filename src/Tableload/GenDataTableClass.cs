@@ -107,20 +107,20 @@ namespace Tableload
             {
                 if (string.IsNullOrEmpty(oVecLines[(int)iLineIndex].Trim()))
                     continue;
-                string[] strFields2 = oVecLines[(int)iLineIndex].Split('\t');
+                string[] strLineFields = oVecLines[(int)iLineIndex].Split('\t');
                 StrucCTblForceSync poItem = new StrucCTblForceSync();
-                int num2 = 0;
-                int num3 = strFields2.Length;
-                while (num2 < num3)
+                int iField = 0;
+                int iFieldCount = strLineFields.Length;
+                while (iField < iFieldCount)
                 {
-                    string strField = strFields2[num2];
+                    string strField = strLineFields[iField];
                     // Cells past the last named column are ignored.
-                    if (num2 > anIndex.Count - 1)
+                    if (iField > anIndex.Count - 1)
                     {
                     }
                     else
                     {
-                        switch (anIndex[num2])
+                        switch (anIndex[iField])
                         {
                             case "ping":
                                 if (strField.Length > 0)
@@ -142,12 +142,12 @@ namespace Tableload
                                     List<int> oVecSpace;
                                     if (spaceList.TryGetValue(poItem, out oVecSpace))
                                     {
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                     }
                                     else
                                     {
                                         oVecSpace = new List<int>();
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                         spaceList.Add(poItem, oVecSpace);
                                     }
                                 }
@@ -167,12 +167,12 @@ namespace Tableload
                                     List<int> oVecSpace;
                                     if (spaceList.TryGetValue(poItem, out oVecSpace))
                                     {
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                     }
                                     else
                                     {
                                         oVecSpace = new List<int>();
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                         spaceList.Add(poItem, oVecSpace);
                                     }
                                 }
@@ -192,12 +192,12 @@ namespace Tableload
                                     List<int> oVecSpace;
                                     if (spaceList.TryGetValue(poItem, out oVecSpace))
                                     {
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                     }
                                     else
                                     {
                                         oVecSpace = new List<int>();
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                         spaceList.Add(poItem, oVecSpace);
                                     }
                                 }
@@ -206,7 +206,7 @@ namespace Tableload
                                 break;
                         }
                     }
-                    num2++;
+                    iField++;
                 }
                 // A duplicate key stops the load and returns false. Rows added before it stay in
                 // m_hTblForceSync.
@@ -469,19 +469,19 @@ namespace Tableload
             {
                 if (string.IsNullOrEmpty(oVecLines[(int)iLineIndex].Trim()))
                     continue;
-                string[] strFields2 = oVecLines[(int)iLineIndex].Split('\t');
+                string[] strLineFields = oVecLines[(int)iLineIndex].Split('\t');
                 StrucCTblGameConfig poItem = new StrucCTblGameConfig();
-                int num2 = 0;
-                int num3 = strFields2.Length;
-                while (num2 < num3)
+                int iField = 0;
+                int iFieldCount = strLineFields.Length;
+                while (iField < iFieldCount)
                 {
-                    string strField = strFields2[num2];
-                    if (num2 > anIndex.Count - 1)
+                    string strField = strLineFields[iField];
+                    if (iField > anIndex.Count - 1)
                     {
                     }
                     else
                     {
-                        switch (anIndex[num2])
+                        switch (anIndex[iField])
                         {
                             case "ParamID":
                                 if (strField.Length > 0)
@@ -501,12 +501,12 @@ namespace Tableload
                                     List<int> oVecSpace;
                                     if (spaceList.TryGetValue(poItem, out oVecSpace))
                                     {
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                     }
                                     else
                                     {
                                         oVecSpace = new List<int>();
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                         spaceList.Add(poItem, oVecSpace);
                                     }
                                 }
@@ -528,12 +528,12 @@ namespace Tableload
                                     List<int> oVecSpace;
                                     if (spaceList.TryGetValue(poItem, out oVecSpace))
                                     {
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                     }
                                     else
                                     {
                                         oVecSpace = new List<int>();
-                                        oVecSpace.Add(num2);
+                                        oVecSpace.Add(iField);
                                         spaceList.Add(poItem, oVecSpace);
                                     }
                                 }
@@ -541,13 +541,13 @@ namespace Tableload
                             case "Value":
                                 // The bound is the column-name count, so the cell text is copied
                                 // as is.
-                                if (strFields.Length > num2)
+                                if (strFields.Length > iField)
                                 {
                                     poItem.m_strValue = strField;
                                 }
                                 break;
                             case "Name":
-                                if (strFields.Length > num2)
+                                if (strFields.Length > iField)
                                 {
                                     poItem.m_strName = strField;
                                 }
@@ -556,7 +556,7 @@ namespace Tableload
                                 break;
                         }
                     }
-                    num2++;
+                    iField++;
                 }
                 // Zero-key rows are attached to the last group. A repeated nonzero key aborts the
                 // load and leaves earlier rows in place.
