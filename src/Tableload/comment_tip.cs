@@ -55,8 +55,8 @@ namespace Tableload
 		// 预加载文件
 		public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
 		{
-			string str1 = m_strFile.Replace("$area$", area);
-			tablemgr.Instance.tableHelper.LoadBundleFileAsync(str1, (bytes) => {
+			string sAreaFile = m_strFile.Replace("$area$", area);
+			tablemgr.Instance.tableHelper.LoadBundleFileAsync(sAreaFile, (bytes) => {
 				textBytes = bytes;
 				if (callback != null) callback(m_strFile);
 			});
@@ -70,14 +70,14 @@ namespace Tableload
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
-			string str1 = m_strFile.Replace("$area$", area);
+			string sAreaFile = m_strFile.Replace("$area$", area);
 			if (textBytes == null)
 			{
-				textBytes = tablemgr.Instance.tableHelper.LoadTableTxt (path, str1);
+				textBytes = tablemgr.Instance.tableHelper.LoadTableTxt (path, sAreaFile);
 				// Substring(9) trims the table path's leading characters, and ".txt" is appended.
 				// The result is set only on a disk read, so after a bundle preload SaveToFile
 				// returns without writing.
-				filePath = path + str1.Substring (9) + ".txt";
+				filePath = path + sAreaFile.Substring (9) + ".txt";
 			}
 			if (textBytes == null)
 				return false;
@@ -86,47 +86,47 @@ namespace Tableload
 
 			StreamReader oReader = new StreamReader(oMStream);
 		
-			string s1 = oReader.ReadLine();
-			oVecLines.Add(s1);
-			while (s1 != null)
+			string sLine = oReader.ReadLine();
+			oVecLines.Add(sLine);
+			while (sLine != null)
 			{
-				s1 = oReader.ReadLine();
-				if (s1 != null && string.IsNullOrEmpty(s1.Trim()))
+				sLine = oReader.ReadLine();
+				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[] { m_strFile,  oVecLines.Count + 1});
 
-				if (s1 != null) 
-					oVecLines.Add(s1);
+				if (sLine != null) 
+					oVecLines.Add(sLine);
 			}
 			oReader.Close();
 
 			// Line 1 is the header of column names. Data rows start at line 2, and line 0 is kept
 			// only for saving.
-			string[] s1List = oVecLines[1].Split('\t');
+			string[] vecDesc = oVecLines[1].Split('\t');
 
-			if (s1List.Length != keyList.Count)
+			if (vecDesc.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.DataTable, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 
 
-			for (uint i = 0; i < s1List.Length; i++)
+			for (uint i = 0; i < vecDesc.Length; i++)
 			{
-				string s4 = s1List[i];
+				string strKey = vecDesc[i];
 				
 
-				if (!keyList.Contains(s4))
+				if (!keyList.Contains(strKey))
 				{
-					LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, s1List[i]));
-					s4 = "NODEFINE";
+					LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
+					strKey = "NODEFINE";
 				} //end if
 				
 				if (anIndex.ContainsKey((int)i))
 				{
-					anIndex[(int)i] = s4;
+					anIndex[(int)i] = strKey;
 				}
 				else
 				{
-					anIndex.Add((int)i, s4);
+					anIndex.Add((int)i, strKey);
 				}
 			}
 
@@ -134,12 +134,12 @@ namespace Tableload
 			{
 				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
 				    continue;
-				string[] s3List = oVecLines[(int)i].Split('\t');
+				string[] strs = oVecLines[(int)i].Split('\t');
 				StrucCTblCommentTip poItem = new StrucCTblCommentTip();
 			
-				for(int j = 0, jMax = s3List.Length; j < jMax; ++j)
+				for(int j = 0, jMax = strs.Length; j < jMax; ++j)
 				{
-				    string s = s3List[j];
+				    string s = strs[j];
 
 				    if (j > anIndex.Count-1)
 					{
@@ -231,7 +231,7 @@ namespace Tableload
                                 }  //end if	
                                 break;
                             case "Description" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strDescription = s;
                                 } //end if
