@@ -80,8 +80,8 @@ namespace Tableload
 		// 预加载文件
 		public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
 		{
-			string str1 = m_strFile.Replace("$area$", area);
-			tablemgr.Instance.tableHelper.LoadBundleFileAsync(str1, (bytes) => {
+			string sAreaFile = m_strFile.Replace("$area$", area);
+			tablemgr.Instance.tableHelper.LoadBundleFileAsync(sAreaFile, (bytes) => {
 				textBytes = bytes;
 				if (callback != null) callback(m_strFile);
 			});
@@ -97,15 +97,15 @@ namespace Tableload
 			spaceList.Clear();
 			oVecLines = new List<string>();
 
-			string str1 = m_strFile.Replace("$area$", area);
+			string sAreaFile = m_strFile.Replace("$area$", area);
 			// Bytes staged by PreLoadFileBundle are used as they are. filePath is set only when
 			// reading from disk, so a bundle-only load leaves SaveToFile with nothing to write to.
 			if (textBytes == null)
 			{
-				textBytes = tablemgr.Instance.tableHelper.LoadTableTxt (path, str1);
+				textBytes = tablemgr.Instance.tableHelper.LoadTableTxt (path, sAreaFile);
 				// Substring(9) drops the first nine characters of the table path, and ".txt" is
 				// appended. A path shorter than nine characters would throw here.
-				filePath = path + str1.Substring (9) + ".txt";
+				filePath = path + sAreaFile.Substring (9) + ".txt";
 			}
 			if (textBytes == null)
 				return false;
@@ -116,52 +116,52 @@ namespace Tableload
 		
 			// The first line is stored even if it is null, so an empty buffer adds a null entry.
 			// Indexing oVecLines[1] then throws because the list has only one entry.
-			string s1 = oReader.ReadLine();
-			oVecLines.Add(s1);
-			while (s1 != null)
+			string sLine = oReader.ReadLine();
+			oVecLines.Add(sLine);
+			while (sLine != null)
 			{
-				s1 = oReader.ReadLine();
-				if (s1 != null && string.IsNullOrEmpty(s1.Trim()))
+				sLine = oReader.ReadLine();
+				if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", new object[] { m_strFile,  oVecLines.Count + 1});
 
-				if (s1 != null) 
-					oVecLines.Add(s1);
+				if (sLine != null) 
+					oVecLines.Add(sLine);
 			}
 			oReader.Close();
 
 			// Line 0 is kept only so SaveToFile can write it back. Line 1 holds the column names,
 			// and data starts at line 2.
-			string[] s1List = oVecLines[1].Split('\t');
+			string[] vecDesc = oVecLines[1].Split('\t');
 
 			// A count mismatch is only logged. Columns are matched by name below, so reordering
 			// them is tolerated.
-			if (s1List.Length != keyList.Count)
+			if (vecDesc.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.DataTable, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 
 
-			for (uint i = 0; i < s1List.Length; i++)
+			for (uint i = 0; i < vecDesc.Length; i++)
 			{
-				string s4 = s1List[i];
+				string strKey = vecDesc[i];
 				
 
 				// Header names this class does not know are mapped to NODEFINE. Their cells are
 				// skipped on load and written back empty on save.
-				if (!keyList.Contains(s4))
+				if (!keyList.Contains(strKey))
 				{
-					LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, s1List[i]));
-					s4 = "NODEFINE";
+					LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
+					strKey = "NODEFINE";
 				} //end if
 				
 				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)i))
 				{
-					anIndex[(int)i] = s4;
+					anIndex[(int)i] = strKey;
 				}
 				else
 				{
-					anIndex.Add((int)i, s4);
+					anIndex.Add((int)i, strKey);
 				}
 			}
 
@@ -169,14 +169,14 @@ namespace Tableload
 			{
 				if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
 				    continue;
-				string[] s3List = oVecLines[(int)i].Split('\t');
+				string[] strs = oVecLines[(int)i].Split('\t');
 				StrucCTblCommandList poItem = new StrucCTblCommandList();
 			
 				// Cells beyond the header width are ignored. A row with fewer cells than the
 				// header keeps the constructor defaults for the missing columns.
-				for(int j = 0, jMax = s3List.Length; j < jMax; ++j)
+				for(int j = 0, jMax = strs.Length; j < jMax; ++j)
 				{
-				    string s = s3List[j];
+				    string s = strs[j];
 
 				    if (j > anIndex.Count-1)
 					{
@@ -244,7 +244,7 @@ namespace Tableload
                                 }  //end if	
                                 break;
                             case "Desc" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strDesc = s;
                                 } //end if
@@ -276,37 +276,37 @@ namespace Tableload
                                 }  //end if	
                                 break;
                             case "Icon1" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon1 = s;
                                 } //end if
                                 break;
                             case "Icon2" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon2 = s;
                                 } //end if
                                 break;
                             case "Icon3" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon3 = s;
                                 } //end if
                                 break;
                             case "Icon4" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon4 = s;
                                 } //end if
                                 break;
                             case "Icon5" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon5 = s;
                                 } //end if
                                 break;
                             case "Icon6" :
-                                if (s1List.Length > j)
+                                if (vecDesc.Length > j)
                                 {
                                     poItem.m_strIcon6 = s;
                                 } //end if
