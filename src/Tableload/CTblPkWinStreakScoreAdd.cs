@@ -44,8 +44,8 @@ namespace Tableload
         /// </summary>
         public void PreLoadFileBundle(string path = "", string area = "land", System.Action<string> callback = null)
         {
-            string str2 = m_strFile.Replace("$area$", area);
-            tablemgr.Instance.tableHelper.LoadBundleFileAsync(str2, (bytes) 
+            string file = m_strFile.Replace("$area$", area);
+            tablemgr.Instance.tableHelper.LoadBundleFileAsync(file, (bytes) 
 		=>
             {
                 textBytes = bytes;
@@ -114,13 +114,13 @@ namespace Tableload
             {
                 if (string.IsNullOrEmpty(oVecLines[(int)j].Trim()))
                     continue;
-                string[] array = oVecLines[(int)j].Split('\t');
+                string[] valueArr = oVecLines[(int)j].Split('\t');
                 StrucCTblPkWinStreakScoreAdd oTblItem = new StrucCTblPkWinStreakScoreAdd();
                 int i = 0;
-                int lenArray = array.Length;
+                int lenArray = valueArr.Length;
                 while (i < lenArray)
                 {
-                    string strValue = array[i];
+                    string strValue = valueArr[i];
                     // Cells beyond the last named column are skipped.
                     if (i > anIndex.Count - 1)
                     {
