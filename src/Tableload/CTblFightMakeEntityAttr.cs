@@ -138,18 +138,18 @@ namespace Tableload
                 // values.
                 StrucCTblFightMakeEntityAttr oItem = new StrucCTblFightMakeEntityAttr();
 
-                int num = 0;
-                for (int j = arrString.Length; num < j; num++)
+                int iCol = 0;
+                for (int size = arrString.Length; iCol < size; iCol++)
                 {
-                    var str = arrString[ num ];
+                    var str = arrString[ iCol ];
                     // Cells beyond the last named column are dropped. A row with fewer cells than
                     // the header simply leaves the remaining fields at their defaults.
-                    if ( num > anIndex.Count - 1)
+                    if ( iCol > anIndex.Count - 1)
                     {
                         continue;
                     }
 
-                    switch ( anIndex[ num ] )
+                    switch ( anIndex[ iCol ] )
                     {
                         case "DifficultyID":
                             // Each int column below follows the same rule. A non-empty cell is
@@ -178,12 +178,12 @@ namespace Tableload
 											// one.
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -204,12 +204,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -230,12 +230,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -256,12 +256,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -282,12 +282,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -308,12 +308,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -334,12 +334,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -360,12 +360,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -386,12 +386,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -412,12 +412,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -438,12 +438,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -464,12 +464,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -490,12 +490,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -516,12 +516,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -542,12 +542,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -568,12 +568,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -594,12 +594,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -620,12 +620,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -646,12 +646,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -672,12 +672,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -698,12 +698,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -724,12 +724,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -750,12 +750,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -776,12 +776,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -802,12 +802,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -828,12 +828,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -854,12 +854,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -880,12 +880,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -906,12 +906,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -932,12 +932,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -958,12 +958,12 @@ namespace Tableload
 											List <int> index;
 											if (spaceList.TryGetValue(oItem,out index))
 											{
-												index.Add(num);
+												index.Add(iCol);
 											}
 											else
 											{
 												index = new List <int>();
-												index.Add(num);
+												index.Add(iCol);
 												spaceList.Add(oItem,index);
 											}
 
@@ -972,7 +972,7 @@ namespace Tableload
                         case "RunningHeroWipeoutCutBlood":
                             // This column is kept as raw text with no parsing. An empty cell stays
                             // an empty string and is not recorded in spaceList.
-                            if( arrIndex.Length > num ) {
+                            if( arrIndex.Length > iCol ) {
                                 oItem.m_strRunningHeroWipeoutCutBlood = str;
                             }
                         break;
