@@ -120,18 +120,18 @@ namespace Tableload
                 string[] lineStr = oVecLines[(int)i].Split('\t');
 
                 StrucCTblArea oVecLine = new StrucCTblArea();
-                var count = 0;
-                var idCount = lineStr.Length;
-                while (count < idCount)
+                var iCol = 0;
+                var cellCount = lineStr.Length;
+                while (iCol < cellCount)
                 {
-                    string key = lineStr[count];
+                    string key = lineStr[iCol];
                     // Cells beyond the last known column position are ignored.
-                    if ((int)count > (int)(anIndex.Count - 1))
+                    if (iCol > (anIndex.Count - 1))
                     {
-                        count++;
+                        iCol++;
                         continue;
                     }
-                    switch (anIndex[(int)count])
+                    switch (anIndex[iCol])
                     {
                         case "ID":
                             {
@@ -153,12 +153,12 @@ namespace Tableload
                                     List<int> temp;
                                     if (spaceList.TryGetValue(oVecLine, out temp))
                                     {
-                                        temp.Add(count);
+                                        temp.Add(iCol);
                                     }
                                     else
                                     {
                                         temp = new List<int>();
-                                        temp.Add(count);
+                                        temp.Add(iCol);
                                         spaceList.Add(oVecLine, temp);
                                     }
                                 }
@@ -168,7 +168,7 @@ namespace Tableload
                             {
                                 // Always true here, because anIndex only holds positions below the
                                 // header width.
-                                if ((int)curKeyList.Length > (int)count)
+                                if (curKeyList.Length > iCol)
                                 {
                                     oVecLine.m_strlink = key;
                                 }
@@ -176,7 +176,7 @@ namespace Tableload
                             break;
                         case "Desc":
                             {
-                                if ((int)curKeyList.Length > (int)count)
+                                if (curKeyList.Length > iCol)
                                 {
                                     oVecLine.m_strDesc = key;
                                 }
@@ -184,7 +184,7 @@ namespace Tableload
                             break;
                         case "datalan1":
                             {
-                                if ((int)curKeyList.Length > (int)count)
+                                if (curKeyList.Length > iCol)
                                 {
                                     oVecLine.m_strdatalan1 = key;
                                 }
@@ -192,7 +192,7 @@ namespace Tableload
                             break;
                         case "datalan3":
                             {
-                                if ((int)curKeyList.Length > (int)count)
+                                if (curKeyList.Length > iCol)
                                 {
                                     oVecLine.m_strdatalan3 = key;
                                 }
@@ -200,7 +200,7 @@ namespace Tableload
                             break;
                         case "datalan5":
                             {
-                                if ((int)curKeyList.Length > (int)count)
+                                if (curKeyList.Length > iCol)
                                 {
                                     oVecLine.m_strdatalan5 = key;
                                 }
@@ -212,7 +212,7 @@ namespace Tableload
                             break;
                         default: break;
                     }
-                    count++;
+                    iCol++;
                 }
                 // The first repeated ID stops the whole load and returns false. Rows after it are
                 // not read.
@@ -307,7 +307,7 @@ namespace Tableload
 
                     // Tabs go between cells and CRLF ends each row, so every row has exactly
                     // anIndex.Count cells.
-                    if (i < (int)anIndex.Count - 1)
+                    if (i < anIndex.Count - 1)
                         sb.Append("\t");
                     else
                     {
