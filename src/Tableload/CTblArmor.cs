@@ -161,17 +161,17 @@ namespace Tableload
 				string[] lineStr = oVecLines[(int)i].Split('\t');
 
 				StrucCTblArmor oVecLine = new StrucCTblArmor();
-				var count = 0;
-				var idCount = lineStr.Length;
-				while (count < idCount)
+				var iCol = 0;
+				var cellCount = lineStr.Length;
+				while (iCol < cellCount)
 				{
-					string key = lineStr[count];
-					if ((int)count > (int)(anIndex.Count - 1))
+					string key = lineStr[iCol];
+					if (iCol > (anIndex.Count - 1))
 					{
-						count++;
+						iCol++;
 						continue;
 					}
-					switch (anIndex[(int)count])
+					switch (anIndex[iCol])
 					{
 					case "ID":
 						{
@@ -193,12 +193,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -220,12 +220,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -233,7 +233,7 @@ namespace Tableload
 						break;
 					case "Name":
 						{
-							if ((int)curKeyList.Length > (int)count)
+							if (curKeyList.Length > iCol)
 							{
 								oVecLine.m_strName = key;
 							}
@@ -257,12 +257,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -284,12 +284,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -311,12 +311,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -338,12 +338,12 @@ namespace Tableload
 								List<int> temp;
 								if (spaceList.TryGetValue(oVecLine, out temp))
 								{
-									temp.Add(count);
+									temp.Add(iCol);
 								}
 								else
 								{
 									temp = new List<int>();
-									temp.Add(count);
+									temp.Add(iCol);
 									spaceList.Add(oVecLine, temp);
 								}
 							}
@@ -355,7 +355,7 @@ namespace Tableload
 						break;
 					default: break;
 					}
-					count++;
+					iCol++;
 				}
 				// A return of false ends the load early with the rows read so far.
 				if (!_AddItem(oVecLine.m_nID, oVecLine))
@@ -453,7 +453,7 @@ namespace Tableload
 						}
                         }
 
-						if (i < (int)anIndex.Count - 1)
+						if (i < anIndex.Count - 1)
 							sb.Append("\t");
 						else
 						{
