@@ -327,7 +327,7 @@ namespace Tableload
 
 		public List<StrucCTblBTBehavior> Get(int nID)
 		{
-			if(m_hTblBTBehavior.ContainsKey((int)nID))return m_hTblBTBehavior[(int)nID];
+			if(m_hTblBTBehavior.ContainsKey(nID))return m_hTblBTBehavior[nID];
 			return null;
 		}
 

@@ -307,7 +307,7 @@ namespace Tableload
 
 		public StrucCTblBuddyBreakState Get(int nState)
 		{
-			if(m_hTblBuddyBreakState.ContainsKey((int)nState))return m_hTblBuddyBreakState[(int)nState];
+			if(m_hTblBuddyBreakState.ContainsKey(nState))return m_hTblBuddyBreakState[nState];
 			return null;
 		}
 

@@ -418,7 +418,7 @@ namespace Tableload
 			{
 				// m_nLastKey is static and is reset by LoadFromFile, so a leading blank key in a new
 				// load fails it.
-				nTemplateID = (int)m_nLastKey;
+				nTemplateID = m_nLastKey;
 				if (nTemplateID == 0)
 				{
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
@@ -438,7 +438,7 @@ namespace Tableload
 			List<StrucCTblGateItemLevel> oStruc=new	List<StrucCTblGateItemLevel>();
 			oStruc.Add (poItem);
 			m_hTblGateItemLevel.Add (nTemplateID, oStruc);
-			m_nLastKey = (int)nTemplateID;
+			m_nLastKey = nTemplateID;
             return true;
 		}
 		/// <summary>

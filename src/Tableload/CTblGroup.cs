@@ -384,8 +384,8 @@ namespace Tableload
 
         public StrucCTblGroup Get(int nGroupID)
         {
-            if (m_hTblGroup.ContainsKey((int)nGroupID))
-			return m_hTblGroup[(int)nGroupID] ;
+            if (m_hTblGroup.ContainsKey(nGroupID))
+			return m_hTblGroup[nGroupID] ;
 		else
 			return null ;
         }
@@ -397,13 +397,13 @@ namespace Tableload
 		/// </summary>
 		public bool _AddItem(int nGroupID, StrucCTblGroup poItem)
 		{
-		if(Get((int)nGroupID) != null)
+		if(Get(nGroupID) != null)
 		{
 			LSLog.LogErrorFormat(string.Format("Load File {0} failed, nGroupID {1} repeat", m_strFile, (uint)nGroupID));
 			return false ;
 		}
 	
-		m_hTblGroup.Add((int)nGroupID, poItem) ;
+		m_hTblGroup.Add(nGroupID, poItem) ;
 
 		Dictionary<int, StrucCTblGroup> sortDic = new Dictionary<int, StrucCTblGroup>() ;
 		List<int> sortList = m_hTblGroup.Keys.ToArray().ToList();

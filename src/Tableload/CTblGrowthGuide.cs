@@ -460,8 +460,8 @@ namespace Tableload
         /// </summary>
         public List<StrucCTblGrowthGuide> Get(int nGuideID)
         {
-            if (m_hTblGrowthGuide.ContainsKey((int)nGuideID))
-			return m_hTblGrowthGuide[(int)nGuideID] ;
+            if (m_hTblGrowthGuide.ContainsKey(nGuideID))
+			return m_hTblGrowthGuide[nGuideID] ;
 		else
 			return null ;
         }
@@ -487,11 +487,11 @@ namespace Tableload
 		        poItem.m_nGuideID = nGuideID;
 		        // m_nLastKey is only set after an Add, so Get never returns null here within one
 		        // load.
-		        Get((int)nGuideID).Add(poItem);
+		        Get(nGuideID).Add(poItem);
 		        return true;
 		    }
 		}
-		if(Get((int)nGuideID) != null)
+		if(Get(nGuideID) != null)
 		{
 			LSLog.LogErrorFormat(string.Format("Load File {0} failed, nGuideID:{1} is repeated!", m_strFile, nGuideID));
 			return false ;
@@ -499,8 +499,8 @@ namespace Tableload
 	
 		List<StrucCTblGrowthGuide> arr = new List<StrucCTblGrowthGuide>();
 		arr.Add(poItem);
-		m_hTblGrowthGuide.Add((int)nGuideID, arr) ;
-		m_nLastKey = (int)nGuideID;
+		m_hTblGrowthGuide.Add(nGuideID, arr) ;
+		m_nLastKey = nGuideID;
 		return true ;
 		}
 

@@ -254,7 +254,7 @@ namespace Tableload
 		public StrucCTblPkReward Get(int nSeason)
 		{
 			if (m_hTblPkReward.ContainsKey(nSeason))
-				return m_hTblPkReward[(int)nSeason];
+				return m_hTblPkReward[nSeason];
 			return null;
 		}
 

@@ -285,7 +285,7 @@ namespace Tableload
 		public StrucCTblPkShowLevel Get(int nID)
 		{
 			if (m_hTblPkShowLevel.ContainsKey(nID))
-				return m_hTblPkShowLevel[(int)nID];
+				return m_hTblPkShowLevel[nID];
 			return null;
 		}
 

@@ -177,7 +177,7 @@ namespace Tableload
 				int nCount = astrValues.Length;
 				for (; nValue < nCount; nValue++)
 				{
-					string sValue = astrValues[(int)nValue];
+					string sValue = astrValues[nValue];
                         // Cells past the last mapped column are dropped, and SaveToFile never
                         // writes them back.
                         if (nValue > anIndex.Count - 1)
@@ -186,7 +186,7 @@ namespace Tableload
                         }
 					// Dispatch is by column name, so each field is filled from whatever position
 					// its name occupies in the header.
-					switch(anIndex[(int)nValue])
+					switch(anIndex[nValue])
 					{
 						                    // Level is also the dictionary key. An empty or
 						                    // unparseable Level cell gives 0, and the row is then

@@ -333,7 +333,7 @@ namespace Tableload
 		{
 			if (nGateItemID == 0)
 			{
-				nGateItemID = (int)m_nLastKey;
+				nGateItemID = m_nLastKey;
 				if (nGateItemID == 0)
 				{
 					LSLog.LogErrorFormat(string.Format("Load File {0} failed, key of first row is null", m_strFile));
@@ -353,7 +353,7 @@ namespace Tableload
 			List<StrucCTblGateItemLevelEffect> oStruc=new	List<StrucCTblGateItemLevelEffect>();
 			oStruc.Add (poItem);
 			m_hTblGateItemLevelEffect.Add (nGateItemID, oStruc);
-			m_nLastKey = (int)nGateItemID;
+			m_nLastKey = nGateItemID;
             return true;
 		}
 		/// <summary>
