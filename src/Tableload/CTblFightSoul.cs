@@ -34,7 +34,7 @@ namespace Tableload
 		public void Serialize(BinaryWriter bw)
 		{
 			bw.Write((int)m_nItemID);
-			DataUtil.Write(bw, (string)m_strName);
+			DataUtil.Write(bw, m_strName);
 			bw.Write((int)m_nType);
 		}
 	}

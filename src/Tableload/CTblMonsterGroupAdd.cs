@@ -176,7 +176,7 @@ namespace Tableload
                             // recorded as blank.
                             if(keys.Length > i )
                             {
-                                item.m_strDes = (string)(strValue);
+                                item.m_strDes = strValue;
 
                             }
                         }

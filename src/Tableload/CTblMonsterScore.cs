@@ -153,7 +153,7 @@ namespace Tableload
                         {
                             if(keys.Length > i )
                             {
-                                item.m_strName = (string)(strValue);
+                                item.m_strName = strValue;
 
                             }
                         }

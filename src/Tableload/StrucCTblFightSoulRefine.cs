@@ -77,8 +77,8 @@ namespace Tableload
 		public void Serialize(BinaryWriter bw)
 		{
 			bw.Write((int)m_nSlotID);
-			DataUtil.Write(bw, (string)m_strName);
-			DataUtil.Write(bw, (string)m_strCost);
+			DataUtil.Write(bw, m_strName);
+			DataUtil.Write(bw, m_strCost);
 			bw.Write((int)m_nActiveOdds);
 			bw.Write((int)m_nActiveNextID);
 			bw.Write((int)m_nFailNextID);
