@@ -176,7 +176,7 @@ namespace Tableload
                                 // An empty numeric cell becomes 0, and its column index is
                                 // recorded under this row object. The record lets SaveToFile tell
                                 // an empty cell from a written 0.
-                                Lineobj.m_nItemID = (int)0;
+                                Lineobj.m_nItemID = 0;
                                 List<int> li;
                                 // One list per row object collects every empty column of that row.
                                 // Example: empty Subtype and UseCD give the list [2, 12] when the
@@ -213,7 +213,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nSubtype = (int)0;
+                                Lineobj.m_nSubtype = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -238,7 +238,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nFiveElements = (int)0;
+                                Lineobj.m_nFiveElements = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -263,7 +263,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nTakeOut = (int)0;
+                                Lineobj.m_nTakeOut = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -288,7 +288,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAutoUse = (int)0;
+                                Lineobj.m_nAutoUse = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -319,7 +319,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAttr_Life = (int)0;
+                                Lineobj.m_nAttr_Life = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -344,7 +344,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAttr_Rage = (int)0;
+                                Lineobj.m_nAttr_Rage = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -369,7 +369,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAttr_Tired = (int)0;
+                                Lineobj.m_nAttr_Tired = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -400,7 +400,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAddBoxingMaxNum = (int)0;
+                                Lineobj.m_nAddBoxingMaxNum = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -425,7 +425,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nUseCD = (int)0;
+                                Lineobj.m_nUseCD = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -450,7 +450,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPvpUseCD = (int)0;
+                                Lineobj.m_nPvpUseCD = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -475,7 +475,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nUseType = (int)0;
+                                Lineobj.m_nUseType = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -500,7 +500,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nUseValue = (int)0;
+                                Lineobj.m_nUseValue = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -531,7 +531,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nMaxCount = (int)0;
+                                Lineobj.m_nMaxCount = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -556,7 +556,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nMaxUseCount = (int)0;
+                                Lineobj.m_nMaxUseCount = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -587,7 +587,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPveSell = (int)0;
+                                Lineobj.m_nPveSell = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -612,7 +612,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nSortID = (int)0;
+                                Lineobj.m_nSortID = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -637,7 +637,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPvpSell = (int)0;
+                                Lineobj.m_nPvpSell = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -662,7 +662,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPveCarry = (int)0;
+                                Lineobj.m_nPveCarry = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -687,7 +687,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPvpCarry = (int)0;
+                                Lineobj.m_nPvpCarry = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -712,7 +712,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nShowUI = (int)0;
+                                Lineobj.m_nShowUI = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -737,7 +737,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nBaseValue = (int)0;
+                                Lineobj.m_nBaseValue = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -762,7 +762,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nIntensifyValue = (int)0;
+                                Lineobj.m_nIntensifyValue = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -787,7 +787,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAddStarValue = (int)0;
+                                Lineobj.m_nAddStarValue = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -812,7 +812,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAddStarReduceCD = (int)0;
+                                Lineobj.m_nAddStarReduceCD = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -837,7 +837,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nAutoPickup = (int)0;
+                                Lineobj.m_nAutoPickup = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -862,7 +862,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nTouchAutoPickUp = (int)0;
+                                Lineobj.m_nTouchAutoPickUp = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -887,7 +887,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nItemExp = (int)0;
+                                Lineobj.m_nItemExp = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -912,7 +912,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nStarExp = (int)0;
+                                Lineobj.m_nStarExp = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -943,7 +943,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nExistTime = (int)0;
+                                Lineobj.m_nExistTime = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {
@@ -980,7 +980,7 @@ namespace Tableload
                             }
                             else
                             {
-                                Lineobj.m_nPickupScore = (int)0;
+                                Lineobj.m_nPickupScore = 0;
                                 List<int> li;
                                 if (spaceList.TryGetValue(Lineobj, out li))
                                 {

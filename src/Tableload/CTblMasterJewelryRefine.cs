@@ -20,7 +20,7 @@ namespace Tableload
         /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the Quality
         /// of the last keyed row, which blank-Quality rows inherit in _AddItem.
         /// </summary>
-        public static int m_nLastKey = (int)0;
+        public static int m_nLastKey = 0;
 
         public Dictionary<int, List<StrucCTblMasterJewelryRefine>> m_hTblMasterJewelryRefine        = new Dictionary<int, List<StrucCTblMasterJewelryRefine>>();
         private Dictionary<int, string> anIndex               = new Dictionary<int, string>();

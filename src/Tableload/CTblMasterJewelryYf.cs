@@ -22,7 +22,7 @@ namespace Tableload
 
         public StrucCTblMasterJewelryYf()
         {
-			m_nItemID = (int)0;
+			m_nItemID = 0;
 			m_strName         = "";
 			m_strJewelryYF1   = "";
 			m_strJewelryYF2   = "";

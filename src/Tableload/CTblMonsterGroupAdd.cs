@@ -155,7 +155,7 @@ namespace Tableload
                             {
                                 // A blank ID is stored as 0, which _AddItem reads as continue the
                                 // previous group.
-                                item.m_nGroupID = (int)0;
+                                item.m_nGroupID = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {
@@ -193,7 +193,7 @@ namespace Tableload
                             }
                             else
                             {
-                                item.m_nHeadCount = (int)0;
+                                item.m_nHeadCount = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {
@@ -220,7 +220,7 @@ namespace Tableload
                             }
                             else
                             {
-                                item.m_nAttackParam = (int)0;
+                                item.m_nAttackParam = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {
@@ -247,7 +247,7 @@ namespace Tableload
                             }
                             else
                             {
-                                item.m_nDefenceParam = (int)0;
+                                item.m_nDefenceParam = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {
@@ -274,7 +274,7 @@ namespace Tableload
                             }
                             else
                             {
-                                item.m_nHPParam = (int)0;
+                                item.m_nHPParam = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {

@@ -134,7 +134,7 @@ namespace Tableload
                             {
                                 // A blank template ID is stored as 0 and takes key 0; a second
                                 // such row counts as a duplicate.
-                                item.m_nTemplateID = (int)0;
+                                item.m_nTemplateID = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {
@@ -171,7 +171,7 @@ namespace Tableload
                             }
                             else
                             {
-                                item.m_nScore = (int)0;
+                                item.m_nScore = 0;
                                 List<int> spaceTag;
                                 if (spaceList.TryGetValue(item, out spaceTag))
                                 {

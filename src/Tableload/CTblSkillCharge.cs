@@ -157,7 +157,7 @@ public class CTblSkillCharge{
 						{
 							// A blank ChargeId stays 0, which makes _AddItem attach this row to
 							// the previous id.
-							oTblItem.m_nChargeId = (int)0;
+							oTblItem.m_nChargeId = 0;
 
 							// Each blank numeric cell records its column index against this row,
 							// creating the list on the first blank.
@@ -183,7 +183,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nStage = (int)0;
+							oTblItem.m_nStage = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -215,7 +215,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nChargeTime = (int)0;
+							oTblItem.m_nChargeTime = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -247,7 +247,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nStageUpSuccessSkill = (int)0;
+							oTblItem.m_nStageUpSuccessSkill = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -319,7 +319,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nChargeSuccessUseSkillType = (int)0;
+							oTblItem.m_nChargeSuccessUseSkillType = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -343,7 +343,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nChargeFailUseSkillType = (int)0;
+							oTblItem.m_nChargeFailUseSkillType = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -367,7 +367,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nNoStageUpSkill = (int)0;
+							oTblItem.m_nNoStageUpSkill = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -391,7 +391,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nMoveType = (int)0;
+							oTblItem.m_nMoveType = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{
@@ -423,7 +423,7 @@ public class CTblSkillCharge{
 						}
 						else
 						{
-							oTblItem.m_nHideChargeUI = (int)0;
+							oTblItem.m_nHideChargeUI = 0;
 
 							if (spaceList.TryGetValue(oTblItem, out List<int> value))
 							{

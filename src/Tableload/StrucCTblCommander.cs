@@ -68,14 +68,14 @@ public class StrucCTblCommander
         m_nFirstSummon = 0;
         m_nSummonPointKind = 0;
         m_nKindParam = 0;
-        m_dSummonTime = (double)0.0;
+        m_dSummonTime = 0.0;
         m_nSummonCount = 0;
         m_nSummonWeight = 0;
         m_nTemplateType = 0;
         m_nTemplateID = 0;
         m_strDescription = "";
         m_nMonsterMaxCount = 0;
-        m_dMonsterLifeTime = (double)0.0;
+        m_dMonsterLifeTime = 0.0;
         m_strMonsterFollowMaster = "";
         m_strBornEffect = "";
         m_nActType = 0;

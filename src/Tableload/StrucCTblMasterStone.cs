@@ -23,15 +23,15 @@ namespace Tableload
 
         public StrucCTblMasterStone()
         {
-			m_nItemID = (int)0;
+			m_nItemID = 0;
 			m_strName         = "";
-			m_nType   = (int)0;
+			m_nType   = 0;
 			m_strTypeName     = "";
-			m_nLevel  = (int)0;
+			m_nLevel  = 0;
 			m_strAttr         = "";
 			m_strConsume      = "";
-			m_nNextID = (int)0;
-			m_nPreID  = (int)0;
+			m_nNextID = 0;
+			m_nPreID  = 0;
         }
 
 		/// <summary>
