@@ -38,8 +38,8 @@ public class CTblMasterAccessoryCoefficient
     /// </summary>
     public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
     {
-		string text = m_strFile.Replace("$area$", area);
-        tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, (byte[] bytes) => {
+		string sAreaFile = m_strFile.Replace("$area$", area);
+        tablemgr.Instance.tableHelper.LoadBundleFileAsync(sAreaFile, (byte[] bytes) => {
             textBytes = bytes;
             if (callback != null)
                 callback(m_strFile);
@@ -54,15 +54,15 @@ public class CTblMasterAccessoryCoefficient
 		CTblMasterAccessoryCoefficient.m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
-		string text = m_strFile.Replace("$area$", area);
+		string sAreaFile = m_strFile.Replace("$area$", area);
         // Only a direct read sets filePath. After a bundle preload, filePath keeps its earlier
         // value or stays null.
         if (textBytes == null)
         {
-            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, text);
+            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, sAreaFile);
             // Substring(9) drops the first nine characters of the table path before the path and
             // ".txt" are joined.
-            filePath = path + text.Substring(9) + ".txt";
+            filePath = path + sAreaFile.Substring(9) + ".txt";
         }
         if (textBytes == null)
         {
@@ -280,26 +280,26 @@ public class CTblMasterAccessoryCoefficient
 
         // Within each Grade group, only the first row writes Grade (m == 0). Later rows leave it
         // empty, which recreates the grouped layout the loader expects.
-        foreach (KeyValuePair<int, List<StrucCTblMasterAccessoryCoefficient>> keyValuePair in m_hTblMasterAccessoryCoefficient)
+        foreach (KeyValuePair<int, List<StrucCTblMasterAccessoryCoefficient>> kvp in m_hTblMasterAccessoryCoefficient)
         {
-            for (int m = 0; m < keyValuePair.Value.Count; m++)
+            for (int m = 0; m < kvp.Value.Count; m++)
             {
-                var oItem = keyValuePair.Value[m];
-                List<int> list;
-                bool flag = spaceList.TryGetValue(oItem, out list);
-                int num = 0;
+                var oItem = kvp.Value[m];
+                List<int> arlInfo;
+                bool bEmpty = spaceList.TryGetValue(oItem, out arlInfo);
+                int j = 0;
                 int count = anIndex.Count;
-                while (num < count)
+                while (j < count)
                 {
                     // Column 0 of a group's first row always writes its value, even if it was
                     // recorded as empty. This keeps the group key in the file.
-                    if ((m != 0 || num != 0) && flag && list.Contains(num))
+                    if ((m != 0 || j != 0) && bEmpty && arlInfo.Contains(j))
                     {
                         sb.Append("");
                     }
                     else
                     {
-                        switch (anIndex[num])
+                        switch (anIndex[j])
                         {
                             case "Grade":
                                 if (m == 0)
@@ -323,7 +323,7 @@ public class CTblMasterAccessoryCoefficient
                                 }
                         }
                     }
-                    if (num < anIndex.Count - 1)
+                    if (j < anIndex.Count - 1)
                         sb.Append("\t");
                     else
                     {
@@ -331,7 +331,7 @@ public class CTblMasterAccessoryCoefficient
                         // source had.
                         sb.Append("\r\n");
                     }
-                    num++;
+                    j++;
 
                 }
             }
