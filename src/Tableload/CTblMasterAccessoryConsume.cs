@@ -81,8 +81,8 @@ public class CTblMasterAccessoryConsume
     private byte[] textBytes;
     public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
     {
-		string text = m_strFile.Replace("$area$", area);
-        tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, (byte[] bytes) => {
+		string sAreaFile = m_strFile.Replace("$area$", area);
+        tablemgr.Instance.tableHelper.LoadBundleFileAsync(sAreaFile, (byte[] bytes) => {
             textBytes = bytes;
             if (callback != null)
                 callback(m_strFile);
@@ -97,11 +97,11 @@ public class CTblMasterAccessoryConsume
 		m_nLastKey = 0;
         spaceList.Clear();
 		oVecLines = new List<string>();
-		string text = m_strFile.Replace("$area$", area);
+		string sAreaFile = m_strFile.Replace("$area$", area);
         if (textBytes == null)
         {
-            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, text);
-            filePath = path + text.Substring(9) + ".txt";
+            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, sAreaFile);
+            filePath = path + sAreaFile.Substring(9) + ".txt";
         }
         if (textBytes == null)
         {
@@ -295,26 +295,26 @@ public class CTblMasterAccessoryConsume
 
         // Each Quality group is written in insertion order, with Quality written only on the
         // group's first row, so the file reloads into the same groups.
-        foreach (KeyValuePair<int, List<StrucCTblMasterAccessoryConsume>> keyValuePair in m_hTblMasterAccessoryConsume)
+        foreach (KeyValuePair<int, List<StrucCTblMasterAccessoryConsume>> kvp in m_hTblMasterAccessoryConsume)
         {
-            for (int m = 0; m < keyValuePair.Value.Count; m++)
+            for (int m = 0; m < kvp.Value.Count; m++)
             {
-                var oItem = keyValuePair.Value[m];
-                List<int> list;
-                bool flag = spaceList.TryGetValue(oItem, out list);
-                int num = 0;
+                var oItem = kvp.Value[m];
+                List<int> arlInfo;
+                bool bEmpty = spaceList.TryGetValue(oItem, out arlInfo);
+                int j = 0;
                 int count = anIndex.Count;
-                while (num < count)
+                while (j < count)
                 {
                     // The first cell of a group's first row is always written, so its key is never
                     // blanked, even if it was recorded as empty.
-                    if ((m != 0 || num != 0) && flag && list.Contains(num))
+                    if ((m != 0 || j != 0) && bEmpty && arlInfo.Contains(j))
                     {
                         sb.Append("");
                     }
                     else
                     {
-                        switch (anIndex[num])
+                        switch (anIndex[j])
                         {
                             case "Quality":
                                 if (m == 0)
@@ -344,13 +344,13 @@ public class CTblMasterAccessoryConsume
                                 }
                         }
                     }
-                    if (num < anIndex.Count - 1)
+                    if (j < anIndex.Count - 1)
                         sb.Append("\t");
                     else
                     {
                         sb.Append("\r\n");
                     }
-                    num++;
+                    j++;
 
                 }
             }
