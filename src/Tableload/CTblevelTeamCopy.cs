@@ -60,8 +60,8 @@ public class CTblevelTeamCopy
     private byte[] textBytes;
     public void PreLoadFileBundle(string path = "", string area = "land", Action<string> callback = null)
     {
-		string text = m_strFile.Replace("$area$", area);
-        tablemgr.Instance.tableHelper.LoadBundleFileAsync(text, (byte[] bytes) => {
+		string sAreaFile = m_strFile.Replace("$area$", area);
+        tablemgr.Instance.tableHelper.LoadBundleFileAsync(sAreaFile, (byte[] bytes) => {
             textBytes = bytes;
             if (callback != null)
                 callback(m_strFile);
@@ -75,13 +75,13 @@ public class CTblevelTeamCopy
 		anIndex.Clear();
         spaceList.Clear();
 		oVecLines = new List<string>();
-		string text = m_strFile.Replace("$area$", area);
+		string sAreaFile = m_strFile.Replace("$area$", area);
         // filePath is only set on a direct read. Data preloaded from the bundle leaves it
         // unchanged.
         if (textBytes == null)
         {
-            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, text);
-            filePath = path + text.Substring(9) + ".txt";
+            textBytes = tablemgr.Instance.tableHelper.LoadTableTxt(path, sAreaFile);
+            filePath = path + sAreaFile.Substring(9) + ".txt";
         }
         if (textBytes == null)
         {
@@ -260,24 +260,24 @@ public class CTblevelTeamCopy
         sb.Append(oVecLines[1]);
         sb.AppendLine();
 
-        foreach (KeyValuePair<int, StrucCTblevelTeamCopy> keyValuePair in m_hTblevelTeamCopy)
+        foreach (KeyValuePair<int, StrucCTblevelTeamCopy> kvp in m_hTblevelTeamCopy)
         {
-            var oItem = keyValuePair.Value;
-            List<int> list;
-            bool flag = spaceList.TryGetValue(oItem, out list);
-            int num = 0;
+            var oItem = kvp.Value;
+            List<int> arlInfo;
+            bool bEmpty = spaceList.TryGetValue(oItem, out arlInfo);
+            int j = 0;
             int count = anIndex.Count;
-            while (num < count)
+            while (j < count)
             {
                 // Any cell that was empty on load, including the key column, is written back
                 // empty.
-                if (flag && list.Contains(num))
+                if (bEmpty && arlInfo.Contains(j))
                 {
                     sb.Append("");
                 }
                 else
                 {
-                    switch (anIndex[num])
+                    switch (anIndex[j])
                     {
                         case "NormalCopyId":
                             sb.Append((oItem.m_nNormalCopyId).ToString());
@@ -295,13 +295,13 @@ public class CTblevelTeamCopy
                             }
                     }
                 }
-                if (num < anIndex.Count - 1)
+                if (j < anIndex.Count - 1)
                     sb.Append("\t");
                 else
                 {
                     sb.Append("\r\n");
                 }
-                num++;
+                j++;
 
             }
         }
