@@ -302,11 +302,11 @@ namespace Tableload
 			sb.Append(oVecLines[1]);
 			sb.AppendLine();
  
-			foreach(var keyValuePair in m_hTblNewPlayerActivityStore)
+			foreach(var kvp in m_hTblNewPlayerActivityStore)
 			{
-				for(int i =0; i< keyValuePair.Value.Count; i++)
+				for(int i =0; i< kvp.Value.Count; i++)
 				{
-					var newPlayerActivityStore = keyValuePair.Value[i];
+					var newPlayerActivityStore = kvp.Value[i];
 					List<int> vec;
 					bool isSpace = spaceList.TryGetValue(newPlayerActivityStore, out vec);
 					for(int n=0,nmax = anIndex.Count; n< nmax; n++)

@@ -333,9 +333,9 @@ namespace Tableload
 			this.sb.AppendLine();
 			this.sb.Append(this.oVecLines[1]);
 			this.sb.AppendLine();
-			foreach (KeyValuePair<int, StrucCTblFightType> keyValuePair in this.m_hTblFightType)
+			foreach (KeyValuePair<int, StrucCTblFightType> kvp in this.m_hTblFightType)
 			{
-				StrucCTblFightType value = keyValuePair.Value;
+				StrucCTblFightType value = kvp.Value;
 				List<int> spaceColumns;
 				bool hasSpace = this.spaceList.TryGetValue(value, out spaceColumns);
 				int i = 0;

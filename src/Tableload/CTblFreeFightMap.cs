@@ -303,9 +303,9 @@ namespace Tableload
 			this.sb.AppendLine();
 			this.sb.Append(this.oVecLines[1]);
 			this.sb.AppendLine();
-			foreach (KeyValuePair<int, StrucCTblFreeFightMap> keyValuePair in this.m_hTblFreeFightMap)
+			foreach (KeyValuePair<int, StrucCTblFreeFightMap> kvp in this.m_hTblFreeFightMap)
 			{
-				StrucCTblFreeFightMap value = keyValuePair.Value;
+				StrucCTblFreeFightMap value = kvp.Value;
 				List<int> spaceColumns;
 				bool hasSpace = this.spaceList.TryGetValue(value, out spaceColumns);
 				int i = 0;

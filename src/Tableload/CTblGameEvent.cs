@@ -373,11 +373,11 @@ namespace Tableload
 			this.sb.AppendLine();
 			this.sb.Append(this.oVecLines[1]);
 			this.sb.AppendLine();
-			foreach (KeyValuePair<int, List<StrucCTblGameEvent>> keyValuePair in this.m_hTblGameEvent)
+			foreach (KeyValuePair<int, List<StrucCTblGameEvent>> kvp in this.m_hTblGameEvent)
 			{
-				for (int i = 0; i < keyValuePair.Value.Count; i++)
+				for (int i = 0; i < kvp.Value.Count; i++)
 				{
-					StrucCTblGameEvent strucCTblGameEvent = keyValuePair.Value[i];
+					StrucCTblGameEvent strucCTblGameEvent = kvp.Value[i];
 					List<int> spaceColumns;
 					bool hasSpace = this.spaceList.TryGetValue(strucCTblGameEvent, out spaceColumns);
 					int j = 0;

@@ -416,13 +416,13 @@ namespace Tableload
 					List<int> lst;
 					// A row with no recorded blanks gets no list. Every column of such a row is
 					// then written from its field.
-					bool flag = spaceList.TryGetValue(item, out lst);
+					bool bEmpty = spaceList.TryGetValue(item, out lst);
 					//拼装每行中的数据
 					for (int i = 0, length = anIndex.Count; i < length; i++)
 					{
 						// A column that was blank when loaded is written blank again, even if the
 						// field has changed since.
-						if (flag && lst.Contains(i))
+						if (bEmpty && lst.Contains(i))
 						{
 							sb.Append("");
 						}

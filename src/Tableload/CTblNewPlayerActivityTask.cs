@@ -344,9 +344,9 @@ namespace Tableload
             // order. Row order can differ from the source file.
             foreach (KeyValuePair<Int32, List<StrucCTblNewPlayerActivityTask>> item in m_hTblNewPlayerActivityTask)
             {
-                 for (int num = 0; num < item.Value.Count; num++)
+                 for (int m = 0; m < item.Value.Count; m++)
                  {
-                    StrucCTblNewPlayerActivityTask oItem = item.Value[num];
+                    StrucCTblNewPlayerActivityTask oItem = item.Value[m];
 
                     
                     List<int> ls_list;
@@ -357,7 +357,7 @@ namespace Tableload
                     {
                         // Cells recorded as blank on load are written blank. The exception is
                         // column 0 of a group's first row, which must carry the key.
-                        if ((num != 0 || i != 0) && (bWrite && ls_list.Contains(i)))
+                        if ((m != 0 || i != 0) && (bWrite && ls_list.Contains(i)))
                         {
                             sb.Append("");
                         }
@@ -369,7 +369,7 @@ namespace Tableload
 									// Only the first row of a group writes Day. Later rows leave
 									// it blank so that reloading joins them to the same group
 									// again.
-									if (num == 0) sb.Append(oItem.m_nDay.ToString()); else sb.Append("");
+									if (m == 0) sb.Append(oItem.m_nDay.ToString()); else sb.Append("");
 									break;
 								case "DayTabName":
 											sb.Append(oItem.m_strDayTabName.ToString());

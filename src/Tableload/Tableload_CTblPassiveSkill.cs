@@ -377,9 +377,9 @@ namespace Tableload
             // Output order follows the dictionary and then the load order within each group.
             foreach (KeyValuePair<Int32, List<StrucCTblPassiveSkill>> item in m_hTblPassiveSkill)
             {
-                 for (int num = 0; num < item.Value.Count; num++)
+                 for (int m = 0; m < item.Value.Count; m++)
                  {
-                    StrucCTblPassiveSkill oItem = item.Value[num];
+                    StrucCTblPassiveSkill oItem = item.Value[m];
 
                     
                     List<int> ls_list;
@@ -390,7 +390,7 @@ namespace Tableload
                     {
                         // Blank-on-load cells stay blank, except the key cell of a group's first
                         // row.
-                        if ((num != 0 || i != 0) && (bWrite && ls_list.Contains(i)))
+                        if ((m != 0 || i != 0) && (bWrite && ls_list.Contains(i)))
                         {
                             sb.Append("");
                         }
@@ -401,7 +401,7 @@ namespace Tableload
 								case "PassiveID":
 									// Continuation rows leave PassiveID blank, so they regroup
 									// under the same skill when the file is read again.
-									if (num == 0) sb.Append(oItem.m_nPassiveID.ToString()); else sb.Append("");
+									if (m == 0) sb.Append(oItem.m_nPassiveID.ToString()); else sb.Append("");
 									break;
 								case "Remark":
 											sb.Append(oItem.m_strRemark.ToString());
