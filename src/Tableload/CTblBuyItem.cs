@@ -409,10 +409,10 @@ namespace Tableload
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The file is written as UTF-16 with a byte-order mark, whatever encoding was read.
-            StreamWriter text = new StreamWriter(filePath, false, Encoding.Unicode);
-            text.Write(sb);
-            text.Close();
-            text.Dispose();
+            StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
+            sw.Write(sb);
+            sw.Close();
+            sw.Dispose();
         }
 
         /// <summary>

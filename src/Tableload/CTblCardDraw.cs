@@ -644,10 +644,10 @@ namespace Tableload
             if (File.Exists(filePath)) File.SetAttributes(filePath, FileAttributes.Normal);
 
             // The output is UTF-16 with a byte-order mark, not the source encoding.
-            StreamWriter text = new StreamWriter(filePath, false, Encoding.Unicode);
-            text.Write(sb);
-            text.Close();
-            text.Dispose();
+            StreamWriter sw = new StreamWriter(filePath, false, Encoding.Unicode);
+            sw.Write(sb);
+            sw.Close();
+            sw.Dispose();
         }
 
         /// <summary>
