@@ -49,9 +49,9 @@ namespace Tableload
           // Replace leaves the name unchanged when it has no "$area$" placeholder, as the current
           // m_strFile shows.
           System.String strFile = m_strFile.Replace("$area$",area);
-          tablemgr.Instance.tableHelper.LoadBundleFileAsync(strFile, (text) => 
+          tablemgr.Instance.tableHelper.LoadBundleFileAsync(strFile, (bytes) => 
           {            
-              textBytes =  text; 
+              textBytes =  bytes; 
               if(callback != null)
                 callback(m_strFile);
           });
