@@ -119,23 +119,23 @@ namespace Tableload
 
 			for (uint ui = 0; ui < oTextColumns.Length; ++ui)
 			{
-				string text = oTextColumns[ui];
-				if (!keyList.Contains(text))
+				string strKey = oTextColumns[ui];
+				if (!keyList.Contains(strKey))
 				{
 					LSLog.Log(LSLogTag.TableLoader,
 						string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
 							m_strFile, oTextColumns[ui]));
-					text = "NODEFINE";
+					strKey = "NODEFINE";
 				}
 
 				// anIndex is cleared at the start of each load.
 				if (anIndex.ContainsKey((int)ui))
 				{
-					anIndex[(int)ui] = text;
+					anIndex[(int)ui] = strKey;
 				}
 				else
 				{
-					anIndex.Add((int)ui, text);
+					anIndex.Add((int)ui, strKey);
 				}
 			}
 
