@@ -79,15 +79,15 @@ namespace Tableload
 			
 			StreamReader sr = new StreamReader(fs);
 	
-			string text = sr.ReadLine();
-			oVecLines.Add(text);
-			while(text != null)
+			string sLine = sr.ReadLine();
+			oVecLines.Add(sLine);
+			while(sLine != null)
 			{
-				text = sr.ReadLine();
-				if(text != null && string.IsNullOrEmpty(text.Trim()))
+				sLine = sr.ReadLine();
+				if(sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
-				if(text != null)
-					oVecLines.Add(text);
+				if(sLine != null)
+					oVecLines.Add(sLine);
 			}
 			sr.Close();
 			

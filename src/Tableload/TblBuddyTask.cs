@@ -131,19 +131,19 @@ namespace Tableload
             StreamReader streamReader = new StreamReader(stream);
             // Line 0 is a remark line and line 1 holds the column names. Both are kept so
             // SaveToFile can write them back unchanged.
-            string text = streamReader.ReadLine();
-            oVecLines.Add(text);
-            while (text != null)
+            string sLine = streamReader.ReadLine();
+            oVecLines.Add(sLine);
+            while (sLine != null)
             {
-                text = streamReader.ReadLine();
+                sLine = streamReader.ReadLine();
                 // A blank line is logged and kept, but skipped as a row. Count + 1 is the 1-based
                 // row number it is about to take.
-                if (text != null && string.IsNullOrEmpty(text.Trim()))
+                if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",
                          m_strFile, oVecLines.Count + 1);
 
-                if (text != null)
-                    oVecLines.Add(text);
+                if (sLine != null)
+                    oVecLines.Add(sLine);
             }
             streamReader.Close();
 

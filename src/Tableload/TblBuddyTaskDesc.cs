@@ -169,19 +169,19 @@ namespace Tableload
             Stream stream = new MemoryStream(textBytes);
             StreamReader streamReader = new StreamReader(stream);
             // Line 0 is a remark and line 1 the headers. Both are kept verbatim for SaveToFile.
-            string text = streamReader.ReadLine();
-            oVecLines.Add(text);
-            while (text != null)
+            string sLine = streamReader.ReadLine();
+            oVecLines.Add(sLine);
+            while (sLine != null)
             {
-                text = streamReader.ReadLine();
+                sLine = streamReader.ReadLine();
                 // Whitespace-only lines are logged with their 1-based row number but still kept.
                 // They are then skipped as rows.
-                if (text != null && string.IsNullOrEmpty(text.Trim()))
+                if (sLine != null && string.IsNullOrEmpty(sLine.Trim()))
                     LSLog.LogErrorFormat("File:{0} row:{1} is empty!",
                          m_strFile, oVecLines.Count + 1);
 
-                if (text != null)
-                    oVecLines.Add(text);
+                if (sLine != null)
+                    oVecLines.Add(sLine);
             }
             streamReader.Close();
 

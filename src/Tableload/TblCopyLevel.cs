@@ -92,16 +92,16 @@ namespace Tableload
 			
 			StreamReader sr = new StreamReader(fs);
 	
-			string text = sr.ReadLine();
-			oVecLines.Add(text);
+			string sLine = sr.ReadLine();
+			oVecLines.Add(sLine);
 			// Whitespace-only rows are logged and kept, but skipped when parsing.
-			while(text != null)
+			while(sLine != null)
 			{
-				text = sr.ReadLine();
-				if(text != null && string.IsNullOrEmpty(text.Trim()))
+				sLine = sr.ReadLine();
+				if(sLine != null && string.IsNullOrEmpty(sLine.Trim()))
 					LSLog.LogErrorFormat("File:{0} row:{1} is empty!", m_strFile, oVecLines.Count + 1);
-				if(text != null)
-					oVecLines.Add(text);
+				if(sLine != null)
+					oVecLines.Add(sLine);
 			}
 			sr.Close();
 			
