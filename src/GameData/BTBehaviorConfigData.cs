@@ -19,17 +19,17 @@ namespace GameData
         /// </summary>
         public override bool Initialize()
         {
-            Dictionary<int, List<StrucCTblBTBehavior>> dictionary = tablemgr.Instance.g_oTblBTBehavior.m_hTblBTBehavior;
-            foreach (KeyValuePair<int, List<StrucCTblBTBehavior>> pair in dictionary)
+            Dictionary<int, List<StrucCTblBTBehavior>> behaviorTable = tablemgr.Instance.g_oTblBTBehavior.m_hTblBTBehavior;
+            foreach (KeyValuePair<int, List<StrucCTblBTBehavior>> pair in behaviorTable)
             {
                 if (!this._behaviorSets.ContainsKey(pair.Key))
                 {
-                    Dictionary<string, BTBehaviorData> dictionary2 = new Dictionary<string, BTBehaviorData>();
-                    List<StrucCTblBTBehavior> list2 = pair.Value;
-                    for (int i = 0; i < list2.Count; i++)
+                    Dictionary<string, BTBehaviorData> dictBehaviorSet = new Dictionary<string, BTBehaviorData>();
+                    List<StrucCTblBTBehavior> behaviorRows = pair.Value;
+                    for (int i = 0; i < behaviorRows.Count; i++)
                     {
-                        StrucCTblBTBehavior behavior = list2[i];
-                        if (!dictionary2.ContainsKey(behavior.m_strBehavior))
+                        StrucCTblBTBehavior behavior = behaviorRows[i];
+                        if (!dictBehaviorSet.ContainsKey(behavior.m_strBehavior))
                         {
                             BTBehaviorData item = new BTBehaviorData();
                             item.nTemplate = behavior.m_nID;
@@ -49,24 +49,24 @@ namespace GameData
                             }
                             if ((source != null) && (source.Length > 0))
                             {
-                                string[] strArray;
+                                string[] paraList;
                                 int index = 0;
                                 while (index < source.Length)
                                 {
                                     // Each prime entry is "skillId;probability". The probability
                                     // is a fraction scaled to thousandths, so "0.25" becomes 250.
                                     // An entry without a ';' throws on index 1.
-                                    strArray = source[index].Split(new char[] { ';' });
-                                    if ((strArray != null) && (strArray.Length != 0))
+                                    paraList = source[index].Split(new char[] { ';' });
+                                    if ((paraList != null) && (paraList.Length != 0))
                                     {
-                                        BehaviorActionData data2 = new BehaviorActionData();
-                                        data2.skillid = int.Parse(strArray[0]);
+                                        BehaviorActionData data = new BehaviorActionData();
+                                        data.skillid = int.Parse(paraList[0]);
                                         // The cast truncates, so "0.3337" becomes 333 rather than
                                         // rounding.
-                                        data2.Probability = (int) (float.Parse(strArray[1]) * 1000f);
-                                        item.PrimeSkills.Add(data2);
-                                        item.InsertallActionsSkillID(data2.skillid);
-                                        item.PrimeActionsSkillID.Add(data2.skillid);
+                                        data.Probability = (int) (float.Parse(paraList[1]) * 1000f);
+                                        item.PrimeSkills.Add(data);
+                                        item.InsertallActionsSkillID(data.skillid);
+                                        item.PrimeActionsSkillID.Add(data.skillid);
                                     }
                                     index++;
                                 }
@@ -86,107 +86,107 @@ namespace GameData
                             }
                             if ((source != null) && (source.Length > 0))
                             {
-                                string[] strArray2;
-                                int num2 = 0;
-                                while (num2 < source.Length)
+                                string[] paraList;
+                                int index = 0;
+                                while (index < source.Length)
                                 {
                                     // Same "skillId;probability" format as prime skills. Powerful
                                     // skills are also registered as opportunity actions, while
                                     // prime skills go to PrimeActionsSkillID instead.
-                                    strArray2 = source[num2].Split(new char[] { ';' });
-                                    if ((strArray2 != null) && (strArray2.Length != 0))
+                                    paraList = source[index].Split(new char[] { ';' });
+                                    if ((paraList != null) && (paraList.Length != 0))
                                     {
-                                        BehaviorActionData data3 = new BehaviorActionData();
-                                        data3.skillid = int.Parse(strArray2[0]);
-                                        data3.Probability = (int) (float.Parse(strArray2[1]) * 1000f);
-                                        item.PowerfullSkills.Add(data3);
-                                        item.InsertallActionsSkillID(data3.skillid);
-                                        item.InsertOpportunityActionsSkillID(data3.skillid);
+                                        BehaviorActionData data = new BehaviorActionData();
+                                        data.skillid = int.Parse(paraList[0]);
+                                        data.Probability = (int) (float.Parse(paraList[1]) * 1000f);
+                                        item.PowerfullSkills.Add(data);
+                                        item.InsertallActionsSkillID(data.skillid);
+                                        item.InsertOpportunityActionsSkillID(data.skillid);
                                     }
-                                    num2++;
+                                    index++;
                                 }
                             }
-                            string str2 = null;
+                            string strComboActions = null;
                             // "0" marks an empty combo column, and quotes are stripped because the
                             // table may wrap the value in them.
                             if (!(string.IsNullOrEmpty(behavior.m_strComboActions) || behavior.m_strComboActions.Equals("0")))
                             {
-                                str2 = behavior.m_strComboActions.Replace("\"", "");
+                                strComboActions = behavior.m_strComboActions.Replace("\"", "");
                                 source = null;
-                                source = str2.Split(new char[] { '|' });
+                                source = strComboActions.Split(new char[] { '|' });
                                 if (source == null)
                                 {
                                     source = new string[1];
-                                    source[0] = str2;
+                                    source[0] = strComboActions;
                                 }
-                                int item2 = 0;
+                                int comboSkillId = 0;
                                 if ((source != null) && (source.Length > 0))
                                 {
-                                    string[] textArray4;
-                                    int num4 = 0;
-                                    while (num4 < source.Length)
+                                    string[] paraList;
+                                    int index = 0;
+                                    while (index < source.Length)
                                     {
-                                        textArray4 = source[num4].Split(new char[] { ';' });
+                                        paraList = source[index].Split(new char[] { ';' });
                                         // A combo entry is "id,id,...;probability;cdSeconds".
                                         // Entries whose first field is "0" are skipped. Any other
                                         // field count still adds an empty combo with default
                                         // values.
-                                        if (((textArray4 != null) && (textArray4.Length != 0)) && !textArray4[0].Equals("0"))
+                                        if (((paraList != null) && (paraList.Length != 0)) && !paraList[0].Equals("0"))
                                         {
-                                            BTBehaviorComboData data4 = new BTBehaviorComboData();
-                                            if (textArray4.Length == 3)
+                                            BTBehaviorComboData comboData = new BTBehaviorComboData();
+                                            if (paraList.Length == 3)
                                             {
                                                 // Combo probability is read as a raw integer, unlike
                                                 // the scaled float used for prime and powerful
                                                 // skills.
-                                                data4.Probability = int.Parse(textArray4[1]);
+                                                comboData.Probability = int.Parse(paraList[1]);
                                                 // Seconds are converted to lockstep frames, so with
                                                 // a frame rate of 30, "2" becomes 60 frames.
-                                                data4.Cd = int.Parse(textArray4[2]) * LSDefine.LS_FRAME_RATE;
+                                                comboData.Cd = int.Parse(paraList[2]) * LSDefine.LS_FRAME_RATE;
                                                 // Records the position among the '|' entries,
                                                 // including skipped "0" entries, so indices can have
                                                 // gaps.
-                                                data4.nCurIndex = num4;
-                                                string[] strArray3 = textArray4[0].Split(new char[] { ',' });
-                                                for (int j = 0; j < strArray3.Length; j++)
+                                                comboData.nCurIndex = index;
+                                                string[] comboSkillIds = paraList[0].Split(new char[] { ',' });
+                                                for (int j = 0; j < comboSkillIds.Length; j++)
                                                 {
-                                                    item2 = int.Parse(strArray3[j]);
-                                                    data4.comboList.Add(item2);
+                                                    comboSkillId = int.Parse(comboSkillIds[j]);
+                                                    comboData.comboList.Add(comboSkillId);
                                                 }
                                             }
-                                            item.ComboActions.Add(data4);
+                                            item.ComboActions.Add(comboData);
                                         }
-                                        num4++;
+                                        index++;
                                     }
                                 }
                             }
-                            string str3 = null;
+                            string strTimelineActions = null;
                             if (!(string.IsNullOrEmpty(behavior.m_strTimelineActions) || behavior.m_strTimelineActions.Equals("0")))
                             {
-                                str3 = behavior.m_strTimelineActions.Replace("\"", "");
+                                strTimelineActions = behavior.m_strTimelineActions.Replace("\"", "");
                                 source = null;
-                                source = str3.Split(new char[] { '|' });
+                                source = strTimelineActions.Split(new char[] { '|' });
                                 if ((source != null) && (source.Length > 0))
                                 {
-                                    string[] textArray5;
-                                    int num5 = 0;
-                                    while (num5 < source.Length)
+                                    string[] paraList;
+                                    int index = 0;
+                                    while (index < source.Length)
                                     {
-                                        textArray5 = source[num5].Split(new char[] { ';' });
+                                        paraList = source[index].Split(new char[] { ';' });
                                         // A timeline entry is "seconds;skillId". Both values are
                                         // kept in frames and ids, and an entry with the wrong
                                         // field count is added with default values.
-                                        if (((textArray5 != null) && (textArray5.Length != 0)) && !textArray5[0].Equals("0"))
+                                        if (((paraList != null) && (paraList.Length != 0)) && !paraList[0].Equals("0"))
                                         {
-                                            AITimelineSkillData data5 = new AITimelineSkillData();
-                                            if (textArray5.Length == 2)
+                                            AITimelineSkillData timelineData = new AITimelineSkillData();
+                                            if (paraList.Length == 2)
                                             {
-                                                data5.time = int.Parse(textArray5[0]) * LSDefine.LS_FRAME_RATE;
-                                                data5.skillId = int.Parse(textArray5[1]);
+                                                timelineData.time = int.Parse(paraList[0]) * LSDefine.LS_FRAME_RATE;
+                                                timelineData.skillId = int.Parse(paraList[1]);
                                             }
-                                            item.TimelineSkillList.Add(data5);
+                                            item.TimelineSkillList.Add(timelineData);
                                         }
-                                        num5++;
+                                        index++;
                                     }
                                 }
                             }
@@ -194,9 +194,9 @@ namespace GameData
                             item.TimelineSkillInterval = behavior.m_nTimelineActionInterval * LSDefine.LS_FRAME_RATE;
                             if (!string.IsNullOrEmpty(behavior.m_strBeAttackLaySkillData))
                             {
-                                string str4 = behavior.m_strBeAttackLaySkillData.Replace("\"", "");
+                                string strBeAttackLaySkillData = behavior.m_strBeAttackLaySkillData.Replace("\"", "");
                                 source = null;
-                                source = str4.Split(new char[] { '|' });
+                                source = strBeAttackLaySkillData.Split(new char[] { '|' });
                                 // Format is "layTimes|skillId". With fewer than two parts the
                                 // defaults of behaviorLayTimesSkillData are left untouched.
                                 if (source.Length >= 2)
@@ -205,16 +205,14 @@ namespace GameData
                                     item.behaviorLayTimesSkillData.nSkillId = int.Parse(source[1]);
                                 }
                             }
-                            Dictionary<string, BTBehaviorData> dictionary3 = dictionary2;
-                            BTBehaviorData data6 = item;
                             // The condition columns must be parsed before the behaviour is stored.
                             // A false return is ignored, so a partly filled condition list is
                             // still kept.
-                            this.AddSpecialBehaviorData(ref data6, behavior.m_strCondition, behavior.m_strParam, behavior.m_strConditionEvent);
-                            dictionary3.Add(item.behavior, data6);
+                            this.AddSpecialBehaviorData(ref item, behavior.m_strCondition, behavior.m_strParam, behavior.m_strConditionEvent);
+                            dictBehaviorSet.Add(item.behavior, item);
                         }
                     }
-                    this._behaviorSets.Add(pair.Key, dictionary2);
+                    this._behaviorSets.Add(pair.Key, dictBehaviorSet);
                     continue;
                 }
                 LSLog.LogWarning("BehaviorData Key：" + pair.Key.ToString() + "配置重复", new object[0]);
@@ -230,20 +228,20 @@ namespace GameData
         /// </summary>
         private bool AddSpecialBehaviorData(ref BTBehaviorData data, string strCon, string strParam, string strConEvent)
         {
-            string[] strArray = null;
+            string[] parts = null;
             int length = 0;
             if (!(string.IsNullOrEmpty(strCon) || strCon.Equals("0")))
             {
-                strArray = strCon.Split(new char[] { '|' });
-                if ((strArray != null) && (strArray.Length > 0))
+                parts = strCon.Split(new char[] { '|' });
+                if ((parts != null) && (parts.Length > 0))
                 {
-                    length = strArray.Length;
+                    length = parts.Length;
                     for (int i = 0; i < length; i++)
                     {
                         ConditionEventData item = new ConditionEventData();
                         // Each condition is an integer cast straight to ActionTriggerType, so
                         // unknown values pass through unchecked.
-                        item.nTriType = (ActionTriggerType) int.Parse(strArray[i]);
+                        item.nTriType = (ActionTriggerType) int.Parse(parts[i]);
                         data.ConditionEventList.Add(item);
                     }
                 }
@@ -251,18 +249,18 @@ namespace GameData
             if (!(string.IsNullOrEmpty(strParam) || strParam.Equals("0")))
             {
                 strParam = strParam.Replace("\"", "");
-                strArray = strParam.Split(new char[] { '|' });
+                parts = strParam.Split(new char[] { '|' });
                 // If there are no conditions, length stays 0, so any non-empty parameter column
                 // fails this check.
-                if (length != strArray.Length)
+                if (length != parts.Length)
                 {
                     LSLog.LogError("behavior表中参数个数与Condition不一致");
                     return false;
                 }
-                for (int j = 0; j < strArray.Length; j++)
+                for (int j = 0; j < parts.Length; j++)
                 {
-                    string[] strArray2 = strArray[j].Split(new char[] { ';' });
-                    if ((strArray2 == null) || ((strArray2.Length == 0) || strArray2[0].Equals("0")))
+                    string[] paramParts = parts[j].Split(new char[] { ';' });
+                    if ((paramParts == null) || ((paramParts.Length == 0) || paramParts[0].Equals("0")))
                     {
                         LSLog.LogError("behavior 配置错误");
                         return false;
@@ -270,46 +268,46 @@ namespace GameData
                     // A parameter is "value;flag", where the flag is turned into a bool for the
                     // more-than comparison. Entries with a field count other than 2 leave that
                     // condition's defaults as they are.
-                    if (strArray2.Length == 2)
+                    if (paramParts.Length == 2)
                     {
-                        data.ConditionEventList[j].bIsMoreThen = this.IntToBool(strArray2[1]);
-                        data.ConditionEventList[j].fParam = int.Parse(strArray2[0]);
+                        data.ConditionEventList[j].bIsMoreThen = this.IntToBool(paramParts[1]);
+                        data.ConditionEventList[j].fParam = int.Parse(paramParts[0]);
                     }
                 }
             }
             if (!(string.IsNullOrEmpty(strConEvent) || strConEvent.Equals("0")))
             {
                 strConEvent = strConEvent.Replace("\"", "");
-                strArray = strConEvent.Split(new char[] { '|' });
-                if (length != strArray.Length)
+                parts = strConEvent.Split(new char[] { '|' });
+                if (length != parts.Length)
                 {
                     LSLog.LogError("behavior表中参数个数与ConditionEvent不一致");
                     return false;
                 }
-                if ((strArray != null) && (strArray.Length > 0))
+                if ((parts != null) && (parts.Length > 0))
                 {
-                    for (int k = 0; k < strArray.Length; k++)
+                    for (int k = 0; k < parts.Length; k++)
                     {
                         // The ';'-separated actions of one condition each have the form
                         // "type,arg". Type 1 uses a skill by id and type 2 switches to a named
                         // behaviour. Other types are ignored.
-                        string[] strArray3 = strArray[k].Split(new char[] { ';' });
-                        if ((strArray3 == null) || ((strArray3.Length == 0) || strArray3[0].Equals("0")))
+                        string[] eventActions = parts[k].Split(new char[] { ';' });
+                        if ((eventActions == null) || ((eventActions.Length == 0) || eventActions[0].Equals("0")))
                         {
                             LSLog.LogError("behavior 配置错误");
                             return false;
                         }
                         data.ConditionEventList[k].actions = new List<ConditionTriggerEvent>();
-                        for (int m = 0; m < strArray3.Length; m++)
+                        for (int m = 0; m < eventActions.Length; m++)
                         {
-                            string[] strArray4 = strArray3[m].Split(new char[] { ',' });
-                            switch (int.Parse(strArray4[0]))
+                            string[] actionParts = eventActions[m].Split(new char[] { ',' });
+                            switch (int.Parse(actionParts[0]))
                             {
                                 case 1:
                                 {
                                     ConditionTriggerEvent_Skill skill = new ConditionTriggerEvent_Skill();
                                     skill.conditionEventType = ConditionEventType.UseSkill;
-                                    skill.skillId = int.Parse(strArray4[1]);
+                                    skill.skillId = int.Parse(actionParts[1]);
                                     data.ConditionEventList[k].actions.Add(skill);
                                     break;
                                 }
@@ -317,7 +315,7 @@ namespace GameData
                                 {
                                     ConditionTriggerEvent_SwitchBehavior behavior = new ConditionTriggerEvent_SwitchBehavior();
                                     behavior.conditionEventType = ConditionEventType.SwtichBehavior;
-                                    behavior.switchBehavior = strArray4[1];
+                                    behavior.switchBehavior = actionParts[1];
                                     data.ConditionEventList[k].actions.Add(behavior);
                                     break;
                                 }
@@ -338,12 +336,12 @@ namespace GameData
         /// </summary>
         public Dictionary<string, BTBehaviorData> GetBehaviorSet(int nTplID)
         {
-            Dictionary<string, BTBehaviorData> dictionary = null;
+            Dictionary<string, BTBehaviorData> behaviorSet = null;
             if (this._behaviorSets.ContainsKey(nTplID))
             {
-                dictionary = this._behaviorSets[nTplID];
+                behaviorSet = this._behaviorSets[nTplID];
             }
-            return dictionary;
+            return behaviorSet;
         }
     }
 }
