@@ -225,16 +225,16 @@ namespace GameData
                 // list, so slot 0 is always present.
                 if (iter.Current.Value.m_strModelPoint != "0")
                 {
-                    string[] texto = iter.Current.Value.m_strModelPoint.Split('|');
+                    string[] modelPoints = iter.Current.Value.m_strModelPoint.Split('|');
                     List<stModelPoint> listMP = new List<stModelPoint>();
-                    for (int i = 0; i < texto.Length; i++)
+                    for (int i = 0; i < modelPoints.Length; i++)
                     {
-                        string[] text2 = texto[i].Split(';');
-                        if (text2.Length == 2)
+                        string[] pointParts = modelPoints[i].Split(';');
+                        if (pointParts.Length == 2)
                         {
                             stModelPoint mp = new stModelPoint();
-                            mp.nKey = int.Parse(text2[0]);
-                            mp.strRes = text2[1];
+                            mp.nKey = int.Parse(pointParts[0]);
+                            mp.strRes = pointParts[1];
                             listMP.Add(mp);
                         }
                         else
@@ -252,16 +252,16 @@ namespace GameData
                 //新增捕捉框
                 if (!string.IsNullOrEmpty(iter.Current.Value.m_strSecondModelPoint) && iter.Current.Value.m_strSecondModelPoint != "0")
                 {
-                    string[] texto = iter.Current.Value.m_strSecondModelPoint.Split('|');
+                    string[] modelPoints = iter.Current.Value.m_strSecondModelPoint.Split('|');
                     List<stModelPoint> listMP = new List<stModelPoint>();
-                    for (int i = 0; i < texto.Length; i++)
+                    for (int i = 0; i < modelPoints.Length; i++)
                     {
-                        string[] text2 = texto[i].Split(';');
-                        if (text2.Length == 2)
+                        string[] pointParts = modelPoints[i].Split(';');
+                        if (pointParts.Length == 2)
                         {
                             stModelPoint mp = new stModelPoint();
-                            mp.nKey = int.Parse(text2[0]);
-                            mp.strRes = text2[1];
+                            mp.nKey = int.Parse(pointParts[0]);
+                            mp.strRes = pointParts[1];
                             listMP.Add(mp);
                         }
                         else
@@ -283,11 +283,11 @@ namespace GameData
                 if (iter.Current.Value.m_strFashionTag != "0")
 
                 {
-                    string[] text2 = iter.Current.Value.m_strFashionTag.Split(';');
+                    string[] tagTexts = iter.Current.Value.m_strFashionTag.Split(';');
                     List<bool> tags = new List<bool>();
-                    for (int i = 0; i < text2.Length; ++i)
+                    for (int i = 0; i < tagTexts.Length; ++i)
                     {
-                        tags.Add(text2[i] == "1");
+                        tags.Add(tagTexts[i] == "1");
                     }
                     avatar.fashionTags = tags;
                 }
@@ -295,16 +295,16 @@ namespace GameData
                 // listEffectPoint instead of a slot.
                 if (iter.Current.Value.m_strEffectPoint != "0" && iter.Current.Value.m_strEffectPoint != "")
                 {
-                    string[] texto = iter.Current.Value.m_strEffectPoint.Split('|');
+                    string[] effectPoints = iter.Current.Value.m_strEffectPoint.Split('|');
 
-                    for (int i = 0; i < texto.Length; i++)
+                    for (int i = 0; i < effectPoints.Length; i++)
                     {
-                        string[] text2 = texto[i].Split(';');
-                        if (text2.Length == 2)
+                        string[] pointParts = effectPoints[i].Split(';');
+                        if (pointParts.Length == 2)
                         {
                             stModelPoint mp = new stModelPoint();
-                            mp.nKey = int.Parse(text2[0]);
-                            mp.strRes = text2[1];
+                            mp.nKey = int.Parse(pointParts[0]);
+                            mp.strRes = pointParts[1];
                             avatar.listEffectPoint.Add(mp);
                         }
                         else
