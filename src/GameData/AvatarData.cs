@@ -72,7 +72,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
 
             if (m_listSuitAvatars != null)
@@ -92,7 +92,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
 
 
