@@ -95,16 +95,16 @@ namespace GameData
                     condition.value = 0;
 
                     // Each segment is "type;value", e.g. "1;50" gives type 1, value 50.
-                    string[] str0 = strs[i].Split(';');
+                    string[] conditionParts = strs[i].Split(';');
 
-                    if (str0 != null)
+                    if (conditionParts != null)
                     {
                         // A segment with fewer than two parts keeps type 0, value 0 instead of
                         // failing; a non-numeric part still throws from int.Parse.
-                        if (str0.Length >= 2)
+                        if (conditionParts.Length >= 2)
                         {
-                            condition.type = int.Parse(str0[0]);
-                            condition.value = int.Parse(str0[1]);
+                            condition.type = int.Parse(conditionParts[0]);
+                            condition.value = int.Parse(conditionParts[1]);
                         }
                     }
 
@@ -160,14 +160,14 @@ namespace GameData
                     condition.type = 0;
                     condition.value = 0;
 
-                    string[] str0 = strs[i].Split(';');
+                    string[] conditionParts = strs[i].Split(';');
 
-                    if (str0 != null)
+                    if (conditionParts != null)
                     {
-                        if (str0.Length >= 2)
+                        if (conditionParts.Length >= 2)
                         {
-                            condition.type = int.Parse(str0[0]);
-                            condition.value = int.Parse(str0[1]);
+                            condition.type = int.Parse(conditionParts[0]);
+                            condition.value = int.Parse(conditionParts[1]);
                         }
                     }
 
@@ -195,23 +195,23 @@ namespace GameData
                 for (int i = 0; i < strs.Length; i++)
                 {
                     Dictionary<int, SStateTimeAction> stateTimeActionDic = new Dictionary<int, SStateTimeAction>();
-                    string[] strs1 = strs[i].Split(';');
-                    if (strs1 != null)
+                    string[] steps = strs[i].Split(';');
+                    if (steps != null)
                     {
-                        for (int j = 0; j < strs1.Length; j++)
+                        for (int j = 0; j < steps.Length; j++)
                         {
                         SStateTimeAction action = new SStateTimeAction();
                         action.cd = 0;
                         action.skillId = 0;
 
-                        string[] strs2 = strs1[j].Split(',');
-                            if (strs2 != null)
+                        string[] stepParts = steps[j].Split(',');
+                            if (stepParts != null)
                             {
 								// A step without both parts stays skillId 0, cd 0.
-								if (strs2.Length >= 2)
+								if (stepParts.Length >= 2)
 								{
-                                action.skillId = int.Parse(strs2[0]);
-                                action.cd = int.Parse(strs2[1]);
+                                action.skillId = int.Parse(stepParts[0]);
+                                action.cd = int.Parse(stepParts[1]);
 							}
 						}
                         stateTimeActionDic.Add(j+1, action);
