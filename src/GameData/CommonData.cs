@@ -239,11 +239,11 @@ namespace GameData
                 }
             }
 
-            int size2 = br.ReadInt32();
-            if (size2 != -1)
+            int hitSoundCount = br.ReadInt32();
+            if (hitSoundCount != -1)
             {
-                m_HitSoundDic = new Dictionary<string, string>(size2);
-                for (int i = 0; i < size2; i++)
+                m_HitSoundDic = new Dictionary<string, string>(hitSoundCount);
+                for (int i = 0; i < hitSoundCount; i++)
                 {
                     string key = DataUtil.ReadString(br);
                     string value = DataUtil.ReadString(br);
@@ -268,13 +268,13 @@ namespace GameData
                 }
             }
 
-            int xCount2 = br.ReadInt32();
-            if (xCount2 != -1)
+            int critXCount = br.ReadInt32();
+            if (critXCount != -1)
             {
                 int yCount = br.ReadInt32();
-                m_mapHitCritEffect = new string[xCount2, yCount];
+                m_mapHitCritEffect = new string[critXCount, yCount];
 
-                for (int x = 0; x < xCount2; x++)
+                for (int x = 0; x < critXCount; x++)
                 {
                     for (int y = 0; y < yCount; y++)
                     {
@@ -291,19 +291,19 @@ namespace GameData
                 {
                     FiveElements key = (FiveElements)br.ReadInt32();
                     List<UniteSkillData> value = null;
-                    int size2_1 = br.ReadInt32();
-                    if (size2_1 != -1)
+                    int skillCount = br.ReadInt32();
+                    if (skillCount != -1)
                     {
                         value = new List<UniteSkillData>();
-                        for (int j = 0; j < size2_1; j++)
+                        for (int j = 0; j < skillCount; j++)
                         {
-                            UniteSkillData value2 = null;
+                            UniteSkillData skillData = null;
                             if (br.ReadBoolean())
                             {
-                                value2 = new UniteSkillData();
-                                value2.Deserialize(br);
+                                skillData = new UniteSkillData();
+                                skillData.Deserialize(br);
                             }
-                            value.Add(value2);
+                            value.Add(skillData);
 
 
                         }
@@ -364,23 +364,23 @@ namespace GameData
         void LoadUniteSkillData()
         {
             var unitskillmap = tablemgr.Instance.g_oTblUniteSkillMap.m_hTblUniteSkillMap;
-            var enumerator = unitskillmap.GetEnumerator();
-            while (enumerator.MoveNext())
+            var iter = unitskillmap.GetEnumerator();
+            while (iter.MoveNext())
             {
-                var list = new List<UniteSkillData>();
-                for (int i = 0; i < enumerator.Current.Value.Count; i++)
+                var skillList = new List<UniteSkillData>();
+                for (int i = 0; i < iter.Current.Value.Count; i++)
                 {
                     UniteSkillData data = new UniteSkillData();
-                    data.Index = enumerator.Current.Value[i].m_nSkillIndex;
-                    data.MainSkillId = enumerator.Current.Value[i].m_nMainSkillId;
-                    data.SubSkillId = enumerator.Current.Value[i].m_nSubSkillId;
-                    data.WaitSkillId = enumerator.Current.Value[i].m_nWaitSkillId;
-                    data.IconAtlas = enumerator.Current.Value[i].m_strAtlas;
-                    data.Icon = enumerator.Current.Value[i].m_strIcon;
-                    list.Add(data);
+                    data.Index = iter.Current.Value[i].m_nSkillIndex;
+                    data.MainSkillId = iter.Current.Value[i].m_nMainSkillId;
+                    data.SubSkillId = iter.Current.Value[i].m_nSubSkillId;
+                    data.WaitSkillId = iter.Current.Value[i].m_nWaitSkillId;
+                    data.IconAtlas = iter.Current.Value[i].m_strAtlas;
+                    data.Icon = iter.Current.Value[i].m_strIcon;
+                    skillList.Add(data);
                 }
                 // Dictionary.Add throws if two table keys cast to the same FiveElements value.
-                m_dictUniteSkillData.Add((FiveElements)enumerator.Current.Key, list);
+                m_dictUniteSkillData.Add((FiveElements)iter.Current.Key, skillList);
             }
         }
 
@@ -395,11 +395,11 @@ namespace GameData
             doc.XmlResolver = null;
             doc.LoadXml(strXml);
 
-            XmlNodeList source = doc.SelectSingleNode("HaloType").ChildNodes;
-            int size = source.Count;
+            XmlNodeList haloNodes = doc.SelectSingleNode("HaloType").ChildNodes;
+            int size = haloNodes.Count;
             for (int i = 0; i < size; i++)
             {
-                XmlElement node = source[i] as XmlElement;
+                XmlElement node = haloNodes[i] as XmlElement;
                 if (node == null)
                     continue;
                 HaloData target = new HaloData();
@@ -417,11 +417,11 @@ namespace GameData
             doc.XmlResolver = null;
             doc.LoadXml(strXml);
 
-            XmlNodeList list1 = doc.GetElementsByTagName("Sound");
-            int count1 = list1.Count;
-            for (int i = 0; i < count1; ++i)
+            XmlNodeList soundNodes = doc.GetElementsByTagName("Sound");
+            int soundCount = soundNodes.Count;
+            for (int i = 0; i < soundCount; ++i)
             {
-                XmlElement ele = list1[i] as XmlElement;
+                XmlElement ele = soundNodes[i] as XmlElement;
                 // This call is kept for its side effect: it registers the hit type in
                 // m_hitTypeList even though the returned index goes unused.
                 int hitType = ParseHitType(ele.GetAttribute("WeapHitType"));
@@ -429,11 +429,11 @@ namespace GameData
                 m_HitSoundDic[ele.GetAttribute("WeapHitType")] = ele.GetAttribute("SoundID");
             }
 
-            XmlNodeList list = doc.GetElementsByTagName("Effect");
-            int count = list.Count;
-            for (int i = 0; i < count; ++i)
+            XmlNodeList effectNodes = doc.GetElementsByTagName("Effect");
+            int effectCount = effectNodes.Count;
+            for (int i = 0; i < effectCount; ++i)
             {
-                XmlElement ele = list[i] as XmlElement;
+                XmlElement ele = effectNodes[i] as XmlElement;
                 // A material seen for the first time becomes the next index; a 21st distinct
                 // material gives index 20, which is outside the 20-row array.
                 int roleMat = ParseRoleMat(ele.GetAttribute("RoleMat"));
@@ -505,8 +505,7 @@ namespace GameData
             if ((nHitType >= HITTYPEMAX) || (nRoleMat >= ROLEMATMAX))
                 return null;
 
-            string strEffect = m_mapHitEffect[nRoleMat, nHitType];
-            return strEffect;
+            return m_mapHitEffect[nRoleMat, nHitType];
         }
 
         /// <summary>
@@ -567,39 +566,39 @@ namespace GameData
         /// </summary>
         public string GetPassportErrorString(int errorCode)
         {
-            string key = "";
+            string prompt = "";
 
             switch (errorCode)
             {
                 case 3:
-                    key = PromptData.GetPrompt("AccountOrPassInvalid");
+                    prompt = PromptData.GetPrompt("AccountOrPassInvalid");
                     break;
                 case 7:
-                    key = PromptData.GetPrompt("AccountIsLocked");
+                    prompt = PromptData.GetPrompt("AccountIsLocked");
                     break;
                 case 21:
-                    key = PromptData.GetPrompt("CellphoneRepeate");
+                    prompt = PromptData.GetPrompt("CellphoneRepeate");
                     break;
                 case 22:
-                    key = PromptData.GetPrompt("CellphoneHasBind");
+                    prompt = PromptData.GetPrompt("CellphoneHasBind");
                     break;
                 case 23:
-                    key = PromptData.GetPrompt("IdentityCodeInvalid");
+                    prompt = PromptData.GetPrompt("IdentityCodeInvalid");
                     break;
                 case 24:
-                    key = PromptData.GetPrompt("CellPhoneNotbind");
+                    prompt = PromptData.GetPrompt("CellPhoneNotbind");
                     break;
                 case 25:
-                    key = PromptData.GetPrompt("CellNumFormError");
+                    prompt = PromptData.GetPrompt("CellNumFormError");
                     break;
                 case 41:
-                    key = PromptData.GetPrompt("PicCodeInvalid");
+                    prompt = PromptData.GetPrompt("PicCodeInvalid");
                     break;
                 case 51:
-                    key = PromptData.GetPrompt("IdentityInputWrong");
+                    prompt = PromptData.GetPrompt("IdentityInputWrong");
                     break;
             }
-            return key;
+            return prompt;
         }
 
         /// <summary>
@@ -619,16 +618,16 @@ namespace GameData
 
         public UniteSkillData GetUniteSkillData(FiveElements element, int index)
         {
-            List<UniteSkillData> list = null;
-            if (m_dictUniteSkillData.TryGetValue(element, out list))
+            List<UniteSkillData> skillList = null;
+            if (m_dictUniteSkillData.TryGetValue(element, out skillList))
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < skillList.Count; i++)
                 {
                     // This dereferences each list entry directly, so a null entry restored from
                     // the cache would throw here.
-                    if (list[i].Index == index)
+                    if (skillList[i].Index == index)
                     {
-                        return list[i];
+                        return skillList[i];
                     }
                 }
             }
@@ -645,14 +644,14 @@ namespace GameData
         /// </summary>
         public int GetUniteSkillIndex(FiveElements element, int skillID)
         {
-            List<UniteSkillData> list = null;
-            if (m_dictUniteSkillData.TryGetValue(element, out list))
+            List<UniteSkillData> skillList = null;
+            if (m_dictUniteSkillData.TryGetValue(element, out skillList))
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < skillList.Count; i++)
                 {
-                    if (list[i].MainSkillId == skillID || list[i].SubSkillId == skillID)
+                    if (skillList[i].MainSkillId == skillID || skillList[i].SubSkillId == skillID)
                     {
-                        return list[i].Index;
+                        return skillList[i].Index;
                     }
                 }
             }
