@@ -1633,10 +1633,10 @@ namespace GameData
                     string[] mutex = mutexList[i].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
                     if (mutex.Length > 1)
                     {
-                        DoubleIntClass data1 = new DoubleIntClass();
-                        data1.nKey = int.Parse(mutex[0]);
-                        data1.nValue = int.Parse(mutex[1]);
-                        data.mutexList.Add(data1);
+                        DoubleIntClass mutexData = new DoubleIntClass();
+                        mutexData.nKey = int.Parse(mutex[0]);
+                        mutexData.nValue = int.Parse(mutex[1]);
+                        data.mutexList.Add(mutexData);
                     }
                 }
                 data.nElementAttrID = it.Current.Value.m_nAttrID;
@@ -1722,14 +1722,14 @@ namespace GameData
 
         /// <summary>
         /// Collects the breakthroughs at or below the level that share the quality of that level,
-        /// in blocks of nine. The first nine go to list and the rest to list2, and list2 wins when
-        /// it is non-empty. For example, 12 matches return only the last 3, and 9 matches return
-        /// all 9.
+        /// in blocks of nine. The first nine go to firstNine and the rest to laterOnes, and
+        /// laterOnes wins when it is non-empty. For example, 12 matches return only the last 3, and
+        /// 9 matches return all 9.
         /// </summary>
         public List<HeroBreakthrough> GetBreakthroughs(int breakthroughLevel)
         {
-            List<HeroBreakthrough> list = new List<HeroBreakthrough>();
-            List<HeroBreakthrough> list2 = new List<HeroBreakthrough>();
+            List<HeroBreakthrough> firstNine = new List<HeroBreakthrough>();
+            List<HeroBreakthrough> laterOnes = new List<HeroBreakthrough>();
             // When the next level is itself a breakthrough entry, it is treated as current, so the
             // quality and the cut-off come from that next step.
             if (BeBreakthroughLevel(breakthroughLevel + 1))
@@ -1737,32 +1737,32 @@ namespace GameData
                 breakthroughLevel++;
             }
             // Unknown levels give quality 1 through GetBuddyQuality.
-            int num = GetBuddyQuality(breakthroughLevel);
+            int nQuality = GetBuddyQuality(breakthroughLevel);
             foreach (HeroBreakthrough item in m_dictAllBreakthrough.Values)
             {
                 if (item.nBreakthroughLevel > breakthroughLevel)
                 {
                     break;
                 }
-                if (num == item.nQuality)
+                if (nQuality == item.nQuality)
                 {
-                    if (list.Count < 9)
+                    if (firstNine.Count < 9)
                     {
-                        list.Add(item);
+                        firstNine.Add(item);
                     }
                     else
                     {
-                        list2.Add(item);
+                        laterOnes.Add(item);
                     }
                 }
             }
-            if (list2.Count == 0)
+            if (laterOnes.Count == 0)
             {
-                return list;
+                return firstNine;
             }
             else
             {
-                return list2;
+                return laterOnes;
             }
         }
 
@@ -2012,9 +2012,9 @@ namespace GameData
                         // the first occurrence winning.
                         data.dictActing = new Dictionary<string, XplActTemplate.StructActTemplate>();
                         Dictionary<uint, XplSkillTemplateNew.StructSkillTemplateNew> temp = DataLayer.Instance.skillTplata.PitSkillData.dictSkill;
-                        Dictionary<int, List<int>> list = data.dicListSkill;
+                        Dictionary<int, List<int>> skillLists = data.dicListSkill;
 
-                        foreach (var vList in list.Values)
+                        foreach (var vList in skillLists.Values)
                         {
                             for (int i = 0; i < vList.Count; ++i)
                             {
@@ -3182,14 +3182,14 @@ namespace GameData
                             // skipped.
                             if (temp.Length == 5)
                             {
-                                XplCommon.ActCameraShake data2 = new XplCommon.ActCameraShake();
-                                data2.m_fDuration = float.Parse(temp[0], CultureInfo.InvariantCulture);
-                                data2.m_fIntensityX = float.Parse(temp[1], CultureInfo.InvariantCulture);
-                                data2.m_fIntensityY = float.Parse(temp[2], CultureInfo.InvariantCulture);
-                                data2.m_fFrequency = float.Parse(temp[3], CultureInfo.InvariantCulture);
-                                data2.m_fDebilityDuration = float.Parse(temp[4], CultureInfo.InvariantCulture);
-                                data2.m_bShake = true;
-                                data.listFallShakeCamera.Add(data2);
+                                XplCommon.ActCameraShake shakeData = new XplCommon.ActCameraShake();
+                                shakeData.m_fDuration = float.Parse(temp[0], CultureInfo.InvariantCulture);
+                                shakeData.m_fIntensityX = float.Parse(temp[1], CultureInfo.InvariantCulture);
+                                shakeData.m_fIntensityY = float.Parse(temp[2], CultureInfo.InvariantCulture);
+                                shakeData.m_fFrequency = float.Parse(temp[3], CultureInfo.InvariantCulture);
+                                shakeData.m_fDebilityDuration = float.Parse(temp[4], CultureInfo.InvariantCulture);
+                                shakeData.m_bShake = true;
+                                data.listFallShakeCamera.Add(shakeData);
                             }
                         }
                     }
@@ -4022,23 +4022,23 @@ namespace GameData
                             for (int j = 0; j < nPara; ++j)
                             {
                                 string strAct = strParams[j];
-                                BornParam item1 = new BornParam();
-                                item1.actBorn = item1.ParseCommonAction(strAct);
-                                item1.typeBorn = BornParam.ParseType(temp.m_nActType);
+                                BornParam bornParam = new BornParam();
+                                bornParam.actBorn = bornParam.ParseCommonAction(strAct);
+                                bornParam.typeBorn = BornParam.ParseType(temp.m_nActType);
                                 strAct = strEndPosS[j];
-                                item1.endPosType = temp.m_nEndPosType;
-                                item1.VecEndPos = LSDataHelper.ParseVec(strAct, ',');
+                                bornParam.endPosType = temp.m_nEndPosType;
+                                bornParam.VecEndPos = LSDataHelper.ParseVec(strAct, ',');
                                 strAct = strDelayTimes[j];
-                                item1.fDelayTime = new FrameCast(float.Parse(strAct, CultureInfo.InvariantCulture) / 1000f, LSDefine.LS_FRAME_RATE);
-                                item1.bFaceRight = IntToBool(temp.m_nDirection.ToString());
+                                bornParam.fDelayTime = new FrameCast(float.Parse(strAct, CultureInfo.InvariantCulture) / 1000f, LSDefine.LS_FRAME_RATE);
+                                bornParam.bFaceRight = IntToBool(temp.m_nDirection.ToString());
 
                                 strAct = j < strVelocity.Length ? strVelocity[j] : string.Empty;
                                 if (!string.IsNullOrEmpty(strAct) && !strAct.Equals("0"))
                                 {
-                                    item1.vecVelocity = LSDataHelper.ParseVec(strAct, ',');
+                                    bornParam.vecVelocity = LSDataHelper.ParseVec(strAct, ',');
 
                                 }
-                                item.listbornParam.Add(item1);
+                                item.listbornParam.Add(bornParam);
                             }
 
                             //解析行动数据
@@ -4047,9 +4047,9 @@ namespace GameData
                             for (int j = 0; j < nPara; ++j)
                             {
                                 string strAct = strParams[j];
-                                BornParam item1 = new BornParam();
-                                item1.actLeave = item1.ParseLeaveAction(strAct);
-                                item.listleaveParam.Add(item1);
+                                BornParam leaveParam = new BornParam();
+                                leaveParam.actLeave = leaveParam.ParseLeaveAction(strAct);
+                                item.listleaveParam.Add(leaveParam);
                             }
                             data.listSummonInfo.Add(item);
                         }
