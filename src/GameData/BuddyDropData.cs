@@ -38,7 +38,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
         }
 

@@ -119,7 +119,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         DataUtil.Write(bw, strIcon);
         DataUtil.Write(bw, strHalfIcon);
@@ -146,7 +146,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (nJumpToList != null)
         {
@@ -161,7 +161,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         bw.Write(nItemId);
         bw.Write(nCount);
@@ -193,7 +193,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (baseAttrList != null)
         {
@@ -215,7 +215,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (addAttrList != null)
         {
@@ -237,7 +237,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (talenIDList != null)
         {
@@ -252,7 +252,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (talentIDNewList != null)
         {
@@ -267,7 +267,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (passiveIDs != null)
         {
@@ -282,7 +282,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         bw.Write(campID);
         DataUtil.Write(bw, strEnemyBreakHalfIcon);
@@ -306,7 +306,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         if (skillNeedShow != null)
         {
@@ -321,7 +321,7 @@ public class BuddyJH : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
 
 

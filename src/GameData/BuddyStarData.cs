@@ -56,12 +56,12 @@ namespace GameData
                         }
                     }
                     else
-                        bwWriter.Write((Int32)(-1));
+                        bwWriter.Write(-1);
                 }
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
 
             if (m_buddyAddStarDic != null)
@@ -85,12 +85,12 @@ namespace GameData
                         }
                     }
                     else
-                        bwWriter.Write((Int32)(-1));
+                        bwWriter.Write(-1);
                 }
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
 
             if (m_buddyAssisDic != null)
@@ -110,7 +110,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
 
             if (m_buddyTalenTplList != null)
@@ -129,7 +129,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
         }
 

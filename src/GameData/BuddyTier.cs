@@ -45,7 +45,7 @@ public class BuddyTier : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
         // Nested layout: a count of entries, or -1 for null. Each entry is the element as an int,
         // then a list count (or -1 for a null list), then a bool flag and a body per item.
@@ -77,7 +77,7 @@ public class BuddyTier : DataStructure
                 }
                 else
                 {
-                    bw.Write((int)-1);
+                    bw.Write(-1);
                 }
 
             }
@@ -85,7 +85,7 @@ public class BuddyTier : DataStructure
         }
         else
         {
-            bw.Write((int)-1);
+            bw.Write(-1);
         }
 
 

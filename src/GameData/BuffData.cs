@@ -40,7 +40,7 @@ namespace GameData
             }
             else
             {
-                bwWriter.Write((Int32)(-1));
+                bwWriter.Write(-1);
             }
         }
 

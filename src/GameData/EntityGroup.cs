@@ -96,7 +96,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)(-1));
+                bw.Write(-1);
             }
         }
 

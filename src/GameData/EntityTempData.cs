@@ -109,7 +109,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictSkillBehitAct != null)
             {
@@ -130,7 +130,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictAllActiveAct != null)
             {
@@ -151,7 +151,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictOtherSkillAct != null)
             {
@@ -172,7 +172,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHitMapGround != null)
             {
@@ -185,7 +185,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHitMapAir != null)
             {
@@ -198,7 +198,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHitMapLay != null)
             {
@@ -211,7 +211,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHitMapBounce != null)
             {
@@ -224,7 +224,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHitMapElement != null)
             {
@@ -237,7 +237,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictModelData != null)
             {
@@ -258,7 +258,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyData != null)
             {
@@ -279,7 +279,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBrokenData != null)
             {
@@ -300,7 +300,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictDropedData != null)
             {
@@ -321,7 +321,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictJumpPointData != null)
             {
@@ -342,7 +342,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictPitData != null)
             {
@@ -363,7 +363,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictMissileData != null)
             {
@@ -384,7 +384,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictCommanderData != null)
             {
@@ -405,7 +405,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictSoulData != null)
             {
@@ -426,7 +426,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictAuraData != null)
             {
@@ -447,7 +447,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_vehicleDict != null)
             {
@@ -468,7 +468,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyJH != null)
             {
@@ -489,7 +489,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictDisplayidBuddyJH != null)
             {
@@ -510,7 +510,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyAct != null)
             {
@@ -531,7 +531,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictAllBreakthrough != null)
             {
@@ -552,7 +552,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyRouse != null)
             {
@@ -573,7 +573,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyLevel != null)
             {
@@ -594,7 +594,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBuddyTier != null)
             {
@@ -615,7 +615,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             // Nested layout: outer count, then per outer key an inner count (-1 for a null inner
             // map), then key, flag and value per star entry.
@@ -644,13 +644,13 @@ namespace GameData
                     }
                     else
                     {
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictHeroStarNormal != null)
             {
@@ -677,13 +677,13 @@ namespace GameData
                     }
                     else
                     {
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_bloodDict != null)
             {
@@ -704,7 +704,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_elementDict != null)
             {
@@ -725,7 +725,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
         }
 
