@@ -182,7 +182,7 @@ public class BuddyJH : DataStructure
         {
             // Layout is a count followed by key and value pairs, with -1 for a null dictionary.
             // The field is given an initial value, so -1 only occurs if it was set to null.
-            bw.Write((int)magicItemDamageRatioDict.Count); //dict
+            bw.Write(magicItemDamageRatioDict.Count); //dict
             foreach (var kv in magicItemDamageRatioDict)
             {
                 bw.Write(kv.Key);

@@ -24,7 +24,7 @@ public override void Serialize(System.IO.BinaryWriter bw)
 	// A count of -1 marks a null dictionary. An empty one writes 0 and reads back as empty.
 	if (dictAttr != null)
 	{
-		bw.Write( (int)dictAttr.Count); //dict
+		bw.Write(dictAttr.Count); //dict
 		foreach (var kv in dictAttr)
 		{
 			bw.Write(kv.Key);

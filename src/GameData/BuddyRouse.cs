@@ -25,7 +25,7 @@ public override void Serialize(System.IO.BinaryWriter bw)
 	// Both dictionaries are written in declaration order.
 	if (consumeDict != null)
 	{
-		bw.Write( (int)consumeDict.Count); //dict
+		bw.Write(consumeDict.Count); //dict
 		foreach (var kv in consumeDict)
 		{
 			bw.Write(kv.Key);
@@ -39,7 +39,7 @@ public override void Serialize(System.IO.BinaryWriter bw)
 	}
 	if (realAttr != null)
 	{
-		bw.Write( (int)realAttr.Count); //dict
+		bw.Write(realAttr.Count); //dict
 		foreach (var kv in realAttr)
 		{
 			bw.Write(kv.Key);

@@ -34,7 +34,7 @@ public class BuddyTier : DataStructure
         bw.Write(nNeedLevel);
         if (dictAttr != null)
         {
-            bw.Write((int)dictAttr.Count); //dict
+            bw.Write(dictAttr.Count); //dict
             foreach (var kv in dictAttr)
             {
                 bw.Write(kv.Key);
@@ -51,7 +51,7 @@ public class BuddyTier : DataStructure
         // then a list count (or -1 for a null list), then a bool flag and a body per item.
         if (dictNeedItem != null)
         {
-            bw.Write((int)dictNeedItem.Count); //dict
+            bw.Write(dictNeedItem.Count); //dict
             foreach (var kv in dictNeedItem)
             {
                 // Keys are stored as the enum's int value, so renumbering FiveElements would remap

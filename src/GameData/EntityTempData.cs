@@ -3493,7 +3493,7 @@ namespace GameData
                 strAttrDoubles = strAttrData[i].Split(new char[] { ';' });
                 nAttrID = int.Parse(strAttrDoubles[0]);
                 nAttrValue = int.Parse(strAttrDoubles[1]);
-                refData.SetAttrDouble((AttrID)nAttrID, (int)nAttrValue);
+                refData.SetAttrDouble((AttrID)nAttrID, nAttrValue);
             }
         }
         #endregion
