@@ -24,19 +24,19 @@ namespace GameData
                     for (int j = 0; j < xplAct.m_oFrameDatas[i].m_oActingAttackBoxs.Count; j++)
                     {
                         StructActTemplate.FrameData.ActingAttackBox box = xplAct.m_oFrameDatas[i].m_oActingAttackBoxs[j];
-                        Dictionary<int, StructActTemplate.FrameData.ActingAttackBox> dictionary = null;
-                        if (this.dictAttackBoxFrame.TryGetValue(box.m_strBoxName, out dictionary))
+                        Dictionary<int, StructActTemplate.FrameData.ActingAttackBox> frameBoxes = null;
+                        if (this.dictAttackBoxFrame.TryGetValue(box.m_strBoxName, out frameBoxes))
                         {
-                            if (!dictionary.ContainsKey(key))
+                            if (!frameBoxes.ContainsKey(key))
                             {
-                                dictionary.Add(key, box);
+                                frameBoxes.Add(key, box);
                             }
                         }
                         else
                         {
-                            dictionary = new Dictionary<int, StructActTemplate.FrameData.ActingAttackBox>();
-                            dictionary.Add(key, box);
-                            this.dictAttackBoxFrame.Add(box.m_strBoxName, dictionary);
+                            frameBoxes = new Dictionary<int, StructActTemplate.FrameData.ActingAttackBox>();
+                            frameBoxes.Add(key, box);
+                            this.dictAttackBoxFrame.Add(box.m_strBoxName, frameBoxes);
                         }
                     }
                 }
