@@ -104,22 +104,22 @@ namespace GameData
                 }
             }
 
-            int size2 = br.ReadInt32();
-            if (size2 != -1)
+            int itemLanCount = br.ReadInt32();
+            if (itemLanCount != -1)
             {
-                ItemLanDic = new Dictionary<string, string>(size2);
-                for (int i = 0; i < size2; i++)
+                ItemLanDic = new Dictionary<string, string>(itemLanCount);
+                for (int i = 0; i < itemLanCount; i++)
                 {
                     string key = DataUtil.ReadString(br);
                     string value = DataUtil.ReadString(br);
                     ItemLanDic.Add(key, value);
                 }
             }
-            int size3 = br.ReadInt32();
-            if (size3 != -1)
+            int allShowCount = br.ReadInt32();
+            if (allShowCount != -1)
             {
-                m_dictAttrAllShow = new Dictionary<int, AttrChange>(size3);
-                for (int i = 0; i < size3; i++)
+                m_dictAttrAllShow = new Dictionary<int, AttrChange>(allShowCount);
+                for (int i = 0; i < allShowCount; i++)
                 {
                     int key = br.ReadInt32();
                     AttrChange value = null;
@@ -312,9 +312,9 @@ namespace GameData
             value = value / 100;
             float ratio = GetItemExchangeRatio(attrId);
 
-            double exValue2 = value * ratio;
-            exValue2 = Math.Round(exValue2 * 10000) / 10000.0;
-            return exValue2;
+            double exValue = value * ratio;
+            exValue = Math.Round(exValue * 10000) / 10000.0;
+            return exValue;
         }
         /// <summary>
         /// Unlike the int overload, this overload applies the ratio with no rounding, so the two
@@ -323,8 +323,7 @@ namespace GameData
         public double GetRealValueByAttrID(AttrID attrId, double value)
         {
             float ratio = GetItemExchangeRatio(attrId);
-            double exValue2 = value * ratio;
-            return exValue2;
+            return value * ratio;
         }
         /// <summary>
         /// 홈 페이지 전투력 계산에서 EquipList 속성
