@@ -152,13 +152,13 @@ namespace GameData
                         value = new List<BuddyStarTpl>();
                         for (int j = 0; j < listCount; j++)
                         {
-                            BuddyStarTpl obj = null;
+                            BuddyStarTpl starTpl = null;
                             if (brReader.ReadBoolean())
                             {
-                                obj = new BuddyStarTpl();
-                                obj.Deserialize(brReader);
+                                starTpl = new BuddyStarTpl();
+                                starTpl.Deserialize(brReader);
                             }
-                            value.Add(obj);
+                            value.Add(starTpl);
                         }
                     }
                     m_buddyStarDict.Add(key, value);
@@ -179,13 +179,13 @@ namespace GameData
                         value = new List<BuddyAddStarInstanceData>();
                         for (int j = 0; j < listCount; j++)
                         {
-                            BuddyAddStarInstanceData obj = null;
+                            BuddyAddStarInstanceData addStarData = null;
                             if (brReader.ReadBoolean())
                             {
-                                obj = new BuddyAddStarInstanceData();
-                                obj.Deserialize(brReader);
+                                addStarData = new BuddyAddStarInstanceData();
+                                addStarData.Deserialize(brReader);
                             }
-                            value.Add(obj);
+                            value.Add(addStarData);
                         }
                     }
                     m_buddyAddStarDic.Add(key, value);
@@ -215,13 +215,13 @@ namespace GameData
                 m_buddyTalenTplList = new List<BuddyTalenTpl>();
                 for (int i = 0; i < talentCount; i++)
                 {
-                    BuddyTalenTpl obj = null;
+                    BuddyTalenTpl talentTpl = null;
                     if (brReader.ReadBoolean())
                     {
-                        obj = new BuddyTalenTpl();
-                        obj.Deserialize(brReader);
+                        talentTpl = new BuddyTalenTpl();
+                        talentTpl.Deserialize(brReader);
                     }
-                    m_buddyTalenTplList.Add(obj);
+                    m_buddyTalenTplList.Add(talentTpl);
                 }
             }
             Deserialize_End();
