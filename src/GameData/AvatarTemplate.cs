@@ -319,8 +319,7 @@ namespace GameData
                 fashionTags = new List<bool>();
                 for (int i = 0; i < nTagsCount; i++)
                 {
-                    bool flag = br.ReadBoolean();
-                    fashionTags.Add(flag);
+                    fashionTags.Add(br.ReadBoolean());
                 }
             }
             int nEffectPointCount = br.ReadInt32();
