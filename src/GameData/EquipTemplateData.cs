@@ -87,17 +87,17 @@ namespace GameData {
         /// </summary>
         public void ItemSort<T>(Dictionary<int, T> data) where T : ItemData
         {
-            List<T> list = new List<T>();
-            foreach (KeyValuePair<int, T> current in data)
+            List<T> items = new List<T>();
+            foreach (KeyValuePair<int, T> pair in data)
             {
-                list.Add(current.Value);
+                items.Add(pair.Value);
             }
 
-            list.Sort((T p1, T p2) => p1.CompareTo(p2));
+            items.Sort((T p1, T p2) => p1.CompareTo(p2));
             data.Clear();
-            foreach (T current in list)
+            foreach (T item in items)
             {
-                data.Add(current.m_nItemID, current);
+                data.Add(item.m_nItemID, item);
             }
         }
         /// <summary>
