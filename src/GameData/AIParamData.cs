@@ -48,15 +48,15 @@ namespace GameData
             {
                 binWriter.Write(m_dictBerserkParam.Count);
 
-                foreach (var v1 in m_dictBerserkParam)
+                foreach (var kv in m_dictBerserkParam)
                 {
-                    binWriter.Write(v1.Key);
+                    binWriter.Write(kv.Key);
 
-                    if (v1.Value != null)
+                    if (kv.Value != null)
                     {
                         binWriter.Write(true);
 
-                        v1.Value.Serialize(binWriter);
+                        kv.Value.Serialize(binWriter);
                     }
                     else
                     {
@@ -73,15 +73,15 @@ namespace GameData
             {
                 binWriter.Write(m_dictArmorParam.Count);
 
-                foreach (var v1 in m_dictArmorParam)
+                foreach (var kv in m_dictArmorParam)
                 {
-                    DataUtil.Write(binWriter, v1.Key);
+                    DataUtil.Write(binWriter, kv.Key);
 
-                    if (v1.Value != null)
+                    if (kv.Value != null)
                     {
                         binWriter.Write(true);
 
-                        v1.Value.Serialize(binWriter);
+                        kv.Value.Serialize(binWriter);
                     }
                     else
                     {
@@ -99,15 +99,15 @@ namespace GameData
             {
                 binWriter.Write(m_dictExplodeParam.Count);
 
-                foreach (var v1 in m_dictExplodeParam)
+                foreach (var kv in m_dictExplodeParam)
                 {
-                    binWriter.Write(v1.Key);
+                    binWriter.Write(kv.Key);
 
-                    if (v1.Value != null)
+                    if (kv.Value != null)
                     {
                         binWriter.Write(true);
 
-                        v1.Value.Serialize(binWriter);
+                        kv.Value.Serialize(binWriter);
                     }
                     else
                     {
@@ -145,65 +145,62 @@ namespace GameData
 
             // The read order has to match Serialize exactly: berserk, armor, explode, then the
             // PkSwop flag and body.
-            int nDictCount1 = binReader.ReadInt32();
-            if (nDictCount1 != -1)
+            int berserkCount = binReader.ReadInt32();
+            if (berserkCount != -1)
             {
-                m_dictBerserkParam = new Dictionary<int, BerserkData>(nDictCount1);
-                for (int n1 = 0; n1 < nDictCount1; n1++)
+                m_dictBerserkParam = new Dictionary<int, BerserkData>(berserkCount);
+                for (int i = 0; i < berserkCount; i++)
                 {
-                    int a = binReader.ReadInt32();
+                    int key = binReader.ReadInt32();
 
                     BerserkData mBerserkData = null;
 
-                    bool b1 = binReader.ReadBoolean();
-                    if (b1 == true)
+                    if (binReader.ReadBoolean())
                     {
                         mBerserkData = new BerserkData();
                         mBerserkData.Deserialize(binReader);
                     }
 
-                    m_dictBerserkParam.Add(a, mBerserkData);
+                    m_dictBerserkParam.Add(key, mBerserkData);
                 }
             }
 
-            int nDictCount2 = binReader.ReadInt32();
-            if (nDictCount2 != -1)
+            int armorCount = binReader.ReadInt32();
+            if (armorCount != -1)
             {
-                m_dictArmorParam = new Dictionary<string, ArmorData>(nDictCount2);
-                for (int n1 = 0; n1 < nDictCount2; n1++)
+                m_dictArmorParam = new Dictionary<string, ArmorData>(armorCount);
+                for (int i = 0; i < armorCount; i++)
                 {
-                    string key2 = DataUtil.ReadString(binReader);
+                    string key = DataUtil.ReadString(binReader);
                     ArmorData mArmorData = null;
 
-                    bool b1 = binReader.ReadBoolean();
-                    if (b1 == true)
+                    if (binReader.ReadBoolean())
                     {
                         mArmorData = new ArmorData();
                         mArmorData.Deserialize(binReader);
                     }
 
-                    m_dictArmorParam.Add(key2, mArmorData);
+                    m_dictArmorParam.Add(key, mArmorData);
                 }
             }
 
-            int n3 = binReader.ReadInt32();
-            if (n3 != -1)
+            int explodeCount = binReader.ReadInt32();
+            if (explodeCount != -1)
             {
-                m_dictExplodeParam = new Dictionary<int, CExplodeData>(n3);
-                for (int n1 = 0; n1 < n3; n1++)
+                m_dictExplodeParam = new Dictionary<int, CExplodeData>(explodeCount);
+                for (int i = 0; i < explodeCount; i++)
                 {
-                    int a = binReader.ReadInt32();
+                    int key = binReader.ReadInt32();
 
                     CExplodeData mExplodeData = null;
 
-                    bool b1 = binReader.ReadBoolean();
-                    if (b1 == true)
+                    if (binReader.ReadBoolean())
                     {
                         mExplodeData = new CExplodeData();
                         mExplodeData.Deserialize(binReader);
                     }
 
-                    m_dictExplodeParam.Add(a, mExplodeData);
+                    m_dictExplodeParam.Add(key, mExplodeData);
                 }
             }
 
