@@ -44,12 +44,12 @@ namespace GameData
             if(qualityLevels != null)
             {
                 bw.Write(qualityLevels.Count);
-                for(int m9 = 0;m9 < qualityLevels.Count; m9++)
+                for(int i = 0;i < qualityLevels.Count; i++)
                 {
-                    if(qualityLevels[m9] != null)
+                    if(qualityLevels[i] != null)
                     {
                         bw.Write(true);
-                        qualityLevels[m9].Serialize(bw);
+                        qualityLevels[i].Serialize(bw);
                     }
                     else
                     {
@@ -68,18 +68,17 @@ namespace GameData
         {
             base.Deserialize(br);
             groupID = br.ReadInt32();
-            int n21 =  br.ReadInt32();
+            int levelCount =  br.ReadInt32();
             // When the count is -1, the list built in the constructor is kept, so a null list
             // written out reads back as an empty list, not null.
-            if(n21 != -1)
+            if(levelCount != -1)
             {
                 qualityLevels = new List<AtlasQualityLevel>();
-                for(int n22 = 0; n22 < n21; n22++)
+                for(int i = 0; i < levelCount; i++)
                 {
                     AtlasQualityLevel mAtlasQualityLevel = null;
 
-                    bool b9 = br.ReadBoolean();
-                    if(b9 == true)
+                    if(br.ReadBoolean())
                     {
                         mAtlasQualityLevel = new AtlasQualityLevel();
                         mAtlasQualityLevel.Deserialize(br);
@@ -113,12 +112,12 @@ namespace GameData
             if(atlasAttrs != null)
             {
                 bw.Write(atlasAttrs.Count);
-                for(int m10 = 0;m10 < atlasAttrs.Count; m10++)
+                for(int i = 0;i < atlasAttrs.Count; i++)
                 {
-                    if(atlasAttrs[m10] != null)
+                    if(atlasAttrs[i] != null)
                     {
                         bw.Write(true);
-                        atlasAttrs[m10].Serialize(bw);
+                        atlasAttrs[i].Serialize(bw);
                     }
                     else
                     {
@@ -137,17 +136,16 @@ namespace GameData
         {
             base.Deserialize(br);
             nQuality = br.ReadInt32();
-            int n21 =  br.ReadInt32();
+            int attrCount =  br.ReadInt32();
             // A count of -1 leaves the empty list from the constructor in place.
-            if(n21 != -1)
+            if(attrCount != -1)
             {
                 atlasAttrs = new List<AtlasAttr>();
-                for(int n22 = 0; n22 < n21; n22++)
+                for(int i = 0; i < attrCount; i++)
                 {
                     AtlasAttr mAtlasAttr = null;
 
-                    bool b10 = br.ReadBoolean();
-                    if(b10 == true)
+                    if(br.ReadBoolean())
                     {
                         mAtlasAttr = new AtlasAttr();
                         mAtlasAttr.Deserialize(br);
