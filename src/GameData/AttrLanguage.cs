@@ -22,10 +22,10 @@ namespace GameData
             if(AttrLanDic != null)
             {
                 bw.Write(AttrLanDic.Count);
-                foreach(var v3 in AttrLanDic)
+                foreach(var kv in AttrLanDic)
                 {
-                    DataUtil.Write(bw, v3.Key);
-                    DataUtil.Write(bw, v3.Value);
+                    DataUtil.Write(bw, kv.Key);
+                    DataUtil.Write(bw, kv.Value);
 
                 }
 
@@ -40,18 +40,18 @@ namespace GameData
         public override void Deserialize(System.IO.BinaryReader br)
         {
             base.Deserialize(br);
-            int n22 =  br.ReadInt32();
-            if(n22 != -1)
+            int langCount =  br.ReadInt32();
+            if(langCount != -1)
             {
                 // A duplicate key in the stream throws here. This differs from the XML path, which
                 // only logs a warning.
-                AttrLanDic = new Dictionary<string, string>(n22);
-                for(int n23 = 0; n23 < n22; n23++)
+                AttrLanDic = new Dictionary<string, string>(langCount);
+                for(int i = 0; i < langCount; i++)
                 {
-                    string k3 = DataUtil.ReadString(br);
-                    string v3 = DataUtil.ReadString(br);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
 
-                    AttrLanDic.Add(k3, v3);
+                    AttrLanDic.Add(key, value);
                 }
             }
             Deserialize_End();
