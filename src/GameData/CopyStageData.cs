@@ -34,17 +34,17 @@ namespace GameData {
 			{
 				binWriter.Write(m_dictStage.Count);
 
-				foreach(var v1 in m_dictStage)
+				foreach(var kv in m_dictStage)
 				{
-					binWriter.Write(v1.Key);
+					binWriter.Write(kv.Key);
 
 					// Each value has a presence flag: true is followed by the serialized
 					// SceneInfo, false by nothing, and it reads back as a null entry.
-					if(v1.Value != null)
+					if(kv.Value != null)
 					{
 						binWriter.Write(true);
 				
-						v1.Value.Serialize(binWriter);
+						kv.Value.Serialize(binWriter);
 					}
 					else
 					{
@@ -61,25 +61,25 @@ namespace GameData {
 			{
 				binWriter.Write(m_dictStageDoorInfo.Count);
 
-				foreach(var v1 in m_dictStageDoorInfo)
+				foreach(var kv in m_dictStageDoorInfo)
 				{
-					binWriter.Write(v1.Key);
+					binWriter.Write(kv.Key);
 
-					if(v1.Value != null)
+					if(kv.Value != null)
 					{
-						binWriter.Write(v1.Value.Count);
+						binWriter.Write(kv.Value.Count);
 
-						for(int i = 0;i<v1.Value.Count;i++)
+						for(int i = 0;i<kv.Value.Count;i++)
 						{
-							if(v1.Value[i] != null)
+							if(kv.Value[i] != null)
 							{
 								binWriter.Write(true);
 						
 								// The concrete type's full name is written before each ObjInfo so
 								// that Deserialize can rebuild subclasses through Type.GetType.
-								DataUtil.Write(binWriter, v1.Value[i].GetType().FullName);
+								DataUtil.Write(binWriter, kv.Value[i].GetType().FullName);
 
-								v1.Value[i].Serialize(binWriter);
+								kv.Value[i].Serialize(binWriter);
 							}
 							else
 							{
@@ -105,17 +105,17 @@ namespace GameData {
 			{
 				binWriter.Write(m_dictEnterStageVehicle.Count);
 
-				foreach(var v1 in m_dictEnterStageVehicle)
+				foreach(var kv in m_dictEnterStageVehicle)
 				{
-					binWriter.Write(v1.Key);
+					binWriter.Write(kv.Key);
 
-					if(v1.Value != null)
+					if(kv.Value != null)
 					{
-						binWriter.Write(v1.Value.Count);
+						binWriter.Write(kv.Value.Count);
 
-						for(int i = 0;i<v1.Value.Count;i++)
+						for(int i = 0;i<kv.Value.Count;i++)
 						{
-							binWriter.Write(v1.Value[i]);
+							binWriter.Write(kv.Value[i]);
 						}
 					}
 					else
@@ -139,61 +139,59 @@ namespace GameData {
 #region deserialize function
 
 			// The count -1 means the dictionary was null on write, so the field is left as it was.
-			int nDictCount1 = binReader.ReadInt32();  
-			if(nDictCount1 != -1)
+			int stageCount = binReader.ReadInt32();  
+			if(stageCount != -1)
 			{
-				m_dictStage = new Dictionary<int, SceneInfo>(nDictCount1);
-				for(int n1 = 0; n1 < nDictCount1; n1++)
+				m_dictStage = new Dictionary<int, SceneInfo>(stageCount);
+				for(int i = 0; i < stageCount; i++)
 				{
-					int a = binReader.ReadInt32();  
+					int key = binReader.ReadInt32();  
 
 					SceneInfo mSceneInfo = null;
 
-					bool b1 = binReader.ReadBoolean(); 
-					if(b1 == true)
+					if(binReader.ReadBoolean())
 					{
 						mSceneInfo = new SceneInfo();
 						mSceneInfo.Deserialize(binReader);
 					}
 
-					m_dictStage.Add(a, mSceneInfo);
+					m_dictStage.Add(key, mSceneInfo);
 				}
 			}
 
-			int nDictCount2 = binReader.ReadInt32();  
-			if(nDictCount2 != -1)
+			int doorInfoCount = binReader.ReadInt32();  
+			if(doorInfoCount != -1)
 			{
-				m_dictStageDoorInfo = new Dictionary<int, List<ObjInfo>>(nDictCount2);
-				for(int n1 = 0; n1 < nDictCount2; n1++)
+				m_dictStageDoorInfo = new Dictionary<int, List<ObjInfo>>(doorInfoCount);
+				for(int i = 0; i < doorInfoCount; i++)
 				{
-					int a = binReader.ReadInt32();  
+					int key = binReader.ReadInt32();  
 
 					List<ObjInfo> mListObjInfo = null;
 
-					int n2  = binReader.ReadInt32();  
-					if(n2 != -1)
+					int listCount  = binReader.ReadInt32();  
+					if(listCount != -1)
 					{
 						mListObjInfo = new List<ObjInfo>();
 						
-						for(int n21 = 0; n21 < n2; n21++)
+						for(int j = 0; j < listCount; j++)
 						{
 							ObjInfo mObjInfo = null;
 							
-							bool b2 = binReader.ReadBoolean(); 
-							if(b2 == true)
+							if(binReader.ReadBoolean())
 							{
-								string sInstantType1 = DataUtil.ReadString(binReader);
+								string sInstantType = DataUtil.ReadString(binReader);
 								// The serialized body carries no length, so a stored type name that
 								// no longer resolves cannot be skipped.
-								Type t1 = Type.GetType(sInstantType1);
-								if(t1 != null)
+								Type instantType = Type.GetType(sInstantType);
+								if(instantType != null)
 								{
-									mObjInfo = Activator.CreateInstance(t1) as ObjInfo;
+									mObjInfo = Activator.CreateInstance(instantType) as ObjInfo;
 									mObjInfo.Deserialize(binReader);
 								}
 								else
 								{
-									throw new InvalidDataException("Unknown object type: " + sInstantType1);
+									throw new InvalidDataException("Unknown object type: " + sInstantType);
 								}
 							}
 							
@@ -203,34 +201,34 @@ namespace GameData {
 						}
 					}
 					
-					m_dictStageDoorInfo.Add(a, mListObjInfo);
+					m_dictStageDoorInfo.Add(key, mListObjInfo);
 				}
 			}
 
-			int nDictCount3 = binReader.ReadInt32();  
-			if(nDictCount3 != -1)
+			int vehicleCount = binReader.ReadInt32();  
+			if(vehicleCount != -1)
 			{
-				m_dictEnterStageVehicle = new Dictionary<int, List<int>>(nDictCount3);
-				for(int n1 = 0; n1 < nDictCount3; n1++)
+				m_dictEnterStageVehicle = new Dictionary<int, List<int>>(vehicleCount);
+				for(int i = 0; i < vehicleCount; i++)
 				{
-					int a = binReader.ReadInt32();  
+					int key = binReader.ReadInt32();  
 
-					List<int> lista = null;
+					List<int> vehicleIds = null;
 
-					int n2  = binReader.ReadInt32();  
-					if(n2 != -1)
+					int listCount  = binReader.ReadInt32();  
+					if(listCount != -1)
 					{
-						lista = new List<int>();
+						vehicleIds = new List<int>();
 					
-						for(int n21 = 0; n21 < n2; n21++)
+						for(int j = 0; j < listCount; j++)
 						{
-							int a1 = binReader.ReadInt32();
+							int vehicleId = binReader.ReadInt32();
 							
-							lista.Add(a1);
+							vehicleIds.Add(vehicleId);
 						}
 					}
 					
-					m_dictEnterStageVehicle.Add(a, lista);
+					m_dictEnterStageVehicle.Add(key, vehicleIds);
 				}
 			}
 
