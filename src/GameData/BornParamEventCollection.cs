@@ -37,14 +37,14 @@ namespace GameData
         public void ParseBornEvent(string str)
         {
             List<BornParamEventBase> list = null;
-            string[] ints = str.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-            if (ints.Length > 0)
+            string[] segments = str.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+            if (segments.Length > 0)
             {
-                list = new List<BornParamEventBase>(ints.Length);
+                list = new List<BornParamEventBase>(segments.Length);
             }
-            for (int i = 0; i < ints.Length; i++)
+            for (int i = 0; i < segments.Length; i++)
             {
-                str = ints[i];
+                str = segments[i];
                 int eventType = 0;
                 // Only the first ';' splits type from param, so the param text may hold further
                 // ';' characters.
