@@ -360,11 +360,11 @@ namespace GameData
                 var cell = new BattleConditionActionCell();
                 intervalChangeAttrData.BattleConditionActions.Add(cell);
                 cell.conditionsParam = new List<BattleConditionParam>();
-                var str = group[i].Split(';');
-                var attrId = int.Parse(str[0]);
-                var duration = int.Parse(str[1]);
-                var value = int.Parse(str[2]);
-                var ratio = int.Parse(str[3]);
+                var fields = group[i].Split(';');
+                var attrId = int.Parse(fields[0]);
+                var duration = int.Parse(fields[1]);
+                var value = int.Parse(fields[2]);
+                var ratio = int.Parse(fields[3]);
                 var actionParam = new BattleActionParam();
                 cell.actionParam = actionParam;
                 actionParam.actionType = LSBattleActionDefine.ChangeBaseAttribute;
