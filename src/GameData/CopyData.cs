@@ -114,9 +114,7 @@ namespace GameData
 
         public bool IsThreeStarRewardGetted()
         {
-            bool isRewarded = false;
-            isRewarded = levelInfo.three_star_reward_received;
-            return isRewarded;
+            return levelInfo.three_star_reward_received;
         }
         public int GetBattleTime(NewCopyLevel leveltype = NewCopyLevel.NormalLevel)
         {
