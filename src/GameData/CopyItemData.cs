@@ -1179,8 +1179,7 @@ namespace GameData
         }
 
         public string GetShowName() {
-            var name = m_strName;
-            return name;
+            return m_strName;
         }
 
         public string GetLevelStr()
