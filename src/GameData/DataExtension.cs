@@ -121,8 +121,7 @@ namespace GameData
         //string to ItemDataClass
         public static List<ItemDataClass> ParseItemDataClassList(this string str)
         {
-            List<ItemDataClass> itemDataList = ItemDataClass.ParseReward(str);
-            return itemDataList;
+            return ItemDataClass.ParseReward(str);
         }
 
         #region 公共函数
