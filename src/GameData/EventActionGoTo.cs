@@ -30,8 +30,7 @@ namespace GameData
 		{
 			get
 			{
-				EventActionGoTo e = new EventActionGoTo("");
-				return e;
+				return new EventActionGoTo("");
 			}
 		}
 

@@ -34,8 +34,7 @@ namespace GameData
         {
             get
             {
-                EventActionInputAngleGoTo e = new EventActionInputAngleGoTo("");
-                return e;
+                return new EventActionInputAngleGoTo("");
             }
         }
 
