@@ -29,7 +29,7 @@ namespace GameData
             int.TryParse(paramStr, out Speed);
             // Multiplying first keeps precision in integer math. The product overflows once Speed
             // reaches about 214748.
-            speed = Speed * 10000 / LSDefine.LS_THOUSAND_RATE;
+            speed = Speed * LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE;
         }
     }
 }

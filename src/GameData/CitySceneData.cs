@@ -587,18 +587,18 @@ namespace GameData
                 // integer division, so if the rate does not divide 10000 evenly, the factor is
                 // rounded down.
                 citySceneInfo.citySceneMapData.nWalkBoundLeft = int.Parse(xmlWalkBound.GetAttribute("left")) *
-                                                                (10000 / LSDefine.LS_THOUSAND_RATE);
+                                                                (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                 citySceneInfo.citySceneMapData.nWalkBoundRight = int.Parse(xmlWalkBound.GetAttribute("right")) *
-                                                                 (10000 / LSDefine.LS_THOUSAND_RATE);
+                                                                 (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
             }
 
             XmlElement xmlCameraBound = element.SelectSingleNode("CameraBound") as XmlElement;
             if (xmlCameraBound != null)
             {
                 citySceneInfo.citySceneMapData.nCameraBoundLeft = int.Parse(xmlCameraBound.GetAttribute("left")) *
-                                                                  (10000 / LSDefine.LS_THOUSAND_RATE);
+                                                                  (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                 citySceneInfo.citySceneMapData.nCameraBoundRight = int.Parse(xmlCameraBound.GetAttribute("right")) *
-                                                                   (10000 / LSDefine.LS_THOUSAND_RATE);
+                                                                   (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
             }
 
             // The list is always created, so callers get an empty list when there is no Ambient

@@ -2989,7 +2989,7 @@ namespace GameData
 
                     // The division runs before the multiplication, so (10000 / LS_THOUSAND_RATE)
                     // is an integer factor and any remainder is lost.
-                    data.nScale = tblData.m_nScale * (10000 / LSDefine.LS_THOUSAND_RATE);
+                    data.nScale = tblData.m_nScale * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
 
                     string[] strBerserkEffID = tblData.m_strBerserkEffID.Split(new char[] { ';' });
                     if (strBerserkEffID.Length == 1)
@@ -3621,7 +3621,7 @@ namespace GameData
                     {
                         data.vecShadowScale = ParseVec(temp.m_strShadowScale, ',');
                     }
-                    data.nScale = temp.m_nScale * (10000 / LSDefine.LS_THOUSAND_RATE);
+                    data.nScale = temp.m_nScale * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                     if (temp.m_strRotation != "")
                         data.vecRotat = LSDataHelper.ParseVec(temp.m_strRotation, ',');
 
@@ -4317,7 +4317,7 @@ namespace GameData
                         LSLog.LogException(exp);
                     }
 
-                    data.nScale = temp.m_nScale * (10000 / LSDefine.LS_THOUSAND_RATE);
+                    data.nScale = temp.m_nScale * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                     data.strMainAssetID = temp.m_strMainAssetID;
                     data.nRoleMat = DataLayer.Instance.commonData.ParseRoleMat(temp.m_strRoleMat);
                     data.strHurtedSoundID = temp.m_strHurtedSoundID;
