@@ -745,493 +745,493 @@ namespace GameData
                 m_dictAllBehitAct = new Dictionary<string, XplActTemplate>(count);
                 for (int i = 0; i < count; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    XplActTemplate strTemp = null;
+                    string key = DataUtil.ReadString(br);
+                    XplActTemplate value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new XplActTemplate();
-                        strTemp.Deserialize(br);
+                        value = new XplActTemplate();
+                        value.Deserialize(br);
                     }
-                    m_dictAllBehitAct.Add(strTempkey, strTemp);
+                    m_dictAllBehitAct.Add(key, value);
                 }
             }
-            int count2 = br.ReadInt32();
-            if (count2 != -1)
+            int skillBehitActCount = br.ReadInt32();
+            if (skillBehitActCount != -1)
             {
-                m_dictSkillBehitAct = new Dictionary<string, XplActTemplate>(count2);
-                for (int i = 0; i < count2; ++i)
+                m_dictSkillBehitAct = new Dictionary<string, XplActTemplate>(skillBehitActCount);
+                for (int i = 0; i < skillBehitActCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    XplActTemplate strTemp = null;
+                    string key = DataUtil.ReadString(br);
+                    XplActTemplate value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new XplActTemplate();
-                        strTemp.Deserialize(br);
+                        value = new XplActTemplate();
+                        value.Deserialize(br);
                     }
-                    m_dictSkillBehitAct.Add(strTempkey, strTemp);
+                    m_dictSkillBehitAct.Add(key, value);
                 }
             }
-            int count3 = br.ReadInt32();
-            if (count3 != -1)
+            int allActiveActCount = br.ReadInt32();
+            if (allActiveActCount != -1)
             {
-                m_dictAllActiveAct = new Dictionary<string, XplActTemplate>(count3);
-                for (int i = 0; i < count3; ++i)
+                m_dictAllActiveAct = new Dictionary<string, XplActTemplate>(allActiveActCount);
+                for (int i = 0; i < allActiveActCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    XplActTemplate strTemp = null;
+                    string key = DataUtil.ReadString(br);
+                    XplActTemplate value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new XplActTemplate();
-                        strTemp.Deserialize(br);
+                        value = new XplActTemplate();
+                        value.Deserialize(br);
                     }
-                    m_dictAllActiveAct.Add(strTempkey, strTemp);
+                    m_dictAllActiveAct.Add(key, value);
                 }
             }
-            int count4 = br.ReadInt32();
-            if (count4 != -1)
+            int otherSkillActCount = br.ReadInt32();
+            if (otherSkillActCount != -1)
             {
-                m_dictOtherSkillAct = new Dictionary<string, XplActTemplate>(count4);
-                for (int i = 0; i < count4; ++i)
+                m_dictOtherSkillAct = new Dictionary<string, XplActTemplate>(otherSkillActCount);
+                for (int i = 0; i < otherSkillActCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    XplActTemplate strTemp = null;
+                    string key = DataUtil.ReadString(br);
+                    XplActTemplate value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new XplActTemplate();
-                        strTemp.Deserialize(br);
+                        value = new XplActTemplate();
+                        value.Deserialize(br);
                     }
-                    m_dictOtherSkillAct.Add(strTempkey, strTemp);
+                    m_dictOtherSkillAct.Add(key, value);
                 }
             }
-            int count5 = br.ReadInt32();
-            if (count5 != -1)
+            int hitMapGroundCount = br.ReadInt32();
+            if (hitMapGroundCount != -1)
             {
-                m_dictHitMapGround = new Dictionary<string, string>(count5);
-                for (int i = 0; i < count5; ++i)
+                m_dictHitMapGround = new Dictionary<string, string>(hitMapGroundCount);
+                for (int i = 0; i < hitMapGroundCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    string strTemp = DataUtil.ReadString(br);
-                    m_dictHitMapGround.Add(strTempkey, strTemp);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
+                    m_dictHitMapGround.Add(key, value);
                 }
             }
-            int count6 = br.ReadInt32();
-            if (count6 != -1)
+            int hitMapAirCount = br.ReadInt32();
+            if (hitMapAirCount != -1)
             {
-                m_dictHitMapAir = new Dictionary<string, string>(count6);
-                for (int i = 0; i < count6; ++i)
+                m_dictHitMapAir = new Dictionary<string, string>(hitMapAirCount);
+                for (int i = 0; i < hitMapAirCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    string strTemp = DataUtil.ReadString(br);
-                    m_dictHitMapAir.Add(strTempkey, strTemp);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
+                    m_dictHitMapAir.Add(key, value);
                 }
             }
-            int count7 = br.ReadInt32();
-            if (count7 != -1)
+            int hitMapLayCount = br.ReadInt32();
+            if (hitMapLayCount != -1)
             {
-                m_dictHitMapLay = new Dictionary<string, string>(count7);
-                for (int i = 0; i < count7; ++i)
+                m_dictHitMapLay = new Dictionary<string, string>(hitMapLayCount);
+                for (int i = 0; i < hitMapLayCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    string strTemp = DataUtil.ReadString(br);
-                    m_dictHitMapLay.Add(strTempkey, strTemp);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
+                    m_dictHitMapLay.Add(key, value);
                 }
             }
-            int count8 = br.ReadInt32();
-            if (count8 != -1)
+            int hitMapBounceCount = br.ReadInt32();
+            if (hitMapBounceCount != -1)
             {
-                m_dictHitMapBounce = new Dictionary<string, string>(count8);
-                for (int i = 0; i < count8; ++i)
+                m_dictHitMapBounce = new Dictionary<string, string>(hitMapBounceCount);
+                for (int i = 0; i < hitMapBounceCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    string strTemp = DataUtil.ReadString(br);
-                    m_dictHitMapBounce.Add(strTempkey, strTemp);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
+                    m_dictHitMapBounce.Add(key, value);
                 }
             }
-            int count9 = br.ReadInt32();
-            if (count9 != -1)
+            int hitMapElementCount = br.ReadInt32();
+            if (hitMapElementCount != -1)
             {
-                m_dictHitMapElement = new Dictionary<string, string>(count9);
-                for (int i = 0; i < count9; ++i)
+                m_dictHitMapElement = new Dictionary<string, string>(hitMapElementCount);
+                for (int i = 0; i < hitMapElementCount; ++i)
                 {
-                    string strTempkey = DataUtil.ReadString(br);
-                    string strTemp = DataUtil.ReadString(br);
-                    m_dictHitMapElement.Add(strTempkey, strTemp);
+                    string key = DataUtil.ReadString(br);
+                    string value = DataUtil.ReadString(br);
+                    m_dictHitMapElement.Add(key, value);
                 }
             }
-            int count10 = br.ReadInt32();
-            if (count10 != -1)
+            int modelDataCount = br.ReadInt32();
+            if (modelDataCount != -1)
             {
-                m_dictModelData = new Dictionary<int, ModelTplData>(count10);
-                for (int i = 0; i < count10; ++i)
+                m_dictModelData = new Dictionary<int, ModelTplData>(modelDataCount);
+                for (int i = 0; i < modelDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    ModelTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    ModelTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new ModelTplData();
-                        strTemp.Deserialize(br);
+                        value = new ModelTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictModelData.Add(strTempkey, strTemp);
+                    m_dictModelData.Add(key, value);
                 }
             }
-            int count11 = br.ReadInt32();
-            if (count11 != -1)
+            int buddyDataCount = br.ReadInt32();
+            if (buddyDataCount != -1)
             {
-                m_dictBuddyData = new Dictionary<int, HeroTplData>(count11);
-                for (int i = 0; i < count11; ++i)
+                m_dictBuddyData = new Dictionary<int, HeroTplData>(buddyDataCount);
+                for (int i = 0; i < buddyDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    HeroTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    HeroTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new HeroTplData();
-                        strTemp.Deserialize(br);
+                        value = new HeroTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyData.Add(strTempkey, strTemp);
+                    m_dictBuddyData.Add(key, value);
                 }
             }
-            int count12 = br.ReadInt32();
-            if (count12 != -1)
+            int brokenDataCount = br.ReadInt32();
+            if (brokenDataCount != -1)
             {
-                m_dictBrokenData = new Dictionary<int, BrokenTplData>(count12);
-                for (int i = 0; i < count12; ++i)
+                m_dictBrokenData = new Dictionary<int, BrokenTplData>(brokenDataCount);
+                for (int i = 0; i < brokenDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BrokenTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    BrokenTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BrokenTplData();
-                        strTemp.Deserialize(br);
+                        value = new BrokenTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictBrokenData.Add(strTempkey, strTemp);
+                    m_dictBrokenData.Add(key, value);
                 }
             }
-            int count13 = br.ReadInt32();
-            if (count13 != -1)
+            int dropedDataCount = br.ReadInt32();
+            if (dropedDataCount != -1)
             {
-                m_dictDropedData = new Dictionary<int, DropedTplData>(count13);
-                for (int i = 0; i < count13; ++i)
+                m_dictDropedData = new Dictionary<int, DropedTplData>(dropedDataCount);
+                for (int i = 0; i < dropedDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    DropedTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    DropedTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new DropedTplData();
-                        strTemp.Deserialize(br);
+                        value = new DropedTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictDropedData.Add(strTempkey, strTemp);
+                    m_dictDropedData.Add(key, value);
                 }
             }
-            int count14 = br.ReadInt32();
-            if (count14 != -1)
+            int jumpPointDataCount = br.ReadInt32();
+            if (jumpPointDataCount != -1)
             {
-                m_dictJumpPointData = new Dictionary<int, JumpPointTplData>(count14);
-                for (int i = 0; i < count14; ++i)
+                m_dictJumpPointData = new Dictionary<int, JumpPointTplData>(jumpPointDataCount);
+                for (int i = 0; i < jumpPointDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    JumpPointTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    JumpPointTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new JumpPointTplData();
-                        strTemp.Deserialize(br);
+                        value = new JumpPointTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictJumpPointData.Add(strTempkey, strTemp);
+                    m_dictJumpPointData.Add(key, value);
                 }
             }
-            int count15 = br.ReadInt32();
-            if (count15 != -1)
+            int pitDataCount = br.ReadInt32();
+            if (pitDataCount != -1)
             {
-                m_dictPitData = new Dictionary<int, PitTplData>(count15);
-                for (int i = 0; i < count15; ++i)
+                m_dictPitData = new Dictionary<int, PitTplData>(pitDataCount);
+                for (int i = 0; i < pitDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    PitTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    PitTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new PitTplData();
-                        strTemp.Deserialize(br);
+                        value = new PitTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictPitData.Add(strTempkey, strTemp);
+                    m_dictPitData.Add(key, value);
                 }
             }
-            int count16 = br.ReadInt32();
-            if (count16 != -1)
+            int missileDataCount = br.ReadInt32();
+            if (missileDataCount != -1)
             {
-                m_dictMissileData = new Dictionary<int, MissileTplData>(count16);
-                for (int i = 0; i < count16; ++i)
+                m_dictMissileData = new Dictionary<int, MissileTplData>(missileDataCount);
+                for (int i = 0; i < missileDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    MissileTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    MissileTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new MissileTplData();
-                        strTemp.Deserialize(br);
+                        value = new MissileTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictMissileData.Add(strTempkey, strTemp);
+                    m_dictMissileData.Add(key, value);
                 }
             }
-            int count17 = br.ReadInt32();
-            if (count17 != -1)
+            int commanderDataCount = br.ReadInt32();
+            if (commanderDataCount != -1)
             {
-                m_dictCommanderData = new Dictionary<int, CommanderTplData>(count17);
-                for (int i = 0; i < count17; ++i)
+                m_dictCommanderData = new Dictionary<int, CommanderTplData>(commanderDataCount);
+                for (int i = 0; i < commanderDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    CommanderTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    CommanderTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new CommanderTplData();
-                        strTemp.Deserialize(br);
+                        value = new CommanderTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictCommanderData.Add(strTempkey, strTemp);
+                    m_dictCommanderData.Add(key, value);
                 }
             }
-            int count18 = br.ReadInt32();
-            if (count18 != -1)
+            int soulDataCount = br.ReadInt32();
+            if (soulDataCount != -1)
             {
-                m_dictSoulData = new Dictionary<int, SoulTpldata>(count18);
-                for (int i = 0; i < count18; ++i)
+                m_dictSoulData = new Dictionary<int, SoulTpldata>(soulDataCount);
+                for (int i = 0; i < soulDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    SoulTpldata strTemp = null;
+                    int key = br.ReadInt32();
+                    SoulTpldata value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new SoulTpldata();
-                        strTemp.Deserialize(br);
+                        value = new SoulTpldata();
+                        value.Deserialize(br);
                     }
-                    m_dictSoulData.Add(strTempkey, strTemp);
+                    m_dictSoulData.Add(key, value);
                 }
             }
-            int count19 = br.ReadInt32();
-            if (count19 != -1)
+            int auraDataCount = br.ReadInt32();
+            if (auraDataCount != -1)
             {
-                m_dictAuraData = new Dictionary<int, AuraTplData>(count19);
-                for (int i = 0; i < count19; ++i)
+                m_dictAuraData = new Dictionary<int, AuraTplData>(auraDataCount);
+                for (int i = 0; i < auraDataCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    AuraTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    AuraTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new AuraTplData();
-                        strTemp.Deserialize(br);
+                        value = new AuraTplData();
+                        value.Deserialize(br);
                     }
-                    m_dictAuraData.Add(strTempkey, strTemp);
+                    m_dictAuraData.Add(key, value);
                 }
             }
-            int count20 = br.ReadInt32();
-            if (count20 != -1)
+            int vehicleCount = br.ReadInt32();
+            if (vehicleCount != -1)
             {
-                m_vehicleDict = new Dictionary<int, VehicleTplData>(count20);
-                for (int i = 0; i < count20; ++i)
+                m_vehicleDict = new Dictionary<int, VehicleTplData>(vehicleCount);
+                for (int i = 0; i < vehicleCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    VehicleTplData strTemp = null;
+                    int key = br.ReadInt32();
+                    VehicleTplData value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new VehicleTplData();
-                        strTemp.Deserialize(br);
+                        value = new VehicleTplData();
+                        value.Deserialize(br);
                     }
-                    m_vehicleDict.Add(strTempkey, strTemp);
+                    m_vehicleDict.Add(key, value);
                 }
             }
-            int count21 = br.ReadInt32();
-            if (count21 != -1)
+            int buddyJHCount = br.ReadInt32();
+            if (buddyJHCount != -1)
             {
-                m_dictBuddyJH = new Dictionary<int, BuddyJH>(count21);
-                for (int i = 0; i < count21; ++i)
+                m_dictBuddyJH = new Dictionary<int, BuddyJH>(buddyJHCount);
+                for (int i = 0; i < buddyJHCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyJH strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyJH value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyJH();
-                        strTemp.Deserialize(br);
+                        value = new BuddyJH();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyJH.Add(strTempkey, strTemp);
+                    m_dictBuddyJH.Add(key, value);
                 }
             }
-            int count22 = br.ReadInt32();
-            if (count22 != -1)
+            int displayidBuddyJHCount = br.ReadInt32();
+            if (displayidBuddyJHCount != -1)
             {
-                m_dictDisplayidBuddyJH = new Dictionary<int, BuddyJH>(count22);
-                for (int i = 0; i < count22; ++i)
+                m_dictDisplayidBuddyJH = new Dictionary<int, BuddyJH>(displayidBuddyJHCount);
+                for (int i = 0; i < displayidBuddyJHCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyJH strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyJH value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyJH();
-                        strTemp.Deserialize(br);
+                        value = new BuddyJH();
+                        value.Deserialize(br);
                     }
-                    m_dictDisplayidBuddyJH.Add(strTempkey, strTemp);
+                    m_dictDisplayidBuddyJH.Add(key, value);
                 }
             }
-            int count23 = br.ReadInt32();
-            if (count23 != -1)
+            int buddyActCount = br.ReadInt32();
+            if (buddyActCount != -1)
             {
-                m_dictBuddyAct = new Dictionary<int, BuddyAct>(count23);
-                for (int i = 0; i < count23; ++i)
+                m_dictBuddyAct = new Dictionary<int, BuddyAct>(buddyActCount);
+                for (int i = 0; i < buddyActCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyAct strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyAct value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyAct();
-                        strTemp.Deserialize(br);
+                        value = new BuddyAct();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyAct.Add(strTempkey, strTemp);
+                    m_dictBuddyAct.Add(key, value);
                 }
             }
-            int count24 = br.ReadInt32();
-            if (count24 != -1)
+            int allBreakthroughCount = br.ReadInt32();
+            if (allBreakthroughCount != -1)
             {
-                m_dictAllBreakthrough = new Dictionary<int, HeroBreakthrough>(count24);
-                for (int i = 0; i < count24; ++i)
+                m_dictAllBreakthrough = new Dictionary<int, HeroBreakthrough>(allBreakthroughCount);
+                for (int i = 0; i < allBreakthroughCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    HeroBreakthrough strTemp = null;
+                    int key = br.ReadInt32();
+                    HeroBreakthrough value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new HeroBreakthrough();
-                        strTemp.Deserialize(br);
+                        value = new HeroBreakthrough();
+                        value.Deserialize(br);
                     }
-                    m_dictAllBreakthrough.Add(strTempkey, strTemp);
+                    m_dictAllBreakthrough.Add(key, value);
                 }
             }
-            int count25 = br.ReadInt32();
-            if (count25 != -1)
+            int buddyRouseCount = br.ReadInt32();
+            if (buddyRouseCount != -1)
             {
-                m_dictBuddyRouse = new Dictionary<int, BuddyRouse>(count25);
-                for (int i = 0; i < count25; ++i)
+                m_dictBuddyRouse = new Dictionary<int, BuddyRouse>(buddyRouseCount);
+                for (int i = 0; i < buddyRouseCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyRouse strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyRouse value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyRouse();
-                        strTemp.Deserialize(br);
+                        value = new BuddyRouse();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyRouse.Add(strTempkey, strTemp);
+                    m_dictBuddyRouse.Add(key, value);
                 }
             }
-            int count26 = br.ReadInt32();
-            if (count26 != -1)
+            int buddyLevelCount = br.ReadInt32();
+            if (buddyLevelCount != -1)
             {
-                m_dictBuddyLevel = new Dictionary<int, BuddyLevel>(count26);
-                for (int i = 0; i < count26; ++i)
+                m_dictBuddyLevel = new Dictionary<int, BuddyLevel>(buddyLevelCount);
+                for (int i = 0; i < buddyLevelCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyLevel strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyLevel value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyLevel();
-                        strTemp.Deserialize(br);
+                        value = new BuddyLevel();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyLevel.Add(strTempkey, strTemp);
+                    m_dictBuddyLevel.Add(key, value);
                 }
             }
-            int count27 = br.ReadInt32();
-            if (count27 != -1)
+            int buddyTierCount = br.ReadInt32();
+            if (buddyTierCount != -1)
             {
-                m_dictBuddyTier = new Dictionary<int, BuddyTier>(count27);
-                for (int i = 0; i < count27; ++i)
+                m_dictBuddyTier = new Dictionary<int, BuddyTier>(buddyTierCount);
+                for (int i = 0; i < buddyTierCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BuddyTier strTemp = null;
+                    int key = br.ReadInt32();
+                    BuddyTier value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BuddyTier();
-                        strTemp.Deserialize(br);
+                        value = new BuddyTier();
+                        value.Deserialize(br);
                     }
-                    m_dictBuddyTier.Add(strTempkey, strTemp);
+                    m_dictBuddyTier.Add(key, value);
                 }
             }
-            int count28 = br.ReadInt32();
-            if (count28 != -1)
+            int heroStarCount = br.ReadInt32();
+            if (heroStarCount != -1)
             {
-                m_dictHeroStar = new Dictionary<int, Dictionary<int, HeroStar>>(count28);
-                for (int i = 0; i < count28; ++i)
+                m_dictHeroStar = new Dictionary<int, Dictionary<int, HeroStar>>(heroStarCount);
+                for (int i = 0; i < heroStarCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    Dictionary<int, HeroStar> strTemp = null;
+                    int key = br.ReadInt32();
+                    Dictionary<int, HeroStar> stars = null;
                     // A -1 here stores a null inner dictionary under the key rather than skipping
                     // the key, matching how Serialize wrote it.
                     int starCount = br.ReadInt32();
                     if (starCount != -1)
                     {
-                        strTemp = new Dictionary<int, HeroStar>(starCount);
+                        stars = new Dictionary<int, HeroStar>(starCount);
                         for (int j = 0; j < starCount; ++j)
                         {
-                            int strTempkey2 = br.ReadInt32();
-                            HeroStar strTemp2 = null;
+                            int starKey = br.ReadInt32();
+                            HeroStar star = null;
                             if (br.ReadBoolean())
                             {
-                                strTemp2 = new HeroStar();
-                                strTemp2.Deserialize(br);
+                                star = new HeroStar();
+                                star.Deserialize(br);
                             }
-                            strTemp.Add(strTempkey2, strTemp2);
+                            stars.Add(starKey, star);
                         }
                     }
-                    m_dictHeroStar.Add(strTempkey, strTemp);
+                    m_dictHeroStar.Add(key, stars);
                 }
             }
-            int count29 = br.ReadInt32();
-            if (count29 != -1)
+            int heroStarNormalCount = br.ReadInt32();
+            if (heroStarNormalCount != -1)
             {
-                m_dictHeroStarNormal = new Dictionary<int, Dictionary<int, HeroStarNormal>>(count29);
-                for (int i = 0; i < count29; ++i)
+                m_dictHeroStarNormal = new Dictionary<int, Dictionary<int, HeroStarNormal>>(heroStarNormalCount);
+                for (int i = 0; i < heroStarNormalCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    Dictionary<int, HeroStarNormal> strTemp = null;
+                    int key = br.ReadInt32();
+                    Dictionary<int, HeroStarNormal> stars = null;
                     int starNormalCount = br.ReadInt32();
                     if (starNormalCount != -1)
                     {
-                        strTemp = new Dictionary<int, HeroStarNormal>(starNormalCount);
+                        stars = new Dictionary<int, HeroStarNormal>(starNormalCount);
                         for (int j = 0; j < starNormalCount; ++j)
                         {
-                            int strTempkey2 = br.ReadInt32();
-                            HeroStarNormal strTemp2 = null;
+                            int starKey = br.ReadInt32();
+                            HeroStarNormal star = null;
                             if (br.ReadBoolean())
                             {
-                                strTemp2 = new HeroStarNormal();
-                                strTemp2.Deserialize(br);
+                                star = new HeroStarNormal();
+                                star.Deserialize(br);
                             }
-                            strTemp.Add(strTempkey2, strTemp2);
+                            stars.Add(starKey, star);
                         }
                     }
-                    m_dictHeroStarNormal.Add(strTempkey, strTemp);
+                    m_dictHeroStarNormal.Add(key, stars);
                 }
             }
-            int count30 = br.ReadInt32();
-            if (count30 != -1)
+            int bloodCount = br.ReadInt32();
+            if (bloodCount != -1)
             {
-                m_bloodDict = new Dictionary<int, BloodDataInfo>(count30);
-                for (int i = 0; i < count30; ++i)
+                m_bloodDict = new Dictionary<int, BloodDataInfo>(bloodCount);
+                for (int i = 0; i < bloodCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    BloodDataInfo strTemp = null;
+                    int key = br.ReadInt32();
+                    BloodDataInfo value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new BloodDataInfo();
-                        strTemp.Deserialize(br);
+                        value = new BloodDataInfo();
+                        value.Deserialize(br);
                     }
-                    m_bloodDict.Add(strTempkey, strTemp);
+                    m_bloodDict.Add(key, value);
                 }
             }
-            int count31 = br.ReadInt32();
-            if (count31 != -1)
+            int elementCount = br.ReadInt32();
+            if (elementCount != -1)
             {
-                m_elementDict = new Dictionary<int, ElementDataInfo>(count31);
-                for (int i = 0; i < count31; ++i)
+                m_elementDict = new Dictionary<int, ElementDataInfo>(elementCount);
+                for (int i = 0; i < elementCount; ++i)
                 {
-                    int strTempkey = br.ReadInt32();
-                    ElementDataInfo strTemp = null;
+                    int key = br.ReadInt32();
+                    ElementDataInfo value = null;
                     if (br.ReadBoolean())
                     {
-                        strTemp = new ElementDataInfo();
-                        strTemp.Deserialize(br);
+                        value = new ElementDataInfo();
+                        value.Deserialize(br);
                     }
-                    m_elementDict.Add(strTempkey, strTemp);
+                    m_elementDict.Add(key, value);
                 }
             }
             // Must run last because it walks the dictionaries filled above.
