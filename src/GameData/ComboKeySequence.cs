@@ -214,14 +214,14 @@ namespace GameData
                     m_ComboKeyUnits.Add(item);
                 }
             }
-            int length2 = br.ReadInt32();
-            if (length2 != -1)
+            int relateIdCount = br.ReadInt32();
+            if (relateIdCount != -1)
             {
                 m_RelateIDList = new List<int>();
-                for (int i = 0; i < length2; i++)
+                for (int i = 0; i < relateIdCount; i++)
                 {
-                    int item2 = br.ReadInt32();
-                    m_RelateIDList.Add(item2);
+                    int relateId = br.ReadInt32();
+                    m_RelateIDList.Add(relateId);
                 }
             }
             m_uiCurrentUnit = br.ReadInt32();
