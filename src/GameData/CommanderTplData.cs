@@ -130,26 +130,26 @@ namespace GameData
                     listSingleUnit.Add(item);
                 }
             }
-            int length2 = br.ReadInt32();
-            if (length2 != -1)
+            int summonInfoCount = br.ReadInt32();
+            if (summonInfoCount != -1)
             {
                 listSummonInfo = new List<SSummonInfo>();
-                for (int i = 0; i < length2; i++)
+                for (int i = 0; i < summonInfoCount; i++)
                 {
-                    SSummonInfo item2 = null;
+                    SSummonInfo item = null;
                     if (br.ReadBoolean())
                     {
-                        item2 = new SSummonInfo();
-                        item2.Deserialize(br);
+                        item = new SSummonInfo();
+                        item.Deserialize(br);
                     }
-                    listSummonInfo.Add(item2);
+                    listSummonInfo.Add(item);
                 }
             }
-            int length3 = br.ReadInt32();
-            if(length3 != -1)
+            int deadMonsCount = br.ReadInt32();
+            if(deadMonsCount != -1)
             {
                 listDeadMonsInfo = new List<DeadMonsUnit>();
-                for (int i = 0; i < length3; i++)
+                for (int i = 0; i < deadMonsCount; i++)
                 {
                     DeadMonsUnit item = null;
                     if (br.ReadBoolean())
