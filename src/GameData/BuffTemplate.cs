@@ -260,13 +260,13 @@ namespace GameData
                     listStartEff = new List<BuffEffect>();
             for (int i = 0; i < listStartEffLength; i++)
 		    {
-            BuffEffect f_listStartEff1 = null;
+            BuffEffect effect = null;
             if (br.ReadBoolean())
                     {
-                        f_listStartEff1 = new BuffEffect();
-                        f_listStartEff1.Deserialize(br);
+                        effect = new BuffEffect();
+                        effect.Deserialize(br);
                     }
-                    listStartEff.Add(f_listStartEff1);
+                    listStartEff.Add(effect);
 		    }
             }
             var listAttachEffLength = br.ReadInt32();
@@ -275,13 +275,13 @@ namespace GameData
                     listAttachEff = new List<BuffEffect>();
             for (int i = 0; i < listAttachEffLength; i++)
 		    {
-            BuffEffect f_listAttachEff1 = null;
+            BuffEffect effect = null;
             if (br.ReadBoolean())
                     {
-                        f_listAttachEff1 = new BuffEffect();
-                        f_listAttachEff1.Deserialize(br);
+                        effect = new BuffEffect();
+                        effect.Deserialize(br);
                     }
-                    listAttachEff.Add(f_listAttachEff1);
+                    listAttachEff.Add(effect);
 		    }
             }
             var listEndEffLength = br.ReadInt32();
@@ -290,13 +290,13 @@ namespace GameData
                     listEndEff = new List<BuffEffect>();
             for (int i = 0; i < listEndEffLength; i++)
 		    {
-            BuffEffect f_listEndEff1 = null;
+            BuffEffect effect = null;
             if (br.ReadBoolean())
                     {
-                        f_listEndEff1 = new BuffEffect();
-                        f_listEndEff1.Deserialize(br);
+                        effect = new BuffEffect();
+                        effect.Deserialize(br);
                     }
-                    listEndEff.Add(f_listEndEff1);
+                    listEndEff.Add(effect);
 		    }
             }
             var listAttrLength = br.ReadInt32();
@@ -305,13 +305,13 @@ namespace GameData
                     listAttr = new List<AttrCube>();
             for (int i = 0; i < listAttrLength; i++)
 		    {
-            AttrCube f_listAttr1 = null;
+            AttrCube attrCube = null;
             if (br.ReadBoolean())
                     {
-                        f_listAttr1 = new AttrCube();
-                        f_listAttr1.Deserialize(br);
+                        attrCube = new AttrCube();
+                        attrCube.Deserialize(br);
                     }
-                    listAttr.Add(f_listAttr1);
+                    listAttr.Add(attrCube);
 		    }
             }
                 startSound = DataUtil.ReadString(br);
