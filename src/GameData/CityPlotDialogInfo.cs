@@ -65,15 +65,15 @@ namespace GameData
                     dictDialogUnit = new Dictionary<int, CityPlotDialogUnit>(dictDialogUnitLength);
             for (int i = 0; i < dictDialogUnitLength; i++ )
             {
-            Int32 f_dictDialogUnitKey1 = br.ReadInt32();
-            CityPlotDialogUnit f_dictDialogUnitValue1 = null;
+            Int32 key = br.ReadInt32();
+            CityPlotDialogUnit value = null;
             // A false flag stores a null value under the key rather than skipping the entry.
             if (br.ReadBoolean())
                     {
-                        f_dictDialogUnitValue1 = new CityPlotDialogUnit();
-                        f_dictDialogUnitValue1.Deserialize(br);
+                        value = new CityPlotDialogUnit();
+                        value.Deserialize(br);
                     }
-                    dictDialogUnit.Add(f_dictDialogUnitKey1, f_dictDialogUnitValue1);
+                    dictDialogUnit.Add(key, value);
             }
             }
 
