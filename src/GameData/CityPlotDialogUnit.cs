@@ -123,9 +123,9 @@ namespace GameData
             for (int i = 0; i < choiceListLength; i++)
 		    {
             KeyValuePair<string, int> temp;
-            String f_choiceList_1_1 = DataUtil.ReadString(br);
-            Int32 f_choiceList_2_1 = br.ReadInt32();
-            temp = new KeyValuePair<string, int>(f_choiceList_1_1,f_choiceList_2_1);
+            String choiceText = DataUtil.ReadString(br);
+            Int32 choiceValue = br.ReadInt32();
+            temp = new KeyValuePair<string, int>(choiceText,choiceValue);
             choiceList.Add(temp);
 		    }
             }
