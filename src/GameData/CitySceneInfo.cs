@@ -99,8 +99,8 @@ namespace GameData
                     CityJumpPointId = new List<int>();
             for (int i = 0; i < CityJumpPointIdLength; i++)
 		    {
-            Int32 f_CityJumpPointId_1 = br.ReadInt32();
-            CityJumpPointId.Add(f_CityJumpPointId_1);
+            Int32 jumpPointId = br.ReadInt32();
+            CityJumpPointId.Add(jumpPointId);
 		    }
             }
             var CityFunIDListLength = br.ReadInt32();
@@ -109,8 +109,8 @@ namespace GameData
                     CityFunIDList = new List<int>();
             for (int i = 0; i < CityFunIDListLength; i++)
 		    {
-            Int32 f_CityFunIDList_1 = br.ReadInt32();
-            CityFunIDList.Add(f_CityFunIDList_1);
+            Int32 funId = br.ReadInt32();
+            CityFunIDList.Add(funId);
 		    }
             }
                 useSmallMap = br.ReadBoolean();
