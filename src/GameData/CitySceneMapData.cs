@@ -105,15 +105,15 @@ namespace GameData
                     ambientList = new List<SceneAmbient>();
             for (int i = 0; i < ambientListLength; i++)
 		    {
-            SceneAmbient f_ambientList1 = null;
+            SceneAmbient ambient = null;
             // Each ambient entry carries its own presence flag; a null entry is kept in place so
             // indexes still line up.
             if (br.ReadBoolean())
                     {
-                        f_ambientList1 = new SceneAmbient();
-                        f_ambientList1.Deserialize(br);
+                        ambient = new SceneAmbient();
+                        ambient.Deserialize(br);
                     }
-                    ambientList.Add(f_ambientList1);
+                    ambientList.Add(ambient);
 		    }
             }
 
