@@ -37,9 +37,9 @@ namespace GameData {
 				InputAngleList = new Dictionary<int, int>(count_InputAngleList);
 				for (int i = 0; i < count_InputAngleList; i++)
 				{
-					int temp_InputAngleList= br.ReadInt32();
-					int temp_InputAngleList1= br.ReadInt32();
-					InputAngleList.Add(temp_InputAngleList, temp_InputAngleList1);
+					int key= br.ReadInt32();
+					int angle= br.ReadInt32();
+					InputAngleList.Add(key, angle);
 				}
 			}
 			this.Deserialize_End();
