@@ -25,19 +25,19 @@ namespace GameData
             {
                 return 0;
             }
-            Dictionary<int, List<Tableload.StrucCTblComboAim>> list = tablemgr.Instance.g_oTblComboAim.m_hTblComboAim;
+            Dictionary<int, List<Tableload.StrucCTblComboAim>> comboAimTable = tablemgr.Instance.g_oTblComboAim.m_hTblComboAim;
             // An unknown id is logged as an error but still returns 0, so callers cannot tell it
             // apart from a combo with no bonus.
-            if (!list.ContainsKey(comboId))
+            if (!comboAimTable.ContainsKey(comboId))
             {
                 LSLog.LogError("ComboAim not find combo id " + comboId);
                 return 0;
             }
-            for (int i = 0; i < list[comboId].Count; ++i)
+            for (int i = 0; i < comboAimTable[comboId].Count; ++i)
             {
-                if (list[comboId][i].m_nTriggerType == 1 && list[comboId][i].m_nTriggerParam == comboTimes)
+                if (comboAimTable[comboId][i].m_nTriggerType == 1 && comboAimTable[comboId][i].m_nTriggerParam == comboTimes)
                 {
-                    return list[comboId][i].m_nAddMp;
+                    return comboAimTable[comboId][i].m_nAddMp;
                 }
             }
             return 0;
