@@ -315,16 +315,16 @@ public class Acting : DataStructure
     {
         // '|' separates animation groups keyed 0, 1, 2 and so on, and ';' separates names within a
         // group; empty pieces are dropped. E.g. "a;b|c" gives {0:[a,b],1:[c]}.
-        string[] arrayList = str.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
-        if (arrayList != null && arrayList.Length > 0)
+        string[] groups = str.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
+        if (groups != null && groups.Length > 0)
         {
-            for (int i = 0; i < arrayList.Length; ++i)
+            for (int i = 0; i < groups.Length; ++i)
             {
                 List<string> aniList = new List<string>();
-                string[] arr = arrayList[i].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
-                for (int j = 0; j < arr.Length; ++j)
+                string[] names = groups[i].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
+                for (int j = 0; j < names.Length; ++j)
                 {
-                    aniList.Add(arr[j]);
+                    aniList.Add(names[j]);
                 }
                 // Keys start at 0 every call, so a second call on a filled dictionary throws on
                 // the duplicate key.
