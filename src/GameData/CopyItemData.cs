@@ -416,7 +416,7 @@ namespace GameData
                         CopyItemEffectInfo copyItem = copyItemDevData.GetTalentInfoByTalentID(talent.id);
                         // A leveled talent with buffLvType 6 replaces the use buff from the table.
                         // When several match, the last one in the list wins.
-                        if (copyItem != null && copyItem.buffLvType == 6 && itr.Current.lv > 0)
+                        if (copyItem != null && copyItem.buffLvType == (int)CopyItemTalentType.Skill_Replace && itr.Current.lv > 0)
                         {
                             m_nUseValue = copyItem.buffID;
                         }

@@ -121,7 +121,7 @@ namespace GameData
                         var efftalent = copyItemEffectDict[effect];
                         // Type 6 talents carry a skill buff id; duplicates are skipped so a skill
                         // maps once per companion.
-                        if (efftalent != null && efftalent.buffLvType == 6)
+                        if (efftalent != null && efftalent.buffLvType == (int)CopyItemTalentType.Skill_Replace)
                         {
                             if (!list.Contains(efftalent.buffID))
                                 list.Add(efftalent.buffID);
