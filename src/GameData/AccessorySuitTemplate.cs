@@ -48,9 +48,9 @@ public class AccessorySuitTemplate
                 }
                 else
                 {
-                    List<IntDoubleClass> attrList2 = new List<IntDoubleClass>();
-                    attrList2.Add(info);
-                    suitAttrDict[level] = attrList2;
+                    List<IntDoubleClass> levelAttrs = new List<IntDoubleClass>();
+                    levelAttrs.Add(info);
+                    suitAttrDict[level] = levelAttrs;
                 }
             }
         }
