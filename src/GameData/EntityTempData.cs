@@ -3072,11 +3072,11 @@ namespace GameData
                             data.dictRecoverValue = new Dictionary<AttrID, float>();
                             for (int i = 0; i < strDatas.Length; ++i)
                             {
-                                string[] strDatas2 = strDatas[i].Split(new char[] { ';' });
+                                string[] recoverPair = strDatas[i].Split(new char[] { ';' });
                                 // Format "attrId;value|attrId;value". A piece without ';' throws
-                                // on strDatas2[1], because Split never returns an empty array.
-                                if (strDatas2 == null || strDatas2.Length == 0) continue;
-                                data.dictRecoverValue.Add((AttrID)int.Parse(strDatas2[0]), float.Parse(strDatas2[1], CultureInfo.InvariantCulture));
+                                // on recoverPair[1], because Split never returns an empty array.
+                                if (recoverPair == null || recoverPair.Length == 0) continue;
+                                data.dictRecoverValue.Add((AttrID)int.Parse(recoverPair[0]), float.Parse(recoverPair[1], CultureInfo.InvariantCulture));
                             }
                         }
                     }
