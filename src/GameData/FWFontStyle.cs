@@ -47,57 +47,57 @@ namespace GameData
         /// </summary>
         public static string FormatRedOrGreen(int myNum, int reqNum, bool abbr = false, string numColor = "")
         {
-            string str = reqNum.ToString();
-            string str2 = myNum.ToString();
+            string reqText = reqNum.ToString();
+            string myText = myNum.ToString();
             if (abbr)
             {
-                str = DataUtil.NumberParseToString((long) reqNum);
-                str2 = DataUtil.NumberParseToString((long) myNum);
+                reqText = DataUtil.NumberParseToString((long) reqNum);
+                myText = DataUtil.NumberParseToString((long) myNum);
             }
-            string str3 = (myNum >= reqNum) ? "[90FF00]" : "[FF0000]";
+            string color = (myNum >= reqNum) ? "[90FF00]" : "[FF0000]";
             if (numColor == "")
             {
-                return ((str3 + str2 + "[-]/") + str);
+                return ((color + myText + "[-]/") + reqText);
             }
             // A custom numColor wraps the "/req" part and adds its own closing tag.
-            return (((str3 + str2 + "[-]") + numColor) + "/" + str + "[-]");
+            return (((color + myText + "[-]") + numColor) + "/" + reqText + "[-]");
         }
 
         public static string FormatRedOrGreenNew(int myNum, int reqNum, bool abbr = false, string numColor = "")
         {
-            string str = reqNum.ToString();
-            string str2 = myNum.ToString();
+            string reqText = reqNum.ToString();
+            string myText = myNum.ToString();
             if (abbr)
             {
-                str = DataUtil.NumberParseToString((long) reqNum);
-                str2 = DataUtil.NumberParseToString((long) myNum);
+                reqText = DataUtil.NumberParseToString((long) reqNum);
+                myText = DataUtil.NumberParseToString((long) myNum);
             }
-            string str3 = (myNum >= reqNum) ? "[407600]" : "[BF3434]";
+            string color = (myNum >= reqNum) ? "[407600]" : "[BF3434]";
             if (numColor == "")
             {
-                return ((str3 + str2 + "[-]/") + str);
+                return ((color + myText + "[-]/") + reqText);
             }
-            return (((str3 + str2 + "[-]") + numColor) + "/" + str + "[-]");
+            return (((color + myText + "[-]") + numColor) + "/" + reqText + "[-]");
         }
 
         public static string FormatRedOrGreenValue(int myNum, int reqNum, bool abbr = false, string stringFormat = "")
         {
-            string str = reqNum.ToString();
+            string reqText = reqNum.ToString();
             if (abbr)
             {
-                str = DataUtil.NumberParseToString((long) reqNum);
+                reqText = DataUtil.NumberParseToString((long) reqNum);
             }
-            string str2 = (myNum >= reqNum) ? "[90FF00]" : "[FF0000]";
-            string str3 = "";
+            string color = (myNum >= reqNum) ? "[90FF00]" : "[FF0000]";
+            string result = "";
             if (!string.IsNullOrEmpty(stringFormat))
             {
                 // stringFormat receives only the required number as {0}, and the whole result is
                 // coloured by the comparison.
-                str3 = str2 + string.Format(stringFormat, str) + "[-]";
-                return str3;
+                result = color + string.Format(stringFormat, reqText) + "[-]";
+                return result;
             }
-            str3 = (str2 + str + "[-]");
-            return str3;
+            result = (color + reqText + "[-]");
+            return result;
         }
 
         /// <summary>
