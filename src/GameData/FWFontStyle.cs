@@ -88,16 +88,13 @@ namespace GameData
                 reqText = DataUtil.NumberParseToString((long) reqNum);
             }
             string color = (myNum >= reqNum) ? "[90FF00]" : "[FF0000]";
-            string result = "";
             if (!string.IsNullOrEmpty(stringFormat))
             {
                 // stringFormat receives only the required number as {0}, and the whole result is
                 // coloured by the comparison.
-                result = color + string.Format(stringFormat, reqText) + "[-]";
-                return result;
+                return color + string.Format(stringFormat, reqText) + "[-]";
             }
-            result = (color + reqText + "[-]");
-            return result;
+            return (color + reqText + "[-]");
         }
 
         /// <summary>
