@@ -49,13 +49,13 @@ namespace GameData
         {
             if ((this.m_listUIInput != null) && (this.m_listUIInput.Count != 0))
             {
-                protocol.C2SClientLogRequest obj2 = new protocol.C2SClientLogRequest();
+                protocol.C2SClientLogRequest request = new protocol.C2SClientLogRequest();
                 for (int i = 0; i < this.m_listUIInput.Count; i++)
                 {
                     // Each input is sent as its enum number in text, e.g. value 3 becomes "3".
-                    obj2.ui_log.Add(((int) this.m_listUIInput[i]).ToString());
+                    request.ui_log.Add(((int) this.m_listUIInput[i]).ToString());
                 }
-                RpcNet.stubPlayerS.ClientLog(RpcNet.Instance.SetCallBack(null, ServerType.GateServer), obj2, null);
+                RpcNet.stubPlayerS.ClientLog(RpcNet.Instance.SetCallBack(null, ServerType.GateServer), request, null);
                 // Cleared after sending so each input goes out in one batch only; an empty list
                 // sends no request.
                 this.m_listUIInput.Clear();
