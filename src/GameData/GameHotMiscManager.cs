@@ -36,8 +36,7 @@ namespace GameData
             int intValue = this.GetHotMiscIntValue(type);
             // Any value below 1, including the 0 of a missing setting, reads as false; 1 or more
             // is true, e.g. 2 gives true and -1 false.
-            int num2 = (intValue < 1) ? 0 : 1;
-            return (num2 != 0);
+            return (intValue >= 1);
         }
 
         public HotMiscInfo GetHotMiscInfo(GameHotMiscType type)
