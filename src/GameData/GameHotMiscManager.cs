@@ -51,13 +51,13 @@ namespace GameData
 
         public int GetHotMiscIntValue(GameHotMiscType type)
         {
-            int num = 0;
+            int value = 0;
             HotMiscInfo hotMiscInfo = this.GetHotMiscInfo(type);
             if (hotMiscInfo != null)
             {
-                num = hotMiscInfo.intValue;
+                value = hotMiscInfo.intValue;
             }
-            return num;
+            return value;
         }
 
         public string GetHotMiscStringValue(GameHotMiscType type)
