@@ -78,19 +78,19 @@ namespace GameData
             // For "a;b|c;d" with index 1 the result is {c, d}. An index past the last part gives
             // null. A part with fewer than two fields gives {0, 0}. The first two fields must
             // parse as integers or int.Parse throws.
-            int[] array = new int[2];
-            string[] str1 = strAttrValue.Split('|');
-            for (int i = 0; i < str1.Length; i++)
+            int[] values = new int[2];
+            string[] parts = strAttrValue.Split('|');
+            for (int i = 0; i < parts.Length; i++)
             {
                 if (i == index)
                 {
-                    string[] str2 = str1[i].Split(';');
-                    if (str2.Length > 1)
+                    string[] fields = parts[i].Split(';');
+                    if (fields.Length > 1)
                     {
-                        array[0] = int.Parse(str2[0]);
-                        array[1] = int.Parse(str2[1]);
+                        values[0] = int.Parse(fields[0]);
+                        values[1] = int.Parse(fields[1]);
                     }
-                    return array;
+                    return values;
                 }
             }
             return null;
@@ -321,16 +321,16 @@ namespace GameData
                     // same attribute ID overwrites the earlier value.
                     if (regionList[i].m_nBreakthroughLevel == index)
                     {
-                        string[] str1 = regionList[i].m_strAttr.Split('|');
-                        for (int j = 0; j < str1.Length; j++)
+                        string[] parts = regionList[i].m_strAttr.Split('|');
+                        for (int j = 0; j < parts.Length; j++)
                         {
-                            string[] str2 = str1[j].Split(';');
+                            string[] fields = parts[j].Split(';');
                             // Parts with fewer than two fields are skipped. Both fields must be
                             // integers.
-                            if (str2.Length > 1)
+                            if (fields.Length > 1)
                             {
-                                int attID = int.Parse(str2[0]);
-                                int attNuber = int.Parse(str2[1]);
+                                int attID = int.Parse(fields[0]);
+                                int attNuber = int.Parse(fields[1]);
                                 dic[attID] = attNuber;
                             }
                         }
