@@ -305,8 +305,7 @@ namespace GameData
             // index is 1-based: index 1 reads bit 0. For number 6 (binary 110), index 1 gives 0
             // and index 2 gives 1.
             index--;
-            int result = (number >> index) & 1;
-            return result;
+            return (number >> index) & 1;
         }
 
         public Dictionary<int, int> GetAccAttribute(int state, int index)
