@@ -175,14 +175,14 @@ namespace GameData
         public static List<ItemData> GetShowListItemByPrizeId(int prizeId)
         {
             List<ItemData> list = new List<ItemData>();
-            List<StrucCTblDropPrize> list2 = tablemgr.Instance.g_oTblDropPrize.Get(prizeId);
-            if (list2 == null)
+            List<StrucCTblDropPrize> prizes = tablemgr.Instance.g_oTblDropPrize.Get(prizeId);
+            if (prizes == null)
             {
                 return list;
             }
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < prizes.Count; i++)
             {
-                StrucCTblDropPrize prize = list2[i];
+                StrucCTblDropPrize prize = prizes[i];
                 if ((prize.m_strPrize != "") && (prize.m_strPrize != "0"))
                 {
                     string[] strArray = prize.m_strPrize.Split(new char[] { ';' });
