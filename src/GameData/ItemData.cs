@@ -1147,34 +1147,34 @@ namespace GameData
             // string is not treated as none, and int.Parse throws on it.
             if (strArenaSource != "0")
             {
-                var item3 = strArenaSource.Split(';');
-                for (int j = 0; j < item3.Length; j++)
+                var arenaSources = strArenaSource.Split(';');
+                for (int j = 0; j < arenaSources.Length; j++)
                 {
-                    m_listArenaSource.Add(int.Parse(item3[j]));
+                    m_listArenaSource.Add(int.Parse(arenaSources[j]));
                 }
             }
             if (strOtherSource != "0")
             {
-                var item4 = strOtherSource.Split(';');
-                for (int j = 0; j < item4.Length; j++)
+                var otherSources = strOtherSource.Split(';');
+                for (int j = 0; j < otherSources.Length; j++)
                 {
-                    m_listOtherSource.Add(int.Parse(item4[j]));
+                    m_listOtherSource.Add(int.Parse(otherSources[j]));
                 }
             }
             if (strActiveSource != "0")
             {
-                var item5 = strActiveSource.Split(';');
-                for (int j = 0; j < item5.Length; j++)
+                var activeSources = strActiveSource.Split(';');
+                for (int j = 0; j < activeSources.Length; j++)
                 {
-                    m_listActiveSource.Add(int.Parse(item5[j]));
+                    m_listActiveSource.Add(int.Parse(activeSources[j]));
                 }
             }
             if (strStoreSource != "0")
             {
-                var item6 = strStoreSource.Split(';');
-                for (int j = 0; j < item6.Length; j++)
+                var storeSources = strStoreSource.Split(';');
+                for (int j = 0; j < storeSources.Length; j++)
                 {
-                    m_listStoreSource.Add(int.Parse(item6[j]));
+                    m_listStoreSource.Add(int.Parse(storeSources[j]));
                 }
             }
         }
