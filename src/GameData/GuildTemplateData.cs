@@ -340,12 +340,12 @@ namespace GameData
                     playerSkillLevel.attrDic = new Dictionary<int, int>();
                     // Attribute format matches the consume format. A repeated attribute id within
                     // one level makes Dictionary.Add throw.
-                    string[] item2 = itr.Current.Value[i].m_strAttr.Split('|');
-                    for (int j = 0; j < item2.Length; ++j)
+                    string[] attrs = itr.Current.Value[i].m_strAttr.Split('|');
+                    for (int j = 0; j < attrs.Length; ++j)
                     {
-                        if (item2[j] == "" || item2[j] == "0")
+                        if (attrs[j] == "" || attrs[j] == "0")
                             continue;
-                        string[] attrDetail = item2[j].Split(';');
+                        string[] attrDetail = attrs[j].Split(';');
                         if (attrDetail.Length < 2)
                             continue;
 
