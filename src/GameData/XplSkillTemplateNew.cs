@@ -1256,9 +1256,9 @@ namespace GameData
                 }
                 if (m_oChangeSkillDatas != null)
                 {
-                    int num = m_oChangeSkillDatas.Count;
-                    bw.Write(num);
-                    for (int i = 0; i < num; ++i)
+                    int count = m_oChangeSkillDatas.Count;
+                    bw.Write(count);
+                    for (int i = 0; i < count; ++i)
                     {
                         m_oChangeSkillDatas[i].Serialize(bw);
                     }
@@ -1269,9 +1269,9 @@ namespace GameData
                 }
                 if (m_oSkillActings != null)
                 {
-                    int num = m_oSkillActings.Count;
-                    bw.Write(num);
-                    for (int i = 0; i < num; ++i)
+                    int count = m_oSkillActings.Count;
+                    bw.Write(count);
+                    for (int i = 0; i < count; ++i)
                     {
                         m_oSkillActings[i].Serialize(bw);
                     }
@@ -1968,8 +1968,8 @@ namespace GameData
 
         public void Serialize(BinaryWriter bw)
         {
-            int num = m_hXplSkillTemplateNew.Count;
-            bw.Write(num);
+            int count = m_hXplSkillTemplateNew.Count;
+            bw.Write(count);
             foreach (var kvp in m_hXplSkillTemplateNew)
             {
                 // Keys are written with BinaryWriter.Write(string) but Deserialize reads them back
