@@ -108,9 +108,9 @@ namespace GameData
 
 		public int ParseInt(string str)
 		{
-			int num = 0;
-			int.TryParse(str, out num);
-			return num;
+			int value = 0;
+			int.TryParse(str, out value);
+			return value;
 		}
 	}
 
