@@ -466,11 +466,11 @@ namespace GameData
         {
             // Keeps only the numeric entries, in order; list must not be null.
             List<int> monsters = new List<int>();
-            var num = 0;
+            var monsterId = 0;
             for (int i = 0; i < list.Count; i++)
             {
-                if (int.TryParse(list[i], out num))
-                    monsters.Add(num);
+                if (int.TryParse(list[i], out monsterId))
+                    monsters.Add(monsterId);
             }
 
             return monsters;
