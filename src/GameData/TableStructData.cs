@@ -326,7 +326,7 @@ namespace GameData
                     // Every part after the type goes through int.Parse, so a non-numeric part
                     // throws a FormatException instead of only logging, unlike the short-entry
                     // case above.
-                    int num = int.Parse(strTemp[j]);
+                    int param = int.Parse(strTemp[j]);
                     // With three or more parts, the last pass always sets paramOne and paramTwo
                     // from parts 1 and 2, so any parts after index 2 are parsed but dropped.
                     // Example: "3;10;20;99" gives type 3, paramOne 10, paramTwo 20.
@@ -339,7 +339,7 @@ namespace GameData
                     {
                         // With exactly two parts, paramOne takes part 1 and paramTwo is set to -1.
                         // Example: "5;7" gives type 5, paramOne 7, paramTwo -1.
-                        temp.paramOne = num;
+                        temp.paramOne = param;
                         temp.paramTwo = -1;
                     }
                 }
