@@ -141,7 +141,7 @@ namespace GameData
             {
 
                 List<TaskOptionData> optionList = curDaydata.listTaskOption;
-                bool flag = false;
+                bool canClaim = false;
                 TaskData td = new TaskData();
                 if (optionList == null)
                 {
@@ -194,14 +194,14 @@ namespace GameData
                                 {
                                     if (td.finishCount != 0)
                                     {
-                                        flag |= false;
+                                        canClaim |= false;
                                     }
                                     else
                                     {
                                         // An unclaimed task that is still short of its target
                                         // stops the scan of this option, so later tasks in the
                                         // same option are not looked at.
-                                        flag |= false;
+                                        canClaim |= false;
                                         break;
                                     }
                                 }
@@ -209,14 +209,14 @@ namespace GameData
                                 {
                                     if (td.finishCount != 0)
                                     {
-                                        flag |= false;
+                                        canClaim |= false;
                                     }
                                     else
                                     {
-                                        flag |= itest;
+                                        canClaim |= itest;
                                     }
                                 }
-                                if (flag)
+                                if (canClaim)
                                 {
                                     return true;
                                 }
