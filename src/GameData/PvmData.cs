@@ -100,17 +100,17 @@ namespace GameData
             // m_strIndex holds ';'-separated language keys, and their texts are joined with '-'.
             // For example "a;b;c" becomes text(a)-text(b)-text(c).
             string[] infos =  copyData.m_strIndex.Split(';');
-            string value1 = "";
+            string name = "";
             int count = infos.Length;
             for (int i = 0; i < count; i++) {
-               value1= value1+ DataLayer.Instance.languageData.AppendString(infos[i]);
+               name= name+ DataLayer.Instance.languageData.AppendString(infos[i]);
                 if(i == count - 1) {
                     break;
                 }
-                value1 += "-";
+                name += "-";
             }
 
-            return value1;
+            return name;
         }
 
         /// <summary>
