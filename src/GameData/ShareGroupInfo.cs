@@ -47,11 +47,11 @@ namespace GameData
             this.groupID = groupID;
             // Only the whole string is trimmed, so spaces around the semicolon remain in the
             // parts, and int.Parse throws on a non-numeric index.
-            string[] array = str.Trim().Split(';');
-            this.picturePath = array[0];
-            if (array.Length > 1)
+            string[] parts = str.Trim().Split(';');
+            this.picturePath = parts[0];
+            if (parts.Length > 1)
             {
-                this.pictureIndex = int.Parse(array[1]);
+                this.pictureIndex = int.Parse(parts[1]);
             }
         }
     }
