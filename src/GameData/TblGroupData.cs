@@ -35,17 +35,17 @@ namespace GameData
             }
             else
             {
-                string[] array = openCondStr.Split('|');
-                if (null == array)
+                string[] conditions = openCondStr.Split('|');
+                if (null == conditions)
                 {
                     return 1;
                 }
                 else
                 {
                     int level = 1;
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; i < conditions.Length; i++)
                     {
-                        string[] pairs = array[i].Split(';');
+                        string[] pairs = conditions[i].Split(';');
                         if (pairs.Length >= 2)
                         {
                             if (int.Parse(pairs[0]) == type)
