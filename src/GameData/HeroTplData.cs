@@ -300,9 +300,9 @@ namespace GameData
                 bw.Write((int)-1);
             } else { 
                 bw.Write((int)listShockOrCounterID.Count);
-                for (int i15 = 0; i15 < listShockOrCounterID.Count; i15++)
+                for (int i = 0; i < listShockOrCounterID.Count; i++)
                 { 
-                    bw.Write(listShockOrCounterID[i15]);
+                    bw.Write(listShockOrCounterID[i]);
                 }
             }
             if (dicListModelPoint == null) { 
@@ -319,11 +319,11 @@ namespace GameData
                         bw.Write((int)-1);
                     } else { 
                         bw.Write((int)kvp.Value.Count);
-                        for (int i36 = 0; i36 < kvp.Value.Count; i36++)
+                        for (int i = 0; i < kvp.Value.Count; i++)
                         { 
-                            if (kvp.Value[i36] != null) { 
+                            if (kvp.Value[i] != null) { 
                                 bw.Write((bool)true);
-                                kvp.Value[i36].Serialize(bw);
+                                kvp.Value[i].Serialize(bw);
                             } else { 
                                 bw.Write((bool)false);
                             }
@@ -335,9 +335,9 @@ namespace GameData
                 bw.Write((int)-1);
             } else { 
                 bw.Write((int)m_AvatarList.Count);
-                for (int i47 = 0; i47 < m_AvatarList.Count; i47++)
+                for (int i = 0; i < m_AvatarList.Count; i++)
                 { 
-                    bw.Write(m_AvatarList[i47]);
+                    bw.Write(m_AvatarList[i]);
                 }
             }
             bw.Write(m_DefaultAvatar);
@@ -362,11 +362,11 @@ namespace GameData
                         bw.Write((int)-1);
                     } else { 
                         bw.Write((int)kvp.Value.Count);
-                        for (int i58 = 0; i58 < kvp.Value.Count; i58++)
+                        for (int i = 0; i < kvp.Value.Count; i++)
                         { 
-                            if (kvp.Value[i58] != null) { 
+                            if (kvp.Value[i] != null) { 
                                 bw.Write((bool)true);
-                                kvp.Value[i58].Serialize(bw);
+                                kvp.Value[i].Serialize(bw);
                             } else { 
                                 bw.Write((bool)false);
                             }
@@ -502,59 +502,59 @@ namespace GameData
             nKillScore = br.ReadInt32();
             // A count of -1 marks a null dictionary. Any other value is taken as the entry count
             // with no range check, and a repeated key makes Dictionary.Add throw.
-            int i14 = br.ReadInt32();
-            if (i14 != -1) { 
-                dictItemSkillHand = new Dictionary<string, int>(i14);
-                for (int i15 = 0; i15 < i14; i15++)
+            int skillHandCount = br.ReadInt32();
+            if (skillHandCount != -1) { 
+                dictItemSkillHand = new Dictionary<string, int>(skillHandCount);
+                for (int i = 0; i < skillHandCount; i++)
                 { 
-                    string ik16 = DataUtil.ReadString(br);
-                    int i17 = br.ReadInt32();
-                    dictItemSkillHand.Add(ik16, i17);
+                    string key = DataUtil.ReadString(br);
+                    int value = br.ReadInt32();
+                    dictItemSkillHand.Add(key, value);
                 }
             }
-            int i18 = br.ReadInt32();
-            if (i18 != -1) { 
+            int shockCount = br.ReadInt32();
+            if (shockCount != -1) { 
                 listShockOrCounterID = new List<int>();
-                for (int i19 = 0; i19 < i18; i19++)
+                for (int i = 0; i < shockCount; i++)
                 { 
-                    int i20 = br.ReadInt32();
-                    listShockOrCounterID.Add(i20);
+                    int id = br.ReadInt32();
+                    listShockOrCounterID.Add(id);
                 }
             }
-            int i21 = br.ReadInt32();
-            if (i21 != -1) { 
-                dicListModelPoint = new Dictionary<int, List<stModelPoint>>(i21);
-                for (int i22 = 0; i22 < i21; i22++)
+            int modelPointCount = br.ReadInt32();
+            if (modelPointCount != -1) { 
+                dicListModelPoint = new Dictionary<int, List<stModelPoint>>(modelPointCount);
+                for (int i = 0; i < modelPointCount; i++)
                 { 
-                    int ik23 = br.ReadInt32();
+                    int key = br.ReadInt32();
                     // A -1 inner count stores a null list under the key. Code that walks the
                     // values, such as PreLoad, would then fail on item.Count.
-                    List<stModelPoint> i24 = null;
-                    int i25 = br.ReadInt32();
-                    if (i25 != -1) { 
-                        i24 = new List<stModelPoint>();
-                        for (int i26 = 0; i26 < i25; i26++)
+                    List<stModelPoint> points = null;
+                    int count = br.ReadInt32();
+                    if (count != -1) { 
+                        points = new List<stModelPoint>();
+                        for (int j = 0; j < count; j++)
                         { 
                             // A false flag adds a null element, which keeps positions in the list
                             // unchanged after a round trip.
-                            stModelPoint i27 = null;
+                            stModelPoint point = null;
                             if (br.ReadBoolean()) { 
-                                i27 = new stModelPoint();
-                                i27.Deserialize(br);
+                                point = new stModelPoint();
+                                point.Deserialize(br);
                             }
-                            i24.Add(i27);
+                            points.Add(point);
                         }
                     }
-                    dicListModelPoint.Add(ik23, i24);
+                    dicListModelPoint.Add(key, points);
                 }
             }
-            int i28 = br.ReadInt32();
-            if (i28 != -1) { 
+            int avatarCount = br.ReadInt32();
+            if (avatarCount != -1) { 
                 m_AvatarList = new List<int>();
-                for (int i29 = 0; i29 < i28; i29++)
+                for (int i = 0; i < avatarCount; i++)
                 { 
-                    int i30 = br.ReadInt32();
-                    m_AvatarList.Add(i30);
+                    int avatar = br.ReadInt32();
+                    m_AvatarList.Add(avatar);
                 }
             }
             m_DefaultAvatar = br.ReadInt32();
@@ -565,37 +565,37 @@ namespace GameData
             strBeHitDropItem = DataUtil.ReadString(br);
             vecBoxSize = DataUtil.ReadLSVector(br);
             vecBoxOffset = DataUtil.ReadLSVector(br);
-            int i31 = br.ReadInt32();
-            if (i31 != -1) { 
-                dicListModelPoint_High = new Dictionary<int, List<stModelPoint>>(i31);
-                for (int i32 = 0; i32 < i31; i32++)
+            int highModelPointCount = br.ReadInt32();
+            if (highModelPointCount != -1) { 
+                dicListModelPoint_High = new Dictionary<int, List<stModelPoint>>(highModelPointCount);
+                for (int i = 0; i < highModelPointCount; i++)
                 { 
-                    int ik33 = br.ReadInt32();
-                    List<stModelPoint> i34 = null;
-                    int i35 = br.ReadInt32();
-                    if (i35 != -1) { 
-                        i34 = new List<stModelPoint>();
-                        for (int i36 = 0; i36 < i35; i36++)
+                    int key = br.ReadInt32();
+                    List<stModelPoint> points = null;
+                    int count = br.ReadInt32();
+                    if (count != -1) { 
+                        points = new List<stModelPoint>();
+                        for (int j = 0; j < count; j++)
                         { 
-                            stModelPoint i37 = null;
+                            stModelPoint point = null;
                             if (br.ReadBoolean()) { 
-                                i37 = new stModelPoint();
-                                i37.Deserialize(br);
+                                point = new stModelPoint();
+                                point.Deserialize(br);
                             }
-                            i34.Add(i37);
+                            points.Add(point);
                         }
                     }
-                    dicListModelPoint_High.Add(ik33, i34);
+                    dicListModelPoint_High.Add(key, points);
                 }
             }
-            int i38 = br.ReadInt32();
-            if (i38 != -1) { 
-                stageActionDict = new Dictionary<int, int>(i38);
-                for (int i39 = 0; i39 < i38; i39++)
+            int stageActionCount = br.ReadInt32();
+            if (stageActionCount != -1) { 
+                stageActionDict = new Dictionary<int, int>(stageActionCount);
+                for (int i = 0; i < stageActionCount; i++)
                 { 
-                    int ik40 = br.ReadInt32();
-                    int i41 = br.ReadInt32();
-                    stageActionDict.Add(ik40, i41);
+                    int key = br.ReadInt32();
+                    int value = br.ReadInt32();
+                    stageActionDict.Add(key, value);
                 }
             }
             strNoBattleAni_High = DataUtil.ReadString(br);
