@@ -58,12 +58,12 @@ namespace GameData
             // one; the field order here must match Deserialize exactly.
             if (intervalTime != null)
             {
-                bw.Write((bool)true);
+                bw.Write(true);
                 intervalTime.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(times);
             bw.Write(m_bTime);
@@ -855,12 +855,12 @@ namespace GameData
             // sit at fixed places in the sequence, which Deserialize must follow.
             if (KeepTime != null)
             {
-                bw.Write((bool)true);
+                bw.Write(true);
                 KeepTime.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(ComboAccumulate);
             bw.Write(HitAccumulate);
@@ -873,12 +873,12 @@ namespace GameData
             bw.Write(AccumulateByHitExceed);
             if (AccumulateByLastTime != null)
             {
-                bw.Write((bool)true);
+                bw.Write(true);
                 AccumulateByLastTime.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(AbilityID);
         }
@@ -939,12 +939,12 @@ namespace GameData
             // Armor is written first, then the presence flag, then WeakTime if it is set.
             if (WeakTime != null)
             {
-                bw.Write((bool)true);
+                bw.Write(true);
                 WeakTime.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)false);
+                bw.Write(false);
             }
         }
         public override void Deserialize(BinaryReader br)
@@ -1064,7 +1064,7 @@ namespace GameData
             // back with ReadByte.
             bw.Write(index);
             DataUtil.Write(bw, soundId);
-            bw.Write((bool)bAuto);
+            bw.Write(bAuto);
         }
         public override void Deserialize(BinaryReader br)
         {
