@@ -49,13 +49,13 @@ namespace GameData
                     {
                         // A null list is written as -1 so that Deserialize can restore it as null,
                         // not as an empty list.
-                        writer.Write((int)(-1));
+                        writer.Write(-1);
                     }
                 }
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
         }
 
