@@ -38,7 +38,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
         }
 
