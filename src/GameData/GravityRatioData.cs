@@ -34,7 +34,7 @@ namespace GameData
 
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
             if (m_GravityValueList != null)
             {
@@ -47,7 +47,7 @@ namespace GameData
 
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
         }
 
