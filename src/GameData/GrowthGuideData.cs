@@ -49,7 +49,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
 
             if (growthGuideDict != null)
@@ -72,7 +72,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
 
             if (fightGradeList != null)
@@ -94,7 +94,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
         }
 
