@@ -192,40 +192,40 @@ namespace GameData
             // A FrameCast field is preceded by a bool presence flag. False means no payload
             // follows, and on read the field keeps its initializer value, FrameCast.Empty.
             if (nLiedownTime != null) { 
-                bw.Write((bool)true);
+                bw.Write(true);
                 nLiedownTime.Serialize(bw);
             } else { 
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             DataUtil.Write(bw, stricon);
             DataUtil.Write(bw, strIconAtlas);
             if (fJumpStartingSpeed != null) { 
-                bw.Write((bool)true);
+                bw.Write(true);
                 fJumpStartingSpeed.Serialize(bw);
             } else { 
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             if (fJumpDownSpeed != null) { 
-                bw.Write((bool)true);
+                bw.Write(true);
                 fJumpDownSpeed.Serialize(bw);
             } else { 
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(fPreJumpSpeedValue);
             bw.Write(fPreJumpRunSpeedValue);
             if (fJumpStayAirTime != null) { 
-                bw.Write((bool)true);
+                bw.Write(true);
                 fJumpStayAirTime.Serialize(bw);
             } else { 
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(nGravityScaleUp);
             bw.Write(nGravityScaleDown);
             if (nAddProtectTime != null) { 
-                bw.Write((bool)true);
+                bw.Write(true);
                 nAddProtectTime.Serialize(bw);
             } else { 
-                bw.Write((bool)false);
+                bw.Write(false);
             }
             bw.Write(nNPCtype);
             bw.Write(nLevel);
@@ -287,28 +287,28 @@ namespace GameData
             // for null. This keeps a null collection distinct from an empty one, which is written
             // as 0 with no items.
             if (dictItemSkillHand == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)dictItemSkillHand.Count);
+                bw.Write(dictItemSkillHand.Count);
                 foreach (KeyValuePair<string, int> kvp in dictItemSkillHand)
                 { 
                     DataUtil.Write(bw, kvp.Key);
-                    bw.Write((int)kvp.Value);
+                    bw.Write(kvp.Value);
                 }
             }
             if (listShockOrCounterID == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)listShockOrCounterID.Count);
+                bw.Write(listShockOrCounterID.Count);
                 for (int i = 0; i < listShockOrCounterID.Count; i++)
                 { 
                     bw.Write(listShockOrCounterID[i]);
                 }
             }
             if (dicListModelPoint == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)dicListModelPoint.Count);
+                bw.Write(dicListModelPoint.Count);
                 foreach (KeyValuePair<int, List<stModelPoint>> kvp in dicListModelPoint)
                 { 
                     bw.Write(kvp.Key);
@@ -316,25 +316,25 @@ namespace GameData
                     // Each element is preceded by a bool flag so that null elements come back as
                     // null.
                     if (kvp.Value == null) { 
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     } else { 
-                        bw.Write((int)kvp.Value.Count);
+                        bw.Write(kvp.Value.Count);
                         for (int i = 0; i < kvp.Value.Count; i++)
                         { 
                             if (kvp.Value[i] != null) { 
-                                bw.Write((bool)true);
+                                bw.Write(true);
                                 kvp.Value[i].Serialize(bw);
                             } else { 
-                                bw.Write((bool)false);
+                                bw.Write(false);
                             }
                         }
                     }
                 }
             }
             if (m_AvatarList == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)m_AvatarList.Count);
+                bw.Write(m_AvatarList.Count);
                 for (int i = 0; i < m_AvatarList.Count; i++)
                 { 
                     bw.Write(m_AvatarList[i]);
@@ -352,32 +352,32 @@ namespace GameData
             // are written after the box vectors and before stageActionDict, and the read order
             // must match.
             if (dicListModelPoint_High == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)dicListModelPoint_High.Count);
+                bw.Write(dicListModelPoint_High.Count);
                 foreach (KeyValuePair<int, List<stModelPoint>> kvp in dicListModelPoint_High)
                 { 
                     bw.Write(kvp.Key);
                     if (kvp.Value == null) { 
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     } else { 
-                        bw.Write((int)kvp.Value.Count);
+                        bw.Write(kvp.Value.Count);
                         for (int i = 0; i < kvp.Value.Count; i++)
                         { 
                             if (kvp.Value[i] != null) { 
-                                bw.Write((bool)true);
+                                bw.Write(true);
                                 kvp.Value[i].Serialize(bw);
                             } else { 
-                                bw.Write((bool)false);
+                                bw.Write(false);
                             }
                         }
                     }
                 }
             }
             if (stageActionDict == null) { 
-                bw.Write((int)-1);
+                bw.Write(-1);
             } else { 
-                bw.Write((int)stageActionDict.Count);
+                bw.Write(stageActionDict.Count);
                 foreach (KeyValuePair<int, int> kvp in stageActionDict)
                 { 
                     bw.Write(kvp.Key);
