@@ -43,7 +43,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)(-1));
+                writer.Write(-1);
             }
         }
 
