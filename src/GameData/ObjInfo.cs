@@ -377,7 +377,7 @@ namespace GameData
             {
                 // -1 is the null marker for the list. Deserialize leaves listBornParam unchanged
                 // when it reads -1.
-                bw.Write((int)(-1));
+                bw.Write(-1);
             }
             if (listLeaveParam != null)
             {
@@ -398,7 +398,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)(-1));
+                bw.Write(-1);
             }
             bw.Write((int)eMyCamp);
             if (cDoorCheckOpen != null)
