@@ -39,7 +39,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_AllSubRuleName != null)
             {
@@ -58,13 +58,13 @@ namespace GameData
                     }
                     else
                     {
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_AllRuleUnit != null)
             {
@@ -85,30 +85,30 @@ namespace GameData
                                     // entry with no bytes after it.
                                     if (m_AllRuleUnit[i][j][k] != null)
                                     {
-                                        bw.Write((bool)(true));
+                                        bw.Write(true);
                                         m_AllRuleUnit[i][j][k].Serialize(bw);
                                     }
                                     else
                                     {
-                                        bw.Write((bool)(false));
+                                        bw.Write(false);
                                     }
                                 }
                             }
                             else
                             {
-                                bw.Write((int)-1);
+                                bw.Write(-1);
                             }
                         }
                     }
                     else
                     {
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
         }
 
