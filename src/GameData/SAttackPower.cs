@@ -296,7 +296,7 @@ namespace GameData
                 bw.Write(buffIDList.Count);
                 for (int i = 0; i < buffIDList.Count; ++i)
                 {
-                    bw.Write((int)buffIDList[i]);
+                    bw.Write(buffIDList[i]);
                 }
             }
             else
@@ -350,7 +350,7 @@ namespace GameData
                     // Keys are written as their int value, and Deserialize casts them back to
                     // AttrID.
                     bw.Write((int)kv.Key);
-                    bw.Write((int)kv.Value);
+                    bw.Write(kv.Value);
                 }
             }
             else
