@@ -32,18 +32,18 @@ namespace GameData
                     bw.Write(m_dictDialogUnit_kvp.Key);
                     if (m_dictDialogUnit_kvp.Value != null)
                     {
-                        bw.Write((bool)(true));
+                        bw.Write(true);
                         m_dictDialogUnit_kvp.Value.Serialize(bw);
                     }
                     else
                     {
-                        bw.Write((bool)(false));
+                        bw.Write(false);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (m_dictBubbleUnit != null)
             {
@@ -53,18 +53,18 @@ namespace GameData
                     bw.Write(m_dictBubbleUnit_kvp.Key);
                     if (m_dictBubbleUnit_kvp.Value != null)
                     {
-                        bw.Write((bool)(true));
+                        bw.Write(true);
                         m_dictBubbleUnit_kvp.Value.Serialize(bw);
                     }
                     else
                     {
-                        bw.Write((bool)(false));
+                        bw.Write(false);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
         }
 
