@@ -66,7 +66,7 @@ namespace GameData
                             {
                                 // A presence flag comes before each slot so null entries keep
                                 // their position in the list when read back.
-                                stream.Write((bool)true);
+                                stream.Write(true);
                                 // The runtime type name is written, not the declared one, so
                                 // subclasses of ObjInfo can be recreated by reflection on load.
                                 DataUtil.Write(stream, info.Value[i].GetType().FullName);
@@ -74,7 +74,7 @@ namespace GameData
                             }
                             else
                             {
-                                stream.Write((bool)false);
+                                stream.Write(false);
                             }
                         }
                     }
