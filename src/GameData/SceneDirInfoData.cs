@@ -78,7 +78,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
 
             if (m_dictCityGroup != null)
@@ -102,7 +102,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
 
             if (m_dictCityMap != null)
@@ -126,7 +126,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
 
             if (m_dictLoginGroup != null)
@@ -150,7 +150,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
             if (m_dictPVRGroup != null)
             {
@@ -173,7 +173,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
             if (m_dictPVPGroup != null)
             {
@@ -196,7 +196,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
             if (m_dictLobbyGroup != null)
             {
@@ -219,7 +219,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
             if (m_dictShareGroup != null)
             {
@@ -242,7 +242,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
 
             // Plain int-to-int pairs carry no presence flag.
@@ -257,7 +257,7 @@ namespace GameData
             }
             else
             {
-                writer.Write((int)-1);
+                writer.Write(-1);
             }
         }
 
