@@ -55,12 +55,12 @@ namespace GameData
             bw.Write(isSecretScene);
             if (heroBornInfo != null)
             {
-                bw.Write((bool)(true));
+                bw.Write(true);
                 heroBornInfo.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)(false));
+                bw.Write(false);
             }
             if (dictPart != null)
             {
@@ -70,27 +70,27 @@ namespace GameData
                     bw.Write(dictPart_kvp.Key);
                     if (dictPart_kvp.Value != null)
                     {
-                        bw.Write((bool)(true));
+                        bw.Write(true);
                         dictPart_kvp.Value.Serialize(bw);
                     }
                     else
                     {
-                        bw.Write((bool)(false));
+                        bw.Write(false);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (PositionInfo != null)
             {
-                bw.Write((bool)(true));
+                bw.Write(true);
                 PositionInfo.Serialize(bw);
             }
             else
             {
-                bw.Write((bool)(false));
+                bw.Write(false);
             }
             if (LobbyScene_HeroPos != null)
             {
@@ -99,18 +99,18 @@ namespace GameData
                 {
                     if (LobbyScene_HeroPos[i] != null)
                     {
-                        bw.Write((bool)(true));
+                        bw.Write(true);
                         LobbyScene_HeroPos[i].Serialize(bw);
                     }
                     else
                     {
-                        bw.Write((bool)(false));
+                        bw.Write(false);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (dictPlaceEntityInfo != null)
             {
@@ -120,18 +120,18 @@ namespace GameData
                     bw.Write(dictPlaceEntityInfo_kvp.Key);
                     if (dictPlaceEntityInfo_kvp.Value != null)
                     {
-                        bw.Write((bool)(true));
+                        bw.Write(true);
                         dictPlaceEntityInfo_kvp.Value.Serialize(bw);
                     }
                     else
                     {
-                        bw.Write((bool)(false));
+                        bw.Write(false);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (lstGameEvents != null)
             {
@@ -148,13 +148,13 @@ namespace GameData
                     }
                     else
                     {
-                        bw.Write((int)-1);
+                        bw.Write(-1);
                     }
                 }
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
             if (watchPosList != null)
             {
@@ -168,7 +168,7 @@ namespace GameData
             }
             else
             {
-                bw.Write((int)-1);
+                bw.Write(-1);
             }
         }
 
