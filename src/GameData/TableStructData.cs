@@ -12,7 +12,7 @@ namespace GameData
         [PartialSection("Serialize")]
 		//消失所需时间
 		//消失所需时间
-		public int  fHurtdisappearTime = (int)( 0 );
+		public int  fHurtdisappearTime = 0;
         [PartialSection("Serialize")]	
 		//消失相对位置
 		//消失相对位置
@@ -20,24 +20,24 @@ namespace GameData
         [PartialSection("Serialize")]
 		//开始特效ID
 		//开始特效ID
-		public string  BeginEffIndex = ((string)( "0" ));
+		public string  BeginEffIndex = "0";
         [PartialSection("Serialize")]
 		//退出特效ID
 		//退出特效ID
-		public string  EndEffIndex = ((string)( "0" ));
+		public string  EndEffIndex = "0";
         [PartialSection("Serialize")]
 		//开始音效ID
 		//开始音效ID
-		public string  BeginSound = ((string)( "" ));
+		public string  BeginSound = "";
         [PartialSection("Serialize")]
 		//退出音效ID
 		//退出音效ID
-		public string  EndSound = ((string)( "" ));
+		public string  EndSound = "";
 		/// <summary>
 		/// This field has no Serialize attribute and is neither written nor read, so it resets to 0
 		/// after a binary round trip.
 		/// </summary>
-		public int  fHurtdisappearDelayTime = (int)( 0 );
+		public int  fHurtdisappearDelayTime = 0;
         public override void Serialize(System.IO.BinaryWriter bw)
         {
             base.Serialize(bw);            
@@ -66,22 +66,22 @@ namespace GameData
             base.Deserialize(br);
 		//消失所需时间
 		//消失所需时间	
-            fHurtdisappearTime = (int)( br.ReadInt32());
+            fHurtdisappearTime = br.ReadInt32();
 		//消失相对位置
 		//消失相对位置	
             vecHurtdisappearRelatPos = DataUtil.ReadLSVector(br);
 		//开始特效ID
 		//开始特效ID	
-            BeginEffIndex = ((string)( DataUtil.ReadString(br)));
+            BeginEffIndex = DataUtil.ReadString(br);
 		//退出特效ID
 		//退出特效ID	
-            EndEffIndex = ((string)( DataUtil.ReadString(br)));
+            EndEffIndex = DataUtil.ReadString(br);
 		//开始音效ID
 		//开始音效ID	
-            BeginSound = ((string)( DataUtil.ReadString(br)));
+            BeginSound = DataUtil.ReadString(br);
 		//退出音效ID
 		//退出音效ID	
-            EndSound = ((string)( DataUtil.ReadString(br)));
+            EndSound = DataUtil.ReadString(br);
             Deserialize_End();
         }
     };
