@@ -358,7 +358,7 @@ namespace GameData
                         }
                         else
                         {
-                            bw.Write((int)-1);
+                            bw.Write(-1);
                         }
                         #endregion
 
@@ -374,7 +374,7 @@ namespace GameData
                         }
                         else
                         {
-                            bw.Write((int)-1);
+                            bw.Write(-1);
                         }
                         #endregion
 
@@ -989,7 +989,7 @@ namespace GameData
                         }
                         else
                         {
-                            bw.Write((int)-1);
+                            bw.Write(-1);
                         }
                         #endregion
 
@@ -1005,7 +1005,7 @@ namespace GameData
                         }
                         else
                         {
-                            bw.Write((int)-1);
+                            bw.Write(-1);
                         }
                         #endregion
 
