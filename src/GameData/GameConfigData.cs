@@ -890,8 +890,7 @@ namespace GameData
                 return 0;
             else
             {
-                int vf = int.Parse(list[0].m_strValue);
-                return vf;
+                return int.Parse(list[0].m_strValue);
             }
         }
 
