@@ -1051,8 +1051,7 @@ namespace GameData
 
         public StrucCTblGuildDonateLevel GetTblGuildDonateLevel(int level)
         {
-            var TplGuildDontateLevelDt = tablemgr.Instance.g_oTblGuildDonateLevel.Get(level);
-            return  TplGuildDontateLevelDt;
+            return  tablemgr.Instance.g_oTblGuildDonateLevel.Get(level);
         }
 
         public int GetSkillLevelMaxLimit(int id, int guildlevel)
