@@ -405,8 +405,7 @@ namespace GameData
         /// </summary>
         public SkillLevelBaseData GetSkillLevelBaseData(int skillId, MatchType matchType = MatchType.MTP_None)
         {
-            var skillData = GetSkillLevelData(skillId);
-            return skillData;
+            return GetSkillLevelData(skillId);
 		}
 
 		public SkillChargeData GetSkillChargeData(int chargId)
