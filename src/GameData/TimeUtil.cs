@@ -161,8 +161,7 @@ namespace GameData
                     return string.Format(PromptData.GetPrompt("TimeFormat_MM_Lan"), str_hour);
                 case eTimeFormat.HH_MM_Lan:
                     DataTimeObj time_hm = GetDataTime(value);
-                    string result_ = string.Format(PromptData.GetPrompt("TimeFormat_HH_MM_Lan"), time_hm.Hour, time_hm.Minute);
-                    return result_;
+                    return string.Format(PromptData.GetPrompt("TimeFormat_HH_MM_Lan"), time_hm.Hour, time_hm.Minute);
                 case eTimeFormat.YYYY_MM_DD:
                 // These formats are not handled here and fall through to the raw number of
                 // seconds.
