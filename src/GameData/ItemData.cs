@@ -977,7 +977,7 @@ namespace GameData
             nInternalQuality = itemTableLine.m_nInternalQuality;
             // Only item types 17 and 26 take m_nConvertID into nActiveBuddy; every other type
             // resets it to 0.
-            if (itemTableLine.m_nType == 17 || itemTableLine.m_nType == 26)
+            if (itemTableLine.m_nType == (int)ItemType.Item_Type_Eternal || itemTableLine.m_nType == (int)ItemType.Item_Type_BuddyTicket)
                 nActiveBuddy = itemTableLine.m_nConvertID;
             else
                 nActiveBuddy = 0;
@@ -1003,7 +1003,7 @@ namespace GameData
             {
                 while (enumerator.MoveNext())
                 {
-                    if (enumerator.Current.Key == 3999)
+                    if (enumerator.Current.Key == (int)AttrID.Attr_Fight)
                     {
                         continue;
                     }
