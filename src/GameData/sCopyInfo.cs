@@ -715,7 +715,7 @@ namespace GameData
 					if (_lenTemp == 2)
 					{
 						_nType = int.Parse(tempEachCond[0]);
-						if(_nType == 2)
+						if(_nType == (int)eCopyExtraCondType.CECT_Time)
 						{
 							customTbl.extraCondData.cond = eCopyExtraType.CET_TimeWin;
 							customTbl.extraCondData.nTimeValue = int.Parse(tempEachCond[1]);
@@ -738,7 +738,7 @@ namespace GameData
 					if (_lenTemp == 2)
 					{
 						_nType = int.Parse(tempEachCond[0]);
-						if (_nType == 2)
+						if (_nType == (int)eCopyExtraCondType.CECT_Time)
 						{
 							customTbl.extraCondData.cond = eCopyExtraType.CET_TimeLose;
 							customTbl.extraCondData.nTimeValue = int.Parse(tempEachCond[1]);
