@@ -729,10 +729,10 @@ namespace GameData
 			var splitLoseCond = itemTbl.m_strExtraLoseCond.Split('|');
 			for (int i = 0; i < splitLoseCond.Length; i++)
 			{
-				var tempWinCondArr = splitLoseCond[i].Split('&');
-				for (int j = 0; j < tempWinCondArr.Length; j++)
+				var tempLoseCondArr = splitLoseCond[i].Split('&');
+				for (int j = 0; j < tempLoseCondArr.Length; j++)
 				{
-					var tempEachCond = tempWinCondArr[j].Split(';');
+					var tempEachCond = tempLoseCondArr[j].Split(';');
 					int _nType = 0;
 					int _lenTemp = tempEachCond.Length;
 					if (_lenTemp == 2)
