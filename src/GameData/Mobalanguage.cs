@@ -192,13 +192,13 @@ namespace GameData
                     lstRules.Add(info);
                 }
             }
-            int count2 = br.ReadInt32();
-            if (count2 != -1)
+            int towerTipCount = br.ReadInt32();
+            if (towerTipCount != -1)
             {
                 // The capacity comes from the stream, so a corrupt count may cause a large
                 // allocation or an exception.
-                dictTowerTips = new Dictionary<int, Mobalanguage_TowerDefenseTips>(count2);
-                for (int i = 0; i < count2; ++i)
+                dictTowerTips = new Dictionary<int, Mobalanguage_TowerDefenseTips>(towerTipCount);
+                for (int i = 0; i < towerTipCount; ++i)
                 {
                     int key = br.ReadInt32();
                     Mobalanguage_TowerDefenseTips info = null;
@@ -214,11 +214,11 @@ namespace GameData
             }
 
 
-            int count3 = br.ReadInt32();
-            if (count3 != -1)
+            int killTipCount = br.ReadInt32();
+            if (killTipCount != -1)
             {
-                dictKillTips = new Dictionary<int, Mobalanguage_KillTips>(count3);
-                for (int i = 0; i < count3; ++i)
+                dictKillTips = new Dictionary<int, Mobalanguage_KillTips>(killTipCount);
+                for (int i = 0; i < killTipCount; ++i)
                 {
                     int key = br.ReadInt32();
                     Mobalanguage_KillTips info = null;
@@ -242,11 +242,11 @@ namespace GameData
 
 
 
-            int count4 = br.ReadInt32();
-            if (count4 != -1)
+            int gameEventCount = br.ReadInt32();
+            if (gameEventCount != -1)
             {
                 lstGameEvents = new List<Mobalanguage_GameEvent>();
-                for (int i = 0; i < count4; ++i)
+                for (int i = 0; i < gameEventCount; ++i)
                 {
                     Mobalanguage_GameEvent info = null;
                     if (br.ReadBoolean())
