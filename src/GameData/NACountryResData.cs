@@ -220,22 +220,22 @@ namespace GameData
                 }
             }
 
-            int count0 = br.ReadInt32();
-            if (count0 != -1)
+            int languagePathCount = br.ReadInt32();
+            if (languagePathCount != -1)
             {
                 m_languagePaths = new List<string>();
-                for (int i = 0; i < count0; ++i)
+                for (int i = 0; i < languagePathCount; ++i)
                 {
                     string elem = DataUtil.ReadString(br);
                     m_languagePaths.Add(elem);
                 }
             }
 
-            int count1 = br.ReadInt32();
-            if (count1 != -1)
+            int audioPathCount = br.ReadInt32();
+            if (audioPathCount != -1)
             {
                 m_audioPaths = new List<string>();
-                for (int i = 0; i < count1; ++i)
+                for (int i = 0; i < audioPathCount; ++i)
                 {
                     string elem = DataUtil.ReadString(br);
                     m_audioPaths.Add(elem);
