@@ -125,11 +125,11 @@ namespace GameData
                     m_listNpcDialog.Add(info);
                 }
             }
-            int count1 = br.ReadInt32();
-            if (count1 != -1)
+            int actionCount = br.ReadInt32();
+            if (actionCount != -1)
             {
                 m_listNpcAction = new List<Npc_ProbData>();
-                for (int i = 0; i < count1; ++i)
+                for (int i = 0; i < actionCount; ++i)
                 {
                     Npc_ProbData info = null;
                     if (br.ReadBoolean())
