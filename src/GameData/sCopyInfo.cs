@@ -297,8 +297,7 @@ namespace GameData
 		{
 			int nStage = 0;
 
-			string temp1 = copyTbl.allRoom;
-			string[] lis = temp1.Split(';');
+			string[] lis = copyTbl.allRoom.Split(';');
 			// string.Split never returns null and always returns at least one element, so both
 			// checks always pass.
 			if (lis != null)
@@ -306,8 +305,7 @@ namespace GameData
 				int nLen = lis.Length;
 				if (nLen > 0)
 				{
-					string temp2 = lis[nLen - 1];
-					nStage = int.Parse(temp2);
+					nStage = int.Parse(lis[nLen - 1]);
 				}
 			}
 
