@@ -196,13 +196,13 @@ namespace GameData
                 if (str.Contains("|"))
                 {
                     //20|39
-                    string[] s1 = str.Split('|');
-                    int int1 = int.Parse(s1[0]);
-                    int int2 = int.Parse(s1[1]);
-                    copySrt = new string[int2 - int1 + 1];
-                    for (int k = int1; k <= int2; k++)
+                    string[] bounds = str.Split('|');
+                    int firstId = int.Parse(bounds[0]);
+                    int lastId = int.Parse(bounds[1]);
+                    copySrt = new string[lastId - firstId + 1];
+                    for (int k = firstId; k <= lastId; k++)
                     {
-                        copySrt[k - int1] = k.ToString();
+                        copySrt[k - firstId] = k.ToString();
                     }
                 }
                 else
