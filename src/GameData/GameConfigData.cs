@@ -661,8 +661,7 @@ namespace GameData
                 StrucCTblGameConfig gameCfg = list[0];
 
                 //this in the xml file has "" on it.
-                string value0 = gameCfg.m_strValue.Replace("\"","");
-                string[] openValues = value0.Split(new char[] { ',' });
+                string[] openValues = gameCfg.m_strValue.Replace("\"","").Split(new char[] { ',' });
                 itemOpenDefine = new int[] { int.Parse(openValues[0]),
                     int.Parse(openValues[1]),
                     int.Parse(openValues[2]),
