@@ -904,16 +904,16 @@ namespace GameData
                         // The integer value is converted to the fixed-point scale through 10000 /
                         // LS_THOUSAND_RATE. That is integer division, so the factor is truncated
                         // when the rate does not divide 10000.
-                        partInfo.fHeroSpeedLeft = int.Parse(xml_node_heroSpeed.GetAttribute("Left")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.fHeroSpeedRight = int.Parse(xml_node_heroSpeed.GetAttribute("Right")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.fHeroSpeedUp = int.Parse(xml_node_heroSpeed.GetAttribute("Up")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.fHeroSpeedDown = int.Parse(xml_node_heroSpeed.GetAttribute("Down")) * (10000 / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.fHeroSpeedLeft = int.Parse(xml_node_heroSpeed.GetAttribute("Left")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.fHeroSpeedRight = int.Parse(xml_node_heroSpeed.GetAttribute("Right")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.fHeroSpeedUp = int.Parse(xml_node_heroSpeed.GetAttribute("Up")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.fHeroSpeedDown = int.Parse(xml_node_heroSpeed.GetAttribute("Down")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                     }
                     XmlElement xml_node_heroWalkBound = root.SelectSingleNode("CanWalkBound") as XmlElement;
                     if (xml_node_heroWalkBound != null)
                     {
-                        partInfo.nWalkBoundLeft = int.Parse(xml_node_heroWalkBound.GetAttribute("left")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.nWalkBoundRight = int.Parse(xml_node_heroWalkBound.GetAttribute("right")) * (10000 / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nWalkBoundLeft = int.Parse(xml_node_heroWalkBound.GetAttribute("left")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nWalkBoundRight = int.Parse(xml_node_heroWalkBound.GetAttribute("right")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
 
                         if (xml_node_heroWalkBound.HasAttribute("PushMapGap"))
                         {
@@ -946,14 +946,14 @@ namespace GameData
                     XmlElement xml_node_CameraBound = root.SelectSingleNode("CameraBound") as XmlElement;
                     if (xml_node_CameraBound != null)
                     {
-                        partInfo.nCameraBoundLeft = Convert.ToInt32(xml_node_CameraBound.GetAttribute("left")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.nCameraBoundRight = Convert.ToInt32(xml_node_CameraBound.GetAttribute("right")) * (10000 / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nCameraBoundLeft = Convert.ToInt32(xml_node_CameraBound.GetAttribute("left")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nCameraBoundRight = Convert.ToInt32(xml_node_CameraBound.GetAttribute("right")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                     }
                     XmlElement xml_node_CameraOffset = root.SelectSingleNode("CameraOffset") as XmlElement;
                     if (xml_node_CameraOffset != null)
                     {
-                        partInfo.nCameraLeftOffset = Convert.ToInt32(xml_node_CameraOffset.GetAttribute("left")) * (10000 / LSDefine.LS_THOUSAND_RATE);
-                        partInfo.nCameraRightOffset = Convert.ToInt32(xml_node_CameraOffset.GetAttribute("right")) * (10000 / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nCameraLeftOffset = Convert.ToInt32(xml_node_CameraOffset.GetAttribute("left")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
+                        partInfo.nCameraRightOffset = Convert.ToInt32(xml_node_CameraOffset.GetAttribute("right")) * (LSDefine.LS_TEN_THOUSAND_RATE / LSDefine.LS_THOUSAND_RATE);
                     }
                     XmlElement xml_node_CameraInitPos = root.SelectSingleNode("CameraInitPos") as XmlElement;
                     if (xml_node_CameraInitPos != null)
