@@ -291,11 +291,11 @@ namespace GameData
 
             if(!string.IsNullOrEmpty(tbl.m_strSkillEffList))
             {
-                string[] arr = tbl.m_strSkillEffList.Split(new char[] { ';' });
+                string[] arr = tbl.m_strSkillEffList.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < arr.Length; i++)
                 {
-                    // int.Parse throws on any bad or empty entry, for example a trailing ';',
-                    // unlike the TryParse loops above.
+                    // Empty parts, such as after a trailing ';', are dropped; int.Parse throws on
+                    // any other bad entry, unlike the TryParse loops above.
                     this.effectList.Add(int.Parse(arr[i]));
                 }
             }

@@ -118,4 +118,16 @@ public class BattleDataTests
         Assert.Equal("Attack", attrs.AttrLanDic["AttrProperty1"]);
         Assert.Equal("Rune power", attrs.AttrLanDic["AttrRune3"]);
     }
+
+    [Fact]
+    public void ACompanionsSkillEffectListEndingInASeparatorKeepsItsEffects()
+    {
+        string copy = TestData.Copy();
+        File.AppendAllText(copy + "tbdata/table/gateitemdev.txt", "1\tpet\t1\t\t\t10\t1\t\t5\t\t\t\t1\t1\t101;102;\t\t\t\t\t\t0\t0\n");
+        File.AppendAllText(copy + "tbdata/table/gateitemlevel.txt", "1\t1\t100\t0\t0\t0\n");
+        Assert.True(TestData.LoadTables(copy));
+
+        CopyItemDevInfo info = new CopyItemDevInfo(tablemgr.Instance.g_oTblGateItemDev.m_hTblGateItemDev[1]);
+        Assert.Equal(new List<int> { 101, 102 }, info.effectList);
+    }
 }
