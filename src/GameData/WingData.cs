@@ -263,11 +263,9 @@ namespace GameData
 				wingTplData.strAssetID = enumerator.Current.Value.m_strResourceID;
 				wingTplData.strImageName = enumerator.Current.Value.m_strImageName;
 				wingTplData.effectList = WingEffectClass.ParseClass(enumerator.Current.Value.m_strEffect);
-				// Empty segments are dropped by the split. The list is filled only when there are
-				// at least two paths, so a single path leaves effectPathList unchanged, possibly
-				// null.
+				// Empty segments are dropped by the split.
 				var effectPathArray = enumerator.Current.Value.m_strEffectPath.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
-				if (effectPathArray.Length > 1)
+				if (effectPathArray.Length > 0)
 				{
 					if (wingTplData.effectPathList == null)
 					{

@@ -130,4 +130,16 @@ public class BattleDataTests
         CopyItemDevInfo info = new CopyItemDevInfo(tablemgr.Instance.g_oTblGateItemDev.m_hTblGateItemDev[1]);
         Assert.Equal(new List<int> { 101, 102 }, info.effectList);
     }
+
+    [Fact]
+    public void AWingWithOneEffectPathKeepsIt()
+    {
+        string copy = TestData.Copy();
+        File.AppendAllText(copy + "tbdata/table/wing.txt", "2\tLeaf Wing\twing_leaf\timg_wing_leaf\t\tfx/wing/leaf\t1\t20\t\t\t\t50\t5\t2\t\t0\n");
+        Assert.True(TestData.LoadTables(copy));
+        WingData wings = new WingData();
+        wings.LoadGameData();
+
+        Assert.Equal(new List<string> { "fx/wing/leaf" }, wings.GetWingTplData(2).effectPathList);
+    }
 }
