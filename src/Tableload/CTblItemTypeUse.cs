@@ -15,6 +15,10 @@ public class CTblItemTypeUse
 	/// Remembers which numeric cells were blank so the save writes them blank rather than 0.
 	/// </summary>
 	private Dictionary<StrucCTblItemTypeUse, List<int>> spaceList = new Dictionary<StrucCTblItemTypeUse, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblItemTypeUse, string[]> cellList = new Dictionary<StrucCTblItemTypeUse, string[]>();
 	public List<string> keyList = new List<string>() {"id", "button1", "button2", "sortID"};
 	#endregion
 	private string filePath;
@@ -38,6 +42,7 @@ public class CTblItemTypeUse
 		m_hTblItemTypeUse.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);
 		if (textBytes == null)
@@ -83,7 +88,7 @@ public class CTblItemTypeUse
 			}
 		}
 		#region for处理注释行和空行
-		// Cells beyond the header count, and cells under NODEFINE headers, are ignored.
+		// Cells beyond the header count are ignored; cells under NODEFINE headers are kept for the save.
 		for (uint i = 2; i < oVecLines.Count; i++)
 		{
 			if (string.IsNullOrEmpty(oVecLines[(int)i].Trim()))
@@ -164,6 +169,9 @@ public class CTblItemTypeUse
 						}
 					}
 					break;
+					case "NODEFINE":
+						cellList[oElementInfo] = oStrString;
+					break;
 				}
 			}
 			// A repeated id stops the load and returns false.
@@ -220,6 +228,10 @@ public class CTblItemTypeUse
 						case "sortID":
 						sb.Append(element.m_nsortID); 
 						 
+						break;
+						case "NODEFINE":
+						string[] cells;
+						if (cellList.TryGetValue(element, out cells) && index < cells.Length) sb.Append(cells[index]);
 						break;
 					}
 				}

@@ -41,6 +41,16 @@ public class TableLoadTests
     }
 
     [Fact]
+    public void SaveKeepsTheCellsOfAColumnTheCodeDoesNotKnow()
+    {
+        string copy = TestData.Copy();
+        File.WriteAllLines(copy + "tbdata/table/itemtypeuse.txt", new[] { "TblItemTypeUse", "id\tbutton1\tbutton2\tsortID\tNote", "7\tUse\tSell\t3\tkeep" });
+        Assert.True(TestData.LoadTables(copy));
+        tablemgr.Instance.SaveAllTables();
+        Assert.Equal("7\tUse\tSell\t3\tkeep", File.ReadAllLines(copy + "tbdata/table/itemtypeuse.txt")[2]);
+    }
+
+    [Fact]
     public void CheckStringValidLogsAnErrorOnlyForAValueWithAFullWidthCommaOrSpace()
     {
         var error = new StringWriter();
