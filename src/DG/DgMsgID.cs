@@ -676,17 +676,9 @@ namespace DG
         DgMsg_RemoteCurRageChange = 0x50000906,   // 远程服务器暴怒值发生变化调用回调
         DgMsg_CurCollectEnergyChange = 0x50000907, // 采集能量条蓄气
 
-        /// <summary>
-        /// DgMsg_OnRunControlChange below reuses 0x50000908. Raising either one reaches the
-        /// handlers of both.
-        /// </summary>
         DgMsg_CurCollectEnergyChange_FlyBall = 0x50000908, // 采集能量条飞针达到覆盖缺口
 
-        /// <summary>
-        /// This is the same number as DgMsg_CurCollectEnergyChange_FlyBall above, so the two are
-        /// one value for routing and comparison.
-        /// </summary>
-        DgMsg_OnRunControlChange = 0x50000908, // 在战斗中控制移动方向
+        DgMsg_OnRunControlChange = 0x50000913, // 在战斗中控制移动方向
 
         DgMsg_ProtectPointChange = 0x50000909, // 通知守护点HP变化了
         DgMsg_UpdateRefineSoulBagUI = 0x50000910,

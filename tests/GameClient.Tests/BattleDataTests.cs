@@ -142,4 +142,10 @@ public class BattleDataTests
 
         Assert.Equal(new List<string> { "fx/wing/leaf" }, wings.GetWingTplData(2).effectPathList);
     }
+
+    [Fact]
+    public void TheRunControlAndEnergyFlyBallMessagesAreTwoIds()
+    {
+        Assert.NotEqual(DG.DgMsgID.DgMsg_CurCollectEnergyChange_FlyBall, DG.DgMsgID.DgMsg_OnRunControlChange);
+    }
 }
