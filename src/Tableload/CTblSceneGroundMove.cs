@@ -88,6 +88,10 @@ namespace Tableload
         /// rather than as 0.
         /// </summary>
         Dictionary<StrucCTblSceneGroundMove, List<int>> spaceList = new Dictionary<StrucCTblSceneGroundMove, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so SaveToFile writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblSceneGroundMove, string[]> cellList = new Dictionary<StrucCTblSceneGroundMove, string[]>();
 
         public List<string> keyList = new List<string>() { "Id", "MoveSpeed", "Str" };
         /// <summary>
@@ -99,6 +103,7 @@ namespace Tableload
             m_hTblSceneGroundMove.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -235,7 +240,7 @@ namespace Tableload
                         break;
                         case "NODEFINE":
                         {
-
+                            cellList[pNewData] = oLines;
                         }
                         break;
                     }
@@ -299,7 +304,9 @@ namespace Tableload
                             break;
                             case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(str, out cells) && u < cells.Length)
+                                    sb.Append(cells[u]);
                             }
                             break;
                         }

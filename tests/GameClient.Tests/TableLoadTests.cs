@@ -45,9 +45,11 @@ public class TableLoadTests
     {
         string copy = TestData.Copy();
         File.WriteAllLines(copy + "tbdata/table/itemtypeuse.txt", new[] { "TblItemTypeUse", "id\tbutton1\tbutton2\tsortID\tNote", "7\tUse\tSell\t3\tkeep" });
+        File.WriteAllLines(copy + "tbdata/table/scenegroundmove.txt", new[] { "TblSceneGroundMove", "Id\tMoveSpeed\tStr\tNote", "1\t1000\tgrass\tsoft" });
         Assert.True(TestData.LoadTables(copy));
         tablemgr.Instance.SaveAllTables();
         Assert.Equal("7\tUse\tSell\t3\tkeep", File.ReadAllLines(copy + "tbdata/table/itemtypeuse.txt")[2]);
+        Assert.Equal("1\t1000\tgrass\tsoft", File.ReadAllLines(copy + "tbdata/table/scenegroundmove.txt")[2]);
     }
 
     [Fact]
