@@ -253,23 +253,23 @@ namespace GameData
         }
 
         /// <summary>
-        /// This map is the same as GetRestrainEle. Here it feeds the BeRestrained result of the
-        /// born-relation check.
+        /// This map is the same as GetBeRestrainedEle, so it returns the element that overcomes ele.
+        /// Here it feeds the BeRestrained result of the born-relation check.
         /// </summary>
         private static FiveElements GetBornBeRestrainedEle(FiveElements ele)
         {
             switch (ele)
             {
                 case FiveElements.FIVE_ELEMENTS_METAL:
-                    return FiveElements.FIVE_ELEMENTS_WOOD;
-                case FiveElements.FIVE_ELEMENTS_WOOD:
-                    return FiveElements.FIVE_ELEMENTS_EARTH;
-                case FiveElements.FIVE_ELEMENTS_EARTH:
-                    return FiveElements.FIVE_ELEMENTS_WATER;
-                case FiveElements.FIVE_ELEMENTS_WATER:
                     return FiveElements.FIVE_ELEMENTS_FIRE;
-                case FiveElements.FIVE_ELEMENTS_FIRE:
+                case FiveElements.FIVE_ELEMENTS_WOOD:
                     return FiveElements.FIVE_ELEMENTS_METAL;
+                case FiveElements.FIVE_ELEMENTS_EARTH:
+                    return FiveElements.FIVE_ELEMENTS_WOOD;
+                case FiveElements.FIVE_ELEMENTS_WATER:
+                    return FiveElements.FIVE_ELEMENTS_EARTH;
+                case FiveElements.FIVE_ELEMENTS_FIRE:
+                    return FiveElements.FIVE_ELEMENTS_WATER;
                 default:
                     return FiveElements.FIVE_ELEMENTS_NULL;
             }

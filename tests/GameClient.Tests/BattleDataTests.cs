@@ -148,4 +148,11 @@ public class BattleDataTests
     {
         Assert.NotEqual(DG.DgMsgID.DgMsg_CurCollectEnergyChange_FlyBall, DG.DgMsgID.DgMsg_OnRunControlChange);
     }
+
+    [Fact]
+    public void TheBornRelationIsBeRestrainedWhenTheTargetOvercomesTheAttacker()
+    {
+        Assert.Equal(FiveEleBornRelation.BeRestrained, FiveEleData.GetFiveEleBornRelation(FiveElements.FIVE_ELEMENTS_METAL, FiveElements.FIVE_ELEMENTS_FIRE));
+        Assert.Equal(FiveEleBornRelation.None, FiveEleData.GetFiveEleBornRelation(FiveElements.FIVE_ELEMENTS_METAL, FiveElements.FIVE_ELEMENTS_WOOD));
+    }
 }
