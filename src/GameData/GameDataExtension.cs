@@ -1956,7 +1956,8 @@ namespace GameData
         }
         /// <summary>
         /// Copies a mixed array slot by slot. A null or value-typed source slot is assigned
-        /// directly, since a boxed value type is already a separate copy. A reference slot is
+        /// directly, since a boxed value type is already a separate copy, and so is one whose type
+        /// has no Overwrite method, such as a string. Any other reference slot is
         /// filled by calling that object's own public Overwrite method through reflection. obj must
         /// be at least as long as other, and slots past other.Length keep their old values.
         /// </summary>
@@ -1970,7 +1971,7 @@ namespace GameData
                 {
                     obj[i] = null;
                 }
-                else if (other[i].GetType().IsValueType)
+                else if (other[i].GetType().IsValueType || other[i].GetType().GetMethod("Overwrite") == null)
                 {
                     obj[i] = other[i];
                 }

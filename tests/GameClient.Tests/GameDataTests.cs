@@ -128,4 +128,13 @@ public class GameDataTests
         Assert.Empty(BuildDataLayer(data, null, TempDir()));
         Assert.Empty(DataLayer.Instance.entityTempData.GetPitData()[9].dicListSkill[0]);
     }
+
+    [Fact]
+    public void AMixedArrayCopiesItsStringsAndPlainObjects()
+    {
+        object[] to = new object[3];
+        object plain = new object();
+        to.Overwrite(new object[] { "text", plain, 4 });
+        Assert.Equal(new object[] { "text", plain, 4 }, to);
+    }
 }
