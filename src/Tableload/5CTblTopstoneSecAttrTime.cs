@@ -54,6 +54,10 @@ namespace Tableload
         /// override Equals. Each row's blank columns are tracked separately.
         /// </summary>
         private Dictionary<StrucCTblTopstoneSecAttrTime, List<int>> spaceList = new Dictionary<StrucCTblTopstoneSecAttrTime, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTopstoneSecAttrTime, string[]> cellList = new Dictionary<StrucCTblTopstoneSecAttrTime, string[]>();
         public List<string> keyList = new List<string>(new string[] { "Quality", "Times", "Ratio" });
         
         public static string m_strFile = "gamedata/tbdata/table/topstonesecattrtime"; 
@@ -90,6 +94,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
            
             string sFileName = m_strFile.Replace("$area$", area);
@@ -237,6 +242,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[_o] = _splits;
                             break;
 
                     }
@@ -304,7 +310,8 @@ namespace Tableload
                                 sb.Append(_o.m_nRatio.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");          //写个空值
+                                string[] cells;
+                                if (cellList.TryGetValue(_o, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)

@@ -74,6 +74,10 @@ namespace Tableload
         /// instead of writing "0".
         /// </summary>
         private Dictionary<StrucCTblArtifactSlimWeight, List<int>> spaceList = new Dictionary<StrucCTblArtifactSlimWeight, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblArtifactSlimWeight, string[]> cellList = new Dictionary<StrucCTblArtifactSlimWeight, string[]>();
         
 
         public List<string> keyList = new List<string>() { "Index",
@@ -107,6 +111,7 @@ namespace Tableload
         {
             m_hTblArtifactSlimWeight.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
 
             oVecLines = new List<string>();
@@ -267,6 +272,7 @@ namespace Tableload
 
                         case "NODEFINE":
                         {
+                            cellList[stItem] = oVecColStr;
                         } break;
                         default:
                         {
@@ -352,7 +358,8 @@ namespace Tableload
 
                             case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(self, out cells) && i < cells.Length) sb.Append(cells[i]);
                             } break;
                             default:
                             {

@@ -67,6 +67,7 @@ namespace Tableload
 		{
 			m_hTblBuddyRouse.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
 			string realPath = m_strFile.Replace("$area$", area);
@@ -181,7 +182,7 @@ namespace Tableload
 						break;
 					case "NODEFINE":
 						{
-							// Do nothing
+							cellList[item] = columns;
 						}
 						break;
 					}
@@ -249,7 +250,8 @@ namespace Tableload
 						break;
 					case "NODEFINE":
 						{
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(rec, out cells) && j < cells.Length) sb.Append(cells[j]);
 						}
 						break;
 					}
@@ -303,6 +305,8 @@ namespace Tableload
 
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblBuddyRouse,List<int>> spaceList = new Dictionary<StrucCTblBuddyRouse, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBuddyRouse,string[]> cellList = new Dictionary<StrucCTblBuddyRouse, string[]>();
 		public List<string> keyList = new List<string>{"RouseId", "RouseConsume", "RealAttr"};
 		public static string m_strFile = "gamedata/tbdata/table/buddyrouse";
 	}

@@ -17,6 +17,10 @@ namespace Tableload
 		/// </summary>
 		private System.Collections.Generic.Dictionary<StrucCFiveElementTriggerBuff, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCFiveElementTriggerBuff, System.Collections.Generic.List<int>>();
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private System.Collections.Generic.Dictionary<StrucCFiveElementTriggerBuff, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCFiveElementTriggerBuff, string[]>();
+		/// <summary>
 		/// No "$area$" appears here, so the Replace calls leave this path unchanged.
 		/// </summary>
 		public static string m_strFile = "gamedata/tbdata/table/FiveElementTriggerBuff";
@@ -53,6 +57,7 @@ namespace Tableload
 		{
 			m_hFiveElementTriggerBuff.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
@@ -228,6 +233,7 @@ namespace Tableload
 						}
 						case "NODEFINE":
 						{
+							cellList[data] = ls;
 							break;
 						}
 					}
@@ -273,7 +279,10 @@ namespace Tableload
 							case "TriggerHp" : sb.Append(it.m_nTriggerHp.ToString());break;
 							case "TriggerProb" : sb.Append(it.m_nTriggerProb.ToString());break;
 							case "BuffId" : sb.Append(it.m_nBuffId.ToString());break;
-							case "NODEFINE" : sb.Append("");break;
+							case "NODEFINE" :
+								string[] cells;
+								if (cellList.TryGetValue(it, out cells) && i < cells.Length) sb.Append(cells[i]);
+								break;
 						}
 					}
 					// Every row, including the last, ends with CRLF.

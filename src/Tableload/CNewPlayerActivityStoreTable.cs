@@ -56,6 +56,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblNewPlayerActivityStore>> m_hTblNewPlayerActivityStore = new Dictionary<int, List<StrucCTblNewPlayerActivityStore>>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 	    private Dictionary<StrucCTblNewPlayerActivityStore, List<int>> spaceList = new Dictionary<StrucCTblNewPlayerActivityStore, List<int>>();
+	    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	    private Dictionary<StrucCTblNewPlayerActivityStore, string[]> cellList = new Dictionary<StrucCTblNewPlayerActivityStore, string[]>();
         public List<string> keyList = new List<string>() {"Day","Index","Desc","CostItemId","CostItemNum","Reward"};
  
 		public static string m_strFile = "gamedata/tbdata/table/newplayeractivitystore";
@@ -84,6 +86,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
  
 			oVecLines = new List<string>();
 			string strFile = m_strFile.Replace("$area$", area);
@@ -272,6 +275,7 @@ namespace Tableload
  
 						case "NODEFINE":
 							{
+								cellList[stItem] = aryStr;
 								break;
 							}
 						}
@@ -357,7 +361,8 @@ namespace Tableload
 								}
 								case "NODEFINE":
 								{
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(newPlayerActivityStore, out cells) && n < cells.Length) sb.Append(cells[n]);
 									break;
 								}
 							}

@@ -88,6 +88,7 @@ public class CTbMainButton
 			m_hTbMainButton.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
             string _area = CTbMainButton.m_strFile.Replace("$area$",area);
@@ -122,8 +123,8 @@ public class CTbMainButton
 				LSLog.Log(LSLogTag.Table,string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)",CTbMainButton.m_strFile));
 			}
 			
-			// Columns whose header is not in keyList map to "NODEFINE", so they are skipped on
-			// load and written back empty on save.
+			// Columns whose header is not in keyList map to "NODEFINE"; their cells are kept on
+			// load and written back on save.
 			for (uint i = 0; i < idx.Length; i++)
 			{
 				string _idx = idx[i];
@@ -317,6 +318,7 @@ public class CTbMainButton
 						}
 						break;
 					case "NODEFINE":
+						cellList[_oItem_] = arr;
 						break;
 						
 					}
@@ -415,7 +417,8 @@ public class CTbMainButton
                                 sb.Append(it.m_strdesc.ToString());
                                 break;
 	                        case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(it, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             }
 						}
@@ -487,6 +490,10 @@ public class CTbMainButton
 		/// the last load.
 		/// </summary>
 		private Dictionary<StrucCTbMainButton, List<int>> spaceList = new Dictionary<StrucCTbMainButton, List<int>>();//列间距的列索引
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTbMainButton, string[]> cellList = new Dictionary<StrucCTbMainButton, string[]>();
 		public StringBuilder sb;
 		/// <summary>
 		/// The column names this class knows; the header row is matched against them by name, so

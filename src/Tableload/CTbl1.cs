@@ -19,6 +19,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>(); // 文件格式Index到列名映射
         Dictionary<StrucCTblWelcomePlayerActivity, List<int>> spaceList = new Dictionary<StrucCTblWelcomePlayerActivity, List<int>>();//空列
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblWelcomePlayerActivity, string[]> cellList = new Dictionary<StrucCTblWelcomePlayerActivity, string[]>();
         public List<string> keyList = new List<string>{"KeyId","Day","ActID","TabName","SortId","DayName","TaskID","TaskType","TaskCondition","TaskName","TaskDesc","TaskReward","Version"};
         string filePath;
         List<string> oVecLines;
@@ -46,6 +48,7 @@ namespace Tableload
             m_hTblWelcomePlayerActivity.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             //为单个area，替换文件名
@@ -95,9 +98,8 @@ namespace Tableload
             for (; nName < stringKeys.Length; nName++)
             {
                 string fieldName = stringKeys[nName];
-                // Unknown column names map to "NODEFINE". Their cells are skipped on load and
-                // written back empty on save, so the column stays in place but its data is
-                // dropped.
+                // Unknown column names map to "NODEFINE". Their cells are kept on load and written
+                // back on save, so the column stays in place with its data.
                 if (!keyList.Contains(fieldName))
                 {
                     LSLog.Log(LSLogTag.TblLoader, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, stringKeys[nName])); // 未配置的文件
@@ -419,6 +421,7 @@ namespace Tableload
 
                     if (anIndex[nCol] == "NODEFINE")
                     {
+                        cellList[item] = cols;
                         continue;
                     }
 
@@ -516,7 +519,8 @@ namespace Tableload
                                 sb.Append(stuct.m_nVersion.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stuct, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                             default:
                                 break;
@@ -628,6 +632,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>(); // 文件格式Index到列名映射
         Dictionary<StrucCTblWelcomePlayer_ActiveReward, List<int>> spaceList = new Dictionary<StrucCTblWelcomePlayer_ActiveReward, List<int>>();//空列
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblWelcomePlayer_ActiveReward, string[]> cellList = new Dictionary<StrucCTblWelcomePlayer_ActiveReward, string[]>();
         public List<string> keyList = new List<string>{"Index","ID","NeedActiveDegree","Reward","Version"};
         string filePath;
         List<string> oVecLines;
@@ -653,6 +659,7 @@ namespace Tableload
             m_hTblWelcomePlayer_ActiveReward.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             //为单个area，替换文件名
@@ -712,8 +719,8 @@ namespace Tableload
             // 从3行開始读表
             for (System.UInt32 nRow = 2; nRow < oVecLines.Count; nRow++)
             {
-                // Cells past the header width and unknown columns are skipped, and empty numeric
-                // cells are recorded in spaceList.
+                // Cells past the header width are skipped, cells of unknown columns are kept for the
+                // save, and empty numeric cells are recorded in spaceList.
                 if (string.IsNullOrEmpty(oVecLines[(int)nRow].Trim()))
                     continue;
                 string[] cols = oVecLines[(int)nRow].Split(new char[] { '\t' });
@@ -851,6 +858,7 @@ namespace Tableload
                             }
                         case "NODEFINE":
                             {
+                                cellList[item] = cols;
                                 break;
                             }
                     }
@@ -914,7 +922,8 @@ namespace Tableload
                                 sb.Append(stuct.m_nVersion.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stuct, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                             default:
                                 break;

@@ -46,6 +46,7 @@ namespace Tableload
             m_hTblAI.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string tmpStrFile = m_strFile.Replace("$area$", area);
             // When PreLoadFileBundle has already filled textBytes, the disk read is skipped and
@@ -100,8 +101,8 @@ namespace Tableload
                 if (!keyList.Contains(tmpString))
                 {
                     LSLog.Log(LSLogTag.Gameplay, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, tmp[i]));
-                    // An unknown header name is stored as "NODEFINE". Its cells are ignored when
-                    // parsing and written empty when saving.
+                    // An unknown header name is stored as "NODEFINE". Its cells are kept when
+                    // parsing and written back when saving.
                     tmpString = "NODEFINE";
                 }
 
@@ -131,8 +132,8 @@ namespace Tableload
                     // remaining fields at their defaults, and those are not recorded in spaceList.
                     if (m > anIndex.Count - 1)
                         continue;
-                    // Columns mapped to "NODEFINE", or to any name without a case here, match
-                    // nothing and leave the row's fields untouched.
+                    // Columns mapped to "NODEFINE" keep the row's cells for the save. Any name
+                    // without a case here matches nothing and leaves the row's fields untouched.
                     switch (anIndex[m])
                     {
                         case "ID":
@@ -974,6 +975,9 @@ namespace Tableload
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[tmpItems] = tmpVecString;
+                            break;
 
                     }
 
@@ -1138,10 +1142,11 @@ namespace Tableload
                             case "UseComboProb":
                             sb.Append(tmpitem.m_nUseComboProb.ToString());
                                 break;
-                            // An unknown column's original values are not kept, so saving blanks
-                            // every cell in that column.
+                            // An unknown column's original cells are kept at load, so saving writes
+                            // them back.
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tmpitem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -1199,6 +1204,10 @@ namespace Tableload
         /// blank cells have no entry.
         /// </summary>
         private Dictionary<StrucCTblAI, List<int>> spaceList = new Dictionary<StrucCTblAI, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAI, string[]> cellList = new Dictionary<StrucCTblAI, string[]>();
 
         //===> Column name
         public List<string> keyList = new List<string>()

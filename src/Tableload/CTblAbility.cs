@@ -70,6 +70,8 @@ namespace Tableload
 		public System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StrucCTblAbility>> m_hTblAbility = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StrucCTblAbility>>();
 		private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
 		private System.Collections.Generic.Dictionary<StrucCTblAbility, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblAbility, System.Collections.Generic.List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private System.Collections.Generic.Dictionary<StrucCTblAbility, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblAbility, string[]>();
 		public static string m_strFile = "gamedata/tbdata/table/abilitytemplate";
 		private  System.Collections.Generic.List<string>  oVecLines;
 		public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>
@@ -101,6 +103,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
 			if (textBytes == null)
@@ -288,6 +291,7 @@ namespace Tableload
 						}
 						case "NODEFINE":
 						{
+							cellList[data] = ls;
 							break;
 						}
 					}
@@ -338,7 +342,10 @@ namespace Tableload
 								case "TrigerType" : sb.Append(it.m_nTrigerType.ToString());break;
 								case "AuraEffectID" : sb.Append(it.m_nAuraEffectID.ToString());break;
 								case "SkillTriType" : sb.Append(it.m_strSkillTriType.ToString());break;
-								case "NODEFINE" : sb.Append("");break;
+								case "NODEFINE" :
+									string[] cells;
+									if (cellList.TryGetValue(it, out cells) && i < cells.Length) sb.Append(cells[i]);
+									break;
 							}
 						}
 						if (i < anIndex.Count - 1)

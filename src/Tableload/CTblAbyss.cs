@@ -61,6 +61,8 @@ namespace Tableload
 		public System.Collections.Generic.Dictionary<int, StrucCTblAbyss> m_hTblAbyss = new System.Collections.Generic.Dictionary<int, StrucCTblAbyss>();
 		private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
 		private System.Collections.Generic.Dictionary<StrucCTblAbyss, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblAbyss, System.Collections.Generic.List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private System.Collections.Generic.Dictionary<StrucCTblAbyss, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblAbyss, string[]>();
 		public static string m_strFile = "gamedata/tbdata/table/abyss";
 		private  System.Collections.Generic.List<string>  oVecLines;
 		public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>
@@ -91,6 +93,7 @@ namespace Tableload
 			m_hTblAbyss.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
 			if (textBytes == null)
@@ -248,6 +251,7 @@ namespace Tableload
 						}
 						case "NODEFINE":
 						{
+							cellList[data] = ls;
 							break;
 						}
 					}
@@ -295,7 +299,10 @@ namespace Tableload
 							case "ShowTitle" : sb.Append(it.m_strShowTitle.ToString());break;
 							case "ShowDes" : sb.Append(it.m_strShowDes.ToString());break;
 							case "MainBg" : sb.Append(it.m_strMainBg.ToString());break;
-							case "NODEFINE" : sb.Append("");break;
+							case "NODEFINE" :
+								string[] cells;
+								if (cellList.TryGetValue(it, out cells) && i < cells.Length) sb.Append(cells[i]);
+								break;
 						}
 					}
 					if (i < anIndex.Count - 1)

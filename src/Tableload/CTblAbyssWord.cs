@@ -91,6 +91,10 @@ namespace Tableload
         /// one new instance per row.
         /// </summary>
         private Dictionary<StrucCTblAbyssWord, List<int>> spaceList = new Dictionary<StrucCTblAbyssWord, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAbyssWord, string[]> cellList = new Dictionary<StrucCTblAbyssWord, string[]>();
 
         public List<string> keyList = new List<string>{
 "Word","Name","Desc","LevelDesc","Atlas","Icon","BuffID","AffixType"};
@@ -124,6 +128,7 @@ namespace Tableload
             m_hTblAbyssWord.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string newPath = m_strFile.Replace("$area$",area);
@@ -169,8 +174,8 @@ namespace Tableload
             for (uint i = 0; i < indexLines.Length; i++)
             {
                 string content = indexLines[i];
-                // Unknown column names become NODEFINE. Their cells are skipped on load and
-                // written blank on save, so the column and its header survive a round trip.
+                // Unknown column names become NODEFINE. Their cells are kept on load and written
+                // back on save, so the column, its header and its cells survive a round trip.
                 if (!keyList.Contains(content))
                 {
                     LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} has changed, , {indexLines[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
@@ -290,6 +295,7 @@ namespace Tableload
                                  break;
                             //完美处理配置表中有一些字段还在用，但是数据确已经移除的问题(避免手动编辑入库异常后整行数据都不可恢复)
                             case "NODEFINE":
+                                cellList[item] = tokens;
                                 break;
                             default:
                                 break;
@@ -370,7 +376,8 @@ namespace Tableload
                                 break;
                             //完美处理配置表中有一些字段还在用，但是数据确已经移除的问题(避免手动编辑入库异常后整行数据都不可恢复)
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

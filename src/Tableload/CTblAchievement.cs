@@ -32,6 +32,7 @@ namespace Tableload
 		{
 			m_hTblAchievement.Clear ();
 			spaceList.Clear ();
+			cellList.Clear ();
 			anIndex.Clear ();
 			oVecLines = new List<string>();
 
@@ -81,8 +82,8 @@ namespace Tableload
 				if (!keyList.Contains(key))    
 				{
 					LSLog.Log( LSLogTag.Error,  string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, _keys[i]));
-					// Unknown header names are mapped to NODEFINE so the parser skips their cells.
-					// SaveToFile writes them back as empty cells.
+					// Unknown header names are mapped to NODEFINE. The parser keeps their cells for the
+					// row, and SaveToFile writes them back.
 					key = "NODEFINE";         //设置忽略表
 				}
 				//设置index
@@ -655,7 +656,8 @@ namespace Tableload
 							}
 						}
 							break;
-						case "NODEFINE":	//忽略列 不赋值
+						case "NODEFINE":	//忽略列 不赋值，单元格留给保存
+							cellList[poStruc] = _m;
 							break;
 					}
 				}
@@ -807,8 +809,9 @@ namespace Tableload
                                 case "Stars":
                                     sb.Append(poItem.m_nStars.ToString());
                                     break;
-                                case "NODEFINE":    //忽略列 不赋值
-                                    sb.Append("");
+                                case "NODEFINE":    //忽略列 写回原单元格
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }
@@ -869,6 +872,10 @@ namespace Tableload
 		/// these to write those cells back empty.
 		/// </summary>
 		private Dictionary<StrucCTblAchievement, List<int>> spaceList = new Dictionary<StrucCTblAchievement, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblAchievement, string[]> cellList = new Dictionary<StrucCTblAchievement, string[]>();
 		/// <summary>
 		/// Expected column names. A header key outside this list is treated as NODEFINE.
 		/// </summary>

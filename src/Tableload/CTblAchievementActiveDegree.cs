@@ -21,12 +21,15 @@ public class CTblAchievementActiveDegree
 		= new	Dictionary<int, List<StrucCTblAchievementActiveDegree>>(); 
 	/// <summary>
 	/// Maps column position to field name for the current file; columns not in keyList map to
-	/// "NODEFINE" so they are read and written as blanks.
+	/// "NODEFINE", whose cells are kept per row and written back on save.
 	/// </summary>
 	private Dictionary<int,string> anIndex=new Dictionary<int, string>(); //Index from 0
     //Every key's lines
     private Dictionary<StrucCTblAchievementActiveDegree,List<int>> spaceList 
         = new	Dictionary<StrucCTblAchievementActiveDegree,List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    private Dictionary<StrucCTblAchievementActiveDegree,string[]> cellList
+        = new Dictionary<StrucCTblAchievementActiveDegree,string[]>();
     /// <summary>
     /// Field names the parser understands; a header column whose text is not in this list is
     /// treated as unknown rather than failing the load.
@@ -67,6 +70,7 @@ public class CTblAchievementActiveDegree
         anIndex.Clear();
         m_nLastKey = 0;
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string fullPath = m_strFile.Replace("$area$",area);
 		// Preloaded bytes take priority; only when none exist is the file read directly and
@@ -259,6 +263,7 @@ public class CTblAchievementActiveDegree
                     }
                     case "NODEFINE":
                         {
+                            cellList[newLine] = aLine;
                             break;
                         }
                 }  
@@ -344,7 +349,8 @@ public class CTblAchievementActiveDegree
                         }
                         case "NODEFINE":
                         {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

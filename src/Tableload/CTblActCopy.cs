@@ -115,9 +115,12 @@ public class CTblActCopy
     //Every key's lines
     private Dictionary<StrucCTblActCopy,List<int>> spaceList 
         = new	Dictionary<StrucCTblActCopy,List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    private Dictionary<StrucCTblActCopy,string[]> cellList
+        = new Dictionary<StrucCTblActCopy,string[]>();
     /// <summary>
-    /// Column names this loader maps to fields; header columns missing from this list are logged
-    /// and ignored.
+    /// Column names this loader maps to fields; header columns missing from this list are logged,
+    /// and their cells are kept per row and written back on save.
     /// </summary>
     public List<string> keyList = new List<string>() {// all arrays in Struc
          "Id","Name","ShowIndex","GroupId","OpenTime","OpenWeek","CountDown","ExtraCoef","ShowPrize","ActEnterBg","SystemID","IsShow","IsShowBuyBtn","ShowPrizeID","ObjectName","PlayType" }; // key of keyValue
@@ -148,6 +151,7 @@ public class CTblActCopy
         m_hTblActCopy.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string fullPath = m_strFile.Replace("$area$",area);
 		// Only a direct file read sets filePath; bundle-loaded bytes leave it as it was.
@@ -505,6 +509,7 @@ public class CTblActCopy
                     }
                     case "NODEFINE":
                         {
+                            cellList[newLine] = aLine;
                             break;
                         }
                 }  
@@ -629,7 +634,8 @@ public class CTblActCopy
                     }
                     case "NODEFINE":
                     {
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                         break;
                     }
                 }

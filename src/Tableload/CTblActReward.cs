@@ -21,6 +21,10 @@ public class CTblActReward
 	/// writing 0.
 	/// </summary>
 	private Dictionary<StrucCTblActReward, List<int>> spaceList = new Dictionary<StrucCTblActReward, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblActReward, string[]> cellList = new Dictionary<StrucCTblActReward, string[]>();
 	private string filePath;
 	private List<string> oVecLines;
 
@@ -46,6 +50,7 @@ public class CTblActReward
 		m_hTblActReward.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string szPathFileName = m_strFile.Replace("$area$", area);
         if (textBytes == null) {
@@ -133,6 +138,7 @@ public class CTblActReward
                         if (buffer.Length > 0) { if (!int.TryParse(buffer, out poItem.m_nPoint)) {if(!string.IsNullOrEmpty(buffer))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile, i + 1, "nPoint");} } else { poItem.m_nPoint = 0; List<int> vecUseless;if (spaceList.TryGetValue(poItem, out vecUseless)){ vecUseless.Add(j);} else{vecUseless=new List<int>();vecUseless.Add(j);spaceList.Add(poItem, vecUseless);}}
                     break;
                 case "NODEFINE":
+					cellList[poItem] = aszField;
 					break;
 				}
 
@@ -185,7 +191,8 @@ public class CTblActReward
                             sb.Append(item.m_nPoint.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 
                     }

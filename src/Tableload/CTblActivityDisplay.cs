@@ -22,6 +22,10 @@ public class CTblActivityDisplay
 	/// writes those cells blank again instead of as 0.
 	/// </summary>
 	private Dictionary<StrucCTblActivityDisplay, List<int>> spaceList = new Dictionary<StrucCTblActivityDisplay, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblActivityDisplay, string[]> cellList = new Dictionary<StrucCTblActivityDisplay, string[]>();
 	private string filePath;
 	private List<string> oVecLines;
 
@@ -50,6 +54,7 @@ public class CTblActivityDisplay
 		m_hTblActivityDisplay.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string szPathFileName = m_strFile.Replace("$area$", area);
         if (textBytes == null) {
@@ -97,8 +102,8 @@ public class CTblActivityDisplay
 			string szKey = fieldNames [i];
 			if (!keyList.Contains (szKey)) {
 				LSLog.Log (LSLogTag.ERROR, string.Format ("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, fieldNames [i]));
-				// Unknown columns are marked NODEFINE, so they are skipped on load and written
-				// empty on save.
+				// Unknown columns are marked NODEFINE, so their cells are kept on load and written
+				// back on save.
 				szKey = "NODEFINE";
 			}
 
@@ -151,6 +156,7 @@ public class CTblActivityDisplay
                         if (buffer.Length > 0) { if (!int.TryParse(buffer, out poItem.m_nTabOrder)) {if(!string.IsNullOrEmpty(buffer))LSLog.LogErrorFormat("File:{0} row:{1} column:{2} is incorrect!",m_strFile, i + 1, "nTabOrder");} } else { poItem.m_nTabOrder = 0; List<int> vecUseless;if (spaceList.TryGetValue(poItem, out vecUseless)){ vecUseless.Add(j);} else{vecUseless=new List<int>();vecUseless.Add(j);spaceList.Add(poItem, vecUseless);}}
                     break;
                 case "NODEFINE":
+					cellList[poItem] = aszField;
 					break;
 				}
 
@@ -214,7 +220,8 @@ public class CTblActivityDisplay
                             sb.Append(item.m_nTabOrder.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 
                     }

@@ -18,6 +18,10 @@ namespace Tableload
         /// SaveToFile writes those cells empty instead of a default 0.
         /// </summary>
         private Dictionary<StrucCTblArea, List<int>> spaceList = (new Dictionary<StrucCTblArea, List<int>>());//空格列表
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblArea, string[]> cellList = new Dictionary<StrucCTblArea, string[]>();
         public List<string> keyList = new List<string>
         {
             "ID",
@@ -56,6 +60,7 @@ namespace Tableload
         {
             m_hTblArea.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
 
@@ -96,8 +101,8 @@ namespace Tableload
                 if (!keyList.Contains(alterKey))
                 {
                     LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, curKeyList[i]));
-                    // An unknown column name is mapped to NODEFINE. Its cells are skipped on load
-                    // and written empty on save, which keeps column positions stable.
+                    // An unknown column name is mapped to NODEFINE. Its cells are kept on load and
+                    // written back on save, which keeps column positions and their data stable.
                     alterKey = "NODEFINE";
                 }
 
@@ -208,6 +213,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
+                                cellList[oVecLine] = lineStr;
                             }
                             break;
                         default: break;
@@ -298,7 +304,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(itemValue, out cells) && i < cells.Length) sb.Append(cells[i]);
                             }
                                 break;
                             default: break;

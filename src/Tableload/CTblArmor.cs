@@ -72,6 +72,10 @@ namespace Tableload
 		/// entry.
 		/// </summary>
 		private Dictionary<StrucCTblArmor, List<int>> spaceList = (new Dictionary<StrucCTblArmor, List<int>>());//空格列表
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblArmor, string[]> cellList = new Dictionary<StrucCTblArmor, string[]>();
 		public List<string> keyList = new List<string>
 		{
 			"ID",
@@ -102,6 +106,7 @@ namespace Tableload
 			m_hTblArmor.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
 
@@ -351,6 +356,7 @@ namespace Tableload
 						break;
 					case "NODEFINE":
 						{
+							cellList[oVecLine] = lineStr;
 						}
 						break;
 					default: break;
@@ -446,7 +452,8 @@ namespace Tableload
 							break;
 						case "NODEFINE":
 							{
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(itemValue, out cells) && i < cells.Length) sb.Append(cells[i]);
 							}
 							break;
 						default: break;

@@ -10,6 +10,8 @@ namespace Tableload {
         static public string m_strFile = "gamedata/tbdata/table/artifact";
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblArtifact, List<int>> spaceList = new Dictionary<StrucCTblArtifact, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblArtifact, string[]> cellList = new Dictionary<StrucCTblArtifact, string[]>();
         public List<string> keyList = new List<string>{"Id", "Name", "ImgSp", "ImgEffect", "noImgSp", "noImgEffect", "IsOpen", "noOpenSuo", "AttrIcon", "powerIcon", "openBg", "noOpenBg", "powerDesc", "powerDesc_Note", "QualityItem", "QualityComsume", "QualityItem2", "QualityComsume2", "SkillDamageRatio", "QualityLevelLimit", "SkillId", "Sprint_SkillId", "SkillName", "SkillName_Note", "Effect", "Effect_Note", "Decompose"};
 
         #region Fields
@@ -39,6 +41,7 @@ namespace Tableload {
             m_hTblArtifact.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -89,8 +92,8 @@ namespace Tableload {
                 string key=anIndex1[nCol];
                 if (!keyList.Contains (key)) {
                     LSLog.Log((LSLogTag)5,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, anIndex1[nCol]));
-                    // Unknown headers map to NODEFINE. Their cells are ignored on load and written
-                    // back empty, so data in such a column is lost on save.
+                    // Unknown headers map to NODEFINE. Their cells are kept on load and written back
+                    // on save, so data in such a column survives a save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load and filled here.
@@ -422,7 +425,9 @@ namespace Tableload {
                                 }
                             }
                             break;
-                        case "NODEFINE": break;
+                        case "NODEFINE":
+                            cellList[stInfo] = anElement;
+                            break;
                         }
                     }
                     i++;
@@ -564,7 +569,8 @@ namespace Tableload {
                                     sb.Append(stInfo.m_nDecompose.ToString());
                                 break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(stInfo, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             }
 

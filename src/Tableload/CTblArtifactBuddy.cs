@@ -13,6 +13,8 @@ namespace Tableload {
         static public string m_strFile = "gamedata/tbdata/table/artifact_buddy";
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblArtifactBuddy, List<int>> spaceList = new Dictionary<StrucCTblArtifactBuddy, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblArtifactBuddy, string[]> cellList = new Dictionary<StrucCTblArtifactBuddy, string[]>();
         public List<string> keyList = new List<string>{"BuddyId", "Name", "ArtifactId", "ModelId", "TextureId", "EffectId", "SkillId", "SprintSkillId", "OriginalSkillId", "OriginalSprintSkillId"};
         /// <summary>
         /// This is static, so it is shared by all instances, and each load resets it. Two loads
@@ -45,6 +47,7 @@ namespace Tableload {
             m_hTblArtifactBuddy.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             // This is reset so that a blank id on the first data row fails and is not attached to
             // a group from an earlier load.
             m_nLastKey = 0;
@@ -294,7 +297,9 @@ namespace Tableload {
                                 }
                             }
                             break;
-                        case "NODEFINE": break;
+                        case "NODEFINE":
+                            cellList[stInfo] = anElement;
+                            break;
                         }
                     }
                     i++;
@@ -386,7 +391,8 @@ namespace Tableload {
                                     sb.Append(stInfo.m_nOriginalSprintSkillId.ToString());
                                 break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(stInfo, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             }
 

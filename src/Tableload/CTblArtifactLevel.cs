@@ -75,6 +75,7 @@ public class CTblArtifactLevel
 			m_hTblArtifactLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
             string _area = CTblArtifactLevel.m_strFile.Replace("$area$",area);
 			if(textBytes == null)
@@ -314,6 +315,7 @@ public class CTblArtifactLevel
 						}
 						break;
 					case "NODEFINE":
+						cellList[_oItem_] = arr;
 						break;
 						
 					}
@@ -392,7 +394,8 @@ public class CTblArtifactLevel
                             sb.Append(it.m_nQualityLimit.ToString());
                             break;
 	                    case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(it, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
 					}
@@ -440,6 +443,10 @@ public class CTblArtifactLevel
 		/// Identity-keyed by item instance; it is rebuilt on every load.
 		/// </summary>
 		private Dictionary<StrucCTblArtifactLevel, List<int>> spaceList = new Dictionary<StrucCTblArtifactLevel, List<int>>();//列间距的列索引
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblArtifactLevel, string[]> cellList = new Dictionary<StrucCTblArtifactLevel, string[]>();
 		public StringBuilder sb;
 		/// <summary>
 		/// The header names recognised on load; unknown headers are treated as NODEFINE.

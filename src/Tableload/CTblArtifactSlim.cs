@@ -21,7 +21,7 @@ namespace Tableload
         public Dictionary<int, StrucCTblArtifactSlim> m_hTblArtifactSlim = new Dictionary<int, StrucCTblArtifactSlim>();
         /// <summary>
         /// Maps each column position to its column name. Positions whose header is not in keyList
-        /// are stored as "NODEFINE", so their values are ignored on load and written empty on save.
+        /// are stored as "NODEFINE", so their cells are kept on load and written back on save.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int,string>();
         /// <summary>
@@ -29,6 +29,10 @@ namespace Tableload
         /// them back blank instead of as "0". Lookups use the record instance as the key.
         /// </summary>
         private Dictionary<StrucCTblArtifactSlim, List<int>> spaceList = new Dictionary<StrucCTblArtifactSlim, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblArtifactSlim, string[]> cellList = new Dictionary<StrucCTblArtifactSlim, string[]>();
         
 
         /// <summary>
@@ -82,6 +86,7 @@ namespace Tableload
             // Clearing spaceList together with the map stops blank markers from a previous load
             // reaching the new records.
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
 
             oVecLines = new List<string>();
@@ -300,6 +305,7 @@ namespace Tableload
 
                         case "NODEFINE":
                         {
+                            cellList[stItem] = oVecColStr;
                         } break;
                         default:
                         {
@@ -422,7 +428,8 @@ namespace Tableload
 
                         case "NODEFINE":
                         {
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(self, out cells) && i < cells.Length) sb.Append(cells[i]);
                         } break;
                         default:
                         {

@@ -27,6 +27,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblAsyncCopy, List<int>> spaceList = new Dictionary<StrucCTblAsyncCopy, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAsyncCopy, string[]> cellList = new Dictionary<StrucCTblAsyncCopy, string[]>();
+        /// <summary>
         /// All loaded rows, keyed by CopyID. A CopyID that appears twice makes LoadFromFile fail.
         /// </summary>
         public Dictionary<int, StrucCTblAsyncCopy> m_hTblAsyncCopy = new Dictionary<int, StrucCTblAsyncCopy>();
@@ -41,8 +45,8 @@ namespace Tableload
         private const int nLineCount = 2;
 
         /// <summary>
-        /// The column names this class knows how to read. Header columns not listed here are logged
-        /// and ignored.
+        /// The column names this class knows how to read. Header columns not listed here are logged,
+        /// and their cells are kept and written back on save.
         /// </summary>
         public List<string> keyList = new List<string> { "CopyID", "Name", "AttackParam", "DefenseParam", "HPParam", "PassTime", "ResetCost", "VictoryReward", "DefeatReward" };
 
@@ -74,6 +78,7 @@ namespace Tableload
         {
             m_hTblAsyncCopy.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
           
@@ -339,6 +344,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[Item] = word;
                             break;
                         default:
                             break;
@@ -426,7 +432,8 @@ namespace Tableload
                                 sb.Append(data.m_strDefeatReward.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
         
                         }

@@ -63,6 +63,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblAsyncRobot, List<int>> spaceList = new Dictionary<StrucCTblAsyncRobot, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAsyncRobot, string[]> cellList = new Dictionary<StrucCTblAsyncRobot, string[]>();
+        /// <summary>
         /// Rows keyed by AsyncId. A repeated AsyncId aborts the load.
         /// </summary>
         public Dictionary<int, StrucCTblAsyncRobot> m_hTblAsyncRobot = new Dictionary<int, StrucCTblAsyncRobot>();
@@ -99,6 +103,7 @@ namespace Tableload
             m_hTblAsyncRobot.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
           
@@ -263,6 +268,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[Item] = word;
                             break;
                         default:
                             break;
@@ -329,7 +335,8 @@ namespace Tableload
                                 sb.Append(data.m_nRobotCount.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
         
                         }

@@ -54,6 +54,8 @@ namespace Tableload
         
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblAttrTemplate, List<int>> spaceList = new Dictionary<StrucCTblAttrTemplate, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblAttrTemplate, string[]> cellList = new Dictionary<StrucCTblAttrTemplate, string[]>();
         /// <summary>
         /// Each QualityLevel maps to a group of rows. Rows with a blank QualityLevel join the group
         /// of the nearest keyed row above them.
@@ -97,6 +99,7 @@ namespace Tableload
         {
             m_hTblAttrTemplate.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
 
@@ -261,6 +264,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[Item] = word;
                             break;
                         default:
                             break;
@@ -339,7 +343,8 @@ namespace Tableload
                                     sb.Append(data.m_nAddAttr.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
         
                             }

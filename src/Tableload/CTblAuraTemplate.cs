@@ -25,6 +25,10 @@ public class CTblAuraTemplate
     /// was added to the table.
     /// </summary>
     Dictionary<StrucCTblAuraTemplate,List<int>> spaceList = new Dictionary<StrucCTblAuraTemplate,List<int>> ();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblAuraTemplate,string[]> cellList = new Dictionary<StrucCTblAuraTemplate,string[]> ();
 	/// <summary>
 	/// Column names this class can parse. The header row may list them in any order, because cells
 	/// are matched by name and not by position.
@@ -76,6 +80,7 @@ public class CTblAuraTemplate
 		// Clears previous results so a reload does not report every ID as a duplicate.
 		m_hTblAuraTemplate.Clear();
         spaceList.Clear();
+        cellList.Clear();
         anIndex.Clear();
 		oVecLines = new List<string>();
 
@@ -113,8 +118,8 @@ public class CTblAuraTemplate
 
 		// The file needs at least two lines; with fewer, indexing line 1 throws.
 		var keySplits = oVecLines[1].Split ('\t');
-		// A column count mismatch is only logged. Loading carries on, with unknown columns
-		// ignored.
+		// A column count mismatch is only logged. Loading carries on, with the cells of unknown
+		// columns kept for the save.
 		if (keySplits.Length != keyList.Count) {
 			LSLog.Log (LSLogTag.DREAMTEST, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 		}
@@ -410,6 +415,7 @@ public class CTblAuraTemplate
                         }
                         break;
 					case "NODEFINE":
+						cellList[stItem] = splits;
 						break;
 				}
 			}
@@ -500,9 +506,10 @@ public class CTblAuraTemplate
 						sb.Append (o.m_nAuraAutoEnd.ToString());
 						break;
 						case "NODEFINE":
-						// Columns unknown to this class are written empty, so their contents from
-						// the source file are lost.
-						sb.Append (""); 
+						// Columns unknown to this class are written back from the cells kept on load, so
+						// their contents from the source file survive.
+						string[] cells;
+						if (cellList.TryGetValue(o, out cells) && sj < cells.Length) sb.Append(cells[sj]);
 						break;
 					}
 				}

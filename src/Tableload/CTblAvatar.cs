@@ -27,6 +27,10 @@ namespace Tableload
 		/// StrucCTblAvatar compares for equality.
 		/// </summary>
 		private Dictionary<StrucCTblAvatar, List<int>> spaceList = new Dictionary<StrucCTblAvatar, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblAvatar, string[]> cellList = new Dictionary<StrucCTblAvatar, string[]>();
 		private string filePath; 
 		/// <summary>
 		/// The raw lines of the file. Line 0 and line 1 (the header row) are copied back unchanged
@@ -35,7 +39,7 @@ namespace Tableload
 		private List<string> oVecLines = null;
 		/// <summary>
 		/// Expected header names. A header that is not in this list is mapped to "NODEFINE", which
-		/// means the column is skipped on load and written blank on save.
+		/// means the column's cells are kept on load and written back on save.
 		/// </summary>
 		public List<string> keyList = new List<string>(){"TemplateID","Name","NameTips","Buddy","Description","TextureAssetID","ShadowTextureAssetID","IMLTextureAssetID","SpecularTextureAssetID","RealModelID","AnimatorID","MainAssetID","Scale","AvatarType","ModelPoint","SecondModelPoint","icon","CharactHead","HalfHeadIcon","money","attr","act","ForeverRecyclePrice","DayRecyclePrice","Quality","Gain","Charm","FashionTag","EffectPoint","CardEffect","License","FashionSuit","FashionList",};
 		public StringBuilder sb;
@@ -69,6 +73,7 @@ namespace Tableload
 			// reloads.
 			m_hTblAvatar.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
 			string strFile = m_strFile.Replace("$area$", area);
@@ -510,6 +515,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poItem] = oTokenArray;
 							break;
 						default:
 							break;
@@ -660,7 +666,8 @@ namespace Tableload
 								sb.Append($"{item.m_strFashionList}");
 								break;
 							case "NODEFINE":
-								sb.Append($"");
+								string[] cells;
+								if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}

@@ -20,6 +20,9 @@ namespace Tableload
 
 		private Dictionary<StrucCTblBTBehavior, List<int>> spaceList = new Dictionary<StrucCTblBTBehavior, List<int>>();
 
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBTBehavior, string[]> cellList = new Dictionary<StrucCTblBTBehavior, string[]>();
+
 		private string filePath;
 		private List<string> oVecLines;
 		public StringBuilder sb;
@@ -44,6 +47,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string strFileName = m_strFile.Replace("$area$",area);
@@ -229,6 +233,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[st] = aValue;
 						break;
 					}
 					
@@ -304,7 +309,8 @@ namespace Tableload
 								sb.Append (st.m_strBeAttackLaySkillData.ToString ());
 								break;
 							case "NODEFINE":
-								sb.Append ("");
+								string[] cells;
+								if (cellList.TryGetValue(st, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}

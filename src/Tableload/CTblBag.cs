@@ -52,6 +52,10 @@ public class CTblBag
     /// row's blank column positions.
     /// </summary>
     Dictionary<StrucCTblBag,List<int>> spaceList = new Dictionary<StrucCTblBag,List<int>> ();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblBag,string[]> cellList = new Dictionary<StrucCTblBag,string[]> ();
 	public List<string> keyList = new List<string>(){
 "ID",
 "MaxSize",
@@ -80,6 +84,7 @@ public class CTblBag
 		m_hTblBag.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 
 
@@ -203,6 +208,7 @@ public class CTblBag
                         }
 						break;
 					case "NODEFINE":
+						cellList[stItem] = splits;
 						break;
 				}
 			}
@@ -255,7 +261,8 @@ public class CTblBag
 						sb.Append (o.m_strDescription.ToString());
 						break;
 						case "NODEFINE":
-						sb.Append (""); 
+						string[] cells;
+						if (cellList.TryGetValue(o, out cells) && sj < cells.Length) sb.Append(cells[sj]);
 						break;
 					}
 				}

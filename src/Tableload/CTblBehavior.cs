@@ -31,6 +31,7 @@ namespace Tableload {
         {
             m_hTblBehavior.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
@@ -332,11 +333,11 @@ namespace Tableload {
                                 poItem.m_strBeAttackLaySkillData = strCell;
                             }
                             break;
-                        // Columns unknown to keyList are read and discarded, so their data is lost
-                        // on save.
+                        // Columns unknown to keyList keep the row's cells, so SaveToFile writes
+                        // their data back.
                         case "NODEFINE":
                         {
-                            //do nothing
+                            cellList[poItem] = kVecCell;
                         }
                             break;
                     }
@@ -458,7 +459,8 @@ namespace Tableload {
                                     sb.Append(cItem.m_strBeAttackLaySkillData.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(cItem, out cells) && nCell < cells.Length) sb.Append(cells[nCell]);
                                     break;
                             }
                         } else {
@@ -540,6 +542,10 @@ static public string m_strFile = "gamedata/tbdata/table/behavior";
 /// blank.
 /// </summary>
 private Dictionary<StrucCTblBehavior, List<int>> spaceList = new Dictionary<StrucCTblBehavior, List<int>>();
+/// <summary>
+/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+/// </summary>
+private Dictionary<StrucCTblBehavior, string[]> cellList = new Dictionary<StrucCTblBehavior, string[]>();
 
         private string filePath;
 

@@ -22,6 +22,9 @@ namespace Tableload {
 		//空项统一列表
 		private Dictionary<StrucCTblBerserk, List<int>> spaceList = new Dictionary<StrucCTblBerserk, List<int>>();
 
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBerserk, string[]> cellList = new Dictionary<StrucCTblBerserk, string[]>();
+
 		public static string m_strFile = "gamedata/tbdata/table/berserk";
 
 		/// <summary>
@@ -60,6 +63,7 @@ namespace Tableload {
 		{
 			m_hTblBerserk.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;
 			oVecLines = new List<string>();
@@ -107,8 +111,8 @@ namespace Tableload {
 				{
                     LSLog.Log(LSLogTag.Res,
 						string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, arrFiled[i]));
-					// Unknown headers map to NODEFINE so their cells are skipped on load and
-					// written back empty on save.
+					// Unknown headers map to NODEFINE so their cells are kept on load and
+					// written back on save.
 					key = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load, so a header with fewer columns than
@@ -551,6 +555,7 @@ namespace Tableload {
 							}
 						case "NODEFINE":
 							{
+								cellList[poItem] = arrField;
 								break;
 							}
 					}
@@ -657,7 +662,8 @@ namespace Tableload {
 									sb.Append(poItem.m_nTimeAccumulate);
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(poItem, out cells) && ifiled < cells.Length) sb.Append(cells[ifiled]);
 									break;
 							}
 						}

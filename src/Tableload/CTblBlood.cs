@@ -51,6 +51,9 @@ namespace Tableload {
 		//空项统一列表
 		private Dictionary<StrucCTblBlood, List<int>> spaceList = new Dictionary<StrucCTblBlood, List<int>>();
 
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBlood, string[]> cellList = new Dictionary<StrucCTblBlood, string[]>();
+
 		public static string m_strFile = "gamedata/tbdata/table/blood";
 
 		public List<string> keyList = new List<string>
@@ -81,6 +84,7 @@ namespace Tableload {
 			m_hTblBlood.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var beplace = m_strFile.Replace("$area$", area);
@@ -191,6 +195,7 @@ namespace Tableload {
 							}
 						case "NODEFINE":
 							{
+								cellList[poItem] = arrField;
 								break;
 							}
 					}
@@ -244,7 +249,8 @@ namespace Tableload {
 								sb.Append(poItem.m_strIcon);
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && ifiled < cells.Length) sb.Append(cells[ifiled]);
 								break;
 						}
 					}

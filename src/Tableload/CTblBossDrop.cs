@@ -21,9 +21,13 @@ public class CTblBossDrop
 	/// SaveToFile writes those cells back empty instead of as 0.
 	/// </summary>
 	Dictionary<StrucCTblBossDrop, List<int>> spaceList = new Dictionary<StrucCTblBossDrop, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	Dictionary<StrucCTblBossDrop, string[]> cellList = new Dictionary<StrucCTblBossDrop, string[]>();
     /// <summary>
     /// Expected header names in code order; a header not in this list is mapped to NODEFINE and its
-    /// values are skipped.
+    /// values are kept and written back on save.
     /// </summary>
     public List<string> keyList = new List<string>(){"TemplateID", "FirstDropPrize", "DropPrize"};
 	
@@ -51,6 +55,7 @@ public class CTblBossDrop
 		m_hTblBossDrop.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		
 		string source = m_strFile.Replace("$area$", area);
@@ -178,6 +183,7 @@ public class CTblBossDrop
                         }
                         break;
                     case "NODEFINE":
+                        cellList[oItem] = aRecords;
                         break;
                     default:
 
@@ -240,7 +246,8 @@ public class CTblBossDrop
                             sb.Append(data.m_strDropPrize.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(data, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                         default:
                             break;

@@ -40,6 +40,10 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblBuddy, List<int>> spaceList = new Dictionary<StrucCTblBuddy, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddy, string[]> cellList = new Dictionary<StrucCTblBuddy, string[]>();
+        /// <summary>
         /// Column keys this class knows how to load and save. A header key not listed here is
         /// treated as "NODEFINE".
         /// </summary>
@@ -130,6 +134,7 @@ namespace Tableload
             // initialize list
             m_hTblBuddy.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
 
             // open table file
@@ -194,9 +199,9 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, " +
                         "Please Rebuild code!!(*Editor can skip*)", m_strFile, astrChangeIndex[i]));
-                    // Columns that are not in keyList are mapped to "NODEFINE". Loading skips
-                    // their cells and saving writes them as empty, so their contents are lost on a
-                    // round trip.
+                    // Columns that are not in keyList are mapped to "NODEFINE". Loading keeps
+                    // their cells and saving writes them back, so their contents survive a round
+                    // trip.
                     astrChange = "NODEFINE";
                 } 
                 
@@ -1257,10 +1262,10 @@ namespace Tableload
 
                                 break;
                             }
-                        // Cells under unknown columns are skipped without a log entry; the header
-                        // check has already reported the column.
+                        // Cells under unknown columns are kept for the save without a log entry; the
+                        // header check has already reported the column.
                         case "NODEFINE":
-                            //Ignore..
+                            cellList[stBuddy] = aTemp;
                             break;
                     }
                 }
@@ -1591,10 +1596,11 @@ namespace Tableload
                                     sb.Append(stBuddy.m_strFiveEleShieldData.ToString());
                                     break;
                                 }
-                            // Unknown columns have no stored value, so they are saved as empty
-                            // cells.
+                            // Unknown columns have no field, so they are saved from the cells kept at
+                            // load.
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stBuddy, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

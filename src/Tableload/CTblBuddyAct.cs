@@ -26,6 +26,10 @@ public class CTblBuddyAct
     /// StrucCTblBuddyAct compares by reference.
     /// </summary>
     Dictionary<StrucCTblBuddyAct, List<int>> spaceList = new Dictionary<StrucCTblBuddyAct, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblBuddyAct, string[]> cellList = new Dictionary<StrucCTblBuddyAct, string[]>();
     public List<string> keyList = new List<string> { "TemplateID", "Name", "ClickRandomAct", "UplevelAct", "SwopAct", "TupoAct", "FashionAct", "RecruitAct", "SwopAudio", "ClickRandomAudio" };
     private string filePath;
 	private List<string> oVecLines; //当前table所有行
@@ -53,6 +57,7 @@ public class CTblBuddyAct
         m_hTblBuddyAct.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string filename = m_strFile.Replace("$area$", area);
         if (textBytes == null)
@@ -94,8 +99,8 @@ public class CTblBuddyAct
             if (!keyList.Contains(curCol))
             {
                 LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecIndex[i]));
-                // Columns the code does not know are mapped to "NODEFINE". Their values are
-                // dropped on load and saved back empty.
+                // Columns the code does not know are mapped to "NODEFINE". Their cells are
+                // kept on load and written back on save.
                 curCol = "NODEFINE";
             }
             if (anIndex.ContainsKey((int)i))
@@ -204,6 +209,7 @@ public class CTblBuddyAct
                         }
 						break;
 				case "NODEFINE":
+					cellList[poItem] = vecText;
 					break;
 				}
 			}
@@ -280,7 +286,8 @@ public class CTblBuddyAct
                             sb.Append(itor.m_strClickRandomAudio.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(itor, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                 }

@@ -17,6 +17,8 @@ public class CTblBuddyAssistance
     public Dictionary<int, List<StrucCTblBuddyAssistance>> m_hTblBuddyAssistance = new Dictionary<int, List<StrucCTblBuddyAssistance>>();
     Dictionary<int, string> anIndex = new Dictionary<int, string>();
     Dictionary<StrucCTblBuddyAssistance, List<int>> spaceList = new Dictionary<StrucCTblBuddyAssistance, List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    Dictionary<StrucCTblBuddyAssistance, string[]> cellList = new Dictionary<StrucCTblBuddyAssistance, string[]>();
     public List<string> keyList = new List<string> { "Quality", "Star", "Attr" };
     /// <summary>
     /// This is static, so it is shared by every instance. It is reset at the start of each load,
@@ -44,6 +46,7 @@ public class CTblBuddyAssistance
         // reset.
         m_hTblBuddyAssistance.Clear();
         spaceList.Clear();
+        cellList.Clear();
         anIndex.Clear();
         m_nLastKey = 0;
         oVecLines = new List<string>();
@@ -160,6 +163,7 @@ public class CTblBuddyAssistance
 				        }
 						break;
 				case "NODEFINE":
+					cellList[poItem] = vecText;
 					break;
 				}
 			}
@@ -219,7 +223,8 @@ public class CTblBuddyAssistance
                                 sb.Append(itor.m_strAttr.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(itor, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -67,6 +67,9 @@ namespace Tableload
 
 		private Dictionary<StrucCTblBuddyBreakState, List<int>> spaceList = new Dictionary<StrucCTblBuddyBreakState, List<int>>();
 
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBuddyBreakState, string[]> cellList = new Dictionary<StrucCTblBuddyBreakState, string[]>();
+
 		private string filePath;
 		private List<string> oVecLines;
 		public StringBuilder sb;
@@ -89,6 +92,7 @@ namespace Tableload
 			m_hTblBuddyBreakState.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string strFileName = m_strFile.Replace("$area$",area);
@@ -228,6 +232,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[st] = aValue;
 						break;
 					}
 					
@@ -284,7 +289,8 @@ namespace Tableload
 							sb.Append (st.m_strstateName.ToString ());
 							break;
 						case "NODEFINE":
-							sb.Append ("");
+							string[] cells;
+							if (cellList.TryGetValue(st, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}

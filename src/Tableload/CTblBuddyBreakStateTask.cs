@@ -18,8 +18,8 @@ namespace Tableload
         public static int m_nLastKey = 0;
         public Dictionary<int, List<StrucCTblBuddyBreakStateTask>> m_hTblBuddyBreakStateTask = new Dictionary<int, List<StrucCTblBuddyBreakStateTask>>();
         /// <summary>
-        /// Maps column position to header name from row 1; unknown headers become "NODEFINE" so
-        /// their cells are read and written as blanks.
+        /// Maps column position to header name from row 1; unknown headers become "NODEFINE" and
+        /// their cells are kept per row and written back on save.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -28,8 +28,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblBuddyBreakStateTask, List<int>> spaceList = new Dictionary<StrucCTblBuddyBreakStateTask, List<int>>();
         /// <summary>
-        /// Must match the header names in the file exactly; any header not listed here is ignored
-        /// on load.
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuddyBreakStateTask, string[]> cellList = new Dictionary<StrucCTblBuddyBreakStateTask, string[]>();
+        /// <summary>
+        /// Must match the header names in the file exactly; any header not listed here is not parsed
+        /// on load, and its cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>(){"Quality","TaskId","Name","Describe","ICON","TaskType","TaskCond","TaskReward"};
         string filePath;
@@ -55,6 +59,7 @@ namespace Tableload
         {
             m_hTblBuddyBreakStateTask.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
@@ -261,6 +266,7 @@ namespace Tableload
                             }
                         case "NODEFINE":
                             {
+                                cellList[poItem] = part;
                                 break;
                             }
                     }
@@ -360,7 +366,8 @@ namespace Tableload
                                     }
                                 case "NODEFINE":
                                     {
-                                        sb.Append("");
+                                        string[] cells;
+                                        if (cellList.TryGetValue(bat, out cells) && cc < cells.Length) sb.Append(cells[cc]);
                                         break;
                                     }
                             }

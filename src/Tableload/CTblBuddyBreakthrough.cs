@@ -42,6 +42,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             
             string strFile = m_strFile.Replace("$area$", area);
@@ -92,7 +93,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Table,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyStr[i]));
                     // Columns absent from keyList are mapped to NODEFINE so their cells are
-                    // skipped on load and written empty on save.
+                    // kept on load and written back on save.
                     keyStr1 = "NODEFINE";
                 }
 
@@ -278,6 +279,7 @@ namespace Tableload
                             
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = strValue;
                             
                             break;
                     }
@@ -395,7 +397,8 @@ namespace Tableload
                             
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
 
@@ -476,6 +479,10 @@ namespace Tableload
         /// parsed row has its own entry.
         /// </summary>
         private Dictionary<StrucCTblBuddyBreakthrough, List<int>> spaceList = new Dictionary<StrucCTblBuddyBreakthrough, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuddyBreakthrough, string[]> cellList = new Dictionary<StrucCTblBuddyBreakthrough, string[]>();
 
         public List<string> keyList = new List<string>
         {

@@ -35,6 +35,7 @@ namespace Tableload
             m_hTblBuddyCampBook.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             
             string strFile = m_strFile.Replace("$area$", area);
@@ -80,7 +81,7 @@ namespace Tableload
                 if(!keyList.Contains(keyStr1))
                 {
                     LSLog.Log(LSLogTag.Table,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyStr[i]));
-                    // Unknown columns are skipped on load and written back empty on save.
+                    // Unknown columns keep their cells on load and write them back on save.
                     keyStr1 = "NODEFINE";
                 }
 
@@ -192,6 +193,7 @@ namespace Tableload
                             
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = strValue;
                             
                             break;
                     }
@@ -293,7 +295,8 @@ namespace Tableload
                             
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
 
@@ -346,6 +349,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblBuddyCampBook> m_hTblBuddyCampBook = new Dictionary<int, StrucCTblBuddyCampBook>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblBuddyCampBook, List<int>> spaceList = new Dictionary<StrucCTblBuddyCampBook, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblBuddyCampBook, string[]> cellList = new Dictionary<StrucCTblBuddyCampBook, string[]>();
 
         public List<string> keyList = new List<string>
         {

@@ -17,6 +17,10 @@ namespace Tableload
         /// Per record, the columns that were blank in the file, so a save can leave them blank.
         /// </summary>
         private Dictionary<StrucCTblBuddyEnergy, List<int>> spaceList = new Dictionary<StrucCTblBuddyEnergy, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuddyEnergy, string[]> cellList = new Dictionary<StrucCTblBuddyEnergy, string[]>();
         public List<string> keyList = new List<string>(){"TemplateId","StageMax","CollectEnergyPerSecond","UpEnergyRemainNum","NotFullEnergyDropPerSecond"};
         string filePath;
         List<string> oVecLines;
@@ -41,6 +45,7 @@ namespace Tableload
             m_hTblBuddyEnergy.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -251,6 +256,7 @@ namespace Tableload
                             }
                         case "NODEFINE":
                             {
+                                cellList[poItem] = part;
                                 break;
                             }
                     }
@@ -327,7 +333,8 @@ namespace Tableload
                                 }
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(bat, out cells) && cc < cells.Length) sb.Append(cells[cc]);
                                     break;
                                 }
                         }

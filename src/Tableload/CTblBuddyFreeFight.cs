@@ -73,6 +73,10 @@ namespace Tableload
         /// override Equals, so only the same instance matches.
         /// </summary>
         Dictionary<StrucCTblBuddyFreeFight, List<int>> spaceList = new Dictionary<StrucCTblBuddyFreeFight, List<int>> ();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyFreeFight, string[]> cellList = new Dictionary<StrucCTblBuddyFreeFight, string[]> ();
         public static string m_strFile = "gamedata/tbdata/table/buddy_freefight";
         public List<string> keyList = new List<string>() { "SortID","TemplateID","Name","SuperHero","Camp","Free","Attrs" };
         public Dictionary<int, StrucCTblBuddyFreeFight> m_hTblBuddyFreeFight = new Dictionary<int,StrucCTblBuddyFreeFight>();
@@ -105,6 +109,7 @@ namespace Tableload
             m_hTblBuddyFreeFight.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             // Only this path sets filePath. A table filled from PreLoadFileBundle keeps whatever
@@ -147,8 +152,8 @@ namespace Tableload
                 if (!keyList.Contains(index))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, titles[i]));
-                    // Unknown titles map to "NODEFINE". Their cells are skipped on load and
-                    // written back empty on save.
+                    // Unknown titles map to "NODEFINE". Their cells are kept on load and
+                    // written back on save.
                     index = "NODEFINE";
                 }
 
@@ -332,6 +337,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = buttons;
                             break;
                     }
                 }
@@ -371,7 +377,7 @@ namespace Tableload
                 StrucCTblBuddyFreeFight poItem2 = poItem.Value;
                 List<int> nColumns;
                 bool bcolums = spaceList.TryGetValue(poItem2, out nColumns);
-                // Columns follow anIndex, so unknown titles keep their place as empty cells.
+                // Columns follow anIndex, so unknown titles keep their place and their cells.
                 for(int i = 0, ct = anIndex.Count; i < ct; i++)
                 {
                     if (bcolums && nColumns.Contains(i))
@@ -404,7 +410,8 @@ namespace Tableload
                             sb.Append(poItem2.m_strAttrs.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem2, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
                     }

@@ -72,6 +72,10 @@ namespace Tableload
         /// than 0. Matching is by reference, because Equals is not overridden.
         /// </summary>
         Dictionary<StrucCTblBuddyFreeFight2v2, List<int>> spaceList = new Dictionary<StrucCTblBuddyFreeFight2v2, List<int>> ();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyFreeFight2v2, string[]> cellList = new Dictionary<StrucCTblBuddyFreeFight2v2, string[]> ();
         public static string m_strFile = "gamedata/tbdata/table/buddy_freefight2v2";
         public List<string> keyList = new List<string>() { "SortID","TemplateID","Name","SuperHero","Camp","Free","Attrs" };
         public Dictionary<int, StrucCTblBuddyFreeFight2v2> m_hTblBuddyFreeFight2v2 = new Dictionary<int,StrucCTblBuddyFreeFight2v2>();
@@ -104,6 +108,7 @@ namespace Tableload
             m_hTblBuddyFreeFight2v2.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             // filePath is set only on this path. After a bundle preload it keeps its previous
@@ -146,7 +151,7 @@ namespace Tableload
                 if (!keyList.Contains(index))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, titles[i]));
-                    // Columns with unknown titles are ignored on load and saved as empty cells.
+                    // Columns with unknown titles keep their cells on load and write them back on save.
                     index = "NODEFINE";
                 }
 
@@ -327,6 +332,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = buttons;
                             break;
                     }
                 }
@@ -397,7 +403,8 @@ namespace Tableload
                             sb.Append(poItem2.m_strAttrs.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem2, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
                     }

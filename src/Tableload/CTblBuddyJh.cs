@@ -44,6 +44,7 @@ namespace Tableload
 			// a duplicate id then fails against this load's rows only.
 			m_hTblBuddyJh.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
 			string realPath = m_strFile.Replace("$area$", area);
@@ -89,8 +90,8 @@ namespace Tableload
 				string key = keys [j];
 				if (!keyList.Contains(key)) {
 					LSLog.Log(LSLogTag.ConfigLoading,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[j]));
-					// Unknown column names map to "NODEFINE", which parsing ignores and saving
-					// writes as an empty cell, so that column's data is lost on save.
+					// Unknown column names map to "NODEFINE"; parsing keeps their cells and saving
+					// writes them back, so that column's data survives a save.
 					key = "NODEFINE";
 				}
 
@@ -593,7 +594,7 @@ namespace Tableload
 						break;
 					case "NODEFINE":
 						{
-							// Do nothing
+							cellList[item] = columns;
 						}
 						break;
 					}
@@ -814,7 +815,8 @@ namespace Tableload
 						break;
 					case "NODEFINE":
 						{
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(rec, out cells) && j < cells.Length) sb.Append(cells[j]);
 						}
 						break;
 					}
@@ -873,6 +875,8 @@ namespace Tableload
 
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblBuddyJh,List<int>> spaceList = new Dictionary<StrucCTblBuddyJh, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBuddyJh,string[]> cellList = new Dictionary<StrucCTblBuddyJh, string[]>();
 		public List<string> keyList = new List<string>{"BuddyTemplateID", "DisplayID", "Name", "BuddyZi", "BuddyDesc", "Name_Note", "TagDesc", "JiHuoCondition", "JumpCondition", "ExchangeItem", "InitStar", "CardID", "SortID", "CampID", "BuddyFrag", "CardQuality", "HeadQuality", "BuddyGrade", "BuddyGradeVal", "BuddyHalfBodyIcon", "Sex", "MagicItemRatio", "BaseAttr", "AddAttr", "TalentSkill1st", "PassiveIDs", "SkillNeedShow", "EnemyBreakHalfBodyIcon", "BuddyQuality", "UISceneId", "BuddyBrief", "ShieldBreaker"};
 		public static string m_strFile = "gamedata/tbdata/table/buddyjh";
 	}

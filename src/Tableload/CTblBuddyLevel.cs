@@ -54,6 +54,10 @@ namespace Tableload
         /// instead of 0.
         /// </summary>
         Dictionary<StrucCTblBuddyLevel, List<int>> spaceList = new Dictionary<StrucCTblBuddyLevel, List<int>> ();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyLevel, string[]> cellList = new Dictionary<StrucCTblBuddyLevel, string[]> ();
         public static string m_strFile = "gamedata/tbdata/table/buddylevel";
         public List<string> keyList = new List<string>() { "Level","AttrRatio","NeedExp" };
         public Dictionary<int, StrucCTblBuddyLevel> m_hTblBuddyLevel = new Dictionary<int,StrucCTblBuddyLevel>();
@@ -86,6 +90,7 @@ namespace Tableload
             m_hTblBuddyLevel.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (null == textBytes)
@@ -218,6 +223,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = buttons;
                             break;
                     }
                 }
@@ -276,7 +282,8 @@ namespace Tableload
                             sb.Append(poItem2.m_nNeedExp.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem2, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
                     }

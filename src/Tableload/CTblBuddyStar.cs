@@ -21,6 +21,10 @@ namespace Tableload
         /// reference identity.
         /// </summary>
         private Dictionary<StrucCTblBuddyStar,List<Int32>> spaceList = new Dictionary<StrucCTblBuddyStar,List<Int32>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuddyStar,string[]> cellList = new Dictionary<StrucCTblBuddyStar,string[]>();
         public List<String> keyList = new List<string>(){"QualityLevel","Star","ShowBigStar","Consume","StarAttr","BuddyAssVal","BuddyCampVal"};
         /// <summary>
         /// Static and shared by every instance: the last non-zero QualityLevel seen, used to attach
@@ -58,6 +62,7 @@ namespace Tableload
         {
             m_hTblBuddyStar.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
@@ -99,8 +104,8 @@ namespace Tableload
                 if (!keyList.Contains(item))
                 {
                     LSLog.Log(LSLogTag.Default1, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, headers[i]));
-                    // Unknown columns are mapped to NODEFINE so they are skipped on load and
-                    // written back empty on save.
+                    // Unknown columns are mapped to NODEFINE so their cells are kept on load and
+                    // written back on save.
                     item = "NODEFINE";
                 }
 
@@ -297,6 +302,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[_struct] = oFields;
                             break;
                     }
                     iZombie+=1;
@@ -379,7 +385,8 @@ namespace Tableload
                                     sb.Append(_struct.m_nBuddyCampVal.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(_struct, out cells) && iZombie < cells.Length) sb.Append(cells[iZombie]);
                                     break;
                             }
                         }

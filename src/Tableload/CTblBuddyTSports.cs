@@ -41,6 +41,7 @@ namespace Tableload {
             m_hTblBuddyTSports.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();   //清空读取的文件的所有行集合
             string file = m_strFile.Replace("$area$", area);
@@ -93,8 +94,8 @@ namespace Tableload {
                 if (!this.keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, firstColoumNames[i]));
-                    // Columns not in keyList are mapped to "NODEFINE". Their cells are ignored on
-                    // load and written back empty on save, so their contents are lost on a round
+                    // Columns not in keyList are mapped to "NODEFINE". Their cells are kept on
+                    // load and written back on save, so their contents survive a round
                     // trip.
                     key = "NODEFINE";
                 }
@@ -284,6 +285,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[item] = properties;
                             break;
                         default:
                             break;
@@ -360,7 +362,8 @@ namespace Tableload {
                                 sb.Append(item.m_strAttrs.ToString());
                                 break;
                             case "NODEFINE" :
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;
@@ -396,6 +399,10 @@ namespace Tableload {
         /// Holds, per row object, the column positions that were empty in the file.
         /// </summary>
         Dictionary<StrucCTblBuddyTSports, List<int>> spaceList = new Dictionary<StrucCTblBuddyTSports, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyTSports, string[]> cellList = new Dictionary<StrucCTblBuddyTSports, string[]>();
         /// <summary>
         /// These are the column names this class knows. The switches in LoadFromFile and SaveToFile
         /// must list the same names.

@@ -23,9 +23,12 @@ namespace Tableload {
 		//存储 空差值 的字段
 		private Dictionary<StrucCTblBufMiddleWare, List<int>> spaceList =
 			new Dictionary<StrucCTblBufMiddleWare, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBufMiddleWare, string[]> cellList =
+			new Dictionary<StrucCTblBufMiddleWare, string[]>();
 		/// <summary>
 		/// These are the column names the code knows how to parse. Any other header becomes
-		/// "NODEFINE" and its cells are skipped.
+		/// "NODEFINE" and its cells are kept for the save.
 		/// </summary>
 		public List<string> keyList = new List<string>(){
 				"BufMWID","Description","BufEffName","EffectMode","Radius","AddBuffID","RemoveBuffID","NeedTarBuffType","MissileID"
@@ -63,6 +66,7 @@ namespace Tableload {
 		public bool LoadFromFile(string path = "",string area = "land") {
 			m_hTblBufMiddleWare.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 		   
 			var realFileName = m_strFile.Replace("$area$", area);
@@ -265,6 +269,7 @@ namespace Tableload {
 										}
 									
 								break;										case "NODEFINE":
+								cellList[oStruc] = tmpStrings;
 
 								break;					}
 
@@ -356,7 +361,8 @@ namespace Tableload {
 								break;
 
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(tmpStrucItem, out cells) && col < cells.Length) sb.Append(cells[col]);
 								break;
 						}
 					}

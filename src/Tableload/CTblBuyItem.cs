@@ -39,6 +39,7 @@ namespace Tableload
             // records from an earlier file.
             m_hTblBuyItem.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
             string spath = m_strFile.Replace("$area$", area);
@@ -90,8 +91,8 @@ namespace Tableload
                 if (!this.keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, asWord[index]));
-                    // Unknown columns are mapped to NODEFINE so their cells are skipped when
-                    // loading and written empty when saving.
+                    // Unknown columns are mapped to NODEFINE so their cells are kept when
+                    // loading and written back when saving.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load, so it only holds the current
@@ -309,6 +310,8 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = asLineWord;
+                            break;
                         default:
                             break;
                     }
@@ -387,7 +390,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strPriceDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;
@@ -461,6 +465,10 @@ namespace Tableload
         /// one empty numeric cell.
         /// </summary>
         private Dictionary<StrucCTblBuyItem, List<int>> spaceList = new Dictionary<StrucCTblBuyItem, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuyItem, string[]> cellList = new Dictionary<StrucCTblBuyItem, string[]>();
         public List<string> keyList = new List<string>()
         {
             "ID",

@@ -25,8 +25,11 @@ namespace Tableload
         //存储 空差值 的字段
         private Dictionary<StrucCTblCard, List<int>> spaceList =
             new Dictionary<StrucCTblCard, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCard, string[]> cellList =
+            new Dictionary<StrucCTblCard, string[]>();
         /// <summary>
-        /// The recognised column names. Others parse as "NODEFINE" and are saved empty.
+        /// The recognised column names. Others parse as "NODEFINE" and their cells are saved back.
         /// </summary>
         public List<string> keyList = new List<string>(){
                 "Count","GoldDropID","YBDropID","FellowDropID","LimitDropID"
@@ -67,6 +70,7 @@ namespace Tableload
         {
             m_hTblCard.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
            
@@ -272,6 +276,7 @@ namespace Tableload
 										}
 									
 								break;										case "NODEFINE":
+                                    cellList[oStruc] = tmpStrings;
 
 
                                     break;
@@ -348,7 +353,8 @@ namespace Tableload
 						        break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tmpStrucItem, out cells) && col < cells.Length) sb.Append(cells[col]);
                                 break;
                     }
                     }

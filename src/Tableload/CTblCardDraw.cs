@@ -107,6 +107,10 @@ namespace Tableload
         /// written back blank.
         /// </summary>
         private Dictionary<StrucCTblCardDraw, List<int>> spaceList = new Dictionary<StrucCTblCardDraw, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCardDraw, string[]> cellList = new Dictionary<StrucCTblCardDraw, string[]>();
         public List<string> keyList = new List<string>()
         {
             "Type",
@@ -151,6 +155,7 @@ namespace Tableload
             // Reset first so a reload starts from an empty table and an empty blank-cell record.
             m_hTblCardDraw.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
             string spath = m_strFile.Replace("$area$", area);
@@ -200,7 +205,7 @@ namespace Tableload
                 if (!this.keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, asWord[index]));
-                    // Unknown columns are read as nothing and written back empty.
+                    // Unknown columns are not parsed; their cells are kept and written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load, so a shorter header leaves no stale
@@ -531,6 +536,8 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = asLineWord;
+                            break;
                         default:
                             break;
                     }
@@ -623,7 +630,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nbtnBuddyId.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

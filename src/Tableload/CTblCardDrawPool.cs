@@ -24,6 +24,11 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblCardDrawPool, List<int>> spaceList = new Dictionary<StrucCTblCardDrawPool, List<int>>();
 
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCardDrawPool, string[]> cellList = new Dictionary<StrucCTblCardDrawPool, string[]>();
+
         //数据表保存的容器
         public Dictionary<int, StrucCTblCardDrawPool> m_hTblCardDrawPool  = new Dictionary<int, StrucCTblCardDrawPool>();
 
@@ -80,6 +85,7 @@ namespace Tableload
             // Blank-cell marks from an earlier load would otherwise mix into this one's save
             // output.
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             
@@ -126,7 +132,7 @@ namespace Tableload
                     LSLog.Log(LSLogTag.UnDefine, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
                 }
                 // anIndex maps each column position to its name. Unknown names become "NODEFINE",
-                // so their cells are skipped on load and written empty on save.
+                // so their cells are kept on load and written back on save.
                 for (uint i=0; i<index.Length; i++) {
                     string oKeyValid = index[i];
                     if(!keyList.Contains(oKeyValid))
@@ -454,6 +460,7 @@ namespace Tableload
                                 break;
                                 
                             case "NODEFINE":
+                                cellList[oTemp] = items;
                                 break;
                             default:
                                 break;
@@ -564,7 +571,8 @@ namespace Tableload
                             break;
                         
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTemp, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         default:                            
                             break;

@@ -26,8 +26,12 @@ namespace Tableload
         //存储 空差值 的字段
         private Dictionary<StrucCTblCardFlash, List<int>> spaceList =
             new Dictionary<StrucCTblCardFlash, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCardFlash, string[]> cellList =
+            new Dictionary<StrucCTblCardFlash, string[]>();
         /// <summary>
-        /// These are the parsed column names. Unknown headers are mapped to "NODEFINE" and skipped.
+        /// These are the parsed column names. Unknown headers are mapped to "NODEFINE", and their
+        /// cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>(){
                 "Id","StartTime","EndTime","BuddyId","Probability"
@@ -70,6 +74,7 @@ namespace Tableload
             m_hTblCardFlash.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
            
             var realFileName = m_strFile.Replace("$area$", area);
@@ -237,6 +242,7 @@ namespace Tableload
 										}
 									
 								break;										case "NODEFINE":
+                                    cellList[oStruc] = tmpStrings;
 
 
                                     break;
@@ -313,7 +319,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tmpStrucItem, out cells) && col < cells.Length) sb.Append(cells[col]);
                                 break;
                     }
                     }

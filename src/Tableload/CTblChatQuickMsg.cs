@@ -35,8 +35,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblChatQuickMsg, List<int> > spaceList = new Dictionary<StrucCTblChatQuickMsg, List<int> >();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblChatQuickMsg, string[]> cellList = new Dictionary<StrucCTblChatQuickMsg, string[]>();
+        /// <summary>
         /// Expected header names, in the order the switch in LoadFromFile handles them. A header
-        /// not in this list is mapped to "NODEFINE" and its cells are ignored.
+        /// not in this list is mapped to "NODEFINE" and its cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>() { "ChatTypeID", "Index", "Message", "PrintSizeX", "RowCountMax", "EmotionOffset", "ShowEmotion",  };
 
@@ -75,6 +79,7 @@ namespace Tableload
             m_hTblChatQuickMsg.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
@@ -300,6 +305,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stChatQuickMsg] = temp;
                             break;
                         default:
                             break;
@@ -392,7 +398,8 @@ namespace Tableload
                                     sb.Append(oStrucCTblChatQuickMsg.m_nShowEmotion.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oStrucCTblChatQuickMsg, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                                 default:
                                     break;

@@ -85,6 +85,10 @@ public class StrucCTblChest
         /// writes them blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblChest, List<int> > spaceList = new Dictionary<StrucCTblChest, List<int> >();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblChest, string[]> cellList = new Dictionary<StrucCTblChest, string[]>();
         public List<string> keyList = new List<string>() { "ItemID", "Name", "SubType", "IsChip", "Prize", "Drop", "KeyID", "Param",  };
 
         /// <summary>
@@ -113,6 +117,7 @@ public class StrucCTblChest
             m_hTblChest.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -312,6 +317,7 @@ public class StrucCTblChest
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stChest] = temp;
                             break;
                         default:
                             break;
@@ -392,7 +398,8 @@ public class StrucCTblChest
                                 sb.Append(oStrucCTblChest.m_strParam);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oStrucCTblChest, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

@@ -84,6 +84,9 @@ namespace Tableload
 
         private Dictionary<StrucCTblCollectionBuddy, List<int>> spaceList = new Dictionary<StrucCTblCollectionBuddy, List<int>>();
 
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCollectionBuddy, string[]> cellList = new Dictionary<StrucCTblCollectionBuddy, string[]>();
+
         //数据表保存的容器
         public Dictionary<int, List<StrucCTblCollectionBuddy>> m_hTblCollectionBuddy  = new Dictionary<int, List<StrucCTblCollectionBuddy>>();
 
@@ -133,6 +136,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             
@@ -289,6 +293,7 @@ namespace Tableload
                                 break;
                                 
                             case "NODEFINE":
+                                cellList[oTemp] = items;
                                 break;
                             default:
                                 break;
@@ -364,7 +369,8 @@ namespace Tableload
                             break;
                         
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTemp, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         default:                            
                             break;

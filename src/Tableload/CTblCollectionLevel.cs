@@ -80,6 +80,9 @@ namespace Tableload
 
         private Dictionary<StrucCTblCollectionLevel, List<int>> spaceList = new Dictionary<StrucCTblCollectionLevel, List<int>>();
 
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCollectionLevel, string[]> cellList = new Dictionary<StrucCTblCollectionLevel, string[]>();
+
         //数据表保存的容器
         public Dictionary<int, StrucCTblCollectionLevel> m_hTblCollectionLevel  = new Dictionary<int, StrucCTblCollectionLevel>();
 
@@ -121,6 +124,7 @@ namespace Tableload
             m_hTblCollectionLevel.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             
@@ -255,6 +259,7 @@ namespace Tableload
                                 break;
                                 
                             case "NODEFINE":
+                                cellList[oTemp] = items;
                                 break;
                             default:
                                 break;
@@ -324,7 +329,8 @@ namespace Tableload
                             break;
                         
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTemp, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         default:                            
                             break;

@@ -16,6 +16,8 @@ namespace Tableload {
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCollectionPoint, List<int>> spaceList = new Dictionary<StrucCTblCollectionPoint, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCollectionPoint, string[]> cellList = new Dictionary<StrucCTblCollectionPoint, string[]>();
         public List<string> keyList = new List<string>() {"Quality", "FragNum", "Point", "Desc"};
         private string filePath;
         private List<string> oVecLines;
@@ -37,6 +39,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblCollectionPoint.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             this.oVecLines = new List<string>();
 
@@ -84,8 +87,8 @@ namespace Tableload {
             }
             for (UInt32 i = 0; i < line1Names.Length; i++) {
                 string key = line1Names[i];
-                // Unknown headers map to "NODEFINE" so their cells are skipped on load and written
-                // empty on save.
+                // Unknown headers map to "NODEFINE" so their cells are kept on load and written
+                // back on save.
                 if (!keyList.Contains(key)) {
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, line1Names[i]));
                     key = "NODEFINE";
@@ -177,6 +180,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = items;
                             break;
                         default:
                             break;
@@ -235,7 +239,8 @@ namespace Tableload {
                                 sb.Append(poItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -16,6 +16,8 @@ namespace Tableload {
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCollectionRelic, List<int>> spaceList = new Dictionary<StrucCTblCollectionRelic, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCollectionRelic, string[]> cellList = new Dictionary<StrucCTblCollectionRelic, string[]>();
         public List<string> keyList = new List<string>() {"ID", "Name", "Aicon", "Type", "Quality", "Point", "Consume", "BaseAttr", "SpecialAttr", "Desc"};
         private string filePath;
         private List<string> oVecLines;
@@ -35,6 +37,7 @@ namespace Tableload {
         public bool LoadFromFile(string path = "", string area = "land") {
             m_hTblCollectionRelic.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             this.oVecLines = new List<string>();
 
@@ -78,7 +81,7 @@ namespace Tableload {
             }
             for (UInt32 i = 0; i < line1Names.Length; i++) {
                 string key = line1Names[i];
-                // Unmatched headers become "NODEFINE": ignored on load, written as empty cells on
+                // Unmatched headers become "NODEFINE": kept on load, their cells written back on
                 // save.
                 if (!keyList.Contains(key)) {
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, line1Names[i]));
@@ -212,6 +215,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = items;
                             break;
                         default:
                             break;
@@ -286,7 +290,8 @@ namespace Tableload {
                                 sb.Append(poItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

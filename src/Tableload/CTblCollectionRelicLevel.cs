@@ -16,6 +16,8 @@ namespace Tableload {
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCollectionRelicLevel, List<int>> spaceList = new Dictionary<StrucCTblCollectionRelicLevel, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCollectionRelicLevel, string[]> cellList = new Dictionary<StrucCTblCollectionRelicLevel, string[]>();
         public List<string> keyList = new List<string>() {"Level", "Point", "Reward", "Desc"};
         private string filePath;
         private List<string> oVecLines;
@@ -35,6 +37,7 @@ namespace Tableload {
             m_hTblCollectionRelicLevel.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             this.oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$",area);
@@ -77,8 +80,8 @@ namespace Tableload {
             }
             for (UInt32 i = 0; i < line1Names.Length; i++) {
                 string key = line1Names[i];
-                // Unknown columns map to "NODEFINE" and are skipped on load and left empty on
-                // save.
+                // Unknown columns map to "NODEFINE"; their cells are kept on load and written back
+                // on save.
                 if (!keyList.Contains(key)) {
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, line1Names[i]));
                     key = "NODEFINE";
@@ -150,6 +153,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = items;
                             break;
                         default:
                             break;
@@ -204,7 +208,8 @@ namespace Tableload {
                                 sb.Append(poItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

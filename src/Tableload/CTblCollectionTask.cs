@@ -28,7 +28,7 @@ namespace Tableload
         private List<string> oVecLines;
         /// <summary>
         /// Maps column position to column name, taken from header row 1. Columns not in keyList are
-        /// stored as "NODEFINE" and are skipped on load and written blank on save.
+        /// stored as "NODEFINE"; their cells are kept on load and written back on save.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -37,6 +37,10 @@ namespace Tableload
         /// has no Equals override.
         /// </summary>
         private Dictionary<StrucCTblCollectionTask, List<int>> spaceList = new Dictionary<StrucCTblCollectionTask, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCollectionTask, string[]> cellList = new Dictionary<StrucCTblCollectionTask, string[]>();
 
         //行策划追加字段，需在此追加
         public List<string> keyList = new List<string> { "ID","Title","Type","Condition","Reward","Desc"};
@@ -72,6 +76,7 @@ namespace Tableload
             // with it.
             m_hTblCollectionTask.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
@@ -224,6 +229,8 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[tempData] = text;
+                            break;
                         default:
                             break;
                     }
@@ -289,7 +296,8 @@ namespace Tableload
                                 sb.Append(tempData.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tempData, out cells) && n < cells.Length) sb.Append(cells[n]);
                                 break;
                         }
                     }

@@ -87,6 +87,10 @@ namespace Tableload
         /// keyed by instance.
         /// </summary>
         private Dictionary<StrucCTblCollectionTies, List<int>> spaceList = new Dictionary<StrucCTblCollectionTies, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCollectionTies, string[]> cellList = new Dictionary<StrucCTblCollectionTies, string[]>();
 
         //行策划追加字段，需在此追加
         public List<string> keyList = new List<string> { "ID","Icon","Name","Level","Star","BuddyList","Attr","Desc"};
@@ -115,6 +119,7 @@ namespace Tableload
         {
             m_hTblCollectionTies.Clear();
             spaceList.Clear();
+            cellList.Clear();
             anIndex.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
@@ -158,8 +163,8 @@ namespace Tableload
                 if (!keyList.Contains(attr))
                 {
                     LSLog.Log(LSLogTag.Data, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[i]));
-                    // An unknown column is mapped to "NODEFINE" and is skipped on load and written
-                    // empty on save.
+                    // An unknown column is mapped to "NODEFINE"; its cells are kept on load and
+                    // written back on save.
                     attr = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -293,6 +298,8 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[tempData] = text;
+                            break;
                         default:
                             break;
                     }
@@ -371,7 +378,8 @@ namespace Tableload
                                     sb.Append(tempData.m_strDesc.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(tempData, out cells) && n < cells.Length) sb.Append(cells[n]);
                                     break;
                             }
                         }

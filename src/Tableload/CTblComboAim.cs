@@ -69,6 +69,10 @@ namespace Tableload
         /// them back blank.
         /// </summary>
         private Dictionary<StrucCTblComboAim, List<int>> spaceList = new Dictionary<StrucCTblComboAim, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblComboAim, string[]> cellList = new Dictionary<StrucCTblComboAim, string[]>();
 
         //行策划追加字段，需在此追加
         public List<string> keyList = new List<string> { "id","Desc","TriggerType","TriggerParam","AddMp"};
@@ -99,6 +103,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string bindFile = m_strFile.Replace("$area$", area);
 
@@ -139,7 +144,7 @@ namespace Tableload
                 if (!keyList.Contains(attr))
                 {
                     LSLog.Log(LSLogTag.Data, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[i]));
-                    // A column missing from keyList is ignored on load.
+                    // A column missing from keyList keeps its cells on load for the save.
                     attr = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -275,6 +280,8 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[tempData] = text;
+                            break;
                         default:
                             break;
                     }
@@ -341,7 +348,8 @@ namespace Tableload
                                     sb.Append(tempData.m_nAddMp.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(tempData, out cells) && n < cells.Length) sb.Append(cells[n]);
                                     break;
                             }
                         }

@@ -17,6 +17,10 @@ namespace Tableload
 		/// write them back blank instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblComboScoreRatio, List<int>> spaceList = new Dictionary<StrucCTblComboScoreRatio, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblComboScoreRatio, string[]> cellList = new Dictionary<StrucCTblComboScoreRatio, string[]>();
 
 		public static string m_strFile = "gamedata/tbdata/table/comboScoreRatio";
 
@@ -58,6 +62,7 @@ namespace Tableload
 		{
 			m_hTblComboScoreRatio.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			
 			oVecLines = new List<string>();
@@ -92,7 +97,7 @@ namespace Tableload
 			sr.Close();
 			
 			// Columns are matched by header name, not position, so reordering columns in the file
-			// needs no code change; unknown names become NODEFINE and are skipped.
+			// needs no code change; unknown names become NODEFINE and their cells are kept for the save.
 			string[] keyArrStr = oVecLines[1].Split('\t');
 			if(keyArrStr.Length != keyList.Count)
 			{
@@ -220,6 +225,7 @@ namespace Tableload
 
 							break;
 						case "NODEFINE":
+							cellList[item] = arsStr;
 							break;
 						default:
 							break;
@@ -283,7 +289,8 @@ namespace Tableload
 								sb.Append(item.m_nRatio.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(item, out cells) && col < cells.Length) sb.Append(cells[col]);
 								break;
 							default:
 								break;

@@ -34,6 +34,7 @@ namespace Tableload
 		{
 			m_hTblCommander.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			oVecLines = new List<string>();
 
@@ -83,9 +84,9 @@ namespace Tableload
 				if (!keyList.Contains(val))
 				{
 					LSLog.Log(LSLogTag.Other, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, arr[i]));
-					// An unknown column is mapped to NODEFINE, so its cells are ignored at load
-					// and written back empty on save. The extra column survives in the header, but
-					// its data is lost.
+					// An unknown column is mapped to NODEFINE, so its cells are kept at load
+					// and written back on save. The extra column survives in the header, and
+					// its data is kept too.
 					val = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load, so no entries beyond the current
@@ -871,7 +872,7 @@ namespace Tableload
 								}
 							}
 							break;
-						case "NODEFINE": break;
+						case "NODEFINE": cellList[oCommander] = splitarray; break;
 					}
 
 				}
@@ -1051,7 +1052,8 @@ namespace Tableload
 									sb.Append(oCommander.m_nColorSeq);
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(oCommander, out cells) && j < cells.Length) sb.Append(cells[j]);
 									break;
 							}
 
@@ -1132,6 +1134,10 @@ namespace Tableload
 		/// was loaded. That holds as long as m_hTblCommander keeps the original instances.
 		/// </summary>
 		Dictionary<StrucCTblCommander, List<int>> spaceList = new Dictionary<StrucCTblCommander, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblCommander, string[]> cellList = new Dictionary<StrucCTblCommander, string[]>();
 		public List<string> keyList = new List<string>() {
 			"CommanderTplID",
 			"Kind",

@@ -30,6 +30,7 @@ namespace Tableload
             m_hTblCompetition.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string fileName = m_strFile.Replace("$area$",area);
@@ -80,8 +81,8 @@ namespace Tableload
                 if(!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strCheckSplit[j]));
-                    // Unknown columns are mapped to "NODEFINE". They are skipped on load and
-                    // written back empty on save.
+                    // Unknown columns are mapped to "NODEFINE". Their cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load, so each position is added once.
@@ -276,6 +277,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            this.cellList[stStruc] = strSplit;
                             break;
                     }
                 }
@@ -360,7 +362,8 @@ namespace Tableload
                                 sb.Append(_value.m_nIsShow.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (this.cellList.TryGetValue(_value, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }
@@ -424,6 +427,10 @@ namespace Tableload
         /// record's row.
         /// </summary>
         private Dictionary<StrucCTblCompetition,List<int>> spaceList = new Dictionary<StrucCTblCompetition, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCompetition, string[]> cellList = new Dictionary<StrucCTblCompetition, string[]>();
         public List<string> keyList = new List<string>(){"Id","Name","Descript","ShowIndex","OpenTime","OpenWeek","ShowPrize","ActEnterKuang","ActEnterBg","SystemID","IsShow"};
         private byte[] textBytes;
     }

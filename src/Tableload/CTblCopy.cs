@@ -24,6 +24,8 @@ namespace Tableload
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		// SpaceList
 		private Dictionary<StrucCTblCopy, List<int>> spaceList = new Dictionary<StrucCTblCopy, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCopy, string[]> cellList = new Dictionary<StrucCTblCopy, string[]>();
 
         public List<string> keyList = new List<string>() { "CopyID","Name","LanguageTitle","LanguageTitle_Note","Description","TypeID","Index","ShowSmallMap","FirstRoom","AllRoom","NormalAttackParam","NormalDefenseParam","HPParam","BaojiLevelParam","RenxingLevelParam","MingzhongLevelParam","ShanbiLevelParam","BaojiHurtParam","BaojiHurtIgnoreParam","DefinitelyHurtParam","DefinitelyHurtIgnoreParam","TwoLevelParam","AdvantageAttrHurtParam","OtherAttrHurtParam","WeakAttrHurtParam","AdvantageAttrDefenceParam","OtherAttrDefenceParam","WeakAttrDefenceParam","AdvantageAttrHurtRateParam","OtherAttrHurtRateParam","WeakAttrHurtRateParam","AdvantageAttrIgnoreRateParam","OtherAttrIgnoreRateParam","WeakAttrIgnoreRateParam","BuffID","LevelReq","TaskReq","ThewReq","VigorReq","ItemReq","GoldReq","YBReq","FightBuff","Visible","StageClearBonus","Team","FirstStageClearBonus","TeamBonusType","TeamBonus","PassTime","PassHits","FirstFreePrize","FirstFreeShowPrize","BattleMax","BuyBattleTimes","CanWipeout","WipeoutNeedStar","WipeoutNeedPassCopy","WipeoutDropID","ShowPrize","ResetCost","NextCopy","ShopScore","HelpShopScore","TeamScore","Star","ExtraWinCond","ExtraWinCondDesc","ExtraLoseCond","ExtraLoseCondDesc","copylimit","ExtraDropID","ExtraRule","ThreeStarReward","ProgressReward","FightScore","FightSuppress_MonsterToHero","FightSuppress_HeroToMonster","DamageReward","BuddyPropExtra","TeamPropExtra","IconPosition","LevelScore","ImmediatePick","CopyAndSceneType","IsForceGuide","BossHurtReward","CBGReward","PeachMonsCount","ExtraKilledReward","ForbidSkill","ForbidGateItem","CopyOverNotMove","GradeScore","FaBao","SceneManagerBuddyId"  }; 
 
@@ -63,6 +65,7 @@ namespace Tableload
 			m_hTblCopy.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			         
 
@@ -114,9 +117,9 @@ namespace Tableload
                if(!keyList.Contains(anindex)){
                    LSLog.Log(LSLogTag.Tbl, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,astrIndex[i]));
 
-                    // Header names not in keyList become NODEFINE, which the switch ignores on
-                    // load and writes empty on save.
-                    anindex = "NODEFINE";       // 多读列置空
+                    // Header names not in keyList become NODEFINE, whose cells the switch keeps on
+                    // load and writes back on save.
+                    anindex = "NODEFINE";       // 多读列原样写回
                 }
                 
 
@@ -1784,6 +1787,7 @@ namespace Tableload
                         }
                         break;
                         case "NODEFINE":
+                        cellList[strucItem] = astr;
                         break;
                     };
                 }
@@ -1834,8 +1838,8 @@ namespace Tableload
                bool spaceCol = spaceList.TryGetValue(value, out cols);
 
                // The loop runs over every known column index, not over keyList. Unknown header
-               // columns appear as NODEFINE and are written empty, so their original contents are
-               // not kept.
+               // columns appear as NODEFINE and are written from the cells kept at load, so their
+               // original contents are kept.
                for (int nColId = 0, len = anIndex.Count; nColId < len; ++nColId)
                {
                     // A cell that was blank on load is written back empty rather than as the
@@ -2140,7 +2144,8 @@ namespace Tableload
                         sb.Append(value.m_nSceneManagerBuddyId.ToString());
                         break;
                         case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(value, out cells) && nColId < cells.Length) sb.Append(cells[nColId]);
                         break;
                     }
                     // Tabs go between cells and CRLF after the last one. For a three-column header

@@ -67,6 +67,7 @@ namespace Tableload
           // Rows, empty-cell records and column positions from any earlier load are dropped.
           m_hTblCopyItem.Clear();
           spaceList.Clear();
+          cellList.Clear();
           anIndex.Clear();
           oVecLines = new List<string>();
           String strFile = m_strFile.Replace("$area$",area);
@@ -120,8 +121,8 @@ namespace Tableload
 
 			for (uint i = 0; i < Lines.Length; ++i)
 			{
-				// A header name not in keyList is mapped to "NODEFINE". Its cells are then skipped
-				// on load and written empty on save.
+				// A header name not in keyList is mapped to "NODEFINE". Its cells are then kept
+				// on load and written back on save.
 				string key = Lines[i];                
 				if (!keyList.Contains(key))
 				{                    
@@ -995,6 +996,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[Lineobj] = Line;
                             break;
 				}
                     idx++;
@@ -1180,7 +1182,8 @@ namespace Tableload
                                    this.sb.Append(rd.m_nPickupScore.ToString());
                                    break;
                             case "NODEFINE":
-                                            this.sb.Append("");
+                                            string[] cells;
+                                            if (cellList.TryGetValue(rd, out cells) && i < cells.Length) this.sb.Append(cells[i]);
                                             break;
 						}
 					}
@@ -1252,6 +1255,10 @@ namespace Tableload
 		/// used only by SaveToFile.
 		/// </summary>
 		Dictionary<StrucCTblCopyItem, List<int>> spaceList = new Dictionary<StrucCTblCopyItem, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblCopyItem, string[]> cellList = new Dictionary<StrucCTblCopyItem, string[]>();
 
 		/// <summary>
 		/// The column names this class can bind. Order does not affect parsing; the list is used

@@ -37,6 +37,10 @@ namespace Tableload
 		/// again instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblCopyLevelInfo, List<int>> spaceList = new Dictionary<StrucCTblCopyLevelInfo, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblCopyLevelInfo, string[]> cellList = new Dictionary<StrucCTblCopyLevelInfo, string[]>();
 		public List<string> keyList = new List<string> { 
     "CopyID",
  "CopyLevel",
@@ -77,6 +81,7 @@ namespace Tableload
 		{
 			m_hTblCopyLevelInfo.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			anIndex.Clear();
 			m_nLastKey = 0;
 			oVecLines = new List<string>();
@@ -127,8 +132,8 @@ namespace Tableload
 				if (!keyList.Contains(iv_strCaption))
 				{
 					LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strCaption[i]));
-					// An unknown caption is mapped to NODEFINE, so its cells are ignored on load
-					// and written empty on save.
+					// An unknown caption is mapped to NODEFINE, so its cells are kept on load
+					// and written back on save.
 					iv_strCaption = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load, so no columns beyond the new
@@ -325,6 +330,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poItem] = strFields;
 							break;
 					}
 
@@ -418,7 +424,8 @@ namespace Tableload
 									sb.Append(vec.m_nReplaceIndex.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(vec, out cells) && j < cells.Length) sb.Append(cells[j]);
 									break;
 							}
 						}

@@ -48,6 +48,10 @@ namespace Tableload{
         /// so that SaveToFile can write those cells back empty instead of as "0".
         /// </summary>
         private Dictionary<StrucCTblCopyLevelReplace, List<int>> spaceList = new Dictionary<StrucCTblCopyLevelReplace, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCopyLevelReplace, string[]> cellList = new Dictionary<StrucCTblCopyLevelReplace, string[]>();
 
         /// <summary>
         /// These are the column names this loader knows, in generated order. Matching is by name,
@@ -130,6 +134,7 @@ namespace Tableload{
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             var newPath = m_strFile.Replace("$area$", area);
@@ -182,8 +187,8 @@ namespace Tableload{
             for (uint j = 0; j < items.Length; j++)
             {
                 var name = items[j];
-                // An unknown header becomes "NODEFINE". Its cells are ignored on load and written
-                // back empty on save, so their original contents are lost on a round trip.
+                // An unknown header becomes "NODEFINE". Its cells are kept on load and written
+                // back on save, so their original contents survive a round trip.
                 if (!keyList.Contains(name))
                 {
                     LSLog.Log(LSLogTag.Error,
@@ -1093,8 +1098,9 @@ namespace Tableload{
                             }
                             break;
                         }
-                        // Ignores the cell of a column whose header was not in keyList.
+                        // Keeps the cells of a row with a column whose header was not in keyList.
                         case "NODEFINE":
+                            cellList[csvLine] = strLine;
                             break;
                     }
                 }
@@ -1427,10 +1433,11 @@ namespace Tableload{
                             break;
                         }
 
-                        // A column with an unknown header is written empty, which keeps the cell
-                        // count per row equal to the header width.
+                        // A column with an unknown header is written from the cells kept at load,
+                        // and the cell count per row stays equal to the header width.
                         case "NODEFINE":
-                            sb.Append(""); //Define的行加载时跳过
+                            string[] cells;
+                            if (cellList.TryGetValue(cell, out cells) && iCellNo < cells.Length) sb.Append(cells[iCellNo]);
                             break;
                         }
 

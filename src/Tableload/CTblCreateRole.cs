@@ -45,6 +45,7 @@ namespace Tableload
             m_hTblCreateRole.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             
             var newFile = m_strFile.Replace("$area$", area);
@@ -93,8 +94,8 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.SolreniaTag, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", 
                         m_strFile, arrayData[h]));
-                    // Unknown headers map to NODEFINE. Their cells are skipped on load and written
-                    // back empty on save, so their data is lost by a save.
+                    // Unknown headers map to NODEFINE. Their cells are kept on load and written
+                    // back on save, so their data survives a save.
                     s = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)h))
@@ -200,6 +201,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[pstItem] = arrayData1;
                             break;
                     }
 
@@ -274,7 +276,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pstItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -322,6 +325,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblCreateRole> m_hTblCreateRole = new Dictionary<int, StrucCTblCreateRole>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCreateRole, List<int>> spaceList = new Dictionary<StrucCTblCreateRole, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCreateRole, string[]> cellList = new Dictionary<StrucCTblCreateRole, string[]>();
         /// <summary>
         /// Column names this code knows about. A header whose column count differs from this list
         /// is logged as changed, but loading still goes on.

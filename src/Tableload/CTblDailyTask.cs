@@ -41,6 +41,7 @@ namespace Tableload
             m_hTblDailyTask.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             
             var newFile = m_strFile.Replace("$area$", area);
@@ -86,8 +87,8 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.SolreniaTag, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", 
                         m_strFile, arrayData[h]));
-                    // Columns not in keyList are read as NODEFINE and saved back empty, so their
-                    // content does not survive a save.
+                    // Columns not in keyList are read as NODEFINE and their cells saved back, so their
+                    // content survives a save.
                     s = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)h))
@@ -347,6 +348,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[pstItem] = arrayData1;
                             break;
                     }
 
@@ -458,7 +460,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pstItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -505,6 +508,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblDailyTask> m_hTblDailyTask = new Dictionary<int, StrucCTblDailyTask>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblDailyTask, List<int>> spaceList = new Dictionary<StrucCTblDailyTask, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblDailyTask, string[]> cellList = new Dictionary<StrucCTblDailyTask, string[]>();
         /// <summary>
         /// Expected headers. A count mismatch with the file is only logged.
         /// </summary>

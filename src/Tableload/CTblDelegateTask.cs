@@ -39,6 +39,7 @@ namespace Tableload
             m_hTblDelegateTask.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             // Bytes left by PreLoadFileBundle are used instead of reading the file. In that case
@@ -93,8 +94,8 @@ namespace Tableload
                 for (UInt32 index = 0; index < arrTips.Length; index++)
                 {
                     string key = arrTips[index];
-                    // An unknown column is mapped to "NODEFINE". Its cells are skipped on load and
-                    // written back empty, so their data is lost on save.
+                    // An unknown column is mapped to "NODEFINE". Its cells are kept on load and
+                    // written back, so their data survives a save.
                     if (!keyList.Contains(key))
                     {
                         LSLog.Log(LSLogTag.Other,
@@ -314,6 +315,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[structItem] = row_array;
                             break;
                     }
 
@@ -395,7 +397,8 @@ namespace Tableload
                                 sb.Append(ptem.m_nExtraPrize.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(ptem, out cells) && S_index < cells.Length) sb.Append(cells[S_index]);
                                 break;
                         }
                     }
@@ -458,6 +461,10 @@ namespace Tableload
         /// the file.
         /// </summary>
         Dictionary<StrucCTblDelegateTask, List<int>> spaceList = new Dictionary<StrucCTblDelegateTask, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblDelegateTask, string[]> cellList = new Dictionary<StrucCTblDelegateTask, string[]>();
         /// <summary>
         /// Expected column keys. Any other key in the file is treated as NODEFINE.
         /// </summary>

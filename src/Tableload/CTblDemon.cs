@@ -15,6 +15,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblDemon> m_hTblDemon = new Dictionary<int, StrucCTblDemon>();
 		private Dictionary<int,string> anIndex   = new Dictionary<int,string>();
 		private Dictionary<StrucCTblDemon, List<int>> spaceList = new Dictionary<StrucCTblDemon, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblDemon, string[]> cellList = new Dictionary<StrucCTblDemon, string[]>();
 		public List<string> keyList = new List<string>() { "ID", "Elements", "RefineCost", };
 		public StringBuilder sb;
 
@@ -36,6 +38,7 @@ namespace Tableload
 			m_hTblDemon.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
 			string filepath = m_strFile.Replace("$area$", area);
@@ -77,8 +80,8 @@ namespace Tableload
 		for (uint i = 0; i < titles.Length; i++)
 		{
 			var title = titles[i];
-			// Unknown titles map to NODEFINE so their cells are skipped on load and saved empty,
-			// which drops their data on a save.
+			// Unknown titles map to NODEFINE so their cells are kept on load and saved back,
+			// which keeps their data on a save.
 			if (!keyList.Contains(title))
 			{
 				LSLog.Log(LSLogTag.data, $"Load File{m_strFile} has changed, , {titles[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
@@ -180,6 +183,7 @@ namespace Tableload
 					}
 					case "NODEFINE":
 					{
+						this.cellList[oStrucTblItem] = cells;
 						break;
 					}
 					}
@@ -227,7 +231,7 @@ namespace Tableload
 					case "ID" : sb.Append(one.m_nID.ToString()); break;
 					case "Elements" : sb.Append(one.m_nElements.ToString()); break;
 					case "RefineCost" : sb.Append(one.m_strRefineCost.ToString()); break;
-					case "NODEFINE" : sb.Append(""); break;
+					case "NODEFINE" : string[] cells; if (this.cellList.TryGetValue(one, out cells) && m < cells.Length) sb.Append(cells[m]); break;
 				}
 				}
 				// The last column ends the row with CRLF, every other column with a tab.
@@ -326,6 +330,8 @@ public class StrucCTblDemonAttrPool
 		public Dictionary<int, List<StrucCTblDemonAttrPool>> m_hTblDemonAttrPool = new Dictionary<int, List<StrucCTblDemonAttrPool>>();
 		private Dictionary<int,string> anIndex   = new Dictionary<int,string>();
 		private Dictionary<StrucCTblDemonAttrPool, List<int>> spaceList = new Dictionary<StrucCTblDemonAttrPool, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblDemonAttrPool, string[]> cellList = new Dictionary<StrucCTblDemonAttrPool, string[]>();
 		public List<string> keyList = new List<string>() { "PoolId", "Index", "ID", "Value", "DropProb", "AttrQuality", };
 		public StringBuilder sb;
 
@@ -348,6 +354,7 @@ public class StrucCTblDemonAttrPool
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
 			string filepath = m_strFile.Replace("$area$", area);
@@ -573,6 +580,7 @@ public class StrucCTblDemonAttrPool
 					}
 					case "NODEFINE":
 					{
+						this.cellList[oStrucTblItem] = cells;
 						break;
 					}
 					}
@@ -622,7 +630,7 @@ public class StrucCTblDemonAttrPool
 					case "Value" : sb.Append(one.m_nValue.ToString()); break;
 					case "DropProb" : sb.Append(one.m_nDropProb.ToString()); break;
 					case "AttrQuality" : sb.Append(one.m_nAttrQuality.ToString()); break;
-					case "NODEFINE" : sb.Append(""); break;
+					case "NODEFINE" : string[] cells; if (this.cellList.TryGetValue(one, out cells) && m < cells.Length) sb.Append(cells[m]); break;
 				}
 				}
 				if (m < anIndex.Count-1)

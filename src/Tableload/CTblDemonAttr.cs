@@ -94,6 +94,7 @@ namespace Tableload
             m_hTblDemonAttr.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             // Preloaded bytes skip the disk read and leave filePath unset, so SaveToFile returns
@@ -144,8 +145,8 @@ namespace Tableload
                 for (UInt32 index = 0; index < arrTips.Length; index++)
                 {
                     string key = arrTips[index];
-                    // An unknown key becomes "NODEFINE". Its cells are skipped on load and saved
-                    // as empty.
+                    // An unknown key becomes "NODEFINE". Its cells are kept on load and saved
+                    // back.
                     if (!keyList.Contains(key))
                     {
                         LSLog.Log(LSLogTag.Other, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,arrTips[index]));
@@ -354,6 +355,7 @@ namespace Tableload
                         }
                         break;
                     case "NODEFINE":
+                        cellList[structItem] = row_array;
                         break;
                 }
                 col_index++;
@@ -422,7 +424,8 @@ case "weight":
                                 sb.Append(Atem.m_nweight.ToString());
                             break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(Atem, out cells) && S_index < cells.Length) sb.Append(cells[S_index]);
                                 break;
                         }
                     }
@@ -472,6 +475,8 @@ case "weight":
 		public Dictionary<int, StrucCTblDemonAttr> m_hTblDemonAttr = new Dictionary<int, StrucCTblDemonAttr>();
 		Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		Dictionary<StrucCTblDemonAttr, List<int>> spaceList = new Dictionary<StrucCTblDemonAttr, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		Dictionary<StrucCTblDemonAttr, string[]> cellList = new Dictionary<StrucCTblDemonAttr, string[]>();
 		/// <summary>
 		/// Column keys this loader knows. Anything else in the key line is treated as NODEFINE.
 		/// </summary>

@@ -23,8 +23,12 @@ namespace Tableload
 		/// </summary>
 		private Dictionary<StrucCTblDemonItem,List<int>> spaceList = new Dictionary<StrucCTblDemonItem,List<int>>();
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblDemonItem,string[]> cellList = new Dictionary<StrucCTblDemonItem,string[]>();
+		/// <summary>
 		/// Columns the code knows, in expected order. A header name not in this list is mapped to
-		/// NODEFINE, and its cells are skipped on load and written empty on save.
+		/// NODEFINE, and its cells are kept on load and written back on save.
 		/// </summary>
 		public List<string> keyList=new List<string>{"id","name","image","maxLevel","elements","quality","exp","score","attribute_normal","attribute_normal_grow","attr_add_num","talent_attr","talent_buff","talent_prob","lock_flag"};
 		private string filePath;
@@ -60,6 +64,7 @@ namespace Tableload
 			m_hTblDemonItem.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string fileStr = m_strFile.Replace("$area$",area);
 			if(textBytes==null) {
@@ -314,6 +319,7 @@ namespace Tableload
 							}
 						break;
 					case "NODEFINE":
+						cellList[oInfo] = aLine;
 						break;
 					}
 							
@@ -402,7 +408,8 @@ namespace Tableload
 								sb.Append(info.m_nlock_flag.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(info, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 					}

@@ -20,6 +20,10 @@ namespace Tableload
 		/// the source and SaveToFile can write them back blank.
 		/// </summary>
 		Dictionary<StrucCTblDemonLevel, List<int>> spaceList = new Dictionary<StrucCTblDemonLevel, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblDemonLevel, string[]> cellList = new Dictionary<StrucCTblDemonLevel, string[]>();
 		public StringBuilder sb;
 		public List<string> keyList = new List<string>{"ID","Level","AttrPercent","Consume","ReturnItem","MainAttrUnLockNum","SubAttrUnLockNum","MainPoolId","SubPoolId"};
 
@@ -45,6 +49,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
             var fileUrl = m_strFile.Replace("$area$", area);
@@ -78,7 +83,7 @@ namespace Tableload
             //行第1列和定义的不符，说明列发生变化，需要重新生成CS文件和table.cs
             string[] aIndex = oVecLines[1].Split('\t');
 			// A count mismatch is only logged and loading goes on; unknown names are mapped to
-			// NODEFINE below and their cells are skipped.
+			// NODEFINE below and their cells are kept for the save.
 			if (aIndex.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.Error, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -348,7 +353,7 @@ namespace Tableload
 				
 						break;
 						
-						case "NODEFINE": break;
+						case "NODEFINE": cellList[oStruct] = oArray; break;
 					} 
 
 				} 
@@ -446,9 +451,10 @@ namespace Tableload
 								sb.Append(oStruct.m_nSubPoolId.ToString()); 
 								break;
 							
-							//忽略的列
+							// Columns not in keyList: the cells kept at load are written back.
 							case "NODEFINE":
-								sb.Append(""); 
+								string[] cells;
+								if (cellList.TryGetValue(oStruct, out cells) && ii < cells.Length) sb.Append(cells[ii]);
 								break;
 						} 
 						}

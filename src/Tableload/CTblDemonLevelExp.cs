@@ -70,8 +70,12 @@ namespace Tableload
 		/// </summary>
 		private Dictionary<StrucCTblDemonLevelExp,List<int>> spaceList = new Dictionary<StrucCTblDemonLevelExp,List<int>>();
 		/// <summary>
-		/// Header names outside this list become NODEFINE. They are ignored on load and written
-		/// empty on save.
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblDemonLevelExp,string[]> cellList = new Dictionary<StrucCTblDemonLevelExp,string[]>();
+		/// <summary>
+		/// Header names outside this list become NODEFINE. Their cells are kept on load and written
+		/// back on save.
 		/// </summary>
 		public List<string> keyList=new List<string>{"level","quality_exp_0","quality_exp_1","quality_exp_2","quality_exp_3","quality_0_attrPercent","quality_1_attrPercent","quality_2_attrPercent","quality_3_attrPercent"};
 		private string filePath;
@@ -102,6 +106,7 @@ namespace Tableload
 			m_hTblDemonLevelExp.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string fileStr = m_strFile.Replace("$area$",area);
 			if(textBytes==null) {
@@ -315,6 +320,7 @@ namespace Tableload
 							}
 						break;
 					case "NODEFINE":
+						cellList[oInfo] = aLine;
 						break;
 					}
 							
@@ -384,7 +390,8 @@ namespace Tableload
 								sb.Append(info.m_nquality_3_attrPercent.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(info, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 					}

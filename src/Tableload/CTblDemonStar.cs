@@ -86,6 +86,10 @@ namespace Tableload
 		/// the source and SaveToFile can write them back blank.
 		/// </summary>
 		Dictionary<StrucCTblDemonStar, List<int>> spaceList = new Dictionary<StrucCTblDemonStar, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblDemonStar, string[]> cellList = new Dictionary<StrucCTblDemonStar, string[]>();
 		public StringBuilder sb;
 		public List<string> keyList = new List<string>{"ID","Star","MaxLevel","EffectType","Effect","Consume","ConsumeCardNum","ReturnItem"};
 
@@ -111,6 +115,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
             var fileUrl = m_strFile.Replace("$area$", area);
@@ -144,7 +149,7 @@ namespace Tableload
             //行第1列和定义的不符，说明列发生变化，需要重新生成CS文件和table.cs
             string[] aIndex = oVecLines[1].Split('\t');
 			// A count mismatch is only logged and loading goes on; unknown names are mapped to
-			// NODEFINE below and their cells are skipped.
+			// NODEFINE below and their cells are kept for the save.
 			if (aIndex.Length != keyList.Count)
 			{
 				LSLog.Log(LSLogTag.Error, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -383,7 +388,7 @@ namespace Tableload
 				
 						break;
 						
-						case "NODEFINE": break;
+						case "NODEFINE": cellList[oStruct] = oArray; break;
 					} 
 
 				} 
@@ -477,9 +482,10 @@ namespace Tableload
 								sb.Append(oStruct.m_strReturnItem.ToString()); 
 								break;
 							
-							//忽略的列
+							// Columns not in keyList: the cells kept at load are written back.
 							case "NODEFINE":
-								sb.Append(""); 
+								string[] cells;
+								if (cellList.TryGetValue(oStruct, out cells) && ii < cells.Length) sb.Append(cells[ii]);
 								break;
 						} 
 						}

@@ -35,6 +35,7 @@ namespace Tableload
 			m_hTblDemonSuit.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var newPath = m_strFile.Replace("$area$", area);
 			if (textBytes == null) {
@@ -164,6 +165,7 @@ namespace Tableload
 					}
 					break;
 				case "NODEFINE":
+					cellList[oItem] = vecData;
 					break;
 				}
 				}
@@ -233,7 +235,8 @@ namespace Tableload
 					sb.Append (oItem.m_strsuit_skill_desc);
 					break;
 				case "NODEFINE":
-					sb.Append ("");
+					string[] cells;
+					if (cellList.TryGetValue(oItem, out cells) && k < cells.Length) sb.Append(cells[k]);
 					break;
 				}
 					}
@@ -280,6 +283,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblDemonSuit> m_hTblDemonSuit = new Dictionary<int, StrucCTblDemonSuit>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblDemonSuit, List<int>> spaceList = new Dictionary<StrucCTblDemonSuit, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblDemonSuit, string[]> cellList = new Dictionary<StrucCTblDemonSuit, string[]>();
 		public List<string> keyList = new List<string>() { "suit_id", "icon", "name", "desc", "item_quality", "attr", "suit_skill", "suit_skill_desc" };
 
 		public CTblDemonSuit()

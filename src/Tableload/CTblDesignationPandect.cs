@@ -31,6 +31,7 @@ namespace Tableload
 			m_hTblDesignationPandect.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var newPath = m_strFile.Replace("$area$", area);
 			if (textBytes == null) {
@@ -150,6 +151,7 @@ namespace Tableload
 					}
 					break;
 				case "NODEFINE":
+					cellList[oItem] = vecData;
 					break;
 				}
 				}
@@ -200,7 +202,8 @@ namespace Tableload
 					sb.Append (oItem.m_strAttr);
 					break;
 				case "NODEFINE":
-					sb.Append ("");
+					string[] cells;
+					if (cellList.TryGetValue(oItem, out cells) && k < cells.Length) sb.Append(cells[k]);
 					break;
 				}
 					}
@@ -247,6 +250,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblDesignationPandect> m_hTblDesignationPandect = new Dictionary<int, StrucCTblDesignationPandect>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblDesignationPandect, List<int>> spaceList = new Dictionary<StrucCTblDesignationPandect, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblDesignationPandect, string[]> cellList = new Dictionary<StrucCTblDesignationPandect, string[]>();
 		public List<string> keyList = new List<string>() { "Level", "Exp", "Attr" };
 
 		public CTblDesignationPandect()

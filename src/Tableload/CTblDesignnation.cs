@@ -24,7 +24,7 @@ namespace Tableload
 		private Dictionary<int,string> anIndex = new Dictionary<int, string>();
 		/// <summary>
 		/// Headers this code knows. A header missing from this list is read as "NODEFINE" and its
-		/// data is dropped, so a new column needs both an entry here and a case in each switch.
+		/// data is only kept for the save, so a new column needs both an entry here and a case in each switch.
 		/// </summary>
 		public List<string> keyList = new List<string>() {
 			"ID",
@@ -54,6 +54,10 @@ namespace Tableload
 		/// writes the same instances the loader stored.
 		/// </summary>
 		private Dictionary<StrucCTblDesignnation,List<int>> spaceList = new Dictionary<StrucCTblDesignnation, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblDesignnation,string[]> cellList = new Dictionary<StrucCTblDesignnation, string[]>();
 
 		string filePath = null;
 		List<string> oVecLines = null;
@@ -79,6 +83,7 @@ namespace Tableload
 			m_hTblDesignnation.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var tablePath  = m_strFile.Replace("$area$", area);
@@ -449,6 +454,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = vecDatas;
 						break;
 					}
 				}
@@ -557,7 +563,8 @@ namespace Tableload
 							sb.Append((oItem.m_strEffectName).ToString ());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}

@@ -74,6 +74,10 @@ namespace Tableload
 		/// empty and not as 0.
 		/// </summary>
 		private Dictionary<StrucCTblDropPrize,List<int>>  spaceList      = new Dictionary<StrucCTblDropPrize,List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblDropPrize,string[]>  cellList       = new Dictionary<StrucCTblDropPrize,string[]>();
 
 		public List<string> keyList = new List<string>{"PrizeID","PrizeComment","Type","PrizeType","Prize","DropProb",};
 
@@ -100,7 +104,7 @@ namespace Tableload
 		//read from txt file
 		public bool LoadFromFile(string path = "",string area="land")
 		{
-            m_hTblDropPrize.Clear();spaceList.Clear();
+            m_hTblDropPrize.Clear();spaceList.Clear();cellList.Clear();
             anIndex.Clear();
             m_nLastKey = 0;
 			oVecLines = new List<string>();
@@ -153,8 +157,8 @@ namespace Tableload
 				if (!keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.ClientTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, aHeader[i]));
-                    // Unknown columns map to "NODEFINE". They are skipped on load and written back
-                    // as empty cells.
+                    // Unknown columns map to "NODEFINE". Their cells are kept on load and written back
+                    // on save.
                     key = "NODEFINE"; 
 				}
 				if (anIndex.ContainsKey((int)i))
@@ -300,6 +304,7 @@ namespace Tableload
                         }
                         break;
                         case "NODEFINE":
+                            cellList[p] = aValue;
                             break;
                     }
                     t++;
@@ -375,7 +380,8 @@ namespace Tableload
 						        sb.Append(p.m_nDropProb.ToString());
 						        break;
                             case "NODEFINE":
-						        sb.Append("");
+						        string[] cells;
+						        if (cellList.TryGetValue(p, out cells) && i < cells.Length) sb.Append(cells[i]);
 						        break;
                         }
 

@@ -61,6 +61,10 @@ namespace Tableload
 		/// written back empty and not as 0.
 		/// </summary>
 		private Dictionary<StrucCTblElement,List<int>>  spaceList      = new Dictionary<StrucCTblElement,List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblElement,string[]>  cellList       = new Dictionary<StrucCTblElement,string[]>();
 
 		public List<string> keyList = new List<string>{"ElementId","Icon","Desc","Mutex","AttrID",};
 
@@ -85,7 +89,7 @@ namespace Tableload
 		//read from txt file
 		public bool LoadFromFile(string path = "",string area="land")
 		{
-            m_hTblElement.Clear();spaceList.Clear();
+            m_hTblElement.Clear();spaceList.Clear();cellList.Clear();
             anIndex.Clear();
 			oVecLines = new List<string>();
 
@@ -228,6 +232,7 @@ namespace Tableload
                         }
                         break;
                         case "NODEFINE":
+                            cellList[p] = aValue;
                             break;
                     }
                     t++;
@@ -290,7 +295,8 @@ namespace Tableload
 						        sb.Append(p.m_nAttrID.ToString());
 						        break;
                             case "NODEFINE":
-						        sb.Append("");
+						        string[] cells;
+						        if (cellList.TryGetValue(p, out cells) && i < cells.Length) sb.Append(cells[i]);
 						        break;
                         }
 

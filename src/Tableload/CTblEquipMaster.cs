@@ -24,6 +24,10 @@ namespace Tableload {
         /// back blank instead of as 0. It is keyed by the row object itself.
         /// </summary>
         private Dictionary<StrucCTblEquipMaster, List<int>> spaceList = new Dictionary<StrucCTblEquipMaster, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblEquipMaster, string[]> cellList = new Dictionary<StrucCTblEquipMaster, string[]>();
         public List<string> keyList = new List<string>() {
             "Level", "BaseAttr"
         };
@@ -60,6 +64,7 @@ public bool LoadFromFile(string path = "", string area="land")
 m_hTblEquipMaster.Clear();
 anIndex.Clear();
 spaceList.Clear();
+cellList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);
 if (textBytes == null)
@@ -95,7 +100,7 @@ LSLog.Log(LSLogTag.Table, $"File:{m_strFile} has changed, Please Rebuild code!!(
 }
  
 // Columns are matched by header name, not by position, so they may be reordered in the file. Names
-// not in keyList become NODEFINE and are ignored on load and written blank on save.
+// not in keyList become NODEFINE and their cells are kept on load and written back on save.
 for (uint i=0; i<saColumns.Length; i++)
 {
 string anIndexStr = saColumns[i];
@@ -169,7 +174,7 @@ if (saColumns.Length > j)
  poItem.m_strBaseAttr=str;
 }
 }break;
-case "NODEFINE":{}break;
+case "NODEFINE":{cellList[poItem] = saLine;}break;
 }
  }
  if (!_AddItem(poItem.m_nLevel, poItem))
@@ -227,7 +232,8 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 		break;
 		case "NODEFINE":
 		{
-		sb.Append("");
+		string[] cells;
+		if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 		}
 		break;
  }

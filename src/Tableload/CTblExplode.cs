@@ -24,9 +24,13 @@ namespace Tableload
 		/// SaveToFile can write them back as empty cells instead of zero.
 		/// </summary>
 		private Dictionary<StrucCTblExplode, List<int>> spaceList = new Dictionary<StrucCTblExplode, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblExplode, string[]> cellList = new Dictionary<StrucCTblExplode, string[]>();
         /// <summary>
         /// Expected header names in the order the struct fields are parsed. Header cells not in
-        /// this list are mapped to NODEFINE and their values are dropped.
+        /// this list are mapped to NODEFINE and their values are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>(){ "Index",  "Desc",  "BuffID",  "WalkSpeedRatio",  "JumpSpeedRatio",  "KeepTime",  "CommonAckAddRatio",  "SkillAckAddRation",  "SlowDownTime",  "SlowDownTime_Target" };
 
@@ -58,6 +62,7 @@ namespace Tableload
             m_hTblExplode.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var fileName = m_strFile.Replace("$area$", area);
 			// Bytes preloaded by PreLoadFileBundle take priority. In that case filePath is not
@@ -392,6 +397,7 @@ namespace Tableload
         					}
         					break;
         				case "NODEFINE":
+        					cellList[pItem] = asFileds;
         					break;
 					}
                     subIndex++;
@@ -475,7 +481,8 @@ namespace Tableload
         					sb.Append(pItem.m_dSlowDownTime_Target.ToString());
         					break;
         				case "NODEFINE":
-        					sb.Append("");
+        					string[] cells;
+        					if (cellList.TryGetValue(pItem, out cells) && i < cells.Length) sb.Append(cells[i]);
         					break;
 		                    }
 					}

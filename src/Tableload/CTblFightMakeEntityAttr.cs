@@ -62,6 +62,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             #endregion
             #region 加载
@@ -111,7 +112,7 @@ namespace Tableload
 			{
 				string strIndex = arrIndex[i];
 				// A column whose name is not in keyList is mapped to "NODEFINE". Its cells are
-				// then ignored on load and written back empty on save.
+				// then kept on load and written back on save.
 				if ( !keyList.Contains(strIndex) )
 				{
 					LSLog.Log(LSLogTag.Table,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,arrIndex[i]));
@@ -978,6 +979,7 @@ namespace Tableload
                         break;
                         //加载未定义字段会列出警告
                         case "NODEFINE":                        
+                            cellList[oItem] = arrString;
                         break;
                     }
                 }
@@ -1142,7 +1144,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strRunningHeroWipeoutCutBlood);
                                 break;     
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             }
                         }
@@ -1236,6 +1239,10 @@ namespace Tableload
         	/// StrucCTblFightMakeEntityAttr defines equality.
         	/// </summary>
         	private Dictionary <StrucCTblFightMakeEntityAttr,List <int> > spaceList= new Dictionary < StrucCTblFightMakeEntityAttr,List <int> >();
+        	/// <summary>
+        	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        	/// </summary>
+        	private Dictionary <StrucCTblFightMakeEntityAttr,string[] > cellList= new Dictionary < StrucCTblFightMakeEntityAttr,string[] >();
  
         /// <summary>
         /// The field names this class can parse. A key-row name outside this list becomes

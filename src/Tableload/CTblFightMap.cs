@@ -24,6 +24,8 @@ namespace Tableload {
         public Dictionary<int, List<StrucCTblFightMap>> m_hTblFightMap = new Dictionary<int, List<StrucCTblFightMap>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>(); //key cols
         private Dictionary<StrucCTblFightMap, List<int>> spaceList = new Dictionary<StrucCTblFightMap, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblFightMap, string[]> cellList = new Dictionary<StrucCTblFightMap, string[]>();
         public List<string> keyList = new List<string>() {
             "MatchType", "MatchID", "Open", "Name", "ShowDesc", "BigPic", "SmallPic", "ListPic", "Desc"
         };
@@ -53,6 +55,7 @@ m_hTblFightMap.Clear();
 anIndex.Clear();
 m_nLastKey = 0;
 spaceList.Clear();
+cellList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);
 if (textBytes == null)
@@ -86,7 +89,7 @@ if (saColumns.Length != keyList.Count)
 LSLog.Log(LSLogTag.Table, $"File:{m_strFile} has changed, Please Rebuild code!!(*Editor can skip*)"); //for hotupdate
 }
  
-// Columns are found by header name. Unknown names become NODEFINE and are written blank on save.
+// Columns are found by header name. Unknown names become NODEFINE and their cells are written back on save.
 for (uint i=0; i<saColumns.Length; i++)
 {
 string anIndexStr = saColumns[i];
@@ -250,7 +253,7 @@ if (saColumns.Length > j)
  poItem.m_strDesc=str;
 }
 }break;
-case "NODEFINE":{}break;
+case "NODEFINE":{cellList[poItem] = saLine;}break;
 }
  }
  // The order matters here: a keyless row must follow its keyed row in the file, because the parent
@@ -355,7 +358,8 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 		break;
 		case "NODEFINE":
 		{
-		sb.Append("");
+		string[] cells;
+		if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 		}
 		break;
  }

@@ -54,6 +54,10 @@ namespace Tableload
 		/// m_hTblFightSoul.
 		/// </summary>
 		private Dictionary<StrucCTblFightSoul ,List<int>> spaceList = new Dictionary<StrucCTblFightSoul, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFightSoul ,string[]> cellList = new Dictionary<StrucCTblFightSoul, string[]>();
 		private string filePath;
 		private List<string> oVecLines;
 		public StringBuilder sb;
@@ -81,6 +85,7 @@ namespace Tableload
 			m_hTblFightSoul.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var tablePath = m_strFile.Replace("$area$", area);
 			//editor can't load file by WWW 
@@ -212,6 +217,7 @@ namespace Tableload
 
 							break;
 						case "NODEFINE":
+							cellList[strucCTblFightSoul] = strLines;
 							break;
 					}
 				}
@@ -274,7 +280,8 @@ namespace Tableload
 								sb.Append(stru.m_nType.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(stru, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 						}
                     }

@@ -56,6 +56,8 @@ namespace Tableload
 		public List<string> keyList = new List<string>() { { "Quality" }, { "Level" }, { "Exp" }, { "ConsumeExp" }, { "AttrPercent" } };
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblFightSoulExp ,List<int>> spaceList = new Dictionary<StrucCTblFightSoulExp, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblFightSoulExp ,string[]> cellList = new Dictionary<StrucCTblFightSoulExp, string[]>();
 		/// <summary>
 		/// Note the field order here differs from the other tables; it has no effect on behaviour.
 		/// </summary>
@@ -90,6 +92,7 @@ namespace Tableload
 			m_hTblFightSoulExp.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var tablePath = m_strFile.Replace("$area$", area);
 			//editor can't load file by WWW 
@@ -288,6 +291,7 @@ namespace Tableload
 
 							break;
 						case "NODEFINE":
+							cellList[strucCTblFightSoulExp] = strLines;
 							break;
 					}
 				}
@@ -364,7 +368,8 @@ namespace Tableload
 									sb.Append(stru.m_nAttrPercent.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(stru, out cells) && j < cells.Length) sb.Append(cells[j]);
 									break;
 							}
 						}

@@ -24,6 +24,8 @@ namespace Tableload {
         public Dictionary<int, List<StrucCTblFightSoulLevel>> m_hTblFightSoulLevel = new Dictionary<int, List<StrucCTblFightSoulLevel>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>(); //key cols
         private Dictionary<StrucCTblFightSoulLevel, List<int>> spaceList = new Dictionary<StrucCTblFightSoulLevel, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblFightSoulLevel, string[]> cellList = new Dictionary<StrucCTblFightSoulLevel, string[]>();
         public List<string> keyList = new List<string>() {
             "ItemId", "Level", "Attr", "Consume", "ReturnItem"
         };
@@ -52,6 +54,7 @@ m_hTblFightSoulLevel.Clear();
 anIndex.Clear();
 m_nLastKey = 0;
 spaceList.Clear();
+cellList.Clear();
 oVecLines = new List<string>();
 string strFileArea = m_strFile.Replace("$area$", area);
 if (textBytes == null)
@@ -199,7 +202,7 @@ if (saColumns.Length > j)
  poItem.m_strReturnItem=str;
 }
 }break;
-case "NODEFINE":{}break;
+case "NODEFINE":{cellList[poItem] = saLine;}break;
 }
  }
  // Rows must appear under their keyed row, since grouping relies on file order.
@@ -281,7 +284,8 @@ for (int j = 0, cnt = anIndex.Count; j < cnt; j++) //every line all cols
 		break;
 		case "NODEFINE":
 		{
-		sb.Append("");
+		string[] cells;
+		if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 		}
 		break;
  }

@@ -41,6 +41,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string fileName = m_strFile.Replace("$area$", area);
 			// Only a direct load records filePath. After a bundle preload, filePath keeps its old
@@ -73,7 +74,7 @@ namespace Tableload
 				LSLog.Log(LSLogTag.ResourceLoad, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 			// Maps each column position to its header name. Unknown headers map to NODEFINE, so
-			// their cells are skipped now and written back empty.
+			// their cells are kept now and written back on save.
 			for (uint i=0; i<lines.Length; ++i)
 			{
 				string key = lines[i];
@@ -319,6 +320,9 @@ namespace Tableload
 							}
 						}
 						break;
+						case "NODEFINE":
+							cellList[item] = oLineData;
+							break;
 					}
 				}
                 // An item whose SlotID stayed 0 is attached to the most recent slot.
@@ -403,7 +407,8 @@ namespace Tableload
 						sb.Append(item.m_nSpecialDropID.ToString());
 						break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(item, out cells) && m < cells.Length) sb.Append(cells[m]);
 							break;
 						}
 						}
@@ -472,6 +477,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblFightSoulRefine>> m_hTblFightSoulRefine = new Dictionary<int, List<StrucCTblFightSoulRefine>>();
     	Dictionary<int, string> anIndex = new Dictionary<int, string>();
 	    Dictionary<StrucCTblFightSoulRefine, List<int>> spaceList = new Dictionary<StrucCTblFightSoulRefine, List<int>>();
+	    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	    Dictionary<StrucCTblFightSoulRefine, string[]> cellList = new Dictionary<StrucCTblFightSoulRefine, string[]>();
 		/// <summary>
 		/// This is the expected column order. A header count or name differing from it is only
 		/// logged.

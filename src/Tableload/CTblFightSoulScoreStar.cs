@@ -43,6 +43,7 @@ namespace Tableload
 			m_hTblFightSoulScoreStar.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string file = m_strFile.Replace("$area$", area);
@@ -76,7 +77,7 @@ namespace Tableload
                 LSLog.Log(LSLogTag.ConfigLoader,string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)",m_strFile));
             }
             // Maps each column position to its field name by header, so columns may appear in any
-            // order; unknown headers become NODEFINE and are skipped.
+            // order; unknown headers become NODEFINE and their cells are kept for the save.
             for (UInt32 i = 0; i < oKeys.Length; i++)
             {
                 string key = oKeys[i];
@@ -288,6 +289,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = stringArr;
 						break;
 					}
 				}
@@ -373,7 +375,8 @@ namespace Tableload
 							sb.Append(stru.m_strReturnItem.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(stru, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}
@@ -423,6 +426,10 @@ namespace Tableload
 		/// Per record, the column positions that were empty when loaded.
 		/// </summary>
 		private Dictionary<StrucCTblFightSoulScoreStar, List<int>> spaceList = new Dictionary<StrucCTblFightSoulScoreStar, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFightSoulScoreStar, string[]> cellList = new Dictionary<StrucCTblFightSoulScoreStar, string[]>();
         public List<string> keyList = new List<string>() { "Id", "ItemId", "Star", "Level", "StarAttr", "LevelAttr", "StarUpConsumeNum", "StarConsume", "LevelUpConsumeNum", "LevelConsume", "ReturnItem" };
     }
 }

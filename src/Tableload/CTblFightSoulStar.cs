@@ -39,6 +39,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string file = m_strFile.Replace("$area$", area);
@@ -187,6 +188,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = stringArr;
 						break;
 					}
 				}
@@ -261,7 +263,8 @@ namespace Tableload
 							sb.Append(stru.m_strReturnItem.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(stru, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}
@@ -331,6 +334,8 @@ namespace Tableload
 		public static int m_nLastKey = 0;
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblFightSoulStar, List<int>> spaceList = new Dictionary<StrucCTblFightSoulStar, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblFightSoulStar, string[]> cellList = new Dictionary<StrucCTblFightSoulStar, string[]>();
         public List<string> keyList = new List<string>() { "ItemId", "Star", "MaxLevel", "Attr", "Consume", "ReturnItem" };
     }
 

@@ -32,8 +32,13 @@ namespace Tableload
 		private Dictionary<StrucCTblFightType, List<int>> spaceList = new Dictionary<StrucCTblFightType, List<int>>();
 
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFightType, string[]> cellList = new Dictionary<StrucCTblFightType, string[]>();
+
+		/// <summary>
 		/// Column names this code knows how to parse. Header cells not in this list are loaded as
-		/// "NODEFINE" and ignored.
+		/// "NODEFINE", and their cells are kept only to be written back on save.
 		/// </summary>
 		public List<string> keyList = new List<string>
 		{
@@ -85,6 +90,7 @@ namespace Tableload
 			this.m_hTblFightType.Clear();
 			anIndex.Clear();
 			this.spaceList.Clear();
+			this.cellList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblFightType.m_strFile.Replace("$area$", area);
 			// Prefers bytes cached by PreLoadFileBundle. Only the text-file fallback sets
@@ -297,6 +303,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						this.cellList[strucCTblFightType] = cells;
 						break;
 					}
 					i++;
@@ -380,7 +387,8 @@ namespace Tableload
 							this.sb.Append(value.m_strDesc.ToString());
 							break;
 						case "NODEFINE":
-							this.sb.Append("");
+							string[] cells;
+							if (this.cellList.TryGetValue(value, out cells) && i < cells.Length) this.sb.Append(cells[i]);
 							break;
 						}
 					}

@@ -39,6 +39,10 @@ namespace Tableload
 		/// are recorded; Remark columns round-trip as strings anyway.
 		/// </summary>
 		private Dictionary<StrucCTblFigure,List<int>> spaceList = new Dictionary<StrucCTblFigure,List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFigure,string[]> cellList = new Dictionary<StrucCTblFigure,string[]>();
 
 		/// <summary>
 		/// Used for membership and its count only. The file's title row decides column order.
@@ -80,6 +84,7 @@ namespace Tableload
 			// m_hTblFigure empty, or partly filled when it stops at a repeated id.
 			m_hTblFigure.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string loadPath = m_strFile.Replace("$area$", area);
 			if (textBytes == null)
@@ -134,8 +139,8 @@ namespace Tableload
 			for (uint i = 0; i < strTitle.Length; ++i)
 			{
 				string column = strTitle[i];
-				// An unknown title becomes NODEFINE. Its cells are read and dropped, and
-				// SaveToFile writes that column back with empty cells.
+				// An unknown title becomes NODEFINE. Its cells are read and kept, and
+				// SaveToFile writes that column back with those cells.
 				if (!keyList.Contains(column))
 				{
 					LSLog.Log(LSLogTag.Custom, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strTitle[i]));
@@ -1342,9 +1347,10 @@ namespace Tableload
 								}
 							}
 							break;
-						// Columns not in keyList are skipped, so their values are not kept in the
-						// item.
+						// Columns not in keyList are not kept in the item; the row's cells are
+						// kept in cellList for the save.
 						case "NODEFINE":
+							cellList[stuff] = oStrLine;
 							break;
 					}
 				}
@@ -1543,9 +1549,10 @@ namespace Tableload
 						case "EarthDefendLV":
 							sb.Append(stuff.m_nEarthDefendLV.ToString());
 							break;
-						// Unknown columns get an empty cell so later columns keep their positions.
+						// Unknown columns get the cell kept at load, and later columns keep their positions.
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(stuff, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						default:
 							break;

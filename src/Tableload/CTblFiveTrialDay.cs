@@ -52,6 +52,10 @@ namespace Tableload
 		/// SaveToFile can write them back empty instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblFiveTrialDay, List<int>> spaceList = new Dictionary<StrucCTblFiveTrialDay, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFiveTrialDay, string[]> cellList = new Dictionary<StrucCTblFiveTrialDay, string[]>();
 
 		public List<string> keyList = new List<string> { "DayId", "DayName", "BuffIds", "BuffDesc"};
 		private byte[] textBytes;
@@ -71,6 +75,7 @@ namespace Tableload
 			m_hTblFiveTrialDay.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
 			if(textBytes == null)
@@ -114,7 +119,7 @@ namespace Tableload
 				if (!keyList.Contains(sKey))
 				{
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sKeys[i]));
-					// Unknown columns keep their position but are read and written as empty cells.
+					// Unknown columns keep their position; their cells are kept on load and written back.
 					sKey = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)i))
@@ -197,7 +202,7 @@ namespace Tableload
 							}
 						}
 						break;
-					case "NODEFINE": break;
+					case "NODEFINE": cellList[oValue] = sValues; break;
 					}
 					j++;
 				}
@@ -267,7 +272,8 @@ namespace Tableload
 						sb.Append(value.m_strBuffDesc.ToString());
 						break;
 					case "NODEFINE" :                 
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(value, out cells) && j < cells.Length) sb.Append(cells[j]);
 						break;
 					}
 					j++;

@@ -90,6 +90,11 @@ namespace Tableload
 		private Dictionary<StrucCTblFiveTrialPrize, List<int>> spaceList = new Dictionary<StrucCTblFiveTrialPrize, List<int>>();
 
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFiveTrialPrize, string[]> cellList = new Dictionary<StrucCTblFiveTrialPrize, string[]>();
+
+		/// <summary>
 		/// Column names expected in the header row; a header with a different count or unknown
 		/// names is logged but still loaded.
 		/// </summary>
@@ -111,6 +116,7 @@ namespace Tableload
 			m_hTblFiveTrialPrize.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
 			if(textBytes == null)
@@ -404,7 +410,7 @@ namespace Tableload
 							}
 						}
 						break;
-					case "NODEFINE": break;
+					case "NODEFINE": cellList[oValue] = sValues; break;
 					}
 					j++;
 				}
@@ -502,7 +508,8 @@ namespace Tableload
 						sb.Append(value.m_nBuddyCount.ToString());
 						break;
 					case "NODEFINE" :                 
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(value, out cells) && j < cells.Length) sb.Append(cells[j]);
 						break;
 					}
 					j++;

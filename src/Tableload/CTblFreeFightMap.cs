@@ -71,6 +71,11 @@ namespace Tableload
 		/// </summary>
 		private Dictionary<StrucCTblFreeFightMap, List<int>> spaceList = new Dictionary<StrucCTblFreeFightMap, List<int>>();
 
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblFreeFightMap, string[]> cellList = new Dictionary<StrucCTblFreeFightMap, string[]>();
+
 		public List<string> keyList = new List<string>
 		{
 			"MatchID",
@@ -97,6 +102,7 @@ namespace Tableload
 			this.m_hTblFreeFightMap.Clear();
 			anIndex.Clear();
 			this.spaceList.Clear();
+			this.cellList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblFreeFightMap.m_strFile.Replace("$area$", area);
 			// A bundle hit leaves filePath unset, so SaveToFile only works after a text-file load.
@@ -146,7 +152,7 @@ namespace Tableload
 			}
 			uint index = 0u;
 			// Columns are mapped by name, so column order in the file can change freely. Unknown
-			// names become "NODEFINE" and are skipped on load and written blank on save.
+			// names become "NODEFINE" and their cells are kept on load and written back on save.
 			while (index < header.Length)
 			{
 				string key = header[index];
@@ -272,6 +278,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						this.cellList[strucCTblFreeFightMap] = cells;
 						break;
 					}
 					i++;
@@ -341,7 +348,8 @@ namespace Tableload
 							this.sb.Append(value.m_strDesc.ToString());
 							break;
 						case "NODEFINE":
-							this.sb.Append("");
+							string[] cells;
+							if (this.cellList.TryGetValue(value, out cells) && i < cells.Length) this.sb.Append(cells[i]);
 							break;
 						}
 					}

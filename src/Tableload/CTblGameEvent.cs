@@ -71,6 +71,9 @@ namespace Tableload
 
 		private Dictionary<StrucCTblGameEvent, List<int>> spaceList = new Dictionary<StrucCTblGameEvent, List<int>>();
 
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblGameEvent, string[]> cellList = new Dictionary<StrucCTblGameEvent, string[]>();
+
 		public List<string> keyList = new List<string>
 		{
 			"StageID",
@@ -122,6 +125,7 @@ namespace Tableload
 			this.m_hTblGameEvent.Clear();
 			anIndex.Clear();
 			this.spaceList.Clear();
+			this.cellList.Clear();
 			this.oVecLines = new List<string>();
 			string filename = CTblGameEvent.m_strFile.Replace("$area$", area);
 			if (this.textBytes == null)
@@ -338,6 +342,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						this.cellList[strucCTblGameEvent] = cells;
 						break;
 					}
 					i++;
@@ -424,7 +429,8 @@ namespace Tableload
 								this.sb.Append(strucCTblGameEvent.m_nLimitTime.ToString());
 								break;
 							case "NODEFINE":
-								this.sb.Append("");
+								string[] cells;
+								if (this.cellList.TryGetValue(strucCTblGameEvent, out cells) && j < cells.Length) this.sb.Append(cells[j]);
 								break;
 							}
 						}

@@ -41,6 +41,7 @@ namespace Tableload
             m_hTblGateItemDev.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string strPath = m_strFile.Replace("$area$", area);
@@ -92,7 +93,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sa[i]));
                     // Columns whose header is not in keyList map to "NODEFINE", so their cells are
-                    // ignored on load and written back empty on save.
+                    // kept on load and written back on save.
                     tInput = "NODEFINE";
                 }
 
@@ -338,6 +339,7 @@ namespace Tableload
                             new_tblGateItemDev.m_strForbidEnterMatchType = infoStr;
                             break;
                         case "NODEFINE":
+                            cellList[new_tblGateItemDev] = poChars;
                             break;
                         default:
                             break;
@@ -462,7 +464,8 @@ namespace Tableload
                                 sb.Append(tmpInfo.m_strForbidEnterMatchType.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tmpInfo, out cells) && count < cells.Length) sb.Append(cells[count]);
                                 break;
                         }
                     }
@@ -524,6 +527,10 @@ namespace Tableload
         /// can write them back empty.
         /// </summary>
         Dictionary<StrucCTblGateItemDev, List<int>> spaceList = new Dictionary<StrucCTblGateItemDev, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGateItemDev, string[]> cellList = new Dictionary<StrucCTblGateItemDev, string[]>();
         /// <summary>
         /// The column names this class knows; headers outside this list are treated as "NODEFINE".
         /// </summary>

@@ -26,6 +26,10 @@ namespace Tableload
 		/// instead of 0.
 		/// </summary>
 		private Dictionary<StrucCTblGateItemEffect, List<int>> spaceList = new Dictionary<StrucCTblGateItemEffect, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblGateItemEffect, string[]> cellList = new Dictionary<StrucCTblGateItemEffect, string[]>();
         private List<string> oVecLines;
         /// <summary>
         /// One EffectId maps to a list: the first entry is the row that carried the ID, and later
@@ -60,6 +64,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
 			spaceList.Clear ();
+			cellList.Clear ();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$",area);
             if(textBytes == null)
@@ -101,8 +106,8 @@ namespace Tableload
                 if(!keyList.Contains(key))
                 {
 					LSLog.Log(LSLogTag.Table,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,strs[i]));
-                    // Unknown columns are mapped to NODEFINE so they are skipped on load and
-                    // written back as empty cells on save.
+                    // Unknown columns are mapped to NODEFINE so their cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -427,6 +432,7 @@ namespace Tableload
                         }
                         case "NODEFINE":
                         {
+                            cellList[item] = strContent;
                             break;
                         }
                     }
@@ -578,7 +584,8 @@ namespace Tableload
 								break;
 							}
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             }
                         }

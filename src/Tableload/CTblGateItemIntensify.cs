@@ -23,6 +23,10 @@ namespace Tableload
         /// instead of writing the stored 0.
         /// </summary>
         private Dictionary<StrucCTblGateItemIntensify, List<int>> spaceList = new Dictionary<StrucCTblGateItemIntensify, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGateItemIntensify, string[]> cellList = new Dictionary<StrucCTblGateItemIntensify, string[]>();
         public static string m_strFile = @"gamedata/tbdata/table/gateitemintensify";
         /// <summary>
         /// Static, so it is shared by every instance; LoadFromFile resets it, so a file whose
@@ -59,6 +63,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var asset_path = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -95,8 +100,8 @@ namespace Tableload
             for (i = 0u; i < strs.Length; i++)
             {
                 var key = strs[i];
-                // Unknown columns map to NODEFINE, so a new column in the file is skipped rather
-                // than read into the wrong field.
+                // Unknown columns map to NODEFINE, so a new column in the file is kept for the save
+                // rather than read into the wrong field.
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strs[i]));
@@ -221,6 +226,7 @@ namespace Tableload
                                 }
                                 break;
                             case "NODEFINE":
+                                cellList[oTblStruct] = strs1;
                                 break;
                         }
                     j++;
@@ -300,7 +306,8 @@ namespace Tableload
                                     sb.Append(oTblStruct.m_nBuffBaseDuration.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oTblStruct, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }

@@ -34,6 +34,10 @@ namespace Tableload
 		/// instances, compared by reference.
 		/// </summary>
 		Dictionary<StrucCTblGateItemLevel, List<int>> spaceList = new Dictionary<StrucCTblGateItemLevel, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblGateItemLevel, string[]> cellList = new Dictionary<StrucCTblGateItemLevel, string[]>();
 
 
 		/// <summary>
@@ -79,6 +83,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             // Line 0 is copied verbatim on save. Line 1 is the header row of column names. Data
             // starts at line 2.
@@ -301,6 +306,9 @@ namespace Tableload
 	                        }						
 						}
 						break;
+					case "NODEFINE":
+						cellList[st] = ss;
+						break;
                         default:
                             break;
                         }
@@ -376,7 +384,8 @@ namespace Tableload
 	                     	sb.Append(st.m_nPower.ToString ());					
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(st, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 						}

@@ -15,6 +15,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblGateItemLevelUpAttr>> m_hTblGateItemLevelUpAttr = new Dictionary<int, List<StrucCTblGateItemLevelUpAttr>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGateItemLevelUpAttr, List<int>> spaceList = new Dictionary<StrucCTblGateItemLevelUpAttr, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGateItemLevelUpAttr, string[]> cellList = new Dictionary<StrucCTblGateItemLevelUpAttr, string[]>();
         public static string m_strFile = @"gamedata/tbdata/table/gateitemlevelupattr";
         /// <summary>
         /// Static, so it is shared by all instances; LoadFromFile resets it.
@@ -45,6 +47,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var asset_path = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -151,6 +154,7 @@ namespace Tableload
                                 if (strs.Length > j) oTblStruct.m_strAddAttr = str;
                                 break;
                             case "NODEFINE":
+                                cellList[oTblStruct] = strs1;
                                 break;
                         }
                     j++;
@@ -209,7 +213,8 @@ namespace Tableload
                                     sb.Append(oTblStruct.m_strAddAttr.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oTblStruct, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }

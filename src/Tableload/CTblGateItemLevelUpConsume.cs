@@ -15,6 +15,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblGateItemLevelUpConsume> m_hTblGateItemLevelUpConsume = new Dictionary<int, StrucCTblGateItemLevelUpConsume>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGateItemLevelUpConsume, List<int>> spaceList = new Dictionary<StrucCTblGateItemLevelUpConsume, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGateItemLevelUpConsume, string[]> cellList = new Dictionary<StrucCTblGateItemLevelUpConsume, string[]>();
         public static string m_strFile = @"gamedata/tbdata/table/gateitemlevelupconsume";
         public List<string> keyList = new List<string> {"Level","Consume",};
         #endregion
@@ -40,6 +42,7 @@ namespace Tableload
             m_hTblGateItemLevelUpConsume.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var asset_path = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -119,6 +122,7 @@ namespace Tableload
                                 if (strs.Length > j) oTblStruct.m_strConsume = str;
                                 break;
                             case "NODEFINE":
+                                cellList[oTblStruct] = strs1;
                                 break;
                         }
                     j++;
@@ -165,7 +169,8 @@ namespace Tableload
                                 sb.Append(oTblStruct.m_strConsume.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oTblStruct, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -63,6 +63,8 @@ public class CTblGateItemStar
 	public Dictionary<int, List<StrucCTblGateItemStar>> m_hTblGateItemStar = new Dictionary<int, List<StrucCTblGateItemStar>>();
 	private Dictionary<int, string> anIndex = new Dictionary<int, string>();       //索引0, 1, 2, 3, ... 到列名字符串的映射
 	private Dictionary<StrucCTblGateItemStar, List<int>> spaceList = new Dictionary<StrucCTblGateItemStar, List<int>>(); //记录空白列，及所在行  
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblGateItemStar, string[]> cellList = new Dictionary<StrucCTblGateItemStar, string[]>();
 	public List<string> keyList = new List<string>() { "Quality", "Level", "ConsumeCount", "ConsumeOthere", "ReturnResource", "ReturnPartCount" };
 	private string filePath;
 	private List<string> oVecLines;
@@ -84,6 +86,7 @@ public class CTblGateItemStar
 		anIndex.Clear();
         m_nLastKey = 0;
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 
         var file = m_strFile.Replace("$area$", area);
@@ -261,6 +264,7 @@ public class CTblGateItemStar
 						}
 						break;
 					case "NODEFINE":
+						cellList[stItem] = cols;
 						break;
 				}
 			}
@@ -328,7 +332,8 @@ public class CTblGateItemStar
                                 sb.Append(stItem.m_nReturnPartCount.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -54,6 +54,8 @@ public class CTblGateItemStarUp
 	public Dictionary<int, List<StrucCTblGateItemStarUp>> m_hTblGateItemStarUp = new Dictionary<int, List<StrucCTblGateItemStarUp>>();
 	private Dictionary<int, string> anIndex = new Dictionary<int, string>();       //索引0, 1, 2, 3, ... 到列名字符串的映射
 	private Dictionary<StrucCTblGateItemStarUp, List<int>> spaceList = new Dictionary<StrucCTblGateItemStarUp, List<int>>(); //记录空白列，及所在行  
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblGateItemStarUp, string[]> cellList = new Dictionary<StrucCTblGateItemStarUp, string[]>();
 	public List<string> keyList = new List<string>() { "CopyItemID", "StarLv", "SkillID", "Desc" };
 	private string filePath;
 	private List<string> oVecLines;
@@ -75,6 +77,7 @@ public class CTblGateItemStarUp
 		anIndex.Clear();
 		m_nLastKey = 0;
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 
         var file = m_strFile.Replace("$area$", area);
@@ -226,6 +229,7 @@ public class CTblGateItemStarUp
 						break;
 
 					case "NODEFINE":
+						cellList[stItem] = cols;
 						break;
 				}
 			}
@@ -284,7 +288,8 @@ public class CTblGateItemStarUp
                                 sb.Append(stItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -21,6 +21,8 @@ namespace Tableload
         public static int m_nLastKey = 0;
                 private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblGateItemStarUpConsume, List<int>> spaceList = new Dictionary<StrucCTblGateItemStarUpConsume, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblGateItemStarUpConsume, string[]> cellList = new Dictionary<StrucCTblGateItemStarUpConsume, string[]>();
 		public List<string> keyList = new List<string>()
         {
                         "Quality",
@@ -53,6 +55,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             // Bytes from PreLoadFileBundle are used as they are, and filePath is then left unset,
@@ -99,8 +102,8 @@ namespace Tableload
             for (uint i = 0; i < keyword.Length; i++)
             {
                 string s = keyword[i];
-                // Unknown headers map to "NODEFINE", which no case matches, so their cells are
-                // skipped.
+                // Unknown headers map to "NODEFINE", whose case keeps the row's cells for the
+                // save.
                 if (!keyList.Contains(s))
                 {
                     LSLog.Log(LSLogTag.Lockstep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyword[i]));
@@ -254,6 +257,9 @@ namespace Tableload
 			                 }
 				                        break;
 			                        
+                        case "NODEFINE":
+                            cellList[item] = values;
+                            break;
                     }
                     colIndex++;
                 }
@@ -339,6 +345,11 @@ namespace Tableload
                                 
                             case "BookExp":
                                 sb.Append(item.m_nBookExp.ToString());
+                                break;
+                                
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                                 
                             default: break;

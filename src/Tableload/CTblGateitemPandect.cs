@@ -16,6 +16,8 @@ public class CTblGateitemPandect
 	public Dictionary<int, StrucCTblGateitemPandect> m_hTblGateitemPandect = new Dictionary<int, StrucCTblGateitemPandect>();
 	private Dictionary<int, string> anIndex = new Dictionary<int, string>();       //索引0, 1, 2, 3, ... 到列名字符串的映射
 	private Dictionary<StrucCTblGateitemPandect, List<int>> spaceList = new Dictionary<StrucCTblGateitemPandect, List<int>>(); //记录空白列，及所在行  
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblGateitemPandect, string[]> cellList = new Dictionary<StrucCTblGateitemPandect, string[]>();
 	public List<string> keyList = new List<string>() { "Level", "Exp", "Attr" };
 	private string filePath;
 	private List<string> oVecLines;
@@ -39,6 +41,7 @@ public class CTblGateitemPandect
 		m_hTblGateitemPandect.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 
         var file = m_strFile.Replace("$area$", area);
@@ -87,8 +90,8 @@ public class CTblGateitemPandect
 			if (!keyList.Contains(key))
 			{
 				LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[i]));
-				// Unknown headers map to NODEFINE so their cells are skipped on load and written
-				// empty on save.
+				// Unknown headers map to NODEFINE so their cells are kept on load and written
+				// back on save.
 				key = "NODEFINE";
 			}
 			if (anIndex.ContainsKey((int)i))
@@ -176,6 +179,7 @@ public class CTblGateitemPandect
 						break;
 
 					case "NODEFINE":
+						cellList[stItem] = cols;
 						break;
 				}
 			}
@@ -231,7 +235,8 @@ public class CTblGateitemPandect
                             sb.Append(stItem.m_strAttr.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
                 }

@@ -57,6 +57,8 @@ namespace Tableload
         public static int m_nLastKey = 0;
                 private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblGmEquip, List<int>> spaceList = new Dictionary<StrucCTblGmEquip, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblGmEquip, string[]> cellList = new Dictionary<StrucCTblGmEquip, string[]>();
 		public List<string> keyList = new List<string>()
         {
                         "TemplateID",
@@ -84,6 +86,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             // Preloaded bundle bytes skip setting filePath, so SaveToFile returns without writing.
@@ -226,6 +229,9 @@ namespace Tableload
 			                
 				                        break;
 			                        
+                        case "NODEFINE":
+                            cellList[item] = values;
+                            break;
                     }
                     colIndex++;
                 }
@@ -297,6 +303,11 @@ namespace Tableload
                                 
                             case "Name":
                                 sb.Append(item.m_strName.ToString());
+                                break;
+                                
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                                 
                             default: break;

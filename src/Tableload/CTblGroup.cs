@@ -44,6 +44,7 @@ namespace Tableload
             // match the new rows. Clearing it here keeps SaveToFile from finding stale blank
             // cells.
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string fileCache = m_strFile.Replace("$area$", area);
@@ -95,8 +96,8 @@ namespace Tableload
                 if (!keyList.Contains(_key))
                 {
                     LSLog.Log(LSLogTag.Implement, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, speLine[i]));
-                    // Columns this code does not know are mapped to "NODEFINE". They are skipped
-                    // on load and written back empty on save, so their data is lost by a round
+                    // Columns this code does not know are mapped to "NODEFINE". Their cells are kept
+                    // on load and written back on save, so their data survives a round
                     // trip.
                     _key = "NODEFINE"; 
                 }
@@ -250,6 +251,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[aItem] = columns;
                             break;
                     }
                     nIndex++;
@@ -359,7 +361,8 @@ namespace Tableload
                                 break;
                             }
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(aItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                              default:
                                 break;
@@ -420,6 +423,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblGroup> m_hTblGroup = new Dictionary<int, StrucCTblGroup>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGroup, List<int>> spaceList = new Dictionary<StrucCTblGroup, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGroup, string[]> cellList = new Dictionary<StrucCTblGroup, string[]>();
         public List<string> keyList = new List<string>()
 			{"GroupID","Name","Order","LanguageTitle","LanguageDescript","Description","TypeID","CopyID","TargetReward","ElitTargetReward","OpenCond"};
         public static string m_strFile = "gamedata/tbdata/table/group";

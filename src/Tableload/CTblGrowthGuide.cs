@@ -109,6 +109,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string fileCache = m_strFile.Replace("$area$", area);
@@ -324,6 +325,7 @@ namespace Tableload
                             }						
                             break;
                         case "NODEFINE":
+                            cellList[aItem] = columns;
                             break;
                     }
                     nIndex++;
@@ -434,7 +436,8 @@ namespace Tableload
                                     break;
                                 }
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(aItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                                  default:
                                     break;
@@ -507,6 +510,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblGrowthGuide>> m_hTblGrowthGuide = new Dictionary<int, List<StrucCTblGrowthGuide>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGrowthGuide, List<int>> spaceList = new Dictionary<StrucCTblGrowthGuide, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGrowthGuide, string[]> cellList = new Dictionary<StrucCTblGrowthGuide, string[]>();
         public List<string> keyList = new List<string>()
 			{"GuideID","GuideName","SystemID","PathID","Icon","Atlas","PathName","Description","StarLevel","PathSystemID"};
         public static string m_strFile = "gamedata/tbdata/table/growthguide";

@@ -43,6 +43,7 @@ namespace Tableload
             m_hTblGrowthGuideTask.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
             var tableName = m_strFile.Replace("$area$", area);
@@ -93,8 +94,8 @@ namespace Tableload
                         string.Format(
                             "Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                             m_strFile, keyWords[i]));
-                    // Unknown columns are mapped to NODEFINE so the loader skips them on read and
-                    // writes them back as empty cells.
+                    // Unknown columns are mapped to NODEFINE so the loader keeps their cells on read and
+                    // writes them back on save.
                     keyName = "NODEFINE";
                 }
 
@@ -224,6 +225,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[item] = words;
                             break;
                     }
 
@@ -298,7 +300,8 @@ namespace Tableload
                                     sb.Append(poItem.m_nSystemID.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }
@@ -327,6 +330,9 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGrowthGuideTask, List<int>> spaceList =
             new Dictionary<StrucCTblGrowthGuideTask, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGrowthGuideTask, string[]> cellList =
+            new Dictionary<StrucCTblGrowthGuideTask, string[]>();
         public List<string> keyList = new List<string>
         {
             "GuideID",

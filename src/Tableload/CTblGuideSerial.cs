@@ -108,6 +108,7 @@ namespace Tableload
             m_hTblGuideSerial.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var tableName = m_strFile.Replace("$area$", area);
             // Only this path sets filePath, so tables preloaded from a bundle cannot be saved.
@@ -154,8 +155,8 @@ namespace Tableload
                         string.Format(
                             "Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                             m_strFile, keyWords[i]));
-                    // Unrecognized headers become NODEFINE: they are skipped on read and written
-                    // as empty cells.
+                    // Unrecognized headers become NODEFINE: their cells are kept on read and
+                    // written back on save.
                     keyName = "NODEFINE";
                 }
 
@@ -450,6 +451,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[item] = words;
                             break;
                     }
 
@@ -537,7 +539,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nCopyId.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -565,6 +568,9 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGuideSerial, List<int>> spaceList =
             new Dictionary<StrucCTblGuideSerial, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuideSerial, string[]> cellList =
+            new Dictionary<StrucCTblGuideSerial, string[]>();
         public List<string> keyList = new List<string>
         {
             "id",

@@ -131,6 +131,10 @@ namespace Tableload
 	/// equality.
 	/// </summary>
 	private Dictionary<StrucCTblGuideStep,List<int>> spaceList = new Dictionary<StrucCTblGuideStep, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblGuideStep, string[]> cellList = new Dictionary<StrucCTblGuideStep, string[]>();
 	public List<string> keyList = new List<string>()
 	{
 		"id","SerialId","name","eventid","guidetype","handletype","uichild","uichildpos","UIContent","SoundGuide","dyuiscrollviewevent","dyuikey","dyuichild","childUIType","duration","waitTime","UnlockNewFuncParam"
@@ -160,6 +164,7 @@ namespace Tableload
 	    m_hTblGuideStep.Clear();
 	    anIndex.Clear();
 	    spaceList.Clear();
+	    cellList.Clear();
 	    oVecLines = new List<string>() ;
 		var file = m_strFile.Replace("$area$", area);
 	    // filePath is set only on this disk path. Preloaded bytes leave it unchanged from any
@@ -203,8 +208,8 @@ namespace Tableload
 		    if (!keyList.Contains(keycheck))
 		    {
 			    LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, temp[it]));
-			    // Unknown columns fall through the switch below, so their values are dropped on
-			    // load and written back empty on save.
+			    // Unknown columns go to the NODEFINE case below, so their cells are kept on
+			    // load and written back on save.
 			    keycheck = "NODEFINE";
 		    }
 		    if (anIndex.ContainsKey((int) it))
@@ -422,6 +427,9 @@ namespace Tableload
         					info.m_strUnlockNewFuncParam = item;
         				}
 					break;
+						case "NODEFINE":
+        				cellList[info] = items;
+					break;
                 }
             }
                 if(false == _AddItem(info.m_nid, info))
@@ -518,10 +526,14 @@ namespace Tableload
 						case "UnlockNewFuncParam":
 							sb.Append(dataInfo.m_strUnlockNewFuncParam.ToString());
 							break;
+						case "NODEFINE":
+							string[] cells;
+							if (cellList.TryGetValue(dataInfo, out cells) && i < cells.Length) sb.Append(cells[i]);
+							break;
 				    }
 			    }
-			    // Tab between cells and CRLF after the last one. A NODEFINE cell appends nothing
-			    // but still gets its separator.
+			    // Tab between cells and CRLF after the last one. A NODEFINE cell appends its kept
+			    // cell and gets its separator.
 			    if (i < anIndex.Count - 1)
 				    sb.Append("\t");
 			    else

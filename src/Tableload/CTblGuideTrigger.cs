@@ -69,6 +69,8 @@ namespace Tableload
 	private List<string> oVecLines ;
 	public StringBuilder sb ;
 	private Dictionary<StrucCTblGuideTrigger,List<int>> spaceList = new Dictionary<StrucCTblGuideTrigger, List<int>>();
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblGuideTrigger, string[]> cellList = new Dictionary<StrucCTblGuideTrigger, string[]>();
 	public List<string> keyList = new List<string>()
 	{
 		"eventid","eventDesc","triggertype","uikey","uichild","uietype"
@@ -90,6 +92,7 @@ namespace Tableload
 	    m_hTblGuideTrigger.Clear();
 	    anIndex.Clear();
 	    spaceList.Clear();
+	    cellList.Clear();
 	    oVecLines = new List<string>() ;
 		var file = m_strFile.Replace("$area$", area);
 	    if (textBytes == null)
@@ -128,7 +131,7 @@ namespace Tableload
 		    if (!keyList.Contains(keycheck))
 		    {
 			    LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, temp[it]));
-			    // Columns not in keyList are skipped when parsing and saved as empty cells.
+			    // Columns not in keyList have their cells kept when parsing and written back on save.
 			    keycheck = "NODEFINE";
 		    }
 		    if (anIndex.ContainsKey((int) it))
@@ -230,6 +233,9 @@ namespace Tableload
 							}
         				}
 					break;
+						case "NODEFINE":
+        				cellList[info] = items;
+					break;
                 }
             }
                 if(false == _AddItem(info.m_neventid, info))
@@ -289,6 +295,10 @@ namespace Tableload
 							break;
 						case "uietype":
 							sb.Append(dataInfo.m_nuietype.ToString());
+							break;
+						case "NODEFINE":
+							string[] cells;
+							if (cellList.TryGetValue(dataInfo, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 				    }
 			    }

@@ -24,8 +24,12 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblGuildAuthority, List<int>> spaceList = new Dictionary<StrucCTblGuildAuthority, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildAuthority, string[]> cellList = new Dictionary<StrucCTblGuildAuthority, string[]>();
+        /// <summary>
         /// Column names this class knows how to read. Any other header name is kept in anIndex as
-        /// NODEFINE and its cells are skipped.
+        /// NODEFINE and its cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string> { "Type", "Name", "Transfer", "Appoint", "Dismiss",
                                                         "Approve", "SetUp", "DelateTime", "TechManagement",
@@ -63,6 +67,7 @@ namespace Tableload
             m_hTblGuildAuthority.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$", area);
@@ -453,6 +458,7 @@ namespace Tableload
                             break;
 
                         default:  //NODEFINE is NODEFINE
+                            cellList[data] = anVal;
                             break;
                     }
 
@@ -546,7 +552,8 @@ namespace Tableload
                                 sb.Append(data.m_nTagHerosWar.ToString());
                                 break;
                             default:  //NODEFINE is NODEFINE
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(data, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

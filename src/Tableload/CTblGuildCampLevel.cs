@@ -52,6 +52,10 @@ namespace Tableload {
         /// empty rather than as 0.
         /// </summary>
         Dictionary<StrucCTblGuildCampLevel, List<int>> spaceList = new Dictionary<StrucCTblGuildCampLevel, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildCampLevel, string[]> cellList = new Dictionary<StrucCTblGuildCampLevel, string[]>();
         public List<string> keyList = new List<string> { "Level", "NeedGold", "GuildLevel", "Percent"};
 
         private string filePath;
@@ -82,6 +86,7 @@ namespace Tableload {
             m_hTblGuildCampLevel.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$", area);
@@ -243,6 +248,7 @@ namespace Tableload {
                             break;
 
                         default:  //NODEFINE is NODEFINE
+                            cellList[data] = anVal;
                             break;
                     }
 
@@ -299,7 +305,8 @@ namespace Tableload {
                                 sb.Append(data.m_nPercent.ToString());
                                 break;
                             default:  //NODEFINE is NODEFINE
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(data, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -32,6 +32,10 @@ namespace Tableload
 			/// </summary>
 			private Dictionary<StrucCTblGuildChallenge, List<int>> spaceList = new Dictionary<StrucCTblGuildChallenge, List<int>>();//每行中的空格索引
 			/// <summary>
+			/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+			/// </summary>
+			private Dictionary<StrucCTblGuildChallenge, string[]> cellList = new Dictionary<StrucCTblGuildChallenge, string[]>();
+			/// <summary>
 			/// Every raw line, including the first line and the header line. SaveToFile copies the
 			/// first two back verbatim.
 			/// </summary>
@@ -74,6 +78,7 @@ namespace Tableload
 				// The space index is keyed by row objects from the previous load, so it must be
 				// cleared together with the table.
 				spaceList.Clear();
+				cellList.Clear();
 				oVecLines = new List<string>();
 
 				string strFile = m_strFile.Replace("$area$", area);
@@ -130,8 +135,8 @@ namespace Tableload
 				for (uint nI = 0; nI < keyVec.Length; nI++)
 				{
 					string str = keyVec[nI];
-					// An unknown header becomes "NODEFINE". Its cells are ignored on load and
-					// written back blank on save.
+					// An unknown header becomes "NODEFINE". Its cells are kept on load and
+					// written back on save.
 					if (!keyList.Contains(str))
 					{
 						LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keyVec[nI]));
@@ -370,6 +375,7 @@ namespace Tableload
 								}
 								break;
 							case "NODEFINE":
+								cellList[oStructTblData] = oneLines;
 								break;
 						}
 
@@ -473,7 +479,8 @@ namespace Tableload
 									sb.Append(item.m_nCanBuyTimes.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
 									break;
 							}
 						}

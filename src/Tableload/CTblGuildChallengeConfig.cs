@@ -35,6 +35,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblGuildChallengeConfig, List<int>> spaceList = new Dictionary<StrucCTblGuildChallengeConfig,List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildChallengeConfig, string[]> cellList = new Dictionary<StrucCTblGuildChallengeConfig, string[]>();
+        /// <summary>
         /// The column names this class knows how to parse. The file's key row may order them
         /// differently, because parsing goes by name through anIndex.
         /// </summary>
@@ -135,6 +139,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string fileIndex = m_strFile.Replace("$area$", area);
             // Preloaded bundle bytes take priority over the text file, and filePath is only set on
@@ -178,8 +183,8 @@ namespace Tableload
             for (uint i = 0; i < Keys.Length; ++i)
             {
                 string key = Keys[i];
-                // Headers not in keyList are renamed NODEFINE here. The parse switch has no case
-                // for them, so their cells are ignored.
+                // Headers not in keyList are renamed NODEFINE here. The parse switch keeps their
+                // cells so that SaveToFile writes them back.
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.LOGSTATICTABLE, $"Load File{m_strFile} has changed, , {Keys[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
@@ -1371,8 +1376,9 @@ namespace Tableload
                             }
                         break;
                         // Columns whose header is not in keyList were renamed NODEFINE when the
-                        // key row was read. They are read past here and saved as empty cells.
+                        // key row was read. Their cells are kept here and written back on save.
                         case("NODEFINE"):
+                            cellList[oChild] = strplit;
                         break;
                     }
                 }
@@ -1429,7 +1435,7 @@ namespace Tableload
                         {
                             // The output keeps the column order read from the file's key row, not
                             // the order of keyList. Columns the loader did not know are written
-                            // empty.
+                            // from the cells kept on load.
                             switch(anIndex[i]){
                                 case("StageId"):
             // Only the first row of a group prints the stage id. Later rows leave it blank,
@@ -1581,7 +1587,8 @@ namespace Tableload
                                     sb.Append(oChild.m_nQuanDefenseRate);
                                 break;
                                 case("NODEFINE"):
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oChild, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             }
                         }

@@ -21,12 +21,16 @@ namespace Tableload
         /// instances, so a lookup only hits the exact object built during loading.
         /// </summary>
         private Dictionary<StrucCTblGuildDonate, List<int>> spaceList = new Dictionary<StrucCTblGuildDonate, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildDonate, string[]> cellList = new Dictionary<StrucCTblGuildDonate, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public System.Text.StringBuilder sb;
         /// <summary>
         /// Column names expected in the header line (line index 1). Any header name not in this
-        /// list is mapped to "NODEFINE", so its cells are ignored on load and written back empty on
+        /// list is mapped to "NODEFINE", so its cells are kept on load and written back on
         /// save.
         /// </summary>
         public List<string> keyList = new List<string>() {
@@ -74,6 +78,7 @@ namespace Tableload
 			m_hTblGuildDonate.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var poFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -356,7 +361,7 @@ namespace Tableload
                                 pItem.m_strRandomPrizeShow = info;
                             }
                             break;
-                        case "NODEFINE": break;
+                        case "NODEFINE": cellList[pItem] = arrLine; break;
                     }
                 }
                 // Rows are keyed by Type. The first repeated Type aborts the whole load.
@@ -443,7 +448,8 @@ namespace Tableload
                                 sb.Append(rowInfo.m_strRandomPrizeShow.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(rowInfo, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -42,6 +42,7 @@ namespace Tableload
 			m_hTblGuildDonateCountReward.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string strFilePath = m_strFile.Replace("$area$", area);
 
@@ -92,7 +93,7 @@ namespace Tableload
 				{
 					LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} has changed, , {aszOne[j]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 					// Unknown columns are mapped to "NODEFINE" so loading can go on; their cells
-					// are ignored when read and written back empty.
+					// are kept when read and written back on save.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)j))
@@ -168,7 +169,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
-
+							cellList[poItem] = aszTwo;
                             break;
 						default:
 							break;
@@ -231,7 +232,8 @@ namespace Tableload
 								break;
 							case "NODEFINE":
 
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(tbl, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 							default:
 								break;
@@ -291,6 +293,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblGuildDonateCountReward> m_hTblGuildDonateCountReward = new Dictionary<int, StrucCTblGuildDonateCountReward>();
 		Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		Dictionary<StrucCTblGuildDonateCountReward, List<int>> spaceList = new Dictionary<StrucCTblGuildDonateCountReward, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		Dictionary<StrucCTblGuildDonateCountReward, string[]> cellList = new Dictionary<StrucCTblGuildDonateCountReward, string[]>();
 
 
 		public List<string> keyList = new List<string> { "Count", "Reward", };

@@ -44,6 +44,7 @@ namespace Tableload
             m_hTblGuildIcon.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filepath = m_strFile.Replace("$area$", area);
@@ -78,7 +79,7 @@ namespace Tableload
             //********************第二行*********************
             string[] strKeys = oVecLines[1].Split('\t');
             // A mismatch only logs. Loading goes on, and unknown headers map to NODEFINE so their
-            // cells are skipped.
+            // cells are kept for the save.
             if (strKeys.Length != keyList.Count)
             {
                 LSLog.Log(LSLogTag.Tableload, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -169,7 +170,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
-                            
+                            cellList[tblData] = s;
                             break;
                     }
 
@@ -241,7 +242,8 @@ namespace Tableload
                             sb.Append(oTblData.m_strIcon.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTblData, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                     if (i < anIndex.Count - 1) sb.Append("\t"); else
@@ -284,6 +286,8 @@ namespace Tableload
 
         //单元格有跳格，写空字符串的Item与哪行行数
         private Dictionary<StrucCTblGuildIcon, List<int>> spaceList = new Dictionary<StrucCTblGuildIcon, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildIcon, string[]> cellList = new Dictionary<StrucCTblGuildIcon, string[]>();
         public List<string> keyList = new List<string>
         {
             "IconIndex", "Desc", "Atlas", "Icon", 

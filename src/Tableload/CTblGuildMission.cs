@@ -118,6 +118,7 @@ namespace Tableload
 			m_hTblGuildMission.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string strFilePath = m_strFile.Replace("$area$", area);
 
@@ -168,7 +169,7 @@ namespace Tableload
 				{
 					LSLog.Log(LSLogTag.Table, $"Load File{m_strFile} has changed, , {aszOne[j]} is New Add, Please Rebuild code!!(*Editor can skip*)");
 					// A header name that keyList does not contain becomes "NODEFINE", and that
-					// column is ignored.
+					// column's cells are kept and written back on save.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)j))
@@ -443,7 +444,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
-
+							cellList[poItem] = aszTwo;
                             break;
 						default:
 							break;
@@ -560,7 +561,8 @@ namespace Tableload
 								break;
 							case "NODEFINE":
 
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(tbl, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 							default:
 								break;
@@ -619,6 +621,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblGuildMission> m_hTblGuildMission = new Dictionary<int, StrucCTblGuildMission>();
 		Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		Dictionary<StrucCTblGuildMission, List<int>> spaceList = new Dictionary<StrucCTblGuildMission, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		Dictionary<StrucCTblGuildMission, string[]> cellList = new Dictionary<StrucCTblGuildMission, string[]>();
 
 
 		public List<string> keyList = new List<string> { "TaskID", "TaskName", "TaskDescription", "PreID", "PostID", "WaitPreFinish", "FinishCondition", "RewardGuildCoin", "RewardGuildExp", "RewardGuildActivation", "TaskDetail", "PlaceHolder", "TaskJump", "Desc", };

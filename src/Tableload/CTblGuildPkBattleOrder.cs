@@ -26,6 +26,10 @@ namespace Tableload
 		/// source so SaveToFile can write them back blank instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblGuildPkBattleOrder, List<int>> spaceList = new Dictionary<StrucCTblGuildPkBattleOrder, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblGuildPkBattleOrder, string[]> cellList = new Dictionary<StrucCTblGuildPkBattleOrder, string[]>();
 		public List<string> keyList = new List<string>
 		{
 			"ID",
@@ -56,6 +60,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
             string tableFile = m_strFile.Replace("$area$", area);
@@ -109,8 +114,8 @@ namespace Tableload
 			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
 				string strKey = vecDesc[(int)i];
-				// Unknown header names map to NODEFINE, so their cells are skipped on load and
-				// written back empty on save.
+				// Unknown header names map to NODEFINE, so their cells are kept on load and
+				// written back on save.
 				if (!keyList.Contains(strKey))
 				{
 					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
@@ -266,6 +271,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[strucCTblGuildPkBattleOrder] = strs;
 							break;
 						}
 					}
@@ -337,7 +343,8 @@ namespace Tableload
 								this.sb.Append(strucCTblGuildPkBattleOrder.m_nGroup.ToString());
 								break;
 							case "NODEFINE":
-								this.sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(strucCTblGuildPkBattleOrder, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 							}
 						}

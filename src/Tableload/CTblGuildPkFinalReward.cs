@@ -42,6 +42,10 @@ namespace Tableload
 		/// SaveToFile writes blanks back instead of 0.
 		/// </summary>
 		private Dictionary<StrucCTblGuildPkFinalReward, List<int>> spaceList = new Dictionary<StrucCTblGuildPkFinalReward, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblGuildPkFinalReward, string[]> cellList = new Dictionary<StrucCTblGuildPkFinalReward, string[]>();
 		public List<string> keyList = new List<string>
 		{
 			"Rank",
@@ -69,6 +73,7 @@ namespace Tableload
 			this.m_hTblGuildPkFinalReward.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
             string tableFile = m_strFile.Replace("$area$", area);
@@ -117,8 +122,8 @@ namespace Tableload
 			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
 				string strKey = vecDesc[(int)i];
-				// Columns the code does not know become NODEFINE and are written back empty on
-				// save.
+				// Columns the code does not know become NODEFINE; their cells are kept and written
+				// back on save.
 				if (!keyList.Contains(strKey))
 				{
 					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
@@ -193,6 +198,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[strucCTblGuildPkFinalReward] = strs;
 							break;
 						}
 					}
@@ -246,7 +252,8 @@ namespace Tableload
 							this.sb.Append(strucCTblGuildPkFinalReward.m_strReward.ToString());
 							break;
 						case "NODEFINE":
-							this.sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(strucCTblGuildPkFinalReward, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}

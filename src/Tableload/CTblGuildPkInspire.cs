@@ -66,6 +66,10 @@ namespace Tableload
 		/// writes them back blank instead of 0.
 		/// </summary>
 		private Dictionary<StrucCTblGuildPkInspire, List<int>> spaceList = new Dictionary<StrucCTblGuildPkInspire, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblGuildPkInspire, string[]> cellList = new Dictionary<StrucCTblGuildPkInspire, string[]>();
 		public List<string> keyList = new List<string>
 		{
 			"ID",
@@ -98,6 +102,7 @@ namespace Tableload
 			this.m_hTblGuildPkInspire.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			this.oVecLines = new List<string>();
             //为了兼容单机包，用字符串替换的方式来使用语言版本和地区版本的文件
             string tableFile = m_strFile.Replace("$area$", area);
@@ -145,7 +150,7 @@ namespace Tableload
 			for (uint i = 0u; i < vecDesc.Length; i += 1u)
 			{
 				string strKey = vecDesc[(int)i];
-				// Unknown columns become NODEFINE: ignored on load, written empty on save.
+				// Unknown columns become NODEFINE: kept on load, written back on save.
 				if (!keyList.Contains(strKey))
 				{
 					LSLog.Log(LSLogTag.EDITOR, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[(int)i]));
@@ -348,6 +353,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[strucCTblGuildPkInspire] = strs;
 							break;
 						}
 					}
@@ -418,7 +424,8 @@ namespace Tableload
 							this.sb.Append(strucCTblGuildPkInspire.m_strReward.ToString());
 							break;
 						case "NODEFINE":
-							this.sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(strucCTblGuildPkInspire, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}

@@ -26,11 +26,16 @@ namespace Tableload
         /// themselves.
         /// </summary>
         private Dictionary<StrucCTblGuildPkJudge, List<int>> spaceList = new Dictionary<StrucCTblGuildPkJudge, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildPkJudge, string[]> cellList = new Dictionary<StrucCTblGuildPkJudge, string[]>();
         public static string m_strFile = "gamedata/tbdata/table/guildpkjudge";
         public StringBuilder sb;
         private byte[] textBytes;
         /// <summary>
-        /// Column names this code can read. Any other header is kept in position but ignored.
+        /// Column names this code can read. Any other header is kept in position, and its cells are
+        /// kept for the save.
         /// </summary>
         public List<string> keyList = new List<string> {"Times","Rank" };
 
@@ -58,6 +63,7 @@ namespace Tableload
             m_hTblGuildPkJudge.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string sAreaFile = m_strFile.Replace("$area$", area);
@@ -181,6 +187,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[pBase] = strs;
                             break;
                     }
                 }
@@ -232,7 +239,8 @@ namespace Tableload
                                 sb.Append(pBase.m_nRank.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pBase, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -57,6 +57,8 @@ namespace Tableload
         private string filePath;
         private List<string> oVecLines;
         private Dictionary<StrucCTblGuildPkNotice, List<int>> spaceList = new Dictionary<StrucCTblGuildPkNotice, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildPkNotice, string[]> cellList = new Dictionary<StrucCTblGuildPkNotice, string[]>();
         public static string m_strFile = "gamedata/tbdata/table/guildpknotice";
         public StringBuilder sb;
         private byte[] textBytes;
@@ -86,6 +88,7 @@ namespace Tableload
             m_hTblGuildPkNotice.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string sAreaFile = m_strFile.Replace("$area$", area);
@@ -217,6 +220,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[pBase] = strs;
                             break;
                     }
                 }
@@ -281,7 +285,8 @@ namespace Tableload
                                     sb.Append(pBase.m_strInfo.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(pBase, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }

@@ -45,6 +45,8 @@ namespace Tableload
         private string filePath;
         private List<string> oVecLines;
         private Dictionary<StrucCTblGuildPkScoreReward, List<int>> spaceList = new Dictionary<StrucCTblGuildPkScoreReward, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildPkScoreReward, string[]> cellList = new Dictionary<StrucCTblGuildPkScoreReward, string[]>();
         public static string m_strFile = "gamedata/tbdata/table/guildpkscorereward";
         public StringBuilder sb;
         private byte[] textBytes;
@@ -73,6 +75,7 @@ namespace Tableload
             m_hTblGuildPkScoreReward.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string sAreaFile = m_strFile.Replace("$area$", area);
@@ -171,6 +174,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[pBase] = strs;
                             break;
                     }
                 }
@@ -219,7 +223,8 @@ namespace Tableload
                                 sb.Append(pBase.m_strReward.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pBase, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

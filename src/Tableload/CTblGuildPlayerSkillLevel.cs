@@ -35,8 +35,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblGuildPlayerSkillLevel, List<int>> spaceList = new Dictionary<StrucCTblGuildPlayerSkillLevel, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildPlayerSkillLevel, string[]> cellList = new Dictionary<StrucCTblGuildPlayerSkillLevel, string[]>();
+        /// <summary>
         /// Expected header names. A header not in this list becomes "NODEFINE" and its cells are
-        /// ignored on load and written empty on save.
+        /// kept on load and written back on save.
         /// </summary>
         public  List<string>                    keyList             = new List<string>() {"ID", "Level", "TrainingLevel", "PlayerLevel", "Name", "Atlas", "Icon", "Desc", "Consume", "Attr"};
         /// <summary>
@@ -71,6 +75,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
             // Reads from disk only when nothing was preloaded. Only this path sets filePath, which
@@ -278,6 +283,7 @@ namespace Tableload
 				            }
                             break;
                         case "NODEFINE":
+                            cellList[pTmpDataLine] = strLineArray;
                             break;
                     }
                 }
@@ -373,7 +379,8 @@ namespace Tableload
                                         sb.Append(item.m_strAttr.ToString());
                                         break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && indexIndex < cells.Length) sb.Append(cells[indexIndex]);
                                     break;
                             }
                         }

@@ -35,8 +35,12 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblGuildTreasureBox, List<int>> spaceList = new Dictionary<StrucCTblGuildTreasureBox, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildTreasureBox, string[]> cellList = new Dictionary<StrucCTblGuildTreasureBox, string[]>();
+        /// <summary>
         /// The columns this code knows. A header key missing from this list is read as NODEFINE,
-        /// and its cells are skipped on load and written blank on save.
+        /// and its cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>
                           {
@@ -95,6 +99,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string real_file = m_strFile.Replace("$area$", area);
@@ -495,7 +500,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-
+                                cellList[oItem] = oVec;
                             }
                             break;
                         default:
@@ -648,7 +653,8 @@ namespace Tableload
                                     break;
                                 case "NODEFINE":
                                     {
-                                        sb.Append("");
+                                        string[] cells;
+                                        if (cellList.TryGetValue(val, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     }
                                     break;
                             }

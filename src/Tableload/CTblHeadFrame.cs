@@ -37,6 +37,7 @@ namespace Tableload
             m_hTblHeadFrame.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFileName = m_strFile.Replace("$area$", area);
             if(textBytes == null){
@@ -211,6 +212,7 @@ namespace Tableload
                                     }}
                         break;
                     case "NODEFINE":
+                        cellList[poItem] = tds;
                         break;
                     }
 
@@ -287,7 +289,8 @@ namespace Tableload
                         sb.Append(poItem.m_nConditionValue.ToString() );
                         break;
                     case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(poItem, out cells) && n < cells.Length) sb.Append(cells[n]);
                         break;
                     }
                     }
@@ -342,6 +345,10 @@ namespace Tableload
         /// Keyed by item reference, since the struct class does not override equality.
         /// </summary>
         private Dictionary<StrucCTblHeadFrame, List<int>> spaceList = new Dictionary<StrucCTblHeadFrame, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblHeadFrame, string[]> cellList = new Dictionary<StrucCTblHeadFrame, string[]>();
         /// <summary>
         /// The column names the code knows; the file header is matched against these by name.
         /// </summary>

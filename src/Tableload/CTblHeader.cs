@@ -93,6 +93,10 @@ namespace Tableload
         /// them back blank instead of 0.
         /// </summary>
         Dictionary<StrucCTblHeader, List<int>> spaceList = new Dictionary<StrucCTblHeader, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblHeader, string[]> cellList = new Dictionary<StrucCTblHeader, string[]>();
         public List<string> keyList = new List<string>
                           {
                               "TemplateId",
@@ -135,6 +139,7 @@ namespace Tableload
             m_hTblHeader.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string real_file = m_strFile.Replace("$area$", area);
@@ -329,7 +334,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-
+                                cellList[oItem] = oVec;
                             }
                             break;
                         default:
@@ -418,7 +423,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(val, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 }
                                 break;
                         }

@@ -41,6 +41,7 @@ namespace Tableload {
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             // m_strFile holds no "$area$" token, so this replacement leaves the path unchanged.
             var realPath = m_strFile.Replace("$area$", area);
@@ -192,6 +193,7 @@ namespace Tableload {
                                 poItem.m_strProduceItem = each;
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = aszLines;
                             break;
                     }
                     ++nCol;
@@ -231,6 +233,11 @@ namespace Tableload {
         /// SaveToFile can write them blank again instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblHeroFarmLevel, List<int>> spaceList = new Dictionary<StrucCTblHeroFarmLevel, List<int>>();
+
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblHeroFarmLevel, string[]> cellList = new Dictionary<StrucCTblHeroFarmLevel, string[]>();
 
 
         public List<string> keyList = new List<string> {
@@ -293,7 +300,8 @@ namespace Tableload {
                                     sb.Append(( stru.m_strProduceItem ).ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(stru, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -101,6 +101,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFileName = m_strFile.Replace("$area$", area);
             if(textBytes == null)
@@ -310,6 +311,7 @@ namespace Tableload
                         poItem.m_strcityIcon = td;}
                         break;
                     case "NODEFINE":
+                        cellList[poItem] = tds;
                         break;
                     }
                 }
@@ -406,7 +408,8 @@ namespace Tableload
                         sb.Append(poItem.m_strcityIcon.ToString() );
                         break;
                     case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(poItem, out cells) && col < cells.Length) sb.Append(cells[col]);
                         break;
                     }
                     }
@@ -479,6 +482,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblHerosWarMap>> m_hTblHerosWarMap = new Dictionary<int, List<StrucCTblHerosWarMap>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblHerosWarMap, List<int>> spaceList = new Dictionary<StrucCTblHerosWarMap, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblHerosWarMap, string[]> cellList = new Dictionary<StrucCTblHerosWarMap, string[]>();
         public List<string> keyList = new List<string> { "StateID","StateName","StateOpenLevel","CityID","CityName","CityType","RankSize","SkillAttr","Coef","stateIcon","statePostion","cityIcon"};
         private string filePath;
         public static string m_strFile = "gamedata/tbdata/table/heroswarmap";

@@ -30,6 +30,10 @@ namespace Tableload
         /// them back blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblHerosWarReward, List<int>> spaceList = new Dictionary<StrucCTblHerosWarReward, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblHerosWarReward, string[]> cellList = new Dictionary<StrucCTblHerosWarReward, string[]>();
         public List<string> keyList = new List<string>() { "City", "Rank", "BaseReward", "GuildReward" };
 
         /// <summary>
@@ -59,6 +63,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -211,6 +216,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stItem] = strLine2;
                             break;
                         default:
                             break;
@@ -288,7 +294,8 @@ namespace Tableload
                                     sb.Append(stItem.m_strGuildReward.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                                 default:
                                     break;

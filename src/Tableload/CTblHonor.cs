@@ -29,6 +29,10 @@ namespace Tableload
         /// as empty instead of as "0".
         /// </summary>
         private Dictionary<StrucCTblHonor, List<int>> spaceList = new Dictionary<StrucCTblHonor, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblHonor, string[]> cellList = new Dictionary<StrucCTblHonor, string[]>();
         
         /// <summary>
         /// Set only when the bytes come from LoadTableTxt. After a bundle preload it stays null (or
@@ -111,6 +115,7 @@ namespace Tableload
 			m_hTblHonor.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			// The loop below adds the first ReadLine result before checking it for null, so an
 			// empty input stores a null entry at index 0.
 			oVecLines = new List<string>();
@@ -662,6 +667,7 @@ namespace Tableload
 		                }
 		                case "NODEFINE":
 		                {
+			                cellList[strucCTblHonor] = cols;
 			                break;
 		                }
 	                }
@@ -704,7 +710,7 @@ namespace Tableload
                 bool isSpace = spaceList.TryGetValue(structCTblHonor, out list);
 
                 // Columns are emitted by header position, so the output keeps the source column
-                // layout, including "NODEFINE" columns as empty cells.
+                // layout, including "NODEFINE" columns, written from the cells kept on load.
                 for (int k = 0, c = anIndex.Count; k < c; k++)
                 {
                     // Cells that were empty in the source are written empty, so an empty integer
@@ -847,7 +853,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(structCTblHonor, out cells) && k < cells.Length) sb.Append(cells[k]);
                                 }
                                 break;
                         }

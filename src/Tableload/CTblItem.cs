@@ -29,6 +29,10 @@ public class CTblItem
         /// </summary>
         private Dictionary<StrucCTblItem, List<int>> spaceList = new Dictionary<StrucCTblItem, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblItem, string[]> cellList = new Dictionary<StrucCTblItem, string[]>();
+        /// <summary>
         /// The order here is not used for parsing, because parsing follows the file header. It is
         /// used for the count check against the header and to decide which header names are known.
         /// </summary>
@@ -67,6 +71,7 @@ public class CTblItem
 			m_hTblItem.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines=new List<string>();
             string bundlePath = m_strFile.Replace("$area$", area);
             // Bytes preloaded by PreLoadFileBundle take priority over loading from disk. In that
@@ -117,8 +122,8 @@ public class CTblItem
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.GameData, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, headerSplit[i]));
-                    // Unknown columns are marked so their cells are skipped on load and written
-                    // back blank on save.
+                    // Unknown columns are marked so their cells are kept on load and written
+                    // back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -993,10 +998,11 @@ public class CTblItem
                         	rCTblItem.m_strTimeParam = value;
 						}                        	
                     	break;
-						// The cell in an undefined column is ignored. Its original text is not
-						// kept, so saving writes it back as blank.
+						// The cell in an undefined column is kept with its row's cells, so saving
+						// writes its original text back.
 						case "NODEFINE":
                         {
+                            cellList[rCTblItem] = sSplit;
                         }
                     	break;
 					} 
@@ -1191,7 +1197,8 @@ public class CTblItem
                             sb.Append(rCTblItem.m_strTimeParam.ToString());
                         	break;
 							case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(rCTblItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                         	break;
                         }
                     }

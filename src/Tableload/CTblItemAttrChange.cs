@@ -22,6 +22,8 @@ namespace Tableload
         public StringBuilder sb;
         //由key保存空间引用信息
         Dictionary<StrucCTblItemAttrChange, List<int>> spaceList = new Dictionary<StrucCTblItemAttrChange, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblItemAttrChange, string[]> cellList = new Dictionary<StrucCTblItemAttrChange, string[]>();
         public List<string> keyList = new List<String>()
         {
             "ID", "Desc", "Ratio", "fightRatio", "ViewRule", "Type", "Sort", "LanguageName", "IsUse", "AttrIcon"
@@ -52,6 +54,7 @@ namespace Tableload
             m_hTblItemAttrChange.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
 
@@ -98,7 +101,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, astrFields[i]));
                     // Unknown columns are kept in the index under "NODEFINE" so column positions
-                    // stay aligned and save writes them back empty.
+                    // stay aligned and save writes their kept cells back.
                     fieldname = "NODEFINE";
                 }
 
@@ -266,6 +269,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[stc] = astrField;
                             break;
                     }
                 }
@@ -344,7 +348,8 @@ namespace Tableload
                                 sb.Append(stc.m_strAttrIcon);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stc, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -28,6 +28,8 @@ namespace Tableload
         public StringBuilder sb;
         //由key保存空间引用信息
         Dictionary<StrucCTblItemFilter, List<int>> spaceList = new Dictionary<StrucCTblItemFilter, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblItemFilter, string[]> cellList = new Dictionary<StrucCTblItemFilter, string[]>();
         public List<string> keyList = new List<String>()
         {
             "FilterType", "Comment", "FilterID", "Title", "TabName", "SystemID"
@@ -57,6 +59,7 @@ namespace Tableload
             m_hTblItemFilter.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
 
@@ -236,6 +239,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[stc] = astrField;
                             break;
                     }
                 }
@@ -309,7 +313,8 @@ namespace Tableload
                                     sb.Append(stc.m_nSystemID);
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(stc, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

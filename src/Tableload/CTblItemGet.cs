@@ -19,6 +19,8 @@ namespace Tableload
         public StringBuilder sb;
         //由key保存空间引用信息
         Dictionary<StrucCTblItemGet, List<int>> spaceList = new Dictionary<StrucCTblItemGet, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblItemGet, string[]> cellList = new Dictionary<StrucCTblItemGet, string[]>();
         public List<string> keyList = new List<String>()
         {
             "id", "itemid"
@@ -47,6 +49,7 @@ namespace Tableload
             m_hTblItemGet.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var assetpath = m_strFile.Replace("$area$", area);
 
@@ -178,6 +181,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[stc] = astrField;
                             break;
                     }
                 }
@@ -230,7 +234,8 @@ namespace Tableload
                                 sb.Append(stc.m_nitemid);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stc, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -17,6 +17,10 @@ public class CTblItemSource
 	/// those cells back blank instead of as 0. Keys are row objects compared by reference.
 	/// </summary>
 	private Dictionary<StrucCTblItemSource, List<int>> spaceList = new Dictionary<StrucCTblItemSource, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblItemSource, string[]> cellList = new Dictionary<StrucCTblItemSource, string[]>();
 	public List<string> keyList = new List<string>() {"SourceType", "name", "name_Note", "Atlas", "Icon", "Description1", "Description1_Note", "Description2", "Description2_Note", "Description3", "Description3_Note"};
 	#endregion
 	private string filePath;
@@ -41,6 +45,7 @@ public class CTblItemSource
 		m_hTblItemSource.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);
 		// Only a disk load sets filePath. Substring(9) drops the first 9 characters of the table
@@ -71,8 +76,8 @@ public class CTblItemSource
 		{
 			LSLog.Log(LSLogTag.EditorOption, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 		}
-		// Maps each column position to its header. Unknown headers become NODEFINE, which matches
-		// no case, so their cells are skipped on load and written empty on save.
+		// Maps each column position to its header. Unknown headers become NODEFINE, whose case
+		// keeps their cells on load so the save writes them back.
 		for (uint i = 0; i < oColumnCountLine.Length; i++)
 		{
 			var key = oColumnCountLine[i];
@@ -212,6 +217,9 @@ public class CTblItemSource
 						}
 					}
 					break;
+					case "NODEFINE":
+						cellList[oElementInfo] = oStrString;
+					break;
 				}
 			}
 			// A repeated SourceType, including two rows both left at 0, stops the load at that
@@ -298,6 +306,10 @@ public class CTblItemSource
 						case "Description3_Note":
 						sb.Append(element.m_strDescription3_Note); 
 						 
+						break;
+						case "NODEFINE":
+						string[] cells;
+						if (cellList.TryGetValue(element, out cells) && index < cells.Length) sb.Append(cells[index]);
 						break;
 					}
 				}

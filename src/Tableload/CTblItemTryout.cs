@@ -17,6 +17,10 @@ public class CTblItemTryout
 	/// blank instead of writing 0.
 	/// </summary>
 	private Dictionary<StrucCTblItemTryout, List<int>> spaceList = new Dictionary<StrucCTblItemTryout, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblItemTryout, string[]> cellList = new Dictionary<StrucCTblItemTryout, string[]>();
 	public List<string> keyList = new List<string>() {"ItemID", "Comment", "OriginID", "TimeLimit", "ActiveTip", "OwnedTip"};
 	#endregion
 	private string filePath;
@@ -41,6 +45,7 @@ public class CTblItemTryout
 		m_hTblItemTryout.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string strFile = m_strFile.Replace("$area$", area);
 		if (textBytes == null)
@@ -69,7 +74,7 @@ public class CTblItemTryout
 		{
 			LSLog.Log(LSLogTag.EditorOption, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 		}
-		// Unknown headers map to NODEFINE; those cells are not loaded and are saved empty.
+		// Unknown headers map to NODEFINE; those cells are kept on load and written back on save.
 		for (uint i = 0; i < oColumnCountLine.Length; i++)
 		{
 			var key = oColumnCountLine[i];
@@ -203,6 +208,9 @@ public class CTblItemTryout
 						}
 					}
 					break;
+					case "NODEFINE":
+						cellList[oElementInfo] = oStrString;
+					break;
 				}
 			}
 			// A duplicate ItemID aborts the load and returns false, leaving earlier rows in the
@@ -268,6 +276,10 @@ public class CTblItemTryout
 						case "OwnedTip":
 						sb.Append(element.m_strOwnedTip); 
 						 
+						break;
+						case "NODEFINE":
+						string[] cells;
+						if (cellList.TryGetValue(element, out cells) && index < cells.Length) sb.Append(cells[index]);
 						break;
 					}
 				}

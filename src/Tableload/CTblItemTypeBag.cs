@@ -67,6 +67,10 @@ namespace Tableload
         /// them back blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblItemTypeBag, List<int>> spaceList = new Dictionary<StrucCTblItemTypeBag, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblItemTypeBag, string[]> cellList = new Dictionary<StrucCTblItemTypeBag, string[]>();
         public List<string> keyList = new List<string>() { "ID", "BagId", "TypeName", "RedDot", "JumpScreen" };
 
         /// <summary>
@@ -94,6 +98,7 @@ namespace Tableload
             m_hTblItemTypeBag.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -286,6 +291,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stItem] = strLine2;
                             break;
                         default:
                             break;
@@ -353,7 +359,8 @@ namespace Tableload
                                 sb.Append(stItem.m_nJumpScreen.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

@@ -73,6 +73,10 @@ namespace Tableload
         /// them back blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblJumpConfig, List<int>> spaceList = new Dictionary<StrucCTblJumpConfig, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblJumpConfig, string[]> cellList = new Dictionary<StrucCTblJumpConfig, string[]>();
         public List<string> keyList = new List<string>() { "JumpId", "JumpType", "JumpParam", "JumpConditionType", "JumpConditionParam", "Desc" };
 
         /// <summary>
@@ -100,6 +104,7 @@ namespace Tableload
             m_hTblJumpConfig.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -280,6 +285,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stItem] = strLine2;
                             break;
                         default:
                             break;
@@ -349,7 +355,8 @@ namespace Tableload
                                 sb.Append(stItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

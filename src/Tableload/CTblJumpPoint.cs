@@ -109,6 +109,7 @@ namespace Tableload
 			m_hTblJumpPoint.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string fileName = m_strFile.Replace("$area$", area);
@@ -153,7 +154,7 @@ namespace Tableload
 				{
 					LSLog.Log(LSLogTag.FileSize, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, splits[i]));
 					// Columns not known to keyList are mapped to NODEFINE, so their cells are
-					// skipped on load and written back empty on save.
+					// kept on load and written back on save.
 					key = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -371,6 +372,7 @@ namespace Tableload
 							break;
 
 						case "NODEFINE":
+							cellList[tbl] = fields;
 							break;
 					}
 					index++;
@@ -459,7 +461,8 @@ namespace Tableload
 							sb.Append(tbl.m_strDesc2.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(tbl, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 					}
 					}
@@ -519,6 +522,8 @@ namespace Tableload
 		public List<string> keyList = new List<string>() { "ID", "TemplateId", "Name", "Position", "JumpType", "DestinationId", "MapID", "TriggerArea", "BornPos", "BornDirection", "Desc1", "Desc2", 					};
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblJumpPoint, List<int>> spaceList = new Dictionary<StrucCTblJumpPoint, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblJumpPoint, string[]> cellList = new Dictionary<StrucCTblJumpPoint, string[]>();
 
 		/// <summary>
 		/// Path prefix for the bundle and text lookups. Static, so it is shared by every instance.

@@ -20,6 +20,10 @@ namespace Tableload
         /// so it stays correct only while rows are the same instances that were loaded.
         /// </summary>
         private Dictionary<StrucCTblKofReward,List<int>> spaceList = new Dictionary<StrucCTblKofReward,List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblKofReward, string[]> cellList = new Dictionary<StrucCTblKofReward, string[]>();
 
         private string filePath;
         private List<string> oVecLines;
@@ -52,6 +56,7 @@ namespace Tableload
              m_hTblKofReward.Clear();
              anIndex.Clear();
              spaceList.Clear();
+             cellList.Clear();
              oVecLines = new List<string>();
              string filepath = m_strFile.Replace("$area$", area);
              if(textBytes == null)
@@ -155,6 +160,7 @@ namespace Tableload
                              }
                          break;
                              case "NODEFINE": 
+                             cellList[data] = strTemp;
                          break;
                          default:
                          break;
@@ -175,7 +181,7 @@ namespace Tableload
 
          /// <summary>
          /// Writes the two kept header lines and then every row in dictionary order, tab-separated,
-         /// as UTF-16. Blank-recorded cells and unknown columns are written empty. Needs a prior
+         /// as UTF-16. Blank-recorded cells are written empty, unknown columns as loaded. Needs a prior
          /// synchronous load. A missing file is created; an existing one has its attributes reset
          /// first so a read-only file can be overwritten.
          /// </summary>
@@ -209,7 +215,8 @@ namespace Tableload
                              sb.Append(data.m_strReward.ToString());
                              break;
                                      case "NODEFINE":
-                             sb.Append("");
+                             string[] cells;
+                             if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
                              break;
                              }
                      }

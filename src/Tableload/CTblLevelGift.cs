@@ -91,6 +91,10 @@ namespace Tableload
         /// rather than as 0. Lookups go by object reference.
         /// </summary>
         private Dictionary<StrucCTblLevelGift,List<int>> spaceList = new Dictionary<StrucCTblLevelGift,List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblLevelGift, string[]> cellList = new Dictionary<StrucCTblLevelGift, string[]>();
 
         private string filePath;
         private List<string> oVecLines;
@@ -121,6 +125,7 @@ namespace Tableload
              m_hTblLevelGift.Clear();
              anIndex.Clear();
              spaceList.Clear();
+             cellList.Clear();
              oVecLines = new List<string>();
              string filepath = m_strFile.Replace("$area$", area);
              if (textBytes == null)
@@ -439,6 +444,7 @@ namespace Tableload
                              }
                          break;
                              case "NODEFINE": 
+                             cellList[data] = strTemp;
                          break;
                          default:
                          break;
@@ -459,8 +465,8 @@ namespace Tableload
 
          /// <summary>
          /// Rebuilds the file from the two original header lines and the current rows, one cell per
-         /// header column, tab-separated with CRLF, in UTF-16. Unknown columns are written empty,
-         /// so their data is lost. Returns quietly when no save path was set.
+         /// header column, tab-separated with CRLF, in UTF-16. Unknown columns are written from the
+         /// cells kept on load. Returns quietly when no save path was set.
          /// </summary>
          public void SaveToFile()
          {
@@ -522,7 +528,8 @@ namespace Tableload
                              sb.Append(data.m_nPayDiscount2.ToString());
                              break;
                                      case "NODEFINE":
-                             sb.Append("");
+                             string[] cells;
+                             if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
                              break;
                              }
                      }

@@ -25,8 +25,12 @@ namespace Tableload
 		/// </summary>
 		private Dictionary<StrucCTblLoginDaysReward, List<int>> spaceList = new Dictionary<StrucCTblLoginDaysReward, List<int>>();
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblLoginDaysReward, string[]> cellList = new Dictionary<StrucCTblLoginDaysReward, string[]>();
+		/// <summary>
 		/// Column names this class knows. Header names outside this list are read as "NODEFINE" and
-		/// ignored.
+		/// their cells are kept for the save.
 		/// </summary>
 		public List<string> keyList = new List<string>(){"ID","Reward","RewardIsUseSprite","ItemDesc"};
 		
@@ -63,6 +67,7 @@ namespace Tableload
 			m_hTblLoginDaysReward.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
 			string file = m_strFile.Replace("$area$",area);
@@ -109,8 +114,8 @@ namespace Tableload
 				if(!keyList.Contains(cellData))
 				{
 					LSLog.Log(LSLogTag.General, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vk[ (int)i ]));
-					// Unknown columns become "NODEFINE", so the row switch skips them and
-					// SaveToFile writes them as empty cells.
+					// Unknown columns become "NODEFINE", so the row switch keeps their cells and
+					// SaveToFile writes them back.
 					cellData = "NODEFINE";
 				}
 				if(anIndex.ContainsKey((int)i))
@@ -200,6 +205,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poAddedItem] = vl;
 							break;
                   	}
            			_index += 1;
@@ -270,7 +276,8 @@ namespace Tableload
 							}
 						case "NODEFINE":
 							{		
-								sb.Append("");				
+								string[] cells;
+								if (cellList.TryGetValue(oldItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}
@@ -381,6 +388,10 @@ namespace Tableload
 		/// own entry.
 		/// </summary>
 		private Dictionary<StrucCTblLoginTimeReward, List<int>> spaceList = new Dictionary<StrucCTblLoginTimeReward, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblLoginTimeReward, string[]> cellList = new Dictionary<StrucCTblLoginTimeReward, string[]>();
 		public List<string> keyList = new List<string>(){"ID","TargetTime","Reward"};
 		
 		//table 文件名
@@ -406,6 +417,7 @@ namespace Tableload
 			m_hTblLoginTimeReward.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
 			string file = m_strFile.Replace("$area$",area);
@@ -526,6 +538,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poAddedItem] = vl;
 							break;
                   	}
            			_index += 1;
@@ -585,7 +598,8 @@ namespace Tableload
 							}
 						case "NODEFINE":
 							{		
-								sb.Append("");				
+								string[] cells;
+								if (cellList.TryGetValue(oldItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}

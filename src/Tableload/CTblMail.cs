@@ -99,6 +99,10 @@ namespace Tableload
 		/// </summary>
 		private Dictionary<StrucCTblMail, List<int>> spaceList = new Dictionary<StrucCTblMail, List<int>>();
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblMail, string[]> cellList = new Dictionary<StrucCTblMail, string[]>();
+		/// <summary>
 		/// The known column names. Header names not in this list are parsed as "NODEFINE".
 		/// </summary>
 		public List<string> keyList = new List<string>(){"MailID","Type","Name","Info","Reward","Expired","DelCondition","AutoDel","OfflineTime","ResType"};
@@ -126,6 +130,7 @@ namespace Tableload
 			m_hTblMail.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			
 			string file = m_strFile.Replace("$area$",area);
@@ -380,6 +385,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poAddedItem] = vl;
 							break;
                   	}
            			_index += 1;
@@ -479,7 +485,8 @@ namespace Tableload
 							}
 						case "NODEFINE":
 							{		
-								sb.Append("");				
+								string[] cells;
+								if (cellList.TryGetValue(oldItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}

@@ -92,6 +92,7 @@ namespace Tableload
 			m_hTblMap.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string fileName = m_strFile.Replace("$area$", area);
@@ -133,7 +134,7 @@ namespace Tableload
 				if(!keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.FileSize, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, splits[i]));
-					// Unknown columns are ignored on load and written back empty on save.
+					// Unknown columns are kept on load and written back on save.
 					key = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -366,6 +367,7 @@ namespace Tableload
 							break;
 
 						case "NODEFINE":
+							cellList[tbl] = fields;
 							break;
 					}
 					index++;
@@ -439,7 +441,8 @@ namespace Tableload
 							sb.Append(tbl.m_nIsSub.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(tbl, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 					}
 					}
@@ -494,6 +497,8 @@ namespace Tableload
 		public List<string> keyList = new List<string>() { "ID", "Container", "Name", "Type", "SceneID", "GroupID", "PreviousID", "JumpPoint", "IsSub", 					};
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblMap, List<int>> spaceList = new Dictionary<StrucCTblMap, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblMap, string[]> cellList = new Dictionary<StrucCTblMap, string[]>();
 
 		public static string m_strFile = "gamedata/tbdata/table/map";
 		private byte[] textBytes;

@@ -35,6 +35,10 @@ namespace Tableload
         /// can write them back as empty instead of as 0. The key is the row instance itself.
         /// </summary>
         private Dictionary<StrucCTblMarket,List<int>> spaceList = new Dictionary<StrucCTblMarket,List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMarket, string[]> cellList = new Dictionary<StrucCTblMarket, string[]>();
         public StringBuilder sb;
         public List<string> keyList = new List<string>{"TabID","TabName","GoodsID","Name","ItemID","ItemCount","TimesLimit","VipChange","MoneyType","Price","Discount","Refresh","StartTime","EndTime","MinLevel","MaxLevel","VipLevel","Section","Official","Recommend","Hot"};
         private byte[] textBytes;
@@ -63,6 +67,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var bundleName = m_strFile.Replace("$area$", area);
             // Only the direct load path sets filePath. After a preloaded bundle it keeps any
@@ -105,8 +110,8 @@ namespace Tableload
             for (uint i = 0; i < headStrs.Length; i++)
             {
                 string key = headStrs[i];
-                // Unknown headers are mapped to "NODEFINE" so their cells are skipped on load and
-                // written empty on save.
+                // Unknown headers are mapped to "NODEFINE" so their cells are kept on load and
+                // written back on save.
                 if(!keyList.Contains(key)) {
                     LSLog.Log(LSLogTag.NetworkMessage, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, headStrs[i]));
                     key = "NODEFINE";
@@ -593,6 +598,7 @@ namespace Tableload
                         }
                         break;
                     case "NODEFINE":
+                        cellList[poItem] = allstr;
                         break;
                     }
                 }
@@ -718,7 +724,8 @@ namespace Tableload
                                 sb.Append(temp.m_nHot.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(temp, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             }
                         }

@@ -61,6 +61,7 @@ public class CTblMasterAccessory
         m_hTblMasterAccessory.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string strTmpFile = m_strFile.Replace("$area$", area);
         // Preloaded bundle bytes take priority. The text file is read only when nothing was
@@ -115,7 +116,7 @@ public class CTblMasterAccessory
         {
             string szIn = szbuff[i];
             // A header that keyList does not know is renamed NODEFINE. The parse switch then
-            // ignores that column, and SaveToFile writes it as an empty cell.
+            // keeps that column's cells, and SaveToFile writes them back.
             if(!keyList.Contains(szIn))
             {
                 LSLog.Log(LSLogTag.Tablize, $"Load File{m_strFile} has changed, , {szbuff[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
@@ -870,6 +871,7 @@ public class CTblMasterAccessory
 
 						break;
 					case "NODEFINE":
+						cellList[oItem] = szBuffer;
 						break;
 				}
             }
@@ -1036,10 +1038,11 @@ public class CTblMasterAccessory
                         case "RefreshSkillAttrRandGroup2nd":
                             sb.Append(d.m_nRefreshSkillAttrRandGroup2nd.ToString());
                             break;
-                        // Unknown columns were not kept during parsing, so their original contents
-                        // are lost and only an empty cell is written.
+                        // Unknown columns were kept during parsing, so their original cells are
+                        // written back.
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(d, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                 }
@@ -1118,6 +1121,10 @@ public class CTblMasterAccessory
     /// SaveToFile uses it to restore those blanks.
     /// </summary>
     private Dictionary<StrucCTblMasterAccessory, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessory, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    private Dictionary<StrucCTblMasterAccessory, string[]> cellList = new Dictionary<StrucCTblMasterAccessory, string[]>();
     /// <summary>
     /// These are the column names the parse switch handles. A header name missing from this list is
     /// treated as NODEFINE. Adding a column needs a new entry here and a new case in both switches.

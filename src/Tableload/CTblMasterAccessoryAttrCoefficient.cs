@@ -62,6 +62,10 @@ namespace Tableload
         /// reference, the same objects that sit in the table lists.
         /// </summary>
         private Dictionary<StrucCTblMasterAccessoryAttrCoefficient, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryAttrCoefficient, List<int>>();//空注
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterAccessoryAttrCoefficient, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryAttrCoefficient, string[]>();
         #endregion
         #region 通用字段
         string filePath;
@@ -107,6 +111,7 @@ namespace Tableload
             m_hTblMasterAccessoryAttrCoefficient.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var filepath = m_strFile.Replace("$area$",area);
 
@@ -148,8 +153,8 @@ namespace Tableload
             }
 
             // Columns are matched by header name, not by position, so a reordered file still
-            // loads. An unknown header becomes NODEFINE, and its cells are skipped and later saved
-            // blank.
+            // loads. An unknown header becomes NODEFINE, and its cells are kept and later written
+            // back.
             for( uint nVecIndex=0 ; nVecIndex < sIndex.Length; ++nVecIndex )
             {
                 var key = sIndex[nVecIndex];
@@ -270,6 +275,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[pt] = sValue;
                             continue;
                     }
                 }
@@ -346,7 +352,8 @@ namespace Tableload
                                     sb.Append( item.m_nIntensifyCoefficientForRefine.ToString() );
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -59,6 +59,10 @@ namespace Tableload
         /// Blank string cells are not recorded here, because they save back as empty anyway.
         /// </summary>
         private Dictionary<StrucCTblMasterAccessoryBaseAttr, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryBaseAttr, List<int>>();//空注
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterAccessoryBaseAttr, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryBaseAttr, string[]>();
         #endregion
         #region 通用字段
         string filePath;
@@ -104,6 +108,7 @@ namespace Tableload
             m_hTblMasterAccessoryBaseAttr.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
             var filepath = m_strFile.Replace("$area$",area);
@@ -146,8 +151,8 @@ namespace Tableload
             }
 
             // Columns are matched by header text, so their order in the file can change. An
-            // unrecognized header maps to NODEFINE, and its cells are ignored on load and written
-            // blank on save.
+            // unrecognized header maps to NODEFINE, and its cells are kept on load and written
+            // back on save.
             for( uint nVecIndex=0 ; nVecIndex < sIndex.Length; ++nVecIndex )
             {
                 var key = sIndex[nVecIndex];
@@ -277,6 +282,7 @@ namespace Tableload
                                 pt.m_strDesc = value;
                             break;
                         case "NODEFINE":
+                            cellList[pt] = sValue;
                             continue;
                     }
                 }
@@ -359,7 +365,8 @@ namespace Tableload
                                     sb.Append( item.m_strDesc.ToString() );
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -19,6 +19,10 @@ public class CTblMasterAccessoryCoefficient
 	/// can write them back empty instead of as 0.
 	/// </summary>
 	private Dictionary<StrucCTblMasterAccessoryCoefficient, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryCoefficient, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblMasterAccessoryCoefficient, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryCoefficient, string[]>();
 	public List<string> keyList = new List<string>{"Grade","Level","IntensifyCoefficient","JLCoefficient"};
 
 	private string filePath;
@@ -53,6 +57,7 @@ public class CTblMasterAccessoryCoefficient
 		anIndex.Clear();
 		CTblMasterAccessoryCoefficient.m_nLastKey = 0;
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 		string sAreaFile = m_strFile.Replace("$area$", area);
         // Only a direct read sets filePath. After a bundle preload, filePath keeps its earlier
@@ -104,8 +109,8 @@ public class CTblMasterAccessoryCoefficient
 			if (!keyList.Contains(key))
             {
                 LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, aVecTitle[i]));
-                // Unknown headers become NODEFINE, so their cells are skipped on load and written
-                // empty on save.
+                // Unknown headers become NODEFINE, so their cells are kept on load and written
+                // back on save.
                 key = "NODEFINE";
             }
             if (anIndex.ContainsKey((int)i))
@@ -243,6 +248,7 @@ public class CTblMasterAccessoryCoefficient
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = aVec;
 					break;
 					default:
 					break;
@@ -318,7 +324,8 @@ public class CTblMasterAccessoryCoefficient
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                                 }
                         }

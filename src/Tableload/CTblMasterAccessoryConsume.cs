@@ -66,6 +66,10 @@ public class CTblMasterAccessoryConsume
 	/// writes them empty rather than as 0.
 	/// </summary>
 	private Dictionary<StrucCTblMasterAccessoryConsume, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryConsume, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblMasterAccessoryConsume, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryConsume, string[]>();
 	public List<string> keyList = new List<string>{"Quality","Level","QHConsume","JLConsume","ConsumeJLOtherItem","AttrPercent"};
 
 	private string filePath;
@@ -96,6 +100,7 @@ public class CTblMasterAccessoryConsume
 		anIndex.Clear();
 		m_nLastKey = 0;
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 		string sAreaFile = m_strFile.Replace("$area$", area);
         if (textBytes == null)
@@ -260,6 +265,7 @@ public class CTblMasterAccessoryConsume
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = aVec;
 					break;
 					default:
 					break;
@@ -339,7 +345,8 @@ public class CTblMasterAccessoryConsume
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                                 }
                         }

@@ -54,6 +54,10 @@ namespace Tableload
 		/// which columns were blank so SaveToFile writes them back blank instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblMasterAccessoryOpConsume, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryOpConsume, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblMasterAccessoryOpConsume, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryOpConsume, string[]>();
 		public List<string> keyList = new List<string>
 		{
 		"ItemId",
@@ -80,6 +84,7 @@ namespace Tableload
 			m_hTblMasterAccessoryOpConsume.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 	
 			oVecLines = new List<string>();
 			//params
@@ -191,6 +196,7 @@ namespace Tableload
 								break;
 							}
 							case "NODEFINE":
+								cellList[pstuOpConsume] = oVecSubLines;
 							 	break;
 						}
 					}
@@ -252,7 +258,8 @@ namespace Tableload
 								break;
 							}
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(value, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 						}
 						}

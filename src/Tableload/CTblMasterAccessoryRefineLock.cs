@@ -77,6 +77,10 @@ namespace Tableload
 		/// blank rather than 0.
 		/// </summary>
 		private Dictionary<StrucCTblMasterAccessoryRefineLock, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessoryRefineLock, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblMasterAccessoryRefineLock, string[]> cellList = new Dictionary<StrucCTblMasterAccessoryRefineLock, string[]>();
 		public List<string> keyList = new List<string>
 		{
 		"Quality",
@@ -109,6 +113,7 @@ namespace Tableload
 			m_hTblMasterAccessoryRefineLock.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 	
 			oVecLines = new List<string>();
 			//params
@@ -154,7 +159,7 @@ namespace Tableload
 						string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
 							m_strFile, strRows[i]));
 					// Unrecognised columns map to NODEFINE, keeping later indexes aligned and
-					// writing them back empty.
+					// writing their kept cells back.
 					key = "NODEFINE";
 				}
 	
@@ -322,6 +327,7 @@ namespace Tableload
 								break;
 							}
 							case "NODEFINE":
+								cellList[pstuRefineLock] = oVecSubLines;
 								break;
 						}
 					++nCurIndex;
@@ -404,7 +410,8 @@ namespace Tableload
 								break;
 							}
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(value, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 						}
 						}

@@ -33,6 +33,10 @@ namespace Tableload
         /// SaveToFile writes them blank again instead of the 0 the row holds.
         /// </summary>
         private System.Collections.Generic.Dictionary<StrucCTblMasterEquipConsume, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblMasterEquipConsume, System.Collections.Generic.List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private System.Collections.Generic.Dictionary<StrucCTblMasterEquipConsume, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblMasterEquipConsume, string[]>();
         public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string> { "Level", "Consume1", "Consume2", "Consume3", "Consume4", "Consume5", "Consume6", "Consume7", "Consume8", "Consume9", "Consume10", "Consume11", "Consume12", "Consume13", "Consume14", "Consume15", "Consume16", "Consume17", "Consume18", "Consume19", "Consume20", "Consume21", "Consume22", "Consume23", "Consume24", "Consume25", "Consume26", "Consume27", "Consume28", "Consume29", "Consume30", "Consume31", "Consume32", "Consume33", "Consume34", "Consume35", "Consume36", "Consume37", "Consume38", "Consume39", "Consume40" };
         public StringBuilder sb;
         /// <summary>
@@ -68,6 +72,7 @@ namespace Tableload
 			m_hTblMasterEquipConsume.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
             string newFile = m_strFile.Replace("$area$", area);
             // The on-disk path is only known when this method reads the file itself. Preloaded
@@ -111,8 +116,8 @@ namespace Tableload
             for (uint i = 0 ; i < stemplate.Length; i++)
             {
                 string item = stemplate[i];
-                // An unknown header maps to "NODEFINE". Its cells are then skipped on load and
-                // written blank on save, so header and data stay aligned.
+                // An unknown header maps to "NODEFINE". Its cells are then kept on load and
+                // written back on save, so header and data stay aligned.
                 if (!keyList.Contains(item))
                 {
                     //文件错误
@@ -466,10 +471,11 @@ namespace Tableload
 
                             }
                             break;    
-                        // Nothing is assigned for unknown columns, and the next cell is handled on
-                        // the following loop pass.
+                        // No field is assigned for unknown columns; the row's cells are kept for the
+                        // save, and the next cell is handled on the following loop pass.
                         case "NODEFINE":
-                            //忽略掉不能识别的列
+                            //保留不能识别的列的单元格
+                            cellList[poItem] = sTemplete;
                             break;
                     }
                 }
@@ -657,8 +663,9 @@ namespace Tableload
                             sb.Append(poItem.m_strConsume40.ToString());
                             break;
                         case "NODEFINE":
-                            //忽略掉不能识别的列
-                            sb.Append("");
+                            //写回不能识别的列的单元格
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
 

@@ -25,6 +25,10 @@ private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 /// SaveToFile write them back blank instead of as 0.
 /// </summary>
 private Dictionary<StrucCTblMasterEquipQuality, List<int>> spaceList = new Dictionary<StrucCTblMasterEquipQuality, List<int>>();
+/// <summary>
+/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+/// </summary>
+private Dictionary<StrucCTblMasterEquipQuality, string[]> cellList = new Dictionary<StrucCTblMasterEquipQuality, string[]>();
 public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
         private string filePath;
         private List<string> oVecLines;
@@ -54,6 +58,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
             m_hTblMasterEquipQuality.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
 
             oVecLines = new List<string>();
@@ -210,6 +215,7 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
                             }
                         case "NODEFINE":
                             {
+                                cellList[oItem] = szOneLinevec;
                                 break;
                             }
                     }
@@ -280,7 +286,8 @@ public List<string> keyList = new List<string>(){"Quality", "Level", "Consum"};
                                     sb.Append(oItem.m_strConsum.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -32,6 +32,7 @@ namespace Tableload
 			m_hTblMasterEquipStar.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -74,8 +75,8 @@ namespace Tableload
 				if (!keyList.Contains (key))
 				{
 					LSLog.Log (LSLogTag.Common,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,keys[i]));
-					// Columns whose names are not in keyList become "NODEFINE". They are skipped
-					// on load and written back empty on save.
+					// Columns whose names are not in keyList become "NODEFINE". Their cells are kept
+					// on load and written back on save.
 					key = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -302,6 +303,7 @@ namespace Tableload
 							}
 							break;
 					  case "NODEFINE":
+							cellList[loLine] = vec;
 							break;
 					}
 					i++;
@@ -406,7 +408,8 @@ namespace Tableload
 								sb.Append(loLine.m_strSlot6PercentAttr.ToString());
 								break;
 						  case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(loLine, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}
@@ -452,6 +455,8 @@ namespace Tableload
 
 		private Dictionary<int,string> anIndex = new Dictionary<int,string>();
 		private Dictionary<StrucCTblMasterEquipStar,List<int>> spaceList = new Dictionary<StrucCTblMasterEquipStar,List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblMasterEquipStar, string[]> cellList = new Dictionary<StrucCTblMasterEquipStar, string[]>();
 		/// <summary>
 		/// This is the column set known to this class; header names not in it are treated as
 		/// NODEFINE.

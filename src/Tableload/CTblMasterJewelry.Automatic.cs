@@ -98,6 +98,7 @@ namespace Tableload
 			m_hTblMasterJewelry.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -135,8 +136,8 @@ namespace Tableload
 				if (!keyList.Contains (key))
 				{
 					LSLog.Log (LSLogTag.Common,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,keys[i]));
-					// Columns not in keyList become "NODEFINE", are skipped on load and are saved
-					// empty.
+					// Columns not in keyList become "NODEFINE", are kept on load and are written
+					// back on save.
 					key = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -327,6 +328,7 @@ namespace Tableload
 							}
 							break;
 					  case "NODEFINE":
+							cellList[loLine] = vec;
 							break;
 					}
 					i++;
@@ -409,7 +411,8 @@ namespace Tableload
 								sb.Append(loLine.m_strJlAttr.ToString());
 								break;
 						  case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(loLine, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}
@@ -453,6 +456,8 @@ namespace Tableload
 
 		private Dictionary<int,string> anIndex = new Dictionary<int,string>();
 		private Dictionary<StrucCTblMasterJewelry,List<int>> spaceList = new Dictionary<StrucCTblMasterJewelry,List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblMasterJewelry, string[]> cellList = new Dictionary<StrucCTblMasterJewelry, string[]>();
 		public List<string> keyList = new List<string>(){"ItemID","Name","JewelryPos","SuitID","SuitName","NeedLevel","Decompose","BaseAttr","AddAttr","JLLevelMax","JlAttr",};
 		public static string m_strFile = "gamedata/tbdata/table/masterjewelry";
     }

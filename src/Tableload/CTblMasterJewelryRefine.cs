@@ -30,10 +30,14 @@ namespace Tableload
         /// override equality.
         /// </summary>
         private Dictionary<StrucCTblMasterJewelryRefine, List<int>> spaceList = new Dictionary<StrucCTblMasterJewelryRefine, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterJewelryRefine, string[]> cellList = new Dictionary<StrucCTblMasterJewelryRefine, string[]>();
 
         /// <summary>
         /// These are the columns the code knows. Any header not in this list is mapped to NODEFINE,
-        /// and its cells are ignored on load and written empty on save.
+        /// and its cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string> {
             "Quality",
@@ -64,6 +68,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -252,6 +257,7 @@ namespace Tableload
                         break;
 
                     case "NODEFINE":
+                            cellList[sItem] = sListKeyValue;
                             break;
                     }
                     dy++;
@@ -337,7 +343,8 @@ namespace Tableload
                                     break;
 
                             case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(ele, out cells) && ai < cells.Length) sb.Append(cells[ai]);
                                     break;
                             }
                         }

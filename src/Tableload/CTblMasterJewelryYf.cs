@@ -76,6 +76,10 @@ namespace Tableload
         /// written blank again on save.
         /// </summary>
         private Dictionary<StrucCTblMasterJewelryYf, List<int>> spaceList = new Dictionary<StrucCTblMasterJewelryYf, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterJewelryYf, string[]> cellList = new Dictionary<StrucCTblMasterJewelryYf, string[]>();
 
         public List<string> keyList = new List<string> {
             "ItemID",
@@ -102,6 +106,7 @@ namespace Tableload
             m_hTblMasterJewelryYf.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -240,6 +245,7 @@ namespace Tableload
                         break;
 
                     case "NODEFINE":
+                            cellList[sItem] = sListKeyValue;
                             break;
                     }
                     dy++;
@@ -320,7 +326,8 @@ namespace Tableload
                                 break;
 
                         case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(ele, out cells) && ai < cells.Length) sb.Append(cells[ai]);
                                 break;
                         }
                     }

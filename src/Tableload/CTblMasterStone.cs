@@ -42,6 +42,7 @@ namespace Tableload {
             m_hTblMasterStone.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string sFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -76,8 +77,9 @@ namespace Tableload {
             }
             reader.Close();
             string[] akeys = oVecLines[1].Split('\t');
-            // A mismatch is only logged; loading goes on. Columns unknown to keyList are ignored,
-            // and keyList names missing from the header simply never get filled.
+            // A mismatch is only logged; loading goes on. Columns unknown to keyList are not parsed
+            // (their cells are kept for the save), and keyList names missing from the header
+            // simply never get filled.
             if (akeys.Length != keyList.Count)
             {
                 LSLog.Log(LSLogTag.Tools, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -90,9 +92,8 @@ namespace Tableload {
                 if (!keyList.Contains(skey))
                 {
                     LSLog.Log(LSLogTag.Tools, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, akeys[i]));
-                    // Columns this code does not know map to "NODEFINE". They are skipped on load
-                    // and written back as empty cells on save, so their contents are lost on a
-                    // round trip.
+                    // Columns this code does not know map to "NODEFINE". Their cells are kept on load
+                    // and written back on save, so their contents survive a round trip.
                     skey = "NODEFINE";
                 }
 
@@ -267,6 +268,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = aValues;
                             break;
                     }
                 }
@@ -355,7 +357,8 @@ namespace Tableload {
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(s, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -384,6 +387,10 @@ namespace Tableload {
 
         Dictionary<int,string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblMasterStone, List<int>> spaceList = new Dictionary<StrucCTblMasterStone, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblMasterStone, string[]> cellList = new Dictionary<StrucCTblMasterStone, string[]>();
         /// <summary>
         /// The column names this class knows, matched exactly against header line 1. The order only
         /// matters for the count check, because cells are mapped by header name.

@@ -34,7 +34,7 @@ namespace Tableload {
 
         /// <summary>
         /// Maps a column position to its header name. Columns not in keyList are stored as
-        /// "NODEFINE", so they are skipped on load and written back empty on save.
+        /// "NODEFINE"; their cells are kept on load and written back on save.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
@@ -43,6 +43,10 @@ namespace Tableload {
         /// SaveToFile uses this to write those cells back as empty instead of as "0".
         /// </summary>
         private Dictionary<StrucCTblMasterWuXingLuLevel, List<int>> spaceList = new Dictionary<StrucCTblMasterWuXingLuLevel, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterWuXingLuLevel, string[]> cellList = new Dictionary<StrucCTblMasterWuXingLuLevel, string[]>();
         private byte[] textBytes;
 
         public List<string> keyList = new List<string>() { "ItemID","Level","Attr","Consume" };
@@ -76,6 +80,7 @@ namespace Tableload {
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
             var strLoadPath = m_strFile.Replace("$area$", area);
@@ -223,6 +228,9 @@ namespace Tableload {
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[poItem] = strRowArray;
+                            break;
                         default:
                             break;
                     }
@@ -294,7 +302,8 @@ namespace Tableload {
                                 sb.Append(poItem.m_strConsume.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             default:
                                 break;

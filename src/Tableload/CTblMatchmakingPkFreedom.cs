@@ -60,7 +60,7 @@ public class CTblMatchmakingPkFreedom
     public static string m_strFile = "gamedata/tbdata/table/matchmaking_pk_freedom";
 	/// <summary>
 	/// Maps column position to column name from the header line; unknown names are stored as
-	/// "NODEFINE" so SaveToFile still emits an empty cell in that slot.
+	/// "NODEFINE" so SaveToFile still emits that slot, writing back the cell kept on load.
 	/// </summary>
 	Dictionary<int, string> anIndex = new Dictionary<int, string>();
     /// <summary>
@@ -69,6 +69,10 @@ public class CTblMatchmakingPkFreedom
     /// blank.
     /// </summary>
     Dictionary<StrucCTblMatchmakingPkFreedom, List<int>> spaceList = new Dictionary<StrucCTblMatchmakingPkFreedom, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblMatchmakingPkFreedom, string[]> cellList = new Dictionary<StrucCTblMatchmakingPkFreedom, string[]>();
     public List<string> keyList = new List<string> { "SectionId", "DescSection", "BaseScore", "LevelFactor" };
     private string filePath;
     private List<string> oVecLines;
@@ -97,6 +101,7 @@ public class CTblMatchmakingPkFreedom
 		m_hTblMatchmakingPkFreedom.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         // "$area$" is replaced with the area, though the path shown contains no such token, so the
         // name stays unchanged here.
@@ -258,6 +263,9 @@ public class CTblMatchmakingPkFreedom
                         }
 
                         break;
+	                case "NODEFINE":
+                        cellList[data] = aLine;
+                        break;
 	                default:
                         break;
 
@@ -320,7 +328,8 @@ public class CTblMatchmakingPkFreedom
                             sb.Append(field.m_nLevelFactor.ToString());
                             break;
 	                    case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(field, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 	                    default:
                             break;

@@ -58,6 +58,10 @@ public class CTblMatchmakingPkKof
     /// writes them back blank instead of "0".
     /// </summary>
     Dictionary<StrucCTblMatchmakingPkKof, List<int>> spaceList = new Dictionary<StrucCTblMatchmakingPkKof, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblMatchmakingPkKof, string[]> cellList = new Dictionary<StrucCTblMatchmakingPkKof, string[]>();
     public List<string> keyList = new List<string> { "Score", "BaseScore", "LevelFactor" };
     private string filePath;
     private List<string> oVecLines;
@@ -86,6 +90,7 @@ public class CTblMatchmakingPkKof
 		m_hTblMatchmakingPkKof.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string strFile = m_strFile.Replace("$area$", area);
         if (textBytes == null)
@@ -229,6 +234,9 @@ public class CTblMatchmakingPkKof
                         }
 
                         break;
+	                case "NODEFINE":
+                        cellList[data] = aLine;
+                        break;
 	                default:
                         break;
 
@@ -287,7 +295,8 @@ public class CTblMatchmakingPkKof
                             sb.Append(field.m_nLevelFactor.ToString());
                             break;
 	                    case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(field, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 	                    default:
                             break;

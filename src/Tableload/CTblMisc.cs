@@ -57,6 +57,10 @@ public class CTblMisc
     /// marker to round-trip.
     /// </summary>
     Dictionary<StrucCTblMisc, List<int>> spaceList = new Dictionary<StrucCTblMisc, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    Dictionary<StrucCTblMisc, string[]> cellList = new Dictionary<StrucCTblMisc, string[]>();
     public List<string> keyList = new List<string> { "ParamID", "Desc", "Value" };
     private string filePath;
     private List<string> oVecLines;
@@ -84,6 +88,7 @@ public class CTblMisc
 		m_hTblMisc.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         string strFile = m_strFile.Replace("$area$", area);
         if (textBytes == null)
@@ -187,6 +192,9 @@ public class CTblMisc
                         }
 
                         break;
+	                case "NODEFINE":
+                        cellList[data] = aLine;
+                        break;
 	                default:
                         break;
 
@@ -243,7 +251,8 @@ public class CTblMisc
                             sb.Append(field.m_strValue.ToString());
                             break;
 	                    case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(field, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 	                    default:
                             break;

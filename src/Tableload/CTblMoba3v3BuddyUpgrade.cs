@@ -59,6 +59,7 @@ namespace Tableload
 			m_hTblMoba3v3BuddyUpgrade.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var name = m_strFile.Replace("$area$", area);
@@ -103,8 +104,8 @@ namespace Tableload
 				if (!keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.NetWorking, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, KeyNames[i]));
-					// An unknown column maps to "NODEFINE", so its cells are ignored on load and
-					// written back empty on save.
+					// An unknown column maps to "NODEFINE", so its cells are kept on load and
+					// written back on save.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)i))
@@ -260,6 +261,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[oStruc] = values;
 							break;
 					}
 				}
@@ -332,7 +334,8 @@ namespace Tableload
 								sb.Append(poItem.m_strpost2.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
@@ -373,6 +376,10 @@ namespace Tableload
 
 		private Dictionary<int, string>   anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblMoba3v3BuddyUpgrade, List<int>> spaceList = new Dictionary<StrucCTblMoba3v3BuddyUpgrade, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblMoba3v3BuddyUpgrade, string[]> cellList = new Dictionary<StrucCTblMoba3v3BuddyUpgrade, string[]>();
 		/// <summary>
 		/// The expected column names; a header that differs in count or names is only logged, not
 		/// rejected.

@@ -67,6 +67,7 @@ namespace Tableload
 			m_hTblMoba3v3Copy.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var name = m_strFile.Replace("$area$", area);
@@ -107,7 +108,7 @@ namespace Tableload
 				if (!keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.NetWorking, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, KeyNames[i]));
-					// Columns not in keyList are read and saved as empty cells.
+					// Columns not in keyList are read and their cells are saved back as they were.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)i))
@@ -206,6 +207,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[oStruc] = values;
 							break;
 					}
 				}
@@ -261,7 +263,8 @@ namespace Tableload
 								sb.Append(poItem.m_strDefeatReward.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
@@ -299,6 +302,8 @@ namespace Tableload
 
 		private Dictionary<int, string>   anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblMoba3v3Copy, List<int>> spaceList = new Dictionary<StrucCTblMoba3v3Copy, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblMoba3v3Copy, string[]> cellList = new Dictionary<StrucCTblMoba3v3Copy, string[]>();
 		public List<string>   keyList = new List<string> {"CopyID", "Name", "VigorReq", "VictoryReward", "DefeatReward" };
 		public static string m_strFile = "gamedata/tbdata/table/moba3v3_copy";
 	}

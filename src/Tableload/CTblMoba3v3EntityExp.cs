@@ -55,6 +55,7 @@ namespace Tableload
 			m_hTblMoba3v3EntityExp.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var name = m_strFile.Replace("$area$", area);
@@ -172,6 +173,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[oStruc] = values;
 							break;
 					}
 				}
@@ -217,7 +219,8 @@ namespace Tableload
 								sb.Append(poItem.m_nexp.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					if (i < anIndex.Count - 1) sb.Append("\t"); else sb.Append("\r\n");
@@ -253,6 +256,8 @@ namespace Tableload
 
 		private Dictionary<int, string>   anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblMoba3v3EntityExp, List<int>> spaceList = new Dictionary<StrucCTblMoba3v3EntityExp, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblMoba3v3EntityExp, string[]> cellList = new Dictionary<StrucCTblMoba3v3EntityExp, string[]>();
 		public List<string>   keyList = new List<string> {"id", "exp" };
 		public static string m_strFile = "gamedata/tbdata/table/moba3v3_entityexp";
 	}

@@ -40,6 +40,10 @@ public class CTblModel
     /// </summary>
     private Dictionary<StrucCTblModel, List<int>> spaceList = new Dictionary<StrucCTblModel,List<int>>();
     /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    private Dictionary<StrucCTblModel, string[]> cellList = new Dictionary<StrucCTblModel, string[]>();
+    /// <summary>
     /// Set only when LoadFromFile reads the text through LoadTableTxt. It stays null when the bytes
     /// came from PreLoadFileBundle, and then SaveToFile does nothing.
     /// </summary>
@@ -175,6 +179,7 @@ public class CTblModel
 		m_hTblModel.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
 		string fileUrl = m_strFile.Replace ("$area$", area);
 		// Bytes already fetched by PreLoadFileBundle take precedence over reading the file here.
@@ -1134,8 +1139,9 @@ public class CTblModel
 					}
 	                break;
 
-                // Columns the code doesn't know are skipped on load and written empty on save.
+                // Columns the code doesn't know keep their cells on load and write them back on save.
                 case "NODEFINE":
+                    cellList[poItem] = vecStr;
                     break;
                 }
             }
@@ -1158,7 +1164,8 @@ public class CTblModel
 	/// <summary>
 	/// Writes the loaded rows back to the file they came from. It does nothing when the table was
 	/// loaded from preloaded bytes, because filePath is then empty. Cells recorded as empty on load
-	/// are written empty, and every other cell is written from the current field values.
+	/// are written empty, cells of columns not in keyList are written back as loaded, and every other
+	/// cell is written from the current field values.
 	/// </summary>
 	public void SaveToFile()
 	{
@@ -1463,7 +1470,8 @@ public class CTblModel
                         break;
 
                     case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(poItem, out cells) && column < cells.Length) sb.Append(cells[column]);
                         break;
                     }
                 }

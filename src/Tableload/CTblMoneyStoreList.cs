@@ -28,6 +28,10 @@ namespace Tableload
         /// writes them back blank instead of as "0".
         /// </summary>
         Dictionary<StrucCTblMoneyStoreList, List<int>> spaceList = new Dictionary<StrucCTblMoneyStoreList, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblMoneyStoreList, string[]> cellList = new Dictionary<StrucCTblMoneyStoreList, string[]>();
         public List<string> keyList = new List<string>() {
 				"StoreID",
 				"StoreName",
@@ -63,6 +67,7 @@ namespace Tableload
             m_hTblMoneyStoreList.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string _m_strFile = m_strFile.Replace("$area$", area);
@@ -100,7 +105,8 @@ namespace Tableload
             // throws here.
             string[] keyStr = oVecLines[1].Split('\t');
             // A different column count is only logged; columns are matched by name, so unknown
-            // columns are ignored and absent ones keep their defaults.
+            // columns are not parsed (their cells are kept for the save) and absent ones keep
+            // their defaults.
             if (keyStr.Length != keyList.Count)
             {
                 LSLog.Log(LSLogTag.Log, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -237,6 +243,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
+                                cellList[oItem] = sValue;
                                 continue;
                             }
                     }
@@ -312,7 +319,8 @@ namespace Tableload
                                 }
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)

@@ -74,6 +74,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblMonsterDrop>> m_hTblMonsterDrop = new Dictionary<int, List<StrucCTblMonsterDrop>>();
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblMonsterDrop, List<int>> spaceList = new Dictionary<StrucCTblMonsterDrop, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblMonsterDrop, string[]> cellList = new Dictionary<StrucCTblMonsterDrop, string[]>();
         public List<string> keyList = new List<string>() {
 				"BuddyID",
 				"Index",
@@ -106,6 +108,7 @@ namespace Tableload
             m_hTblMonsterDrop.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
 
@@ -296,6 +299,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
+                                cellList[oItem] = sValue;
                                 continue;
                             }
                     }
@@ -390,7 +394,8 @@ namespace Tableload
                                 }
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)

@@ -22,6 +22,10 @@ namespace Tableload
         /// SaveToFile can write them back blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblMonsterGroupAdd, List<int>> spaceList = new Dictionary<StrucCTblMonsterGroupAdd, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMonsterGroupAdd, string[]> cellList = new Dictionary<StrucCTblMonsterGroupAdd, string[]>();
         public List<string> keyList = new List<string>
         {
             "GroupID",
@@ -59,6 +63,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             // Only a preload path skips the block below, so filePath stays unset in that case and
             // SaveToFile has nothing to write to.
@@ -103,8 +108,8 @@ namespace Tableload
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.CS_Error, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[nId]));
-                    // Unknown columns map to NODEFINE so their cells are skipped on load and
-                    // written blank on save.
+                    // Unknown columns map to NODEFINE so their cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -290,6 +295,7 @@ namespace Tableload
                             break;
                         }
                         case "NODEFINE":
+                            cellList[item] = aszValue;
                             break;
                     }
                 }
@@ -371,7 +377,8 @@ namespace Tableload
                             }
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(dataItem, out cells) && k < cells.Length) sb.Append(cells[k]);
                                 break;
                         }
                         if (k < (anIndex.Count - 1)) sb.Append("\t");

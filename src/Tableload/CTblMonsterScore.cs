@@ -20,6 +20,10 @@ namespace Tableload
         /// Records blank cells per row object so SaveToFile writes them back blank rather than 0.
         /// </summary>
         private Dictionary<StrucCTblMonsterScore, List<int>> spaceList = new Dictionary<StrucCTblMonsterScore, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMonsterScore, string[]> cellList = new Dictionary<StrucCTblMonsterScore, string[]>();
         public List<string> keyList = new List<string>
         {
             "TemplateID",
@@ -46,6 +50,7 @@ namespace Tableload
             m_hTblMonsterScore.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             // Only a disk load sets filePath; after a preload-only run SaveToFile has no target
             // path.
@@ -85,8 +90,8 @@ namespace Tableload
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.CS_Error, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[nId]));
-                    // Unknown columns are mapped to NODEFINE, so their cells are ignored on load
-                    // and written blank on save.
+                    // Unknown columns are mapped to NODEFINE, so their cells are kept on load
+                    // and written back on save.
                     key = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)nId))
@@ -187,6 +192,7 @@ namespace Tableload
                             break;
                         }
                         case "NODEFINE":
+                            cellList[item] = aszValue;
                             break;
                     }
                 }
@@ -244,7 +250,8 @@ namespace Tableload
                             }
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(dataItem, out cells) && k < cells.Length) sb.Append(cells[k]);
                                 break;
                         }
                         if (k < (anIndex.Count - 1)) sb.Append("\t");

@@ -15,7 +15,7 @@ namespace Tableload
 		public Dictionary<int, StrucCTblMonthCard> m_hTblMonthCard = new Dictionary<int, StrucCTblMonthCard>();
 		/// <summary>
 		/// Maps column position to header name; an unknown header is stored as "NODEFINE" so its
-		/// cells are skipped on load and written empty on save.
+		/// cells are kept on load and written back on save.
 		/// </summary>
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 	    /// <summary>
@@ -23,6 +23,10 @@ namespace Tableload
 	    /// empty again instead of as 0.
 	    /// </summary>
 	    private Dictionary<StrucCTblMonthCard, List<int>> spaceList = new Dictionary<StrucCTblMonthCard, List<int>>();
+	    /// <summary>
+	    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	    /// </summary>
+	    private Dictionary<StrucCTblMonthCard, string[]> cellList = new Dictionary<StrucCTblMonthCard, string[]>();
         public List<string> keyList = new List<string>() {"DirectBuyId","Comment","Name","Type","BuyReward","DailyReward","FirstReward","RenewReward","TotalReward","Value","Tips"};
  
 		public static string m_strFile = "gamedata/tbdata/table/$area$/monthcard";
@@ -49,6 +53,7 @@ namespace Tableload
 			m_hTblMonthCard.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
  
 			oVecLines = new List<string>();
 			string strFile = m_strFile.Replace("$area$", area);
@@ -264,6 +269,7 @@ namespace Tableload
  
 						case "NODEFINE":
 							{
+								cellList[stItem] = aryStr;
 								break;
 							}
 						}
@@ -370,7 +376,8 @@ namespace Tableload
 							}
 							case "NODEFINE":
 							{
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(tblMonthCard, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}

@@ -48,6 +48,7 @@ namespace Tableload
             anIndex.Clear();
 
             spaceList.Clear();// 主要给批量表同步使用
+            cellList.Clear();
             oVecLines = new List<string>();// 主要给批量表同步使用
 
             string strFile = m_strFile.Replace("$area$", area);
@@ -99,7 +100,7 @@ namespace Tableload
 
             }
             // anIndex maps column position to field name. Unknown headers become "NODEFINE" so
-            // their cells are skipped on load and written empty on save. anIndex is cleared at the
+            // their cells are kept on load and written back on save. anIndex is cleared at the
             // start of each load.
             for (uint i = 0; i < title.Length; i++)
             {
@@ -344,6 +345,7 @@ namespace Tableload
                     }
                     else if (anIndex[j] == "NODEFINE")
                     {
+                        cellList[pstItem] = oVecData;
                     }
                     j++;
                 }
@@ -444,7 +446,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pstItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
 
                         }
@@ -473,6 +476,8 @@ namespace Tableload
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblMythicLevel, List<int>> spaceList = new Dictionary<StrucCTblMythicLevel, List<int>>();// 主要给批量表同步使用
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblMythicLevel, string[]> cellList = new Dictionary<StrucCTblMythicLevel, string[]>();
 
         //add condition field name
         public List<string> keyList = new List<string>

@@ -72,6 +72,7 @@ namespace Tableload
             m_nLastKey = 0;
 
             spaceList.Clear();// 主要给批量表同步使用
+            cellList.Clear();
             oVecLines = new List<string>();// 主要给批量表同步使用
 
             string strFile = m_strFile.Replace("$area$", area);
@@ -221,6 +222,7 @@ namespace Tableload
                     }
                     else if (anIndex[j] == "NODEFINE")
                     {
+                        cellList[pstItem] = oVecData;
                     }
                     j++;
                 }
@@ -300,7 +302,8 @@ namespace Tableload
                                     break;
 
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(pstItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
 
                             }
@@ -326,6 +329,8 @@ namespace Tableload
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblMythicLevelReward, List<int>> spaceList = new Dictionary<StrucCTblMythicLevelReward, List<int>>();// 主要给批量表同步使用
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblMythicLevelReward, string[]> cellList = new Dictionary<StrucCTblMythicLevelReward, string[]>();
 
         //add condition field name
         public List<string> keyList = new List<string>

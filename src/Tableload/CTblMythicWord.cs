@@ -21,6 +21,10 @@ namespace Tableload
     /// writes those cells empty again instead of "0".
     /// </summary>
     private Dictionary<StrucCTblMythicWord, List<int>> spaceList = new Dictionary<StrucCTblMythicWord, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    private Dictionary<StrucCTblMythicWord, string[]> cellList = new Dictionary<StrucCTblMythicWord, string[]>();
     private string filePath;
     private List<string> oVecLines;
     public StringBuilder sb;
@@ -56,6 +60,7 @@ namespace Tableload
       m_hTblMythicWord.Clear();
       anIndex.Clear();
       spaceList.Clear();
+      cellList.Clear();
       oVecLines = new List<string>();
       string strFile = m_strFile.Replace("$area$", area);
 
@@ -100,8 +105,8 @@ namespace Tableload
         if (!keyList.Contains(key))
         {
           LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, preLine[nKeyField]));
-          // A header name not in keyList maps to "NODEFINE", so that column is read as nothing and
-          // written back empty.
+          // A header name not in keyList maps to "NODEFINE", so that column is not parsed, and its
+          // cells are kept and written back on save.
           key = "NODEFINE";
         }
 
@@ -251,6 +256,7 @@ namespace Tableload
               break;
             }
             case "NODEFINE":
+              cellList[item] = line;
               break;
             default:
               break;
@@ -339,7 +345,8 @@ namespace Tableload
               break;
             }
             case "NODEFINE":
-              sb.Append("");
+              string[] cells;
+              if (cellList.TryGetValue(item, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
               break;
             default:
               break;

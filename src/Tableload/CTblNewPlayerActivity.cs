@@ -21,6 +21,10 @@ namespace Tableload
         /// instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblNewPlayerActivity, List<int>> spaceList = new Dictionary<StrucCTblNewPlayerActivity, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblNewPlayerActivity, string[]> cellList = new Dictionary<StrucCTblNewPlayerActivity, string[]>();
         public List<string> keyList = new List<string>
         {
             "Level",
@@ -59,6 +63,7 @@ namespace Tableload
             this.m_hTblNewPlayerActivity.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             oVecLines = new List<string>();
 
             var resPath = m_strFile.Replace("$area$", area);
@@ -106,7 +111,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndex[i]));
                     // Unknown columns are kept as placeholders so column positions stay aligned
-                    // and SaveToFile writes them back empty.
+                    // and SaveToFile writes their kept cells back.
                     key = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -194,6 +199,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[structTblItem] = strLineData;
                             break;
                         default:
                             break;
@@ -244,7 +250,10 @@ namespace Tableload
                             case "Level": sb.Append(stItem.m_nLevel.ToString()); break;
                             case "Exp": sb.Append(stItem.m_nExp.ToString()); break;
                             case "Reward": sb.Append(stItem.m_strReward.ToString()); break;
-                            case "NODEFINE": sb.Append(""); break;
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && i < cells.Length) sb.Append(cells[i]);
+                                break;
                         }
                     }
                     if (i < anIndex.Count - 1) sb.Append("\t"); else

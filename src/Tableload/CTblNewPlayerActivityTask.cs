@@ -16,7 +16,7 @@ namespace Tableload
 			new Dictionary<int, List<StrucCTblNewPlayerActivityTask>>();		//内容列表
         /// <summary>
         /// Maps each column position to its header name. Columns whose header is not in keyList are
-        /// mapped to "NODEFINE", so they are skipped on load and written empty on save.
+        /// mapped to "NODEFINE", so their cells are kept on load and written back on save.
         /// </summary>
         private Dictionary<Int32, string> anIndex = new Dictionary<Int32, string>();									//关键字索引
         /// <summary>
@@ -24,6 +24,10 @@ namespace Tableload
         /// to write those cells blank again instead of writing the default 0.
         /// </summary>
         private Dictionary<StrucCTblNewPlayerActivityTask, List<Int32>> spaceList = new Dictionary<StrucCTblNewPlayerActivityTask, List<Int32>>(); //空白格
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblNewPlayerActivityTask, string[]> cellList = new Dictionary<StrucCTblNewPlayerActivityTask, string[]>();
 		public List<string> keyList = new List<string> { "Day", "DayTabName", "SubTabID", "SubTabName", "TaskID", "TaskName", "TaskType", "TaskCondition", "TaskDesc", "TaskReward", "Exp", "TaskJump" }; //所有关键字
 
 		private string filePath;
@@ -70,6 +74,7 @@ namespace Tableload
             m_hTblNewPlayerActivityTask.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             m_nLastKey = 0;
             oVecLines = new List<string>();
 
@@ -304,6 +309,7 @@ namespace Tableload
 								}
 								break;
                             case "NODEFINE":
+                                cellList[newItem] = data;
                                 break;
                         }
                         nItemIndex++;
@@ -405,7 +411,8 @@ namespace Tableload
 											sb.Append(oItem.m_strTaskJump.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 									break;
                             }
                         }

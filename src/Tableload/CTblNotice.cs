@@ -68,6 +68,10 @@ namespace Tableload
         /// and are saved blank rather than as 0.
         /// </summary>
         private Dictionary<StrucCTblNotice, List<int>> spaceList = new Dictionary<StrucCTblNotice, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblNotice, string[]> cellList = new Dictionary<StrucCTblNotice, string[]>();
         public List<string> keyList = new List<string>
         {
             "NoticeId",
@@ -106,6 +110,7 @@ namespace Tableload
             this.m_hTblNotice.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             oVecLines = new List<string>();
 
             // The path contains no "$area$" token, so area has no effect on resPath.
@@ -151,8 +156,8 @@ namespace Tableload
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Editor, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndex[i]));
-                    // The placeholder keeps positions aligned and makes the unknown column save as
-                    // empty cells.
+                    // The placeholder keeps positions aligned, and the unknown column's cells are kept
+                    // and saved back.
                     key = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -264,6 +269,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[structTblItem] = strLineData;
                             break;
                         default:
                             break;
@@ -317,7 +323,10 @@ namespace Tableload
                             // Throws if Info was set to null after loading.
                             case "Info": sb.Append(stItem.m_strInfo.ToString()); break;
                             case "Rule": sb.Append(stItem.m_nRule.ToString()); break;
-                            case "NODEFINE": sb.Append(""); break;
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(stItem, out cells) && i < cells.Length) sb.Append(cells[i]);
+                                break;
                         }
                     }
                     if (i < anIndex.Count - 1) sb.Append("\t"); else

@@ -9,6 +9,8 @@ public class CTblNpc
     private System.Collections.Generic.List<string> oVecLines;
     private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
     private System.Collections.Generic.Dictionary<StrucCTblNpc, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblNpc, System.Collections.Generic.List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    private System.Collections.Generic.Dictionary<StrucCTblNpc, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblNpc, string[]>();
     public System.Text.StringBuilder sb;
 
     public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>(){
@@ -53,6 +55,7 @@ public class CTblNpc
     m_hTblNpc.Clear();
     anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
 
@@ -91,8 +94,8 @@ public class CTblNpc
           		string str_trim = strIndexes[i];
           		if (!keyList.Contains(str_trim)){
           			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndexes[i]));
-          			 // Columns not in keyList are mapped to NODEFINE, ignored on load and saved as
-          			 // empty cells.
+          			 // Columns not in keyList are mapped to NODEFINE; their cells are kept on load and
+          			 // saved back.
           			 str_trim = "NODEFINE";
           			}
                 if (anIndex.ContainsKey((int)i))
@@ -334,7 +337,7 @@ public class CTblNpc
                         break;
                     }
                 case "NODEFINE":
-                   {break;}
+                   {cellList[stItem] = strValues; break;}
                 default:
                     break;
                 }
@@ -417,7 +420,8 @@ public class CTblNpc
                     break;
                 case "NODEFINE":
                    {
-                    sb.Append("");
+                    string[] cells;
+                    if (cellList.TryGetValue(line, out cells) && i < cells.Length) sb.Append(cells[i]);
                    break;
                    }
                 default:

@@ -10,6 +10,8 @@ public class CTblOpenServerFund
     private System.Collections.Generic.List<string> oVecLines;
     private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
     private System.Collections.Generic.Dictionary<StrucCTblOpenServerFund, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblOpenServerFund, System.Collections.Generic.List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    private System.Collections.Generic.Dictionary<StrucCTblOpenServerFund, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblOpenServerFund, string[]>();
     public System.Text.StringBuilder sb;
 
     public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>(){
@@ -41,6 +43,7 @@ public class CTblOpenServerFund
     m_hTblOpenServerFund.Clear();
     anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
 
@@ -80,7 +83,7 @@ public class CTblOpenServerFund
           		string str_trim = strIndexes[i];
           		if (!keyList.Contains(str_trim)){
           			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndexes[i]));
-          			 // Unknown columns become NODEFINE. They are skipped on load and written empty
+          			 // Unknown columns become NODEFINE. Their cells are kept on load and written back
           			 // on save.
           			 str_trim = "NODEFINE";
           			}
@@ -168,7 +171,7 @@ public class CTblOpenServerFund
                         break;
                     }
                 case "NODEFINE":
-                   {break;}
+                   {cellList[stItem] = strValues; break;}
                 default:
                     break;
                 }
@@ -216,7 +219,8 @@ public class CTblOpenServerFund
                     break;
                 case "NODEFINE":
                    {
-                    sb.Append("");
+                    string[] cells;
+                    if (cellList.TryGetValue(line, out cells) && i < cells.Length) sb.Append(cells[i]);
                    break;
                    }
                 default:

@@ -47,6 +47,10 @@ namespace Tableload
 		/// Records blank Season cells, so a saved file keeps them blank.
 		/// </summary>
 		private Dictionary<StrucCTblPkReward, List<int>> spaceList = new Dictionary<StrucCTblPkReward, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblPkReward, string[]> cellList = new Dictionary<StrucCTblPkReward, string[]>();
 		public List<string> keyList = new List<string>{"Season","Reward"};//表格Tag命名列表
 		private string filePath;
 		private List<string> oVecLines;
@@ -68,6 +72,7 @@ namespace Tableload
 			m_hTblPkReward.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string realPath = m_strFile.Replace("$area$", area);
@@ -109,7 +114,7 @@ namespace Tableload
 				string val = index[i];
 				if (false == keyList.Contains(val))
 				{
-					// 列名不被支持。直接跳过这一列
+					// 列名不被支持。不解析这一列，其单元格在保存时原样写回
 					LSLog.Log(LSLogTag.ConfigLoader,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, index[i]));
 					val = "NODEFINE";
 				}
@@ -176,6 +181,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[stItem] = items;
 						break;
 					default:
 						break;
@@ -227,7 +233,8 @@ namespace Tableload
 							sb.Append(stItem.m_strReward.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 					}

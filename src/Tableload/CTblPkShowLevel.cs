@@ -50,6 +50,10 @@ namespace Tableload
 		/// Records which of the ID and ShowLevel columns were blank, so saving keeps them blank.
 		/// </summary>
 		private Dictionary<StrucCTblPkShowLevel, List<int>> spaceList = new Dictionary<StrucCTblPkShowLevel, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblPkShowLevel, string[]> cellList = new Dictionary<StrucCTblPkShowLevel, string[]>();
 		public List<string> keyList = new List<string>{"ID","Name","ShowLevel"};//表格Tag命名列表
 		private string filePath;
 		private List<string> oVecLines;
@@ -71,6 +75,7 @@ namespace Tableload
 			m_hTblPkShowLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string realPath = m_strFile.Replace("$area$", area);
@@ -112,7 +117,7 @@ namespace Tableload
 				string val = index[i];
 				if (false == keyList.Contains(val))
 				{
-					// 列名不被支持。直接跳过这一列
+					// 列名不被支持。不解析这一列，其单元格在保存时原样写回
 					LSLog.Log(LSLogTag.ConfigLoader,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, index[i]));
 					val = "NODEFINE";
 				}
@@ -205,6 +210,7 @@ namespace Tableload
 						}
 						break;
 					case "NODEFINE":
+						cellList[stItem] = items;
 						break;
 					default:
 						break;
@@ -260,7 +266,8 @@ namespace Tableload
 							sb.Append(stItem.m_nShowLevel.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 					}

@@ -14,6 +14,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblPkSteakWinGradeAdd> m_hTblPkSteakWinGradeAdd = new Dictionary<int, StrucCTblPkSteakWinGradeAdd>();
         Dictionary<int, string> anIndex = new Dictionary<int, string>();//按列对应数据
         Dictionary<StrucCTblPkSteakWinGradeAdd, List<int>> spaceList = new Dictionary<StrucCTblPkSteakWinGradeAdd, List<int>>();//列是否允许空
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblPkSteakWinGradeAdd, string[]> cellList = new Dictionary<StrucCTblPkSteakWinGradeAdd, string[]>();
         
         public List<string> keyList = new List<string> { "StreakWinTimes" , "GradeAdd" };
         private string filePath = null;
@@ -45,6 +47,7 @@ namespace Tableload
 	    m_hTblPkSteakWinGradeAdd.Clear();
 	    anIndex.Clear();
 	    spaceList.Clear();
+	    cellList.Clear();
 	    
 			oVecLines = new List<string>();
 			var finalStrFile = m_strFile.Replace("$area$", area);
@@ -178,6 +181,7 @@ namespace Tableload
 						}
 		                break;
 	                case "NODEFINE"://无需解析
+	                    cellList[poItem] = lines;
 	                    break;
 		        	}
 				}
@@ -228,7 +232,8 @@ namespace Tableload
                     		sb.Append(poItem.m_nGradeAdd.ToString());
 						break;
                     case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                         break;
                 }
     				}

@@ -62,6 +62,8 @@ namespace  Tableload
         public Dictionary<int, StrucCTblPkSwopAI> m_hTblPkSwopAI = new Dictionary<int, StrucCTblPkSwopAI>();
         Dictionary<int, string> anIndex = new Dictionary<int, string>();//按列对应数据
         Dictionary<StrucCTblPkSwopAI, List<int>> spaceList = new Dictionary<StrucCTblPkSwopAI, List<int>>();//列是否允许空
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblPkSwopAI, string[]> cellList = new Dictionary<StrucCTblPkSwopAI, string[]>();
         
         public List<string> keyList = new List<string> { "ID" , "TimeInteval" , "HpPreAcc" , "MpPreAcc" , "AttrRelativeAcc" , "RageEnoughAndSKillCDAcc" , "HpPreRefuseSwop" };
         private string filePath = null;
@@ -93,6 +95,7 @@ namespace  Tableload
 	    m_hTblPkSwopAI.Clear();
 	    anIndex.Clear();
 	    spaceList.Clear();
+	    cellList.Clear();
 	    
 			oVecLines = new List<string>();
 			var finalStrFile = m_strFile.Replace("$area$", area);
@@ -302,6 +305,7 @@ namespace  Tableload
 						}
 		                break;
 		        	case "NODEFINE"://无需解析
+		            	cellList[poItem] = lines;
 		            	break;
 		        	}
 				}
@@ -367,7 +371,8 @@ namespace  Tableload
                     		sb.Append(poItem.m_dHpPreRefuseSwop.ToString());
 						break;
                     case "NODEFINE":
-                        sb.Append("");
+                        string[] cells;
+                        if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                         break;
                 }
     				}

@@ -39,6 +39,7 @@ namespace Tableload
             m_hTblPkTitle.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
@@ -86,7 +87,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Common, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, key[i]));
                     // A column name missing from keyList is mapped to NODEFINE, so its cells are
-                    // skipped on load and written back empty on save. The column itself stays in
+                    // kept on load and written back on save. The column itself stays in
                     // place.
                     index = "NODEFINE";
                 }
@@ -499,6 +500,7 @@ namespace Tableload
         			break;
 
         			case "NODEFINE":
+        			cellList[item] = arrays;
         			break;
 
                     }
@@ -525,6 +527,8 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
         private Dictionary<StrucCTblPkTitle, List<int>> spaceList = new Dictionary<StrucCTblPkTitle, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblPkTitle, string[]> cellList = new Dictionary<StrucCTblPkTitle, string[]>();
 
         public Dictionary<int, StrucCTblPkTitle> m_hTblPkTitle = new Dictionary<int, StrucCTblPkTitle>();
 
@@ -675,7 +679,8 @@ namespace Tableload
                             break;
                                 
                             case "NODEFINE":
-                        		sb.Append("");
+                        		string[] cells;
+                        		if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
                     }

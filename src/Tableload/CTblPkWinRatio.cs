@@ -67,6 +67,7 @@ namespace Tableload
             m_hTblPkWinRatio.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -110,7 +111,7 @@ namespace Tableload
                 if (!keyList.Contains(index))
                 {
                     LSLog.Log(LSLogTag.Common, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, key[i]));
-                    // Columns not in keyList are skipped on load and written back empty.
+                    // Columns not in keyList are not parsed; their cells are kept and written back.
                     index = "NODEFINE";
                 }
                 if (this.anIndex.ContainsKey((int)i))
@@ -198,6 +199,7 @@ namespace Tableload
         			break;
 
         			case "NODEFINE":
+        			cellList[item] = arrays;
         			break;
 
                     }
@@ -224,6 +226,8 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
         private Dictionary<StrucCTblPkWinRatio, List<int>> spaceList = new Dictionary<StrucCTblPkWinRatio, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblPkWinRatio, string[]> cellList = new Dictionary<StrucCTblPkWinRatio, string[]>();
 
         public Dictionary<int, StrucCTblPkWinRatio> m_hTblPkWinRatio = new Dictionary<int, StrucCTblPkWinRatio>();
 
@@ -293,7 +297,8 @@ namespace Tableload
                             break;
                                 
                             case "NODEFINE":
-                        		sb.Append("");
+                        		string[] cells;
+                        		if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                         }
                     }

@@ -31,6 +31,10 @@ namespace Tableload
         /// it to write those cells back blank instead of "0".
         /// </summary>
         private Dictionary<StrucCTblPkWinStreakScoreAdd, List<int>> spaceList = new Dictionary<StrucCTblPkWinStreakScoreAdd, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPkWinStreakScoreAdd, string[]> cellList = new Dictionary<StrucCTblPkWinStreakScoreAdd, string[]>();
         public List<string> keyList = new List<string>()
         {
             	"StreakTimes",	
@@ -57,6 +61,7 @@ namespace Tableload
             m_hTblPkWinStreakScoreAdd.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -98,7 +103,7 @@ namespace Tableload
                 if (!keyList.Contains(keyStr))
                 {
                     LSLog.Log(LSLogTag.NET, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, columnArr[i]));
-                    // Unknown columns are ignored on load and written back blank on save.
+                    // Unknown columns are not parsed; their cells are kept and written back on save.
                     keyStr = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -215,6 +220,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[oTblItem] = valueArr;
                             break;
                         default:
                             break;
@@ -278,7 +284,8 @@ namespace Tableload
                                 sb.Append(oTblItem.m_nRatio.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oTblItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

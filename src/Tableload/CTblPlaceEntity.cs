@@ -13,9 +13,11 @@ namespace Tableload
 		public Dictionary<int,List<StrucCTblPlaceEntity>> m_hTblPlaceEntity = new Dictionary<int,List<StrucCTblPlaceEntity>>();
 		private Dictionary<int,string> anIndex = new Dictionary<int,string>();
 		private Dictionary<StrucCTblPlaceEntity,List<int>> spaceList = new Dictionary<StrucCTblPlaceEntity,List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblPlaceEntity,string[]> cellList = new Dictionary<StrucCTblPlaceEntity,string[]>();
 		/// <summary>
 		/// Expected column names in declaration order. A header cell not in this list is mapped to
-		/// "NODEFINE" and its values are ignored on load and written back as blank.
+		/// "NODEFINE" and its values are kept on load and written back on save.
 		/// </summary>
 		public List<string> keyList = new List<string>{"StageID","Part","Batch","Type","PID","TemplateID","ColorSeq","SurviveGroupId","Description","Camp","MINDiff","MAXDiff","LastBatch","CondType","CondParam","ActType","ActParam","StartPos","EndPos","DelayTime","Direction","Required","RequiredDead","AwarkType","AwarkTypeParam","FirstDropPrize","DropPrize","LocationDrop","MutiDynamicDropPrize","MutiPlayerDropPercent","KeepWhilePartNum","DeadType","DeadTypeParam","PushMoveLimit","Event"};
 		private string filePath;
@@ -48,6 +50,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string f = m_strFile.Replace ("$area$", area);
 			// Bytes already fetched by PreLoadFileBundle are used as they are. In that case
@@ -701,6 +704,7 @@ namespace Tableload
 								}
 								break;
 							case "NODEFINE":
+								cellList[item] = strValues;
 								break;
 						}
 					}
@@ -874,7 +878,8 @@ namespace Tableload
 								sb.Append(item.m_strEvent.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 						if (i<anIndex.Count-1)

@@ -140,6 +140,8 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         //位置索引表
         private Dictionary<StrucCTblPlayPeriod, List<int>> spaceList = new Dictionary<StrucCTblPlayPeriod, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblPlayPeriod, string[]> cellList = new Dictionary<StrucCTblPlayPeriod, string[]>();
 
         private string filePath;
 
@@ -179,6 +181,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string area_full = m_strFile.Replace("$area$", area);
 			// filePath is only set on the synchronous path. After a preload, SaveToFile uses
@@ -429,7 +432,7 @@ namespace Tableload
 			                }
 			                break;            
 			            case "NODEFINE":
-
+			                cellList[item] = parts;
 			                break;
 			        }
 
@@ -524,7 +527,8 @@ namespace Tableload
                                     sb.Append(item.m_nPayDiscount.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -25,6 +25,8 @@ namespace Tableload
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         //位置索引表
         private Dictionary<StrucCTblPlayerLevel, List<int>> spaceList = new Dictionary<StrucCTblPlayerLevel, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblPlayerLevel, string[]> cellList = new Dictionary<StrucCTblPlayerLevel, string[]>();
 
         private string filePath;
 
@@ -66,6 +68,7 @@ namespace Tableload
 			m_hTblPlayerLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			string area_full = m_strFile.Replace("$area$", area);
 			// filePath is only set on the synchronous path. After a preload, filePath keeps its
@@ -116,8 +119,8 @@ namespace Tableload
 				LSLog.Log(LSLogTag.ConfigTable, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 
-			// Column names that keyList does not know become "NODEFINE". Their cells are skipped
-			// when loading and written back empty when saving, so those values are lost on save.
+			// Column names that keyList does not know become "NODEFINE". Their cells are kept
+			// when loading and written back when saving, so those values survive a save.
 			for (UInt32 i = 0; i < astrColumns.Length; ++i)
 			{
 				string tmp = astrColumns[i];
@@ -257,7 +260,7 @@ namespace Tableload
 			                }
 			                break;            
 			            case "NODEFINE":
-
+			                cellList[item] = parts;
 			                break;
 			        }
 
@@ -326,7 +329,8 @@ namespace Tableload
                                 sb.Append(item.m_nSkillOpen.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -27,6 +27,10 @@ namespace Tableload
         /// blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblPlotDialog, List<int>> spaceList = new Dictionary<StrucCTblPlotDialog, List<int>>(); //有空格的可以继承前面的一行
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPlotDialog, string[]> cellList = new Dictionary<StrucCTblPlotDialog, string[]>();
 
         private string filePath;
         private List<string> oVecLines;
@@ -58,6 +62,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -103,8 +108,8 @@ namespace Tableload
                 if(!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Configuration,  string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strFieldKeys[i]));
-                    // Columns not listed in keyList are mapped to NODEFINE. They are skipped on
-                    // load and written back blank on save, so their data is lost in a round trip.
+                    // Columns not listed in keyList are mapped to NODEFINE. Their cells are kept on
+                    // load and written back on save, so their data survives a round trip.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load. SaveToFile writes anIndex.Count
@@ -394,6 +399,7 @@ namespace Tableload
                                 { poItem.m_strDesc = fieldValues; }
                                 break;
                             case "NODEFINE":
+                                cellList[poItem] = strFieldValues;
                                 break;
                     }
                 }
@@ -591,7 +597,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                     {
-                                        sb.Append("");
+                                        string[] cells;
+                                        if (cellList.TryGetValue(plotDialog, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 }
                                 break;
                         }

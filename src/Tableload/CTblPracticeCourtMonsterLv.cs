@@ -74,6 +74,10 @@ namespace Tableload
         /// were blank so they are saved blank.
         /// </summary>
         private Dictionary<StrucCTblPracticeCourtMonsterLv, List<int>> spaceList = new Dictionary<StrucCTblPracticeCourtMonsterLv, List<int>>(); //有空格的可以继承前面的一行
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPracticeCourtMonsterLv, string[]> cellList = new Dictionary<StrucCTblPracticeCourtMonsterLv, string[]>();
 
         private string filePath;
         private List<string> oVecLines;
@@ -99,6 +103,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -138,7 +143,7 @@ namespace Tableload
                 if(!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Configuration,  string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strFieldKeys[i]));
-                    // Unknown columns are skipped on load and written as empty cells on save.
+                    // Unknown columns are not parsed; their cells are kept and written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -207,6 +212,7 @@ namespace Tableload
                                 { poItem.m_strAttribute = fieldValues; }
                                 break;
                             case "NODEFINE":
+                                cellList[poItem] = strFieldValues;
                                 break;
                     }
                 }
@@ -280,7 +286,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                     {
-                                        sb.Append("");
+                                        string[] cells;
+                                        if (cellList.TryGetValue(practiceCourtMonsterLv, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 }
                                 break;
                         }

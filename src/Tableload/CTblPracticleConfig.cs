@@ -22,6 +22,10 @@ namespace Tableload
         /// writes those cells back empty instead of "0".
         /// </summary>
         Dictionary<StrucCTblPracticleConfig, List<int>> spaceList = new Dictionary<StrucCTblPracticleConfig, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblPracticleConfig, string[]> cellList = new Dictionary<StrucCTblPracticleConfig, string[]>();
         public List<string> keyList = new List<string>{"ID","BossList"};
         string filePath = null;
         List<string> oVecLines = null;
@@ -50,6 +54,7 @@ namespace Tableload
             m_hTblPracticleConfig.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string src_file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -149,6 +154,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = sections1;
                             break;
                     }
                 }
@@ -216,7 +222,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strBossList.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

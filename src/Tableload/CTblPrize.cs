@@ -29,6 +29,10 @@ namespace Tableload
         /// back blank rather than as 0. Lookups depend on StrucCTblPrize's own equality.
         /// </summary>
         private Dictionary<StrucCTblPrize, List<int>> spaceList = new Dictionary<StrucCTblPrize, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPrize, string[]> cellList = new Dictionary<StrucCTblPrize, string[]>();
         private List<string> oVecLines;
 
         public List<string> keyList = new List<string> { "PrizeID", "PrizeComment", "Type", "IsChip", "ItemName", "ItemID", "Count", "DropProb", "KeyID"
@@ -63,6 +67,7 @@ namespace Tableload
 			anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var tablefile = m_strFile.Replace("$area$", area);
             // Bytes from PreLoadFileBundle take precedence. In that case filePath is not set here,
@@ -358,7 +363,7 @@ namespace Tableload
 
                             }
 							break;
-					case "NODEFINE":break;
+					case "NODEFINE": cellList[poItem] = items; break;
                     default:
 						{
 							break;
@@ -429,7 +434,10 @@ namespace Tableload
 										case "Count": sb.Append(poItem.m_nCount.ToString());break;
 										case "DropProb": sb.Append(poItem.m_nDropProb.ToString());break;
 										case "KeyID": sb.Append(poItem.m_nKeyID.ToString());break;
-												case "NODEFINE": sb.Append("");break;
+												case "NODEFINE":
+												    string[] cells;
+												    if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
+												    break;
                                 default:
                                     {
                                         break;

@@ -68,6 +68,10 @@ namespace Tableload
         /// StrucCTblPushInfo's own equality.
         /// </summary>
         private Dictionary<StrucCTblPushInfo, List<int>> spaceList = new Dictionary<StrucCTblPushInfo, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPushInfo, string[]> cellList = new Dictionary<StrucCTblPushInfo, string[]>();
         private List<string> oVecLines;
 
         public List<string> keyList = new List<string> { "ID", "Tag", "Title", "Cycle", "Time", "DefaultOpen"
@@ -96,6 +100,7 @@ namespace Tableload
 			m_hTblPushInfo.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var tablefile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -255,7 +260,7 @@ namespace Tableload
 
                             }
 							break;
-					case "NODEFINE":break;
+					case "NODEFINE": cellList[poItem] = items; break;
                     default:
 						{
 							break;
@@ -315,7 +320,10 @@ namespace Tableload
 									case "Cycle": sb.Append(poItem.m_strCycle.ToString());break;
 									case "Time": sb.Append(poItem.m_strTime.ToString());break;
 									case "DefaultOpen": sb.Append(poItem.m_nDefaultOpen.ToString());break;
-											case "NODEFINE": sb.Append("");break;
+											case "NODEFINE":
+											    string[] cells;
+											    if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
+											    break;
                             default:
                                 {
                                     break;

@@ -60,6 +60,10 @@ namespace Tableload
         /// so SaveToFile writes those cells back empty instead of "0".
         /// </summary>
         Dictionary<StrucCTblRedPoint, List<int>> spaceList = new Dictionary<StrucCTblRedPoint, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblRedPoint, string[]> cellList = new Dictionary<StrucCTblRedPoint, string[]>();
         public List<string> keyList = new List<string>{"TemplateID","ModelName","RedPointType","Key","Desc"};
         string filePath = null;
         List<string> oVecLines = null;
@@ -88,6 +92,7 @@ namespace Tableload
             m_hTblRedPoint.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string src_file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -121,8 +126,8 @@ namespace Tableload
             for (uint i = 0; i < sections.Length; i++)
             {
                 var strName = sections[i];
-                // An unknown header name maps to "NODEFINE", so that column is skipped on load and
-                // written back empty on save.
+                // An unknown header name maps to "NODEFINE", so that column's cells are kept on load
+                // and written back on save.
                 if (!keyList.Contains(strName))
                 {
                     LSLog.Log(LSLogTag.Load, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sections[i]));
@@ -218,6 +223,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = sections1;
                             break;
                     }
                 }
@@ -295,7 +301,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -49,6 +49,10 @@ namespace Tableload
         /// Records whose Id cell was empty, so SaveToFile writes that cell empty instead of "0".
         /// </summary>
         Dictionary<StrucCTblRegion, List<int>> spaceList = new Dictionary<StrucCTblRegion, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblRegion, string[]> cellList = new Dictionary<StrucCTblRegion, string[]>();
         public List<string> keyList = new List<string>{"Id","Name","LanguageKey"};
         string filePath = null;
         List<string> oVecLines = null;
@@ -76,6 +80,7 @@ namespace Tableload
             m_hTblRegion.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string src_file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -176,6 +181,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = sections1;
                             break;
                     }
                 }
@@ -244,7 +250,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strLanguageKey.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

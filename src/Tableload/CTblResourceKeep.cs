@@ -36,11 +36,15 @@ namespace Tableload
         /// override shown, so matching goes by reference.
         /// </summary>
         private Dictionary<StrucCTblResourceKeep, List<int>> spaceList = new Dictionary<StrucCTblResourceKeep, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblResourceKeep, string[]> cellList = new Dictionary<StrucCTblResourceKeep, string[]>();
         public StringBuilder sb;
         private byte[] textBytes;
         /// <summary>
         /// The column names the parser understands. A header name not in this list is mapped to
-        /// "NODEFINE", and its cells are ignored on load and written back empty on save.
+        /// "NODEFINE", and its cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>()
         {
@@ -83,6 +87,7 @@ namespace Tableload
             this.m_hTblResourceKeep.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             this.oVecLines = new List<string>();
             string sAreaFile = m_strFile.Replace("$area$", area);
             if (this.textBytes == null)
@@ -368,6 +373,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            this.cellList[item] = strs;
                             break;
                     }
                 }
@@ -452,7 +458,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                this.sb.Append("");
+                                string[] cells;
+                                if (this.cellList.TryGetValue(item, out cells) && i < cells.Length) this.sb.Append(cells[i]);
                                 break;
                         }
                     }

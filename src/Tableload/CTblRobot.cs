@@ -98,6 +98,10 @@ namespace Tableload
         /// cells back as empty instead of "0".
         /// </summary>
         private Dictionary<StrucCTblRobot, List<int>> spaceList = new Dictionary<StrucCTblRobot, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblRobot, string[]> cellList = new Dictionary<StrucCTblRobot, string[]>();
         public StringBuilder sb;
         private byte[] textBytes;
         public List<string> keyList = new List<string>()
@@ -137,6 +141,7 @@ namespace Tableload
             this.m_hTblRobot.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             this.oVecLines = new List<string>();
             string sAreaFile = m_strFile.Replace("$area$", area);
             if (this.textBytes == null)
@@ -399,6 +404,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            this.cellList[item] = strs;
                             break;
                     }
                 }
@@ -481,7 +487,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                this.sb.Append("");
+                                string[] cells;
+                                if (this.cellList.TryGetValue(item, out cells) && i < cells.Length) this.sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -37,6 +37,10 @@ namespace Tableload
         /// integer cells; SaveToFile writes those cells back blank instead of as 0.
         /// </summary>
         Dictionary<StrucCTblRobotBuddy, List<int>> spaceList = new Dictionary<StrucCTblRobotBuddy, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblRobotBuddy, string[]> cellList = new Dictionary<StrucCTblRobotBuddy, string[]>();
         private string filePath;
         public List<string> keyList = new List<string>() {"Level","BuddyList" };
         public static string m_strFile = "gamedata/tbdata/table/robotbuddy";
@@ -69,6 +73,7 @@ namespace Tableload
             anIndex.Clear();
 
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -116,8 +121,8 @@ namespace Tableload
             for (uint i = 0; i < strIndexList.Length; ++i)
             {
                 string str = strIndexList[i];
-                // Unknown columns map to "NODEFINE" so their cells are skipped on load and written
-                // blank on save.
+                // Unknown columns map to "NODEFINE" so their cells are kept on load and written
+                // back on save.
                 if (!keyList.Contains(str))
                 {
                     LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndexList[i]));
@@ -185,6 +190,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[vRecord] = strList;
                             break;
                         default:
                             break;
@@ -245,7 +251,8 @@ namespace Tableload
                                 sb.Append(vRecord.m_strBuddyList.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(vRecord, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

@@ -122,6 +122,10 @@ namespace Tableload
         /// are saved blank rather than as 0.
         /// </summary>
         Dictionary<StrucCTblRobotPlayer, List<int>> spaceList = new Dictionary<StrucCTblRobotPlayer, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblRobotPlayer, string[]> cellList = new Dictionary<StrucCTblRobotPlayer, string[]>();
         private string filePath;
         public List<string> keyList = new List<string>() {"RobotId","Desc","Level","BuddyList","BuddyCount","BreakThrough","RouseLevel","Star","Vip","Grade","AttrRange","GrowUpPercent","GrowUpMaxDay","GrowUpLevel","GrowUpLevelMax","AttrMin","AttrMax" };
         public static string m_strFile = "gamedata/tbdata/table/robot_player";
@@ -154,6 +158,7 @@ namespace Tableload
             anIndex.Clear();
 
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -198,7 +203,7 @@ namespace Tableload
             for (uint i = 0; i < strIndexList.Length; ++i)
             {
                 string str = strIndexList[i];
-                // Columns not in keyList are read as "NODEFINE" and written blank on save.
+                // Columns not in keyList are read as "NODEFINE"; their cells are written back on save.
                 if (!keyList.Contains(str))
                 {
                     LSLog.Log(LSLogTag.Default, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndexList[i]));
@@ -489,6 +494,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[vRecord] = strList;
                             break;
                         default:
                             break;
@@ -593,7 +599,8 @@ namespace Tableload
                                 sb.Append(vRecord.m_nAttrMax.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(vRecord, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

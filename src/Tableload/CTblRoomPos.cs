@@ -59,10 +59,14 @@ namespace Tableload
         /// it to write those cells back as blanks instead of the default 0.
         /// </summary>
         Dictionary<StrucCTblRoomPos, List<int>> spaceList = new Dictionary<StrucCTblRoomPos, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so SaveToFile writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblRoomPos, string[]> cellList = new Dictionary<StrucCTblRoomPos, string[]>();
 
         /// <summary>
         /// Expected header names in column order. A header not listed here is mapped to "NODEFINE"
-        /// and its cells are skipped on load.
+        /// and its cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>() { "MatchType","Camp","PosIndex","RoomPos","Pflag_NG","Pflag_UG","Desc" };
         /// <summary>
@@ -77,6 +81,7 @@ namespace Tableload
             // Cleared together with the main map, so empty-cell records never refer to rows from
             // an earlier load.
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -326,7 +331,7 @@ namespace Tableload
                         break;
                         case "NODEFINE":
                         {
-
+                            cellList[pNewData] = oLines;
                         }
                         break;
                     }
@@ -424,7 +429,9 @@ namespace Tableload
                             break;
                             case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(str, out cells) && u < cells.Length)
+                                    sb.Append(cells[u]);
                             }
                             break;
                         }

@@ -19,6 +19,10 @@ namespace Tableload
 		/// that were blank in the file and are written back blank rather than as 0.
 		/// </summary>
 		private Dictionary<StrucCTblRunningHeroAbility, List<int>> spaceList = new Dictionary<StrucCTblRunningHeroAbility, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblRunningHeroAbility, string[]> cellList = new Dictionary<StrucCTblRunningHeroAbility, string[]>();
 		public List<string> keyList = new List<string>{ "AbilityId",
 "AbilityName",
 "Icon",
@@ -47,6 +51,7 @@ namespace Tableload
 			m_hTblRunningHeroAbility.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -86,8 +91,8 @@ namespace Tableload
                 if (!keyList.Contains(str))
                 {
                     LSLog.Log(LSLogTag.Lua, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexList[index]));
-                    // Unknown columns are mapped to "NODEFINE" so their cells are skipped on load
-                    // and written empty on save.
+                    // Unknown columns are mapped to "NODEFINE" so their cells are kept on load
+                    // and written back on save.
                     str = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -223,6 +228,7 @@ namespace Tableload
 						break;
 
                         case "NODEFINE":
+                        cellList[item] = dataArray;
                         break;
 
 					}
@@ -302,7 +308,8 @@ namespace Tableload
 							break;
 
                             case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 						}
                    }

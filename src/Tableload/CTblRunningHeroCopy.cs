@@ -15,6 +15,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblRunningHeroCopy>> m_hTblRunningHeroCopy = new Dictionary<int, List<StrucCTblRunningHeroCopy>>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblRunningHeroCopy, List<int>> spaceList = new Dictionary<StrucCTblRunningHeroCopy, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblRunningHeroCopy, string[]> cellList = new Dictionary<StrucCTblRunningHeroCopy, string[]>();
 		public List<string> keyList = new List<string>{ "DifficultyID",
 "AreaID",
 "RandomCopyList",
@@ -51,6 +53,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -260,6 +263,7 @@ namespace Tableload
 						break;
 
                         case "NODEFINE":
+                        cellList[item] = dataArray;
                         break;
 
 					}
@@ -366,7 +370,8 @@ namespace Tableload
 								break;
 
                                 case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
 							}
                        }

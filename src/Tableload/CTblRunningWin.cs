@@ -22,6 +22,10 @@ namespace Tableload
         /// was given.
         /// </summary>
         private Dictionary<StrucCTblRunningWin, List<int>> spaceList = new Dictionary<StrucCTblRunningWin, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblRunningWin, string[]> cellList = new Dictionary<StrucCTblRunningWin, string[]>();
 
         public List<string> keyList = new List<string>
         {
@@ -54,6 +58,7 @@ namespace Tableload
             m_hTblRunningWin.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$",area);
 
@@ -100,8 +105,8 @@ namespace Tableload
                 if (!keyList.Contains(oTempKeyName))
                 {
                     LSLog.Log(LSLogTag.Load, $"Load File{m_strFile} has changed, , {keyCellNames[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
-                    // Unknown columns map to NODEFINE. Their values are skipped on load and
-                    // written back empty on save, so edits in such columns are lost.
+                    // Unknown columns map to NODEFINE. Their values are kept on load and
+                    // written back on save, so edits in such columns survive.
                     oTempKeyName = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -187,6 +192,7 @@ namespace Tableload
                             }
                            break;
                         case "NODEFINE":
+                           cellList[poItem] = items;
                            break;
                     }
                     
@@ -250,7 +256,8 @@ namespace Tableload
                                 sb.Append(item.m_nCondition.ToString()); 
                            break;
                         case "NODEFINE":
-                                sb.Append(""); 
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                            break;
                     }
                     

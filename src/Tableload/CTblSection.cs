@@ -149,6 +149,10 @@ namespace Tableload
         /// recognised on save.
         /// </summary>
         private Dictionary<StrucCTblSection, List<int>> spaceList = new Dictionary<StrucCTblSection, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblSection, string[]> cellList = new Dictionary<StrucCTblSection, string[]>();
 
         public List<string> keyList = new List<string>
         {
@@ -204,6 +208,7 @@ namespace Tableload
             m_hTblSection.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             // Cleared before anything is read. If the load fails, the table is left empty or
             // partly filled, not as it was before.
@@ -252,7 +257,7 @@ namespace Tableload
                 if (!keyList.Contains(oTempKeyName))
                 {
                     // A header not in keyList is kept as NODEFINE at its position. Its values are
-                    // dropped on load and saved back empty.
+                    // kept on load and saved back as they were.
                     LSLog.Log(LSLogTag.Load, $"Load File{m_strFile} has changed, , {keyCellNames[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     oTempKeyName = "NODEFINE";
                 }
@@ -564,6 +569,7 @@ namespace Tableload
                             }
                            break;
                         case "NODEFINE":
+                           cellList[poItem] = items;
                            break;
                     }
                     
@@ -693,7 +699,8 @@ namespace Tableload
                                 sb.Append(item.m_nHiddenDiscount.ToString()); 
                            break;
                         case "NODEFINE":
-                                sb.Append(""); 
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                            break;
                     }
                     

@@ -104,6 +104,10 @@ namespace Tableload
         /// and RewardIsUseSprite instead of writing 0.
         /// </summary>
         Dictionary<StrucCTblSevenDaysLogin, List<int>> spaceList = new Dictionary<StrucCTblSevenDaysLogin, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so SaveToFile writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblSevenDaysLogin, string[]> cellList = new Dictionary<StrucCTblSevenDaysLogin, string[]>();
 
         public List<string> keyList = new List<string>() { "ID","Reward","RewardIsUseSprite","Atlas","Sprite","ItemDesc" };
         /// <summary>
@@ -116,6 +120,7 @@ namespace Tableload
             m_hTblSevenDaysLogin.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
 
@@ -155,8 +160,8 @@ namespace Tableload
 
             //解析表头
             string[] aHeads 		= oVecLines[1].Split( '\t' ); 
-            // A header that differs from keyList is only logged. Unknown columns become "NODEFINE"
-            // and are ignored.
+            // A header that differs from keyList is only logged. Unknown columns become "NODEFINE";
+            // their cells are kept for the save.
             if(aHeads.Length != keyList.Count)
             {
                 LSLog.Log(LSLogTag.Config, $"File:{m_strFile} has changed, Please Rebuild code!!(*Editor can skip*)");
@@ -305,7 +310,7 @@ namespace Tableload
                         break;
                         case "NODEFINE":
                         {
-
+                            cellList[pNewData] = oLines;
                         }
                         break;
                     }
@@ -384,7 +389,9 @@ namespace Tableload
                             break;
                             case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(str, out cells) && u < cells.Length)
+                                    sb.Append(cells[u]);
                             }
                             break;
                         }

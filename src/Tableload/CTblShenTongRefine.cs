@@ -52,6 +52,7 @@ namespace Tableload
         m_hTblShenTongRefine.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         m_nLastKey = 0;
         oVecLines = new List<string>();
         var realPath = m_strFile.Replace("$area$", area);
@@ -102,8 +103,8 @@ namespace Tableload
             if(!keyList.Contains(iColumnName))
             {
                 LSLog.Log(LSLogTag.TableLoad,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,head[c]));
-                // An unknown header is mapped to NODEFINE. Its cells are skipped on load and
-                // written back empty on save.
+                // An unknown header is mapped to NODEFINE. Its cells are kept on load and
+                // written back on save.
                 iColumnName = "NODEFINE";
             }
             // anIndex is cleared at the start of each load.
@@ -287,6 +288,7 @@ namespace Tableload
                       break;
                   }
                   case "NODEFINE":
+                      cellList[strucCTblShenTongRefine] = val;
                       break;
               }
               j++;
@@ -362,7 +364,8 @@ namespace Tableload
                             sb.Append(e.m_nPromoteStar.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(e, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
                 }
@@ -389,6 +392,8 @@ namespace Tableload
   
     Dictionary<int, string> anIndex = new Dictionary<int, string>();
     Dictionary<StrucCTblShenTongRefine, List<int>> spaceList = new Dictionary<StrucCTblShenTongRefine, List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    Dictionary<StrucCTblShenTongRefine, string[]> cellList = new Dictionary<StrucCTblShenTongRefine, string[]>();
     public List<string> keyList = new List<string>()
     {
         "Quality",

@@ -93,6 +93,7 @@ namespace Tableload
         m_hTblShentTongSuit.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
         var realPath = m_strFile.Replace("$area$", area);
         // Bundle bytes from PreLoadFileBundle are used in place of disk. filePath is only set on
@@ -137,8 +138,8 @@ namespace Tableload
             if(!keyList.Contains(iColumnName))
             {
                 LSLog.Log(LSLogTag.TableLoad,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,head[c]));
-                // Columns not in keyList become NODEFINE, so they load as ignored and save as
-                // empty.
+                // Columns not in keyList become NODEFINE, so their cells are kept on load and
+                // written back on save.
                 iColumnName = "NODEFINE";
             }
             // anIndex is cleared at the start of each load.
@@ -303,6 +304,7 @@ namespace Tableload
                       break;
                   }
                   case "NODEFINE":
+                      cellList[strucCTblShentTongSuit] = val;
                       break;
               }
               j++;
@@ -373,7 +375,8 @@ namespace Tableload
                             sb.Append(e.m_nEffectScore.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(e, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
                 }
@@ -399,6 +402,8 @@ namespace Tableload
   
     Dictionary<int, string> anIndex = new Dictionary<int, string>();
     Dictionary<StrucCTblShentTongSuit, List<int>> spaceList = new Dictionary<StrucCTblShentTongSuit, List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    Dictionary<StrucCTblShentTongSuit, string[]> cellList = new Dictionary<StrucCTblShentTongSuit, string[]>();
     public List<string> keyList = new List<string>()
     {
         "Id",

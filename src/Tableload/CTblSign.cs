@@ -40,6 +40,7 @@ namespace Tableload
 	        anIndex.Clear();
 	        m_nLastKey = 0;
 	        spaceList.Clear();
+	        cellList.Clear();
 	        oVecLines = new List<string> ();
 	        string outFileName = m_strFile.Replace("$area$", area);
 	
@@ -90,8 +91,8 @@ namespace Tableload
 	        for (uint i = 0; i < indexLine.Length; ++i)
 	        {
 	            var key = indexLine[i];
-	            // A column the code does not know is mapped to "NODEFINE". Its values are ignored
-	            // on load and written back as empty cells on save.
+	            // A column the code does not know is mapped to "NODEFINE". Its values are kept
+	            // on load and written back on save.
 	            if (!keyList.Contains(key))
 	            {
 	                LSLog.Log(LSLogTag.Normal, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexLine[i]));
@@ -216,6 +217,7 @@ namespace Tableload
 	                        }
 	                        break;
 	                    case "NODEFINE":
+	                        cellList[aInfo] = aStr;
 	                        break;
 	                }
 	                ++j;
@@ -289,7 +291,8 @@ namespace Tableload
                                 sb.Append(rValue.m_strTotalReward);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(rValue, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)
@@ -360,6 +363,10 @@ namespace Tableload
         /// Keyed by object reference, since the row class does not override Equals or GetHashCode.
         /// </summary>
         private Dictionary<StrucCTblSign, List<int>> spaceList = new Dictionary<StrucCTblSign, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblSign, string[]> cellList = new Dictionary<StrucCTblSign, string[]>();
         public List<string> keyList = new List<string> { "MonthId", "DayId", "Reward", "DoubleVip", "TotalReward" };
         public static string m_strFile = "gamedata/tbdata/table/sign";
         /// <summary>

@@ -19,6 +19,10 @@ public class CTblSkillCharge{
 	/// columns were blank in that row so SaveToFile can write them back as blank instead of 0.
 	/// </summary>
 	private Dictionary<StrucCTblSkillCharge, List<int>> spaceList = new Dictionary<StrucCTblSkillCharge, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblSkillCharge, string[]> cellList = new Dictionary<StrucCTblSkillCharge, string[]>();
 
 	public List<string> keyList = new List<string>() { "ChargeId","Stage","Desc","ChargeTime","StageActing","StageUpSuccessSkill","StageStartAddBuff","StageStartRemoveBuff","StageFailAddBuff","StageFailRemoveBuff","StageSuccessAddBuff","StageSuccessRemoveBuff","ChargeSuccessUseSkillType","ChargeFailUseSkillType","NoStageUpSkill","MoveType","BreakConditions","HideChargeUI",  };
 	/// <summary>
@@ -57,6 +61,7 @@ public class CTblSkillCharge{
 		m_hTblSkillCharge.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string filePath = m_strFile.Replace("$area$", area);
 		if (textBytes == null)
@@ -105,8 +110,8 @@ public class CTblSkillCharge{
 			if (!keyList.Contains(tempKey))
             {
 				LSLog.Log(LSLogTag.SkillSystem, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, arrIndexFromFile[j]));
-				// Unknown columns are kept as "NODEFINE" so their position still counts; they are
-				// skipped on load and written blank on save.
+				// Unknown columns are kept as "NODEFINE" so their position still counts; their cells
+				// are kept on load and written back on save.
 				tempKey = "NODEFINE";
             }
 
@@ -438,6 +443,7 @@ public class CTblSkillCharge{
 						}
 					break;
 					case "NODEFINE":
+						cellList[oTblItem] = arrField;
 						break;
 				} 
 				index++;
@@ -553,7 +559,8 @@ public class CTblSkillCharge{
 									sb.Append(itemStruc.m_nHideChargeUI.ToString());
 								break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(itemStruc, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 							}
 						}
@@ -621,7 +628,8 @@ public class CTblSkillCharge{
 								sb.Append(itemStruc.m_nHideChargeUI.ToString());
 							break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(itemStruc, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;
 						}
 					}

@@ -36,6 +36,7 @@ namespace Tableload
 	        // spaceList entries belong to the previous load's row objects and would never match
 	        // again.
 	        spaceList.Clear();
+	        cellList.Clear();
 	        oVecLines = new List<string> ();
 	        string outFileName = m_strFile.Replace("$area$", area);
 	
@@ -87,8 +88,8 @@ namespace Tableload
 	        for (uint i = 0; i < indexLine.Length; ++i)
 	        {
 	            var key = indexLine[i];
-	            // A header name missing from keyList becomes "NODEFINE". That column is ignored on
-	            // load and written blank on save.
+	            // A header name missing from keyList becomes "NODEFINE". Its cells are kept on
+	            // load and written back on save.
 	            if (!keyList.Contains(key))
 	            {
 	                LSLog.Log(LSLogTag.Normal, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, indexLine[i]));
@@ -255,6 +256,7 @@ namespace Tableload
 	                        }
 	                        break;
 	                    case "NODEFINE":
+	                        cellList[aInfo] = aStr;
 	                        break;
 	                }
 	                ++j;
@@ -327,7 +329,8 @@ namespace Tableload
                                 sb.Append(rValue.m_nSFightScore);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(rValue, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)
@@ -398,6 +401,10 @@ namespace Tableload
         /// Keys are row object references, because the row class has no value equality.
         /// </summary>
         private Dictionary<StrucCTblSkillDevelop, List<int>> spaceList = new Dictionary<StrucCTblSkillDevelop, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblSkillDevelop, string[]> cellList = new Dictionary<StrucCTblSkillDevelop, string[]>();
         public List<string> keyList = new List<string> { "DevelopId", "Level", "SPercent", "SValue", "SConsume", "SFightScore" };
         public static string m_strFile = "gamedata/tbdata/table/skilldevelop";
         /// <summary>

@@ -31,6 +31,7 @@ namespace Tableload
 	        m_hTblSkillHurtRatio.Clear();
 	        anIndex.Clear();
 	        spaceList.Clear();
+	        cellList.Clear();
 	        oVecLines = new List<string> ();
 	        string outFileName = m_strFile.Replace("$area$", area);
 	
@@ -159,6 +160,7 @@ namespace Tableload
 	                        }
 	                        break;
 	                    case "NODEFINE":
+	                        cellList[aInfo] = aStr;
 	                        break;
 	                }
 	                ++j;
@@ -207,7 +209,8 @@ namespace Tableload
                             sb.Append(rValue.m_dRatio);
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(rValue, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                     if (i < anIndex.Count - 1)
@@ -252,6 +255,10 @@ namespace Tableload
         /// Keyed by row object reference. The row class does not override equality.
         /// </summary>
         private Dictionary<StrucCTblSkillHurtRatio, List<int>> spaceList = new Dictionary<StrucCTblSkillHurtRatio, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblSkillHurtRatio, string[]> cellList = new Dictionary<StrucCTblSkillHurtRatio, string[]>();
         public List<string> keyList = new List<string> { "Level", "Ratio" };
         public static string m_strFile = "gamedata/tbdata/table/skillhurtratio";
 	};

@@ -128,6 +128,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblSkillLevel, List<int>> spaceList = new Dictionary<StrucCTblSkillLevel, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblSkillLevel, string[]> cellList = new Dictionary<StrucCTblSkillLevel, string[]>();
+        /// <summary>
         /// Holds every line of the last load, including the leading line and the header that
         /// SaveToFile copies back.
         /// </summary>
@@ -256,6 +260,7 @@ namespace Tableload
             // Both maps are cleared before parsing. Without this, a reload would report every
             // existing ID as a duplicate, and spaceList would keep records from the previous load.
             spaceList.Clear();
+            cellList.Clear();
 
             // 读取txt数据
             oVecLines = new List<string>();
@@ -319,8 +324,8 @@ namespace Tableload
             for (uint i = 0; i < key.Length; ++i)
             {
                 var vk = key[i];
-                // An unknown header is mapped to "NODEFINE". Its cells are skipped on load, and on
-                // save they are written as empty cells, so their content is not carried through a
+                // An unknown header is mapped to "NODEFINE". Its cells are kept on load, and on
+                // save they are written back, so their content is carried through a
                 // round trip.
                 if (!keyList.Contains(vk))
                 {
@@ -1629,6 +1634,7 @@ namespace Tableload
                         // Unknown columns are consumed without touching the record. colIndex still
                         // advances so later cells stay aligned.
                         case "NODEFINE":
+                            cellList[trans] = col;
                         break;
 
                     }
@@ -2072,9 +2078,11 @@ namespace Tableload
                             sb.Append(trans.m_nTeamVisible.ToString());
                         }
                             break;
-                        // The cell stays empty, so the column count still matches the header.
+                        // The cell kept from the load is written back (empty if none), so the column count still
+                        // matches the header.
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(trans, out cells) && colIndex < cells.Length) sb.Append(cells[colIndex]);
                             break;
                     }
 

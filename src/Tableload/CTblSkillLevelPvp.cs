@@ -11,6 +11,8 @@ namespace Tableload
 		Dictionary<int, string>	anIndex = new Dictionary<int, string>();
 		
         Dictionary<StrucCTblSkillLevelPvp, List<int>> spaceList = new Dictionary<StrucCTblSkillLevelPvp, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblSkillLevelPvp, string[]> cellList = new Dictionary<StrucCTblSkillLevelPvp, string[]>();
         public List<string> keyList = new List<string>() { "skillid", "Description", "IsShow", "type", "skilltype", "Atlas", "Icon", "DecreaseCD", "CD", "ActionTime", "SkillSize", "AllPercent", "shareCD", "InitCD", "JHlevel", "Stage", "TPlevel", "Maxlevel", "SkillPoint", "BringBuffID", "EleType", "PassiveAttr", "FloatValue", "MaxHpPercentDamage", "HitAddEnergy", "BeHitAddEnergy", "Damage", "index1", "index2", "index3", "index4", "index5", "index6", "index7", "index8", "index9", "index10", "index11", "index12", "index13", "index14", "CommanderId", "ExplodeSkillID", "SkillStorage" };
 
         public static string m_strFile = "gamedata/tbdata/table/skilllevelpvp";
@@ -40,6 +42,7 @@ namespace Tableload
 			m_hTblSkillLevelPvp.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines                   = new List<string>(); 
             
 			string strFile              = m_strFile.Replace("$area$", area);
@@ -99,8 +102,8 @@ namespace Tableload
 				if(!keyList.Contains(indexKey))
 				{
 					LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sValue[i]));
-					// Unknown headers map to NODEFINE: their cells are ignored on load and written
-					// empty on save.
+					// Unknown headers map to NODEFINE: their cells are kept on load and written
+					// back on save.
 					indexKey = "NODEFINE";
 				}
 
@@ -808,6 +811,7 @@ namespace Tableload
                         }
                         break;
                     case "NODEFINE":
+                        cellList[poItem] = sArray;
                         break;
                     }
 
@@ -1038,7 +1042,8 @@ namespace Tableload
 							break;
                         case "NODEFINE":
 
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
 
 						}

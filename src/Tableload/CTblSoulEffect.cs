@@ -26,9 +26,13 @@ namespace Tableload
 		/// in the source, so SaveToFile can write them blank again instead of "0".
 		/// </summary>
 		Dictionary<StrucCTblSoulEffect, List<int>> spaceList = new Dictionary<StrucCTblSoulEffect, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblSoulEffect, string[]> cellList = new Dictionary<StrucCTblSoulEffect, string[]>();
         /// <summary>
         /// Known column names. A header name not in this list is mapped to "NODEFINE", and its
-        /// cells are ignored on load and written empty on save.
+        /// cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>() { "TemplateID", "Name", "Description", "Kind", "MainAssetID", "EffectID", "FlySoundID", "FadeEffectID", "FadeSoundID"};
 		private byte[] textBytes;
@@ -54,6 +58,7 @@ namespace Tableload
             m_hTblSoulEffect.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
 			// Bytes given by PreLoadFileBundle are used first. Only a direct read sets filePath,
@@ -210,7 +215,8 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-                                //skip this column
+                                //keep this row's cells for the save
+                                cellList[oItem] = names;
                             }
                             break;
                     }
@@ -288,7 +294,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strFadeSoundID.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -28,9 +28,13 @@ namespace Tableload
 		/// again.
 		/// </summary>
 		Dictionary<StrucCTblStage, List<int>> spaceList = new Dictionary<StrucCTblStage, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblStage, string[]> cellList = new Dictionary<StrucCTblStage, string[]>();
         /// <summary>
-        /// Known column names. Unknown header names become "NODEFINE" and are skipped on load and
-        /// written empty on save.
+        /// Known column names. Unknown header names become "NODEFINE"; their cells are
+        /// kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>() { "StageID", "Name", "Description", "Title", "TypeID", "Door1", "Door2", "Door3", "Door4", "Pos", "DoorPos", "DoorRot", "BossPos", "IsBiSha", "Index", "IsSecret", "FirstReward"};
 		private byte[] textBytes;
@@ -56,6 +60,7 @@ namespace Tableload
             m_hTblStage.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
 			// Bytes preloaded from the bundle take priority. Only this direct-read branch sets
@@ -410,7 +415,8 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-                                //skip this column
+                                //keep this row's cells for the save
+                                cellList[oItem] = names;
                             }
                             break;
                     }
@@ -511,7 +517,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strFirstReward.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

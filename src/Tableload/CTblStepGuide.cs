@@ -25,9 +25,13 @@ namespace Tableload
 		/// step, type, opType, mask, quickComp) was blank, so they save blank.
 		/// </summary>
 		Dictionary<StrucCTblStepGuide, List<int>> spaceList = new Dictionary<StrucCTblStepGuide, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblStepGuide, string[]> cellList = new Dictionary<StrucCTblStepGuide, string[]>();
         /// <summary>
-        /// Known column names, which are case-sensitive. Unknown header names become "NODEFINE" and
-        /// are skipped.
+        /// Known column names, which are case-sensitive. Unknown header names become
+        /// "NODEFINE"; their cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>() { "id", "step", "name", "type", "typeParam", "uiType", "content", "uiPath", "uiKey", "uiChild", "featureName", "featureEff", "opType", "mask", "quickComp"};
 		private byte[] textBytes;
@@ -53,6 +57,7 @@ namespace Tableload
             m_hTblStepGuide.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
             oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
 			// Preloaded bytes are used first. filePath is set only when reading directly here.
@@ -336,7 +341,8 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-                                //skip this column
+                                //keep this row's cells for the save
+                                cellList[oItem] = names;
                             }
                             break;
                     }
@@ -430,7 +436,8 @@ namespace Tableload
                                 sb.Append(oItem.m_nquickComp.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

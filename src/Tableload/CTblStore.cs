@@ -45,6 +45,10 @@ namespace Tableload
 		/// writes those cells empty again rather than as 0.
 		/// </summary>
 		private Dictionary<StrucCTblStore, List<int>> spaceList = new Dictionary<StrucCTblStore, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblStore, string[]> cellList = new Dictionary<StrucCTblStore, string[]>();
 		public List<string> keyList = new List<string>
 		{
 			"StoreID",
@@ -98,6 +102,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string file_name = m_strFile.Replace("$area$", area);
@@ -635,6 +640,7 @@ namespace Tableload
 						}
                         break;
 						case "NODEFINE":
+							cellList[data] = odataArray;
 							break;
 					}
 				}
@@ -755,7 +761,8 @@ namespace Tableload
 									sb.Append(data.m_strBuyLimit.ToString());
 									break;
 	                            case "NODEFINE":
-	                                sb.Append("");
+	                                string[] cells;
+	                                if (cellList.TryGetValue(data, out cells) && i < cells.Length) sb.Append(cells[i]);
 	                                break;
 							}
 						}

@@ -12,6 +12,8 @@ namespace Tableload
 
 		private Dictionary<int , string > anIndex = new Dictionary<int , string >();
 		private Dictionary<StrucCTblStoreTask, List<int> > spaceList = new Dictionary<StrucCTblStoreTask, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblStoreTask, string[]> cellList = new Dictionary<StrucCTblStoreTask, string[]>();
 		//....................................(~ ~!)..................................
 		public List< string > keyList = new List< string >() { 
 			"StoreID", "StoreName", "SecStoreID", "SystemID", "RefreshTime", "VipRefreshTime", "Money", "RefreshCost", "RefreshMax", "IsShowBtn", "IsShowRefeshTime"
@@ -47,6 +49,7 @@ namespace Tableload
 			m_nLastKey = 0;
 			//空格列处理
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			//..............................(~ ~!)................................
 			string newFileName = m_strFile.Replace("$area$", area);
@@ -304,6 +307,7 @@ namespace Tableload
 						break;
 
 					case "NODEFINE":
+						cellList[item] = sLine;
 						break;
 					}
 					j++;
@@ -392,7 +396,8 @@ namespace Tableload
 								sb.Append(item.m_nIsShowRefeshTime.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 							}
 						}

@@ -17,6 +17,8 @@ namespace Tableload
         private byte[] textBytes;
 
         private Dictionary<StrucCTblTBParam_Boss, List<int>> spaceList = new Dictionary<StrucCTblTBParam_Boss, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblTBParam_Boss, string[]> cellList = new Dictionary<StrucCTblTBParam_Boss, string[]>();
         public List<string> keyList = new List<string>(){
 		"BTParamId",
 		"paramD",
@@ -43,6 +45,7 @@ namespace Tableload
             m_hTblTBParam_Boss.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<String>();
             string _filePath = m_strFile.Replace("$area$", area);
 
@@ -103,8 +106,8 @@ namespace Tableload
                         String.Format(
                             "Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,
                             headers[i]));
-                    // An unrecognised header is mapped to NODEFINE. Its cells are ignored on load
-                    // and written back empty on save.
+                    // An unrecognised header is mapped to NODEFINE. Its cells are kept on load
+                    // and written back on save.
                     key = "NODEFINE";
                 }
 
@@ -239,6 +242,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[item] = datas;
                             break;
 
                     }
@@ -320,7 +324,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(t, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

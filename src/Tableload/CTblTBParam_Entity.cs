@@ -60,6 +60,7 @@ namespace Tableload
             m_hTblTBParam_Entity.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             oVecLines = new List<string>();
             string tmpFile = m_strFile.Replace("$area$", area);
             if (this.textBytes == null)
@@ -104,8 +105,8 @@ namespace Tableload
             for (uint i = 0; i < keys.Length; i++)
             {
                 string strTemp = keys[(int)i];
-                // A key that keyList does not know is mapped to "NODEFINE". Its cells are skipped
-                // on load and written back empty on save.
+                // A key that keyList does not know is mapped to "NODEFINE". Its cells are kept
+                // on load and written back on save.
                 if (!this.keyList.Contains(strTemp))
                 {
                     LSLog.Log(LSLogTag.LockStep, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, keys[(int)i]));
@@ -727,8 +728,8 @@ namespace Tableload
                                 }
                                 break;
                             }
-                        // Columns that were unknown at load time carry no value.
-                        case "NODEFINE": break;
+                        // Cells of columns that were unknown at load time are kept for the save.
+                        case "NODEFINE": this.cellList[stItem] = cols; break;
                     }
                     i++;
                 }
@@ -860,7 +861,7 @@ namespace Tableload
                             case "FirstApproachAttackProp":
                                 sb.Append(item.m_nFirstApproachAttackProp.ToString());
                                 break;
-                            case "NODEFINE": sb.Append("");break;
+                            case "NODEFINE": string[] cells; if (this.cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]); break;
                         }
                     }
                     // A tab goes between cells and CRLF goes after the last one. For example,
@@ -891,6 +892,10 @@ namespace Tableload
         /// Records, for each loaded row object, the column positions whose cells were empty.
         /// </summary>
         private Dictionary<StrucCTblTBParam_Entity, List<int>> spaceList = new Dictionary<StrucCTblTBParam_Entity, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTBParam_Entity, string[]> cellList = new Dictionary<StrucCTblTBParam_Entity, string[]>();
 
         /// <summary>
         /// The column names this class knows how to parse. Header keys outside this list are

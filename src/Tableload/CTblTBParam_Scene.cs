@@ -35,8 +35,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblTBParam_Scene, List<int>> spaceList = new Dictionary<StrucCTblTBParam_Scene, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTBParam_Scene, string[]> cellList = new Dictionary<StrucCTblTBParam_Scene, string[]>();
+        /// <summary>
         /// Column names this class knows, in the order the fields are declared. A header column not
-        /// in this list is mapped to NODEFINE and its cells are dropped.
+        /// in this list is mapped to NODEFINE and its cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string> {"BTParamId", "paramA", "paramB", "paramC", "paramD"};
 
@@ -77,6 +81,7 @@ namespace Tableload
 			m_hTblTBParam_Scene.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
 
 			// Resolves an "$area$" placeholder in the path template; when the template has none,
@@ -260,6 +265,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[item] = values;
                             break;
 					}
 				}
@@ -330,7 +336,8 @@ namespace Tableload
                                 sb.Append(item.m_nparamD.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
 						}
 

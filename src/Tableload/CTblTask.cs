@@ -29,10 +29,14 @@ namespace Tableload
         /// were blank in the text and must be written back blank rather than as 0.
         /// </summary>
         private Dictionary<StrucCTblTask, List<int>> spaceList = new Dictionary<StrucCTblTask, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTask, string[]> cellList = new Dictionary<StrucCTblTask, string[]>();
 
         /// <summary>
         /// Column names this class knows; a header name not in this list is mapped to "NODEFINE"
-        /// and its cells are ignored on load.
+        /// and its cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>()
         {
@@ -61,6 +65,7 @@ namespace Tableload
             m_hTblTask.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var custonFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -346,6 +351,7 @@ namespace Tableload
 						}
 			        break;		
 				    case "NODEFINE":
+				        cellList[newStruc] = aVecLine;
 				        break;
 				    }
 				    j++;
@@ -454,7 +460,8 @@ namespace Tableload
 						    sb.Append(newStruc.m_strTaskJump.ToString());
 					    break;
 					    case "NODEFINE":
-						    sb.Append("");
+						    string[] cells;
+						    if (cellList.TryGetValue(newStruc, out cells) && j < cells.Length) sb.Append(cells[j]);
 					    break;
 				    }
 				    if (j < anIndex.Count - 1) sb.Append("\t");

@@ -29,9 +29,14 @@ namespace Tableload
         /// blank in the text so saving writes them back blank.
         /// </summary>
         private Dictionary<StrucCTblTaskActivation, List<int>> spaceList = new Dictionary<StrucCTblTaskActivation, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTaskActivation, string[]> cellList = new Dictionary<StrucCTblTaskActivation, string[]>();
 
         /// <summary>
-        /// Known column names; any other header name is mapped to "NODEFINE" and ignored.
+        /// Known column names; any other header name is mapped to "NODEFINE", and its cells are
+        /// kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>()
         {
@@ -60,6 +65,7 @@ namespace Tableload
             m_hTblTaskActivation.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var custonFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -208,6 +214,7 @@ namespace Tableload
 						}
 			    break;
 				    case "NODEFINE":
+				        cellList[newStruc] = aVecLine;
 				        break;
 				    }
 				    j++;
@@ -271,7 +278,8 @@ namespace Tableload
 						    sb.Append(newStruc.m_strTitle.ToString());
 					    break;
 					    case "NODEFINE":
-						    sb.Append("");
+						    string[] cells;
+						    if (cellList.TryGetValue(newStruc, out cells) && j < cells.Length) sb.Append(cells[j]);
 					    break;
 				    }
 				    if (j < anIndex.Count - 1) sb.Append("\t");

@@ -159,6 +159,10 @@ public class CTblTempBroken
     /// can write those cells back as blank instead of 0. Keys are compared by reference.
     /// </summary>
     private Dictionary<StrucCTblTempBroken, List<int>> spaceList = new Dictionary<StrucCTblTempBroken, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    private Dictionary<StrucCTblTempBroken, string[]> cellList = new Dictionary<StrucCTblTempBroken, string[]>();
     private string filePath;
     private List<string> oVecLines;
     public StringBuilder sb;
@@ -194,6 +198,7 @@ public class CTblTempBroken
         m_hTblTempBroken.Clear();
         anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
         oVecLines = new List<string>();
 
         string pathAssetBundle = m_strFile.Replace("$area$", area);
@@ -252,8 +257,8 @@ public class CTblTempBroken
                 LSLog.Log(LSLogTag.DataConfig,
                           string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                                         m_strFile, strWords[n]));
-                // Unknown headers map to NODEFINE, so their cells are skipped on load and written
-                // blank on save.
+                // Unknown headers map to NODEFINE, so their cells are kept on load and written
+                // back on save.
                 value = "NODEFINE";
             }
 
@@ -634,6 +639,7 @@ public class CTblTempBroken
                     }
                         break;
                     case "NODEFINE":
+                        cellList[oItem] = rowWords;
                         break;
                 }
 
@@ -759,7 +765,8 @@ public class CTblTempBroken
                             sb.Append(oItem.m_nCanBeHit);
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                 }

@@ -36,6 +36,10 @@ namespace Tableload
 		/// matches the same instances held in m_hTblTempDroped.
 		/// </summary>
 		private Dictionary<StrucCTblTempDroped, List<int>> spaceList = new Dictionary<StrucCTblTempDroped, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblTempDroped, string[]> cellList = new Dictionary<StrucCTblTempDroped, string[]>();
 		public StringBuilder sb;
 		public List<string> keyList = new List<string>()
 		{
@@ -70,6 +74,7 @@ namespace Tableload
 			m_hTblTempDroped.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var strFile = m_strFile.Replace("$area$", area);
 			// filePath is set only on this synchronous branch. After a bundle preload it keeps its
@@ -648,6 +653,7 @@ namespace Tableload
 							break;
 
 						case "NODEFINE":
+							cellList[poItem] = strSplits;
 							break;
 					}
 
@@ -797,7 +803,8 @@ namespace Tableload
 								break;
 
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(v, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}

@@ -47,6 +47,7 @@ namespace Tableload
             m_hTblTempJumpPoint.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string tablePath = m_strFile.Replace("$area$", area);
@@ -93,7 +94,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.LubanSystem, $"Load File{m_strFile} has changed, , {strOneLineArry[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
                     // A header name this class does not know is mapped to NODEFINE. Its cells are
-                    // skipped on load and written back empty on save.
+                    // kept on load and written back on save.
                     name = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -242,6 +243,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[oItem] = oneLineArry;
                             break;
                     }
 
@@ -334,7 +336,8 @@ namespace Tableload
                                 sb.Append(oItemNew.m_strOffsetPos.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItemNew, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -357,6 +360,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblTempJumpPoint, List<int>> spaceList = new Dictionary<StrucCTblTempJumpPoint, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblTempJumpPoint, string[]> cellList = new Dictionary<StrucCTblTempJumpPoint, string[]>();
         public Dictionary<int, StrucCTblTempJumpPoint> m_hTblTempJumpPoint = new Dictionary<int, StrucCTblTempJumpPoint>();
 
         /// <summary>

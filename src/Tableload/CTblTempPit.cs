@@ -35,8 +35,12 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblTempPit, List<int>> spaceList = new Dictionary<StrucCTblTempPit, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblTempPit, string[]> cellList = new Dictionary<StrucCTblTempPit, string[]>();
+        /// <summary>
         /// Column names this class knows how to parse. A header with a different count or an
-        /// unknown name only logs; unknown columns are skipped on load and written empty on save.
+        /// unknown name only logs; unknown columns' cells are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>()
             {"TemplateID","Name","Description","Desc","Kind","HeadHPAssetID","ChestHeight","RuderHitAddLife","RuderNoHitRecover","ModelName","BoxName","BoxSize","Shadow","ShadowPosition","ShadowScale","Scale","MainAssetID","RoleMat","HurtedSoundID","DeathSoundID","HurtEffectID","DeathEffID","Sight","TextrueColor","LightRing","SkillMap","PitActionKind","ActiveCond","ChangeStates","ActiveSize","AutoResetTime","BeHitMaxCount","CanNotBeAttack","BornIdleTime","AttackDelay","AttackWarning","DeadForCommanderID","Camp","HitRes","BlockNum","BaseWalkSpeedX","BaseWalkSpeedZ","Body","Level","Exp","Quality","Fight","BeAttaColConfig","IsUseMissileScale"};
@@ -93,6 +97,7 @@ namespace Tableload
             m_hTblTempPit.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             // Bytes from PreLoadFileBundle take priority. Only this fallback path records
@@ -142,8 +147,8 @@ namespace Tableload
             for (uint i = 0; i < oHead.Length; ++i)
             {
                 var key = oHead[i];
-                // Unknown header names become "NODEFINE" so the switch below ignores them and
-                // SaveToFile emits an empty cell for them.
+                // Unknown header names become "NODEFINE" so the switch below keeps their cells and
+                // SaveToFile writes those cells back.
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, oHead[i]));
@@ -858,6 +863,7 @@ namespace Tableload
                         // Columns with an unrecognised header contribute nothing to the row
                         // object.
                         case "NODEFINE":
+                            cellList[oVal] = oLine;
                             break;
 
                     }
@@ -1061,9 +1067,10 @@ namespace Tableload
                             case "IsUseMissileScale":
                                 sb.Append(vItem.m_nIsUseMissileScale.ToString());
                                 break;
-                            // Unknown columns lose their original content on save.
+                            // Unknown columns get back the content kept from the load.
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(vItem, out cells) && m < cells.Length) sb.Append(cells[m]);
                                 break;
                         }
                     }

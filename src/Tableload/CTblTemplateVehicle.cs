@@ -136,6 +136,7 @@ namespace Tableload
             m_hTblTemplateVehicle.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string tablePath = m_strFile.Replace("$area$", area);
@@ -181,8 +182,8 @@ namespace Tableload
                 if (!keyList.Contains(name))
                 {
                     LSLog.Log(LSLogTag.LubanSystem, $"Load File{m_strFile} has changed, , {strOneLineArry[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
-                    // Unknown columns become NODEFINE, so they are ignored when loading and saved
-                    // as empty cells.
+                    // Unknown columns become NODEFINE, so their cells are kept when loading and
+                    // written back on save.
                     name = "NODEFINE";
                 }
                 if (anIndex.ContainsKey((int)i))
@@ -358,6 +359,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[oItem] = oneLineArry;
                             break;
                     }
 
@@ -453,7 +455,8 @@ namespace Tableload
                                 sb.Append(oItemNew.m_strDriverOutActing.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItemNew, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -476,6 +479,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblTemplateVehicle, List<int>> spaceList = new Dictionary<StrucCTblTemplateVehicle, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblTemplateVehicle, string[]> cellList = new Dictionary<StrucCTblTemplateVehicle, string[]>();
         public Dictionary<int, StrucCTblTemplateVehicle> m_hTblTemplateVehicle = new Dictionary<int, StrucCTblTemplateVehicle>();
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace Tableload
 
         // 空白列表
         private Dictionary<StrucCTblTimeReward, List<int>> spaceList = new Dictionary<StrucCTblTimeReward, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblTimeReward, string[]> cellList = new Dictionary<StrucCTblTimeReward, string[]>();
         private byte[] textBytes;
 
         /// <summary>
@@ -63,6 +65,7 @@ namespace Tableload
             m_hTblTimeReward.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string fileName = m_strFile.Replace("$area$", area);
@@ -113,8 +116,8 @@ namespace Tableload
             for (uint nCol = 0; nCol < strs.Length; ++nCol)
             {
                 string temp = strs[nCol];
-                // An unknown header maps to "NODEFINE". Its values are ignored on load and written
-                // as empty cells on save.
+                // An unknown header maps to "NODEFINE". Its values are kept on load and written
+                // back on save.
                 if (!keyList.Contains(temp))
                 {
                     LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strs[nCol]));
@@ -237,7 +240,7 @@ namespace Tableload
                                 }
                             }
                         break;
-                        case "NODEFINE": break;
+                        case "NODEFINE": cellList[data] = values; break;
                     }
                 }
                 // A duplicate ID stops the load and returns false. Rows added before it stay in
@@ -316,7 +319,8 @@ namespace Tableload
                                 sb.Append(value.m_nType.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(value, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

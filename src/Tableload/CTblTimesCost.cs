@@ -34,6 +34,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblTimesCost, List<int>> spaceList = new Dictionary<StrucCTblTimesCost, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTimesCost, string[]> cellList = new Dictionary<StrucCTblTimesCost, string[]>();
+        /// <summary>
         /// Expected column names, in the order the generated parser knows them. A header that
         /// differs in count or names only produces a log line, and loading continues.
         /// </summary>
@@ -72,6 +76,7 @@ namespace Tableload
             anIndex.Clear();
 
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string tmpFile = m_strFile.Replace("$area$", area);
 
@@ -129,8 +134,8 @@ namespace Tableload
                     if (!keyList.Contains(ct))
                     {
                         LSLog.Log(LSLogTag.Tableload, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strKeys[nIndex]));
-                        // Unknown columns are tagged so both parsing and saving skip them. On save
-                        // they are written as empty cells.
+                        // Unknown columns are tagged so parsing keeps their cells aside. On save
+                        // those cells are written back.
                         ct = "NODEFINE";
                     }
                     if (anIndex.ContainsKey((int)nIndex))
@@ -552,6 +557,7 @@ namespace Tableload
                                     break;
                                 }
                             case "NODEFINE":
+                                cellList[poItem] = strFields;
                                 break;
                         }
                     }
@@ -803,7 +809,8 @@ namespace Tableload
                                     break;
                                 }
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                         }
                     }

@@ -145,8 +145,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblTitle, List<int>> spaceList = new Dictionary<StrucCTblTitle, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTitle, string[]> cellList = new Dictionary<StrucCTblTitle, string[]>();
+        /// <summary>
         /// Column names this class knows. Any other header name is treated as NODEFINE and its
-        /// cells are discarded.
+        /// cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string> {"TitleId", "TitleName", "TitleDes", "TitleTime", "Attr", "UnlockItem", "TitleEffect", "Icon", "Atlas", "ConditionType", "ConditionValue", "TitleType"};
 
@@ -181,6 +185,7 @@ namespace Tableload
 			m_hTblTitle.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
 
 			var readFile = m_strFile.Replace("$area$" , area);
@@ -437,6 +442,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[item] = values;
                             break;
 					}
 				}
@@ -531,7 +537,8 @@ namespace Tableload
                                 sb.Append(item.m_nTitleType.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
 						}
 

@@ -33,6 +33,7 @@ public class CTblTopstone
 		m_hTblTopstone.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		var _path = m_strFile.Replace("$area$", area);
 		// When bytes were preloaded from a bundle, filePath is left unset, so SaveToFile does
@@ -79,8 +80,8 @@ public class CTblTopstone
 			if (!keyList.Contains(k))
 			{
 				LSLog.Log(LSLogTag.LogConfig, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, kk[i]));
-				// Unknown columns are mapped to NODEFINE so they are skipped on load and written
-				// back as empty cells.
+				// Unknown columns are mapped to NODEFINE so their cells are kept on load and written
+				// back on save.
 				k = "NODEFINE";
 			}
 			// anIndex is cleared at the start of each load.
@@ -250,6 +251,7 @@ case "ResetItem":
                     	}
 break;
 case "NODEFINE":
+					cellList[poItem] = strFields;
 break;
 				}
 			}
@@ -332,7 +334,8 @@ case "ResetItem":
             				sb.Append(poItem.m_strResetItem.ToString());
 break;
 case "NODEFINE":
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(poItem, out cells) && idx < cells.Length) sb.Append(cells[idx]);
 break;
 					}
 				}
@@ -379,6 +382,8 @@ break;
 	public Dictionary<int, StrucCTblTopstone> m_hTblTopstone = new Dictionary<int, StrucCTblTopstone>();
 	private Dictionary<int,string> anIndex = new Dictionary<int, string>();
 	private Dictionary<StrucCTblTopstone, List<int>> spaceList = new Dictionary<StrucCTblTopstone, List<int>>();
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblTopstone, string[]> cellList = new Dictionary<StrucCTblTopstone, string[]>();
 	public static string m_strFile = "gamedata/tbdata/table/topstone";
 	public List<string> keyList = new List<string>(){"ItemID","Name","Desc","Type","MaxLevel","BaseAttr","AddAttr","Best","BestIcon","FragID","ResetItem"};
 

@@ -17,8 +17,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblTopstonePool, List<int>> spaceList = new Dictionary<StrucCTblTopstonePool, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTopstonePool, string[]> cellList = new Dictionary<StrucCTblTopstonePool, string[]>();
+        /// <summary>
         /// Column names this class knows. Header columns not in this list are mapped to NODEFINE
-        /// and ignored.
+        /// and their cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>(new string []{ "PoolId", "PoolDes", "Attr", "Name", "Weight", "Quality", "Value" });
         
@@ -62,6 +66,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
            
             string sFileName = m_strFile.Replace("$area$", area);
@@ -281,6 +286,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[_o] = _splits;
                             break;
 
                     }
@@ -364,7 +370,8 @@ namespace Tableload
                                 sb.Append(_o.m_nValue.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");          //写个空值
+                                string[] cells;
+                                if (cellList.TryGetValue(_o, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                         if (i < anIndex.Count - 1)

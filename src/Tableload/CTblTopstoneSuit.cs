@@ -25,10 +25,14 @@ namespace Tableload
 	    /// position. SaveToFile writes those cells back blank instead of as 0.
 	    /// </summary>
 	    private Dictionary<StrucCTblTopstoneSuit, List<int>> spaceList = new Dictionary<StrucCTblTopstoneSuit, List<int>>();
+	    /// <summary>
+	    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	    /// </summary>
+	    private Dictionary<StrucCTblTopstoneSuit, string[]> cellList = new Dictionary<StrucCTblTopstoneSuit, string[]>();
 	    public System.Text.StringBuilder sb;
 	    /// <summary>
 	    /// The columns this code knows. Any header column not in this list is mapped to "NODEFINE",
-	    /// and its values are skipped on load and written blank on save.
+	    /// and its values are kept on load and written back on save.
 	    /// </summary>
 	    public List<string> keyList = new List<string>(){"Id","Suit","Name","Desc","SuitPartCount","Effect","EffectScore"};
 	    private byte[] textBytes;
@@ -57,6 +61,7 @@ namespace Tableload
 	        m_hTblTopstoneSuit.Clear();
 	        anIndex.Clear();
 	        spaceList.Clear();
+	        cellList.Clear();
 	        oVecLines = new List<string>();
 	        
 	        string tableName = m_strFile.Replace("$area$", area);
@@ -249,6 +254,7 @@ namespace Tableload
 	            			}
 							break;
 						case "NODEFINE":
+							cellList[tempStruc] = strLines;
 							break;
 					}
 					index++;
@@ -292,8 +298,8 @@ namespace Tableload
 	                }
 	                else
 	                {
-	                	// Columns follow the loaded header order. A NODEFINE column loses its
-	                	// original values here.
+	                	// Columns follow the loaded header order. A NODEFINE column writes back the
+	                	// cells kept from the load.
 	                	switch(anIndex[i])
 	                	{
 	                		case "Id":
@@ -318,7 +324,8 @@ namespace Tableload
 	                			sb.Append(strTmp.m_nEffectScore.ToString());
 	                			break;
 	                		case "NODEFINE":
-	                			sb.Append("");
+	                			string[] cells;
+	                			if (cellList.TryGetValue(strTmp, out cells) && i < cells.Length) sb.Append(cells[i]);
 	                			break;
 	                	}
 	                }

@@ -21,8 +21,12 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblTower, List<Int32>> spaceList = new Dictionary<StrucCTblTower, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblTower, string[]> cellList = new Dictionary<StrucCTblTower, string[]>();
+        /// <summary>
         /// Expected column names in file order; a header column not in this list is mapped to
-        /// "NODEFINE" and its values are skipped on load and written empty on save.
+        /// "NODEFINE" and its values are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string>(){"tower_id","copy_id","min_power","power","words","reward","final_reward","boss_show","intro",};
         string filePath;
@@ -66,6 +70,7 @@ namespace Tableload
             m_hTblTower.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             // Only the synchronous path sets filePath, so a table that came through
@@ -322,6 +327,9 @@ namespace Tableload
                             }
 
                             break;
+                        case "NODEFINE":
+                            cellList[stItem] = valArr;
+                            break;
                         
                     }
                 }
@@ -411,6 +419,10 @@ namespace Tableload
                                     sb.Append(va.m_strintro);
                                     break;
                                 
+                                case "NODEFINE":
+                                    string[] cells;
+                                    if (cellList.TryGetValue(va, out cells) && i < cells.Length) sb.Append(cells[i]);
+                                    break;
                             }
                         }
                     }
@@ -454,6 +466,10 @@ namespace Tableload
                                 sb.Append(va.m_strintro);
                                 break;
                             
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(va, out cells) && i < cells.Length) sb.Append(cells[i]);
+                                break;
                         }
                     }
 

@@ -39,6 +39,10 @@ namespace Tableload
         /// columns back as blanks instead of 0, so a blank cell survives a load and save unchanged.
         /// </summary>
         private Dictionary<StrucCTblTowerDifficult, List<int>> spaceList = new Dictionary<StrucCTblTowerDifficult, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblTowerDifficult, string[]> cellList = new Dictionary<StrucCTblTowerDifficult, string[]>();
 
         /// <summary>
         /// Asset path of the table. It has no "$area$" placeholder, so the Replace calls leave it
@@ -50,7 +54,7 @@ namespace Tableload
 
         /// <summary>
         /// The column headers this code can parse. A header outside this list is logged and its
-        /// column is ignored.
+        /// cells are kept for the save.
         /// </summary>
         public List<string> keyList = new List<string>()
         {
@@ -106,6 +110,7 @@ namespace Tableload
             this.m_hTblTowerDifficult.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             this.oVecLines = new List<string>();
             var af = m_strFile.Replace("$area$", area);
 
@@ -151,7 +156,7 @@ namespace Tableload
             }
 
             // This rebuilds the position-to-header map from the current header, marking unknown
-            // headers "NODEFINE" so their cells are skipped on load and written back blank on
+            // headers "NODEFINE" so their cells are kept on load and written back on
             // save.
             for (uint i = 0; i < asKey.Length; i++)
             {
@@ -668,8 +673,9 @@ namespace Tableload
                                 }
                             }
                             break;
-                        // Columns with unknown headers carry no data.
+                        // Cells of columns with unknown headers are kept for the save.
                         case "NODEFINE":
+                            this.cellList[speStrucCTblTowerDifficult] = asValue;
                             break;
                     }
                 }
@@ -693,7 +699,8 @@ namespace Tableload
         /// <summary>
         /// Writes the table back to the text file it was loaded from. The first two lines go out as
         /// read, then one line per row in the dictionary's enumeration order. Each cell is the
-        /// stored value, or a blank for cells that were blank on load or had an unknown header.
+        /// stored value, or a blank for cells that were blank on load, or the kept cell for an
+        /// unknown header.
         /// </summary>
         public void SaveToFile()
         {
@@ -716,7 +723,8 @@ namespace Tableload
                 bool hasSpace = spaceList.TryGetValue(struc, out spaceIndex);
 
                 // The column count follows the header that was loaded, not keyList. Unknown
-                // columns keep their place as empty cells, which keeps the file's layout.
+                // columns keep their place with the cells kept from the load, which keeps the file's
+                // layout.
                 for (int i = 0, max = anIndex.Count; i < max; i++)
                 {
                     // 空格就跳过
@@ -786,7 +794,8 @@ namespace Tableload
                                 sb.Append(struc.m_nboss_FiveIgnoreLv.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(struc, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -114,10 +114,14 @@ namespace Tableload
 	    /// stored in m_hTblTown.
 	    /// </summary>
 	    private Dictionary<StrucCTblTown, List<int>> spaceList = new Dictionary<StrucCTblTown, List<int>>();
+	    /// <summary>
+	    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	    /// </summary>
+	    private Dictionary<StrucCTblTown, string[]> cellList = new Dictionary<StrucCTblTown, string[]>();
 	    public System.Text.StringBuilder sb;
 	    /// <summary>
-	    /// The known column names. Header columns outside this list become "NODEFINE": they are
-	    /// ignored on load and written empty on save.
+	    /// The known column names. Header columns outside this list become "NODEFINE": their
+	    /// cells are kept on load and written back on save.
 	    /// </summary>
 	    public List<string> keyList = new List<string>(){"TownID","TownType","MapType","XmlConfig","TownName","Condition","JumpPoint","FunctionPoint","Bound","LimitNum","PreTown","BornPosition","TransmitTip","SmallMap","SmallMapPic"};
 	    private byte[] textBytes;
@@ -145,6 +149,7 @@ namespace Tableload
 	        m_hTblTown.Clear();
 	        anIndex.Clear();
 	        spaceList.Clear();
+	        cellList.Clear();
 	        oVecLines = new List<string>();
 	        
 	        string tableName = m_strFile.Replace("$area$", area);
@@ -422,6 +427,7 @@ namespace Tableload
 			                }
 							break;
 						case "NODEFINE":
+							cellList[tempStruc] = strLines;
 							break;
 					}
 					index++;
@@ -467,7 +473,7 @@ namespace Tableload
 	                else
 	                {
 	                	// Follows the header order seen at load. NODEFINE columns are written
-	                	// empty, so their data is not preserved.
+	                	// back from the cells kept at load, so their data is preserved.
 	                	switch(anIndex[i])
 	                	{
 	                		case "TownID":
@@ -516,7 +522,8 @@ namespace Tableload
 	                			sb.Append(strTmp.m_strSmallMapPic.ToString());
 	                			break;
 	                		case "NODEFINE":
-	                			sb.Append("");
+	                			string[] cells;
+	                			if (cellList.TryGetValue(strTmp, out cells) && i < cells.Length) sb.Append(cells[i]);
 	                			break;
 	                	}
 	                }

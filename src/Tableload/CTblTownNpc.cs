@@ -10,6 +10,8 @@ public class CTblTownNpc
 	private Dictionary<int,string> anIndex  = new Dictionary<int,string>(); 
 	//键,行列，空格起始列位置
 	private Dictionary<StrucCTblTownNpc,List<int>> spaceList = new Dictionary<StrucCTblTownNpc,List<int>>();
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblTownNpc, string[]> cellList = new Dictionary<StrucCTblTownNpc, string[]>();
 	private string filePath;
 	private List<string> oVecLines;
 	public StringBuilder sb;
@@ -33,6 +35,7 @@ public class CTblTownNpc
 		anIndex.Clear();
 
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string filename = m_strFile.Replace("$area$", area);
 
@@ -73,8 +76,8 @@ public class CTblTownNpc
 			if(!keyList.Contains(strKey))
 			{
 				LSLog.Log(LSLogTag.Config,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,keys[i]));
-				// Unknown headers map to NODEFINE, so their cells are skipped on load and written
-				// back empty on save.
+				// Unknown headers map to NODEFINE, so their cells are kept on load and written
+				// back on save.
 				strKey = "NODEFINE";
 			}
 
@@ -210,6 +213,7 @@ public class CTblTownNpc
 					}
 					break;
 				case "NODEFINE":
+					cellList[m_oItem] = values;
 					break;
 				}
 			}
@@ -288,7 +292,8 @@ public class CTblTownNpc
 						sb.Append(oValue.m_strDesc.ToString());
 					break;
 					case "NODEFINE":
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(oValue, out cells) && j < cells.Length) sb.Append(cells[j]);
 					break;
 							}
 					}

@@ -58,8 +58,12 @@ namespace Tableload{
 		/// </summary>
 		private Dictionary<StrucCTblTreasureReward, List<int>> spaceList = new Dictionary<StrucCTblTreasureReward, List<int> >();
 		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblTreasureReward, string[]> cellList = new Dictionary<StrucCTblTreasureReward, string[]>();
+		/// <summary>
 		/// The columns this class knows about. Header names not in this list are mapped to
-		/// "NODEFINE" and ignored.
+		/// "NODEFINE" and their cells are kept for the save.
 		/// </summary>
 		public List<string> keyList = new List<string>(){
 			"ShowID", 
@@ -107,6 +111,7 @@ namespace Tableload{
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
             if (null == this.textBytes)
@@ -244,7 +249,8 @@ namespace Tableload{
                             }
 							break;
 						case "NODEFINE":
-							//字段在当前文件不存在，说明文件改了忽略字段即可
+							//字段在当前文件不存在，说明文件改了，不解析该字段，单元格留给保存
+							cellList[pItem] = vecLine;
 							break;
 					}
                 }
@@ -269,7 +275,7 @@ namespace Tableload{
 		/// <summary>
 		/// Rewrites the file from the loaded groups. The first two lines are copied back verbatim.
 		/// Groups are written in dictionary enumeration order. Columns follow anIndex, so unknown
-		/// columns come out empty.
+		/// columns come out with the cells kept from the load.
 		/// </summary>
 		public void SaveToFile()
 		{
@@ -311,7 +317,8 @@ namespace Tableload{
                                     sb.Append(i.Value[j].m_strPrizeName.ToString());
                                 break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(tempItem, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                                     break;
                             }
                         }
@@ -343,7 +350,8 @@ namespace Tableload{
                             	        sb.Append(i.Value[j].m_strPrizeName.ToString()); 
                     	                break;
                     	            case "NODEFINE":
-                    		            sb.Append(""); 
+                    		            string[] cells;
+                    		            if (cellList.TryGetValue(tempItem, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                     		            break;
                     	        }
                        		}   

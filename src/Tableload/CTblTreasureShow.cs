@@ -61,6 +61,10 @@ namespace Tableload{
 		/// save writes them back blank.
 		/// </summary>
 		private Dictionary<StrucCTblTreasureShow, List<int>> spaceList = new Dictionary<StrucCTblTreasureShow, List<int> >();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblTreasureShow, string[]> cellList = new Dictionary<StrucCTblTreasureShow, string[]>();
 		public List<string> keyList = new List<string>(){
 			"ShowID", 
 			"Name", 
@@ -103,6 +107,7 @@ namespace Tableload{
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
             if (null == this.textBytes)
@@ -270,7 +275,8 @@ namespace Tableload{
 							}
 							break;
 						case "NODEFINE":
-							//字段在当前文件不存在，说明文件改了忽略字段即可
+							//字段在当前文件不存在，说明文件改了，不解析该字段，单元格留给保存
+							cellList[pItem] = vecLine;
 							break;
 					}
                 }
@@ -349,7 +355,8 @@ namespace Tableload{
                         	        sb.Append(i.Value[j].m_nPreview.ToString()); 
                 	                break;
                 	            case "NODEFINE":
-                		            sb.Append(""); 
+                		            string[] cells;
+                		            if (cellList.TryGetValue(tempItem, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                 		            break;
                 	        }
                    		}   

@@ -18,6 +18,10 @@ namespace Tableload
 		/// only the instance stored in the table matches.
 		/// </summary>
 		private Dictionary<StrucCTblUISceneConfig, List<int>> spaceList = new Dictionary<StrucCTblUISceneConfig, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblUISceneConfig, string[]> cellList = new Dictionary<StrucCTblUISceneConfig, string[]>();
 		public List<string> keyList = new List<string>() {
 			"Id",
 			"sceneAssetId",
@@ -56,6 +60,7 @@ namespace Tableload
 			m_hTblUISceneConfig.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -104,8 +109,8 @@ namespace Tableload
 				if (keyList.Contains(key) == false)
 				{
 					LSLog.Log(LSLogTag.GameFrame, (string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, IndexArray[i])));
-					// An unknown column maps to NODEFINE. It is ignored on load and written back
-					// empty on save.
+					// An unknown column maps to NODEFINE. Its cells are kept on load and written back
+					// on save.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey(((int)i)))
@@ -224,6 +229,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[cStrucCTblUISceneConfig] = lineArray;
 							break;
 						}
 				}
@@ -304,7 +310,8 @@ namespace Tableload
 								sb.Append(i.m_strdesc.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(i, out cells) && index < cells.Length) sb.Append(cells[index]);
 								break;
 						}
 					}

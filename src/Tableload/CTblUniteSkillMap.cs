@@ -64,6 +64,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblUniteSkillMap>> m_hTblUniteSkillMap = new Dictionary<int, List<StrucCTblUniteSkillMap>>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblUniteSkillMap, List<int>> spaceList = new Dictionary<StrucCTblUniteSkillMap, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblUniteSkillMap, string[]> cellList = new Dictionary<StrucCTblUniteSkillMap, string[]>();
 		public List<string> keyList = new List<string>() {
 			"Element",
 			"SkillIndex",
@@ -104,6 +106,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -310,6 +313,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[cStrucCTblUniteSkillMap] = lineArray;
 							break;
 						}
 				}
@@ -391,7 +395,8 @@ namespace Tableload
 									sb.Append(i.m_strIcon.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(i, out cells) && index < cells.Length) sb.Append(cells[index]);
 									break;
 							}
 						}

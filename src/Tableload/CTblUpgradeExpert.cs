@@ -58,6 +58,10 @@ namespace Tableload{
 		/// back blank.
 		/// </summary>
 		private Dictionary<StrucCTblUpgradeExpert, List<int>> spaceList = new Dictionary<StrucCTblUpgradeExpert, List<int> >();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblUpgradeExpert, string[]> cellList = new Dictionary<StrucCTblUpgradeExpert, string[]>();
 		public List<string> keyList = new List<string>(){
 			"Type", 
 			"Desc", 
@@ -100,6 +104,7 @@ namespace Tableload{
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$", area);
             if (null == this.textBytes)
@@ -243,7 +248,8 @@ namespace Tableload{
                             }
 							break;
 						case "NODEFINE":
-							//字段在当前文件不存在，说明文件改了忽略字段即可
+							//字段在当前文件不存在，说明文件改了，不解析该字段，单元格留给保存
+							cellList[pItem] = vecLine;
 							break;
 					}
                 }
@@ -311,7 +317,8 @@ namespace Tableload{
                                     sb.Append(i.Value[j].m_strRewardAttr.ToString());
                                 break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(tempItem, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                                     break;
                             }
                         }
@@ -346,7 +353,8 @@ namespace Tableload{
                             	        sb.Append(i.Value[j].m_strRewardAttr.ToString()); 
                     	                break;
                     	            case "NODEFINE":
-                    		            sb.Append(""); 
+                    		            string[] cells;
+                    		            if (cellList.TryGetValue(tempItem, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                     		            break;
                     	        }
                        		}   

@@ -41,6 +41,10 @@ namespace Tableload
         /// writes back empty. A row with no empty integer cell has no entry at all.
         /// </summary>
         Dictionary<StrucCTblVIP, List<int>> spaceList = new Dictionary<StrucCTblVIP, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblVIP, string[]> cellList = new Dictionary<StrucCTblVIP, string[]>();
  
 
       /// <summary>
@@ -87,6 +91,7 @@ namespace Tableload
             // Row objects from an earlier load are no longer in m_hTblVIP, so their empty-cell
             // records go with them.
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 			
             string file = m_strFile.Replace("$area$", area);
@@ -142,12 +147,12 @@ namespace Tableload
             for (uint nIndex = 0; nIndex < astrKeys.Length; nIndex++)
             {
                 string key = astrKeys[nIndex];
-                    // A name not in keyList is logged, and its column is ignored on load.
+                    // A name not in keyList is logged, and its column's cells are kept for the save.
                     if (!keyList.Contains(key))
                     {
                         LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,astrKeys[nIndex]));
-                        // Cells under a NODEFINE column are not stored anywhere. SaveToFile
-                        // therefore writes those cells back empty, and their text is lost from the
+                        // Cells under a NODEFINE column are kept in cellList. SaveToFile
+                        // therefore writes those cells back, and their text stays in the
                         // saved file.
                         key = "NODEFINE";
                     }
@@ -1887,8 +1892,9 @@ namespace Tableload
                             }
                         }
                     break;
-					// Unknown columns are read past here; the header loop has already logged them.
+					// Unknown columns keep the row's cells here; the header loop has already logged them.
 					case "NODEFINE":
+					    cellList[poItem] = astrValues;
 					    break;
 
                      }
@@ -2172,10 +2178,11 @@ namespace Tableload
                     case "HerosWarBuyTimes":
                         sb.Append(s.m_nHerosWarBuyTimes.ToString());
                     break;
-					// The loader kept nothing for unknown columns, so only an empty cell can be
+					// The loader kept the row's cells for unknown columns, so those cells are
 					// written here.
 					case "NODEFINE":
-					    sb.Append("");
+					    string[] cells;
+					    if (cellList.TryGetValue(s, out cells) && i < cells.Length) sb.Append(cells[i]);
                     break;
 
                         }

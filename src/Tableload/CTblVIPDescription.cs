@@ -58,6 +58,10 @@ namespace Tableload
         /// the source so SaveToFile can write them back blank.
         /// </summary>
         Dictionary<StrucCTblVIPDescription, List<int>> spaceList = new Dictionary<StrucCTblVIPDescription, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblVIPDescription, string[]> cellList = new Dictionary<StrucCTblVIPDescription, string[]>();
         public StringBuilder sb;
 
         public List<string> keyList = new List<string>()
@@ -93,6 +97,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string file_name = m_strFile.Replace("$area$", area);
@@ -144,8 +149,8 @@ namespace Tableload
                     {
                         LSLog.Log(LSLogTag.Other,
                             String.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strKeys[i]));
-                        // Unknown columns are mapped to "NODEFINE", so their cells are skipped on
-                        // load and written empty on save.
+                        // Unknown columns are mapped to "NODEFINE", so their cells are kept on
+                        // load and written back on save.
                         key = "NODEFINE";
                     }
                     if (anIndex.ContainsKey((int)i))
@@ -209,6 +214,7 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
+                                cellList[poItem] = strItemList;
                                 break;
 
                         }
@@ -279,7 +285,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
 
                         }

@@ -57,6 +57,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblVIPPrivilegeInfo> m_hTblVIPPrivilegeInfo = new Dictionary<int, StrucCTblVIPPrivilegeInfo>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblVIPPrivilegeInfo, List<int>> spaceList = new Dictionary<StrucCTblVIPPrivilegeInfo, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblVIPPrivilegeInfo, string[]> cellList = new Dictionary<StrucCTblVIPPrivilegeInfo, string[]>();
 		public List<string> keyList = new List<string>() {
 			"privilegeId",
 			"title",
@@ -87,6 +89,7 @@ namespace Tableload
 			m_hTblVIPPrivilegeInfo.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			string file = m_strFile.Replace("$area$", area);
@@ -210,6 +213,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[cStrucCTblVIPPrivilegeInfo] = lineArray;
 							break;
 						}
 				}
@@ -272,7 +276,8 @@ namespace Tableload
 								sb.Append(i.m_striconName.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(i, out cells) && index < cells.Length) sb.Append(cells[index]);
 								break;
 						}
 					}

@@ -69,6 +69,8 @@ namespace Tableload
 		public System.Collections.Generic.Dictionary<System.Int32, System.Collections.Generic.List<StrucCTblVIPWeal>> m_hTblVIPWeal = new System.Collections.Generic.Dictionary<System.Int32, System.Collections.Generic.List<StrucCTblVIPWeal>>();
 		private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
 		private System.Collections.Generic.Dictionary<StrucCTblVIPWeal, List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblVIPWeal, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private System.Collections.Generic.Dictionary<StrucCTblVIPWeal, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblVIPWeal, string[]>();
 		public System.Collections.Generic.List<string> keyList = new List<string>()
 {"VIPLevel","Reward","MinLevel","MaxLevel"};
 
@@ -90,6 +92,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			string filename = m_strFile.Replace("$area$", area);
 
@@ -174,6 +177,7 @@ namespace Tableload
 									{
 										if (columnName == "NODEFINE")
 										{
+											cellList[NewItem] = tokens;
 										}
 									}
 									else if (strText.Length > 0)
@@ -314,7 +318,8 @@ namespace Tableload
 									sb.Append(NewItem.m_nMaxLevel.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(NewItem, out cells) && c < cells.Length) sb.Append(cells[c]);
 									break;
 								default:
 									break;

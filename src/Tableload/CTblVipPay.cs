@@ -83,6 +83,10 @@ namespace Tableload
         /// not "0".
         /// </summary>
         Dictionary<StrucCTblVipPay, List<int>> spaceList = new Dictionary<StrucCTblVipPay, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblVipPay, string[]> cellList = new Dictionary<StrucCTblVipPay, string[]>();
         public StringBuilder sb;
 
         public List<string> keyList = new List<string>()
@@ -122,6 +126,7 @@ namespace Tableload
             m_hTblVipPay.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string file_name = m_strFile.Replace("$area$", area);
@@ -373,6 +378,7 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
+                                cellList[poItem] = strItemList;
                                 break;
 
                         }
@@ -456,7 +462,8 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
 
                     }

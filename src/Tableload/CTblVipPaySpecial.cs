@@ -19,6 +19,8 @@ namespace Tableload
 		public System.Collections.Generic.Dictionary<System.Int32, System.Collections.Generic.List<StrucCTblVipPaySpecial>> m_hTblVipPaySpecial = new System.Collections.Generic.Dictionary<System.Int32, System.Collections.Generic.List<StrucCTblVipPaySpecial>>();
 		private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
 		private System.Collections.Generic.Dictionary<StrucCTblVipPaySpecial, List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblVipPaySpecial, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private System.Collections.Generic.Dictionary<StrucCTblVipPaySpecial, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblVipPaySpecial, string[]>();
 		public System.Collections.Generic.List<string> keyList = new List<string>()
 {"ID","Currency","ChannelNumber","PayID","Price","Type","Diamond","FirstExtraDiamond","ExtraDiamond","ChannelProductName","ProductID"};
 
@@ -51,6 +53,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new System.Collections.Generic.List<string>();
 			string filename = m_strFile.Replace("$area$", area);
 
@@ -89,7 +92,7 @@ namespace Tableload
 			reader.Close();
 
 			// Columns are mapped by name, not position, so a reordered sheet still loads. Unknown
-			// names become NODEFINE and are skipped on load and written empty on save.
+			// names become NODEFINE and their cells are kept on load and written back on save.
 			string[] strKeys = oVecLines[(int)(1)].Split((char)9);
 			if (!(strKeys.Length == keyList.Count))
 			{
@@ -153,6 +156,7 @@ namespace Tableload
 																{
 																	if (columnName == "NODEFINE")
 																	{
+																		cellList[NewItem] = tokens;
 																	}
 																}
 																else if (strKeys.Length > cnt)
@@ -436,7 +440,8 @@ namespace Tableload
 									sb.Append(NewItem.m_strProductID.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(NewItem, out cells) && c < cells.Length) sb.Append(cells[c]);
 									break;
 								default:
 									break;

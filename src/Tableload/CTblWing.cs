@@ -35,6 +35,7 @@ namespace Tableload
             m_hTblWing.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 
 			oVecLines = new List<string>();
@@ -85,8 +86,8 @@ namespace Tableload
 				if (!keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.T, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sKeyIndex[i]));
-					// Columns not in keyList are read and ignored, and on save they come back
-					// empty. Their data is lost if the table is saved again.
+					// Columns not in keyList are read and their cells kept; on save they come back
+					// as loaded, so their data survives a save.
 					key = "NODEFINE";
 				}
 
@@ -396,6 +397,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poTmpStruc] = sLineArray;
 							break;
 						default:
 							break;
@@ -498,7 +500,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nWingSkill.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;
@@ -537,6 +540,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblWing> m_hTblWing = new Dictionary<int, StrucCTblWing>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblWing, List<int>> spaceList = new Dictionary<StrucCTblWing, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblWing, string[]> cellList = new Dictionary<StrucCTblWing, string[]>();
 		private List<string> oVecLines;
 		public List<string> keyList = new List<string>(){ "ID",  "Name",  "ResourceID",  "ImageName",  "Effect",  "EffectPath",  "Quality",  "WearLevel",  "BaseAttr",  "ImproveAttr",  "StarAttr",  "MaxLevel",  "MaxStar",  "SortID",  "Stone",  "WingSkill"};
 		public static string m_strFile = "gamedata/tbdata/table/wing";
@@ -624,6 +629,7 @@ namespace Tableload
             m_hTblWingComb.Clear();
             anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 
 			oVecLines = new List<string>();
@@ -767,6 +773,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poTmpStruc] = sLineArray;
 							break;
 						default:
 							break;
@@ -787,7 +794,7 @@ namespace Tableload
 
         /// <summary>
         /// This works the same as CTblWing.SaveToFile. Blank numeric cells are kept blank, and
-        /// unknown columns are written empty.
+        /// unknown columns are written back from the cells kept at load.
         /// </summary>
         public void SaveToFile()
         {
@@ -826,7 +833,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strAttr.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;
@@ -858,6 +866,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblWingComb> m_hTblWingComb = new Dictionary<int, StrucCTblWingComb>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblWingComb, List<int>> spaceList = new Dictionary<StrucCTblWingComb, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblWingComb, string[]> cellList = new Dictionary<StrucCTblWingComb, string[]>();
 		private List<string> oVecLines;
 		public List<string> keyList = new List<string>(){ "WingID",  "WingQuality",  "WingName",  "Attr"};
 		public static string m_strFile = "gamedata/tbdata/table/wingcomb";

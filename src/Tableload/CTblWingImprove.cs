@@ -59,6 +59,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
             string sFileName = m_strFile.Replace("$area$", area);
             // filePath is set only on this branch, so a table loaded from preloaded bundle bytes
@@ -102,8 +103,8 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.LogCommon, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                                                     m_strFile, tbl_line2[i]));
-                    // Unknown columns map to "NODEFINE" so their cells are skipped on load and
-                    // written empty on save.
+                    // Unknown columns map to "NODEFINE" so their cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 
@@ -229,6 +230,9 @@ namespace Tableload
                                 item.m_strConsume = strItem;
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[item] = atmp_line;
+                            break;
                         default:
 
                             break;
@@ -300,7 +304,8 @@ namespace Tableload
                                     sb.Append(info.m_strConsume.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(info, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }
@@ -389,6 +394,10 @@ namespace Tableload
         /// 如果有不填的空白key，存储下来方便还原
         /// </summary>
         Dictionary<StrucCTblWingImprove, List<int>> spaceList = new Dictionary<StrucCTblWingImprove, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblWingImprove, string[]> cellList = new Dictionary<StrucCTblWingImprove, string[]>();
 
         /// <summary>
         /// 需要保存到文件的key的列表

@@ -103,6 +103,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
             string sFileName = m_strFile.Replace("$area$", area);
             // filePath is set only when reading the text file, not when bundle bytes were
@@ -144,8 +145,8 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.LogCommon, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                                                     m_strFile, tbl_line2[i]));
-                    // Columns not in keyList become "NODEFINE": ignored on load and saved as empty
-                    // cells.
+                    // Columns not in keyList become "NODEFINE": their cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 
@@ -306,7 +307,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
-
+                            cellList[item] = atmp_line;
                             break;
                     }
                     
@@ -383,7 +384,8 @@ namespace Tableload
                                     sb.Append(info.m_strUpProbability.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(info, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }
@@ -473,6 +475,10 @@ namespace Tableload
         /// 如果有不填的空白key，存储下来方便还原
         /// </summary>
         Dictionary<StrucCTblWingStar, List<int>> spaceList = new Dictionary<StrucCTblWingStar, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblWingStar, string[]> cellList = new Dictionary<StrucCTblWingStar, string[]>();
 
         /// <summary>
         /// 需要保存到文件的key的列表

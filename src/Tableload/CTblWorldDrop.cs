@@ -37,6 +37,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			this.spaceList.Clear();
+			this.cellList.Clear();
 			this.oVecLines = new List<string>();
 			string file = CTblWorldDrop.m_strFile.Replace("$area$", area);
 			// Bytes preloaded by PreLoadFileBundle take priority. filePath is set only on this
@@ -94,8 +95,8 @@ namespace Tableload
 				if (!this.keyList.Contains(key))
 				{
 					LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", CTblWorldDrop.m_strFile, headers[(int)index]), new object[0]);
-					// Unknown columns map to "NODEFINE", which no case handles, so their cells are
-					// ignored.
+					// Unknown columns map to "NODEFINE", whose case keeps the row's cells for the
+					// save.
 					key = "NODEFINE";
 				}
 				if (this.anIndex.ContainsKey((int)index))
@@ -232,6 +233,9 @@ namespace Tableload
 								item.m_strDropID = cell;
 							}
 							break;
+						case "NODEFINE":
+							this.cellList[item] = cells;
+							break;
 						}
 					}
 					i++;
@@ -304,6 +308,10 @@ namespace Tableload
 								break;
 							case "DropID":
 								this.sb.Append(item.m_strDropID.ToString());
+								break;
+							case "NODEFINE":
+								string[] cells;
+								if (this.cellList.TryGetValue(item, out cells) && j < cells.Length) this.sb.Append(cells[j]);
 								break;
 							}
 						}
@@ -398,6 +406,10 @@ namespace Tableload
 		/// match the very same item objects.
 		/// </summary>
 		private Dictionary<StrucCTblWorldDrop, List<int>> spaceList = new Dictionary<StrucCTblWorldDrop, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblWorldDrop, string[]> cellList = new Dictionary<StrucCTblWorldDrop, string[]>();
 
 		public static int m_nLastKey = 0;
 

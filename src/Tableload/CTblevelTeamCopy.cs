@@ -50,6 +50,10 @@ public class CTblevelTeamCopy
 	/// back empty.
 	/// </summary>
 	private Dictionary<StrucCTblevelTeamCopy, List<int>> spaceList = new Dictionary<StrucCTblevelTeamCopy, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblevelTeamCopy, string[]> cellList = new Dictionary<StrucCTblevelTeamCopy, string[]>();
 	public List<string> keyList = new List<string>{"NormalCopyId","HardCopyId","Index"};
 
 	private string filePath;
@@ -74,6 +78,7 @@ public class CTblevelTeamCopy
 		m_hTblevelTeamCopy.Clear();
 		anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
 		oVecLines = new List<string>();
 		string sAreaFile = m_strFile.Replace("$area$", area);
         // filePath is only set on a direct read. Data preloaded from the bundle leaves it
@@ -118,8 +123,8 @@ public class CTblevelTeamCopy
 			if (!keyList.Contains(key))
             {
                 LSLog.Log(LSLogTag.LogTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, aVecTitle[i]));
-                // Unrecognised columns are marked NODEFINE, so they are ignored on load and saved
-                // empty.
+                // Unrecognised columns are marked NODEFINE, so their cells are kept on load and
+                // written back on save.
                 key = "NODEFINE";
             }
             if (anIndex.ContainsKey((int)i))
@@ -228,6 +233,7 @@ public class CTblevelTeamCopy
 						}
 						break;
 					case "NODEFINE":
+						cellList[oItem] = aVec;
 					break;
 					default:
 					break;
@@ -290,7 +296,8 @@ public class CTblevelTeamCopy
                             break;
                         case "NODEFINE":
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             }
                     }

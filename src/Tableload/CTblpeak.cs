@@ -10,6 +10,8 @@ public class CTblpeak
     private System.Collections.Generic.List<string> oVecLines;
     private System.Collections.Generic.Dictionary<int, string> anIndex = new System.Collections.Generic.Dictionary<int, string>();
     private System.Collections.Generic.Dictionary<StrucCTblpeak, System.Collections.Generic.List<int>> spaceList = new System.Collections.Generic.Dictionary<StrucCTblpeak, System.Collections.Generic.List<int>>();
+    // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    private System.Collections.Generic.Dictionary<StrucCTblpeak, string[]> cellList = new System.Collections.Generic.Dictionary<StrucCTblpeak, string[]>();
     public System.Text.StringBuilder sb;
 
     public System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>(){
@@ -55,6 +57,7 @@ public class CTblpeak
     m_hTblpeak.Clear();
     anIndex.Clear();
         spaceList.Clear();
+        cellList.Clear();
     oVecLines = new System.Collections.Generic.List<string>();
         var ab = m_strFile.Replace("$area$", area);
 
@@ -99,8 +102,8 @@ public class CTblpeak
           		string str_trim = strIndexes[i];
           		if (!keyList.Contains(str_trim)){
           			LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, strIndexes[i]));
-          			 // An unknown column is mapped to NODEFINE. Its cells are ignored on load and
-          			 // written back empty on save.
+          			 // An unknown column is mapped to NODEFINE. Its cells are kept on load and
+          			 // written back on save.
           			 str_trim = "NODEFINE";
           			}
                 if (anIndex.ContainsKey((int)i))
@@ -299,7 +302,7 @@ public class CTblpeak
                         break;
                     }
                 case "NODEFINE":
-                   {break;}
+                   {cellList[stItem] = strValues; break;}
                 default:
                     break;
                 }
@@ -382,7 +385,8 @@ public class CTblpeak
                     break;
                 case "NODEFINE":
                    {
-                    sb.Append("");
+                    string[] cells;
+                    if (cellList.TryGetValue(line, out cells) && i < cells.Length) sb.Append(cells[i]);
                    break;
                    }
                 default:

@@ -100,6 +100,7 @@ namespace Tableload
             m_hTblGuildLevel.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filepath = m_strFile.Replace("$area$", area);
@@ -133,8 +134,8 @@ namespace Tableload
 
             //********************第二行*********************
             string[] strKeys = oVecLines[1].Split('\t');
-            // A column-count mismatch only logs. Unknown headers become NODEFINE and are ignored
-            // on load and written empty on save.
+            // A column-count mismatch only logs. Unknown headers become NODEFINE; their
+            // cells are kept on load and written back on save.
             if (strKeys.Length != keyList.Count)
             {
                 LSLog.Log(LSLogTag.Tableload, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
@@ -374,7 +375,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
-                            
+                            cellList[tblData] = s;
                             break;
                     }
 
@@ -457,7 +458,8 @@ namespace Tableload
                             sb.Append(oTblData.m_nDonateProfit.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTblData, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                     if (i < anIndex.Count - 1) sb.Append("\t"); else
@@ -501,6 +503,8 @@ namespace Tableload
 
         //单元格有跳格，写空字符串的Item与哪行行数
         private Dictionary<StrucCTblGuildLevel, List<int>> spaceList = new Dictionary<StrucCTblGuildLevel, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildLevel, string[]> cellList = new Dictionary<StrucCTblGuildLevel, string[]>();
         public List<string> keyList = new List<string>
         {
             "Level", "ShengJiJingYan", "MemberLimit", "ViceLimit", "MaxMissionGuildCoin", "MissionTreasure", "MaxSkillLevel", "DonateProfit", 

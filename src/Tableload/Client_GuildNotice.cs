@@ -74,6 +74,7 @@ namespace Tableload
             m_hTblGuildNotice.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filepath = m_strFile.Replace("$area$", area);
@@ -189,7 +190,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
-                            
+                            cellList[tblData] = s;
                             break;
                     }
 
@@ -253,7 +254,8 @@ namespace Tableload
                             sb.Append(oTblData.m_strInfo.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(oTblData, out cells) && i < cells.Length) sb.Append(cells[i]);
                             break;
                     }
                     if (i < anIndex.Count - 1) sb.Append("\t"); else
@@ -292,6 +294,8 @@ namespace Tableload
 
         //单元格有跳格，写空字符串的Item与哪行行数
         private Dictionary<StrucCTblGuildNotice, List<int>> spaceList = new Dictionary<StrucCTblGuildNotice, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildNotice, string[]> cellList = new Dictionary<StrucCTblGuildNotice, string[]>();
         public List<string> keyList = new List<string>
         {
             "Type", "Desc", "Info", 

@@ -74,6 +74,10 @@ public class CTblDevicecpufrequency
 	/// stored in the table.
 	/// </summary>
 	private Dictionary<StrucCTblDevicecpufrequency,List<int>> spaceList = new Dictionary<StrucCTblDevicecpufrequency, List<int>>();
+	/// <summary>
+	/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	/// </summary>
+	private Dictionary<StrucCTblDevicecpufrequency, string[]> cellList = new Dictionary<StrucCTblDevicecpufrequency, string[]>();
 
 	string filePath = null;
 	List<string> oVecLines = null;
@@ -100,6 +104,7 @@ public class CTblDevicecpufrequency
 		m_hTblDevicecpufrequency.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 
 		var tablePath  = m_strFile.Replace("$area$", area);
@@ -225,6 +230,7 @@ public class CTblDevicecpufrequency
 					}
 					break;
 				case "NODEFINE":
+					cellList[oItem] = vecDatas;
 					break;
 				}
 			}
@@ -277,7 +283,8 @@ public class CTblDevicecpufrequency
 					sb.Append((oItem.m_ncpufrequency).ToString ());
 					break;
 				case "NODEFINE":
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 						break;
 					}
 				}

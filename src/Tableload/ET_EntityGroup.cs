@@ -81,6 +81,10 @@ namespace Tableload{
         /// for the same instances that were loaded.
         /// </summary>
         private Dictionary<StrucCTblEntityGroup, List<int>> spaceList = new Dictionary<StrucCTblEntityGroup, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblEntityGroup, string[]> cellList = new Dictionary<StrucCTblEntityGroup, string[]>();
         public	static string	m_strFile	= "gamedata/tbdata/table/entity_group";	//数据文件
         /// <summary>
         /// Static, so it is shared by every instance; LoadFromFile resets it. It holds the last
@@ -116,6 +120,7 @@ namespace Tableload{
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -150,7 +155,7 @@ namespace Tableload{
             sr.Close();
 
             // Columns are matched by header name, not position, so the file may reorder columns
-            // freely; unknown names map to NODEFINE and are ignored.
+            // freely; unknown names map to NODEFINE and their cells are kept for the save.
             string[] vstrKeys = oVecLines[1].Split('\t');               //分割字段成一个行数组
             if(vstrKeys.Length != keyList.Count)
             {
@@ -313,6 +318,7 @@ namespace Tableload{
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poT] = strItem;
                             break;
                     }//switch结束
                 }
@@ -389,7 +395,8 @@ namespace Tableload{
                                 sb.Append(tmpT.m_nWaitReviveTime.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(tmpT, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                         if (j < anIndex.Count - 1) sb.Append("\t");

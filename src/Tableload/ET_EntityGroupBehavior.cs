@@ -58,6 +58,10 @@ namespace Tableload{
         /// save; matched by reference only.
         /// </summary>
         private Dictionary<StrucCTblEntityGroupBehavior, List<int>> spaceList = new Dictionary<StrucCTblEntityGroupBehavior, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblEntityGroupBehavior, string[]> cellList = new Dictionary<StrucCTblEntityGroupBehavior, string[]>();
         public	static string	m_strFile	= "gamedata/tbdata/table/entity_group_behavior";	//数据文件
         public List<string> keyList = new List<string>() { "GroupType", "Desc", "GroupBehavior" };
         private string filePath;
@@ -84,6 +88,7 @@ namespace Tableload{
             m_hTblEntityGroupBehavior.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -115,7 +120,7 @@ namespace Tableload{
             sr.Close();
 
             // Line 1 is the header; columns are found by name, and names not in keyList are read
-            // as NODEFINE and ignored.
+            // as NODEFINE and their cells are kept for the save.
             string[] vstrKeys = oVecLines[1].Split('\t');               //分割字段成一个行数组
             if(vstrKeys.Length != keyList.Count)
             {
@@ -193,6 +198,7 @@ namespace Tableload{
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poT] = strItem;
                             break;
                     }//switch结束
                 }
@@ -246,7 +252,8 @@ namespace Tableload{
                             sb.Append(tmpT.m_strGroupBehavior.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(tmpT, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
                     if (j < anIndex.Count - 1) sb.Append("\t");

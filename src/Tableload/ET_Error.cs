@@ -54,6 +54,10 @@ namespace Tableload{
         /// saving.
         /// </summary>
         private Dictionary<StrucCTblError, List<int>> spaceList = new Dictionary<StrucCTblError, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblError, string[]> cellList = new Dictionary<StrucCTblError, string[]>();
         public	static string	m_strFile	= "gamedata/tbdata/table/error";	//数据文件
         public List<string> keyList = new List<string>() { "ID", "Describe" };
         private string filePath;
@@ -80,6 +84,7 @@ namespace Tableload{
             m_hTblError.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -180,6 +185,7 @@ namespace Tableload{
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poT] = strItem;
                             break;
                     }//switch结束
                 }
@@ -228,7 +234,8 @@ namespace Tableload{
                             sb.Append(tmpT.m_strDescribe.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(tmpT, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                     }
                     if (j < anIndex.Count - 1) sb.Append("\t");

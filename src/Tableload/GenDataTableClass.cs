@@ -45,6 +45,7 @@ namespace Tableload
             m_hTblForceSync.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string _file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -89,8 +90,8 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Tool, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
                         m_strFile, strFields[iFieldIndex]));
-                    // Unknown column names map to NODEFINE, so their cells are skipped on load and
-                    // written empty on save.
+                    // Unknown column names map to NODEFINE, so their cells are kept on load and
+                    // written back on save.
                     strName = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -203,6 +204,7 @@ namespace Tableload
                                 }
                                 break;
                             case "NODEFINE":
+                                cellList[poItem] = strLineFields;
                                 break;
                         }
                     }
@@ -265,7 +267,8 @@ namespace Tableload
                                 sb.Append(poItem.m_ddisY.ToString(CultureInfo.InvariantCulture));
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -315,6 +318,8 @@ namespace Tableload
         public Dictionary<int, StrucCTblForceSync> m_hTblForceSync = new Dictionary<int, StrucCTblForceSync>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblForceSync, List<int>> spaceList = new Dictionary<StrucCTblForceSync, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblForceSync, string[]> cellList = new Dictionary<StrucCTblForceSync, string[]>();
         public List<string> keyList = new List<string>()
         {
             "ping", 
@@ -412,6 +417,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string _file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -553,6 +559,7 @@ namespace Tableload
                                 }
                                 break;
                             case "NODEFINE":
+                                cellList[poItem] = strLineFields;
                                 break;
                         }
                     }
@@ -625,7 +632,8 @@ namespace Tableload
                                     sb.Append(poItem.m_strName.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }
@@ -695,6 +703,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblGameConfig>> m_hTblGameConfig = new Dictionary<int, List<StrucCTblGameConfig>>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblGameConfig, List<int>> spaceList = new Dictionary<StrucCTblGameConfig, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGameConfig, string[]> cellList = new Dictionary<StrucCTblGameConfig, string[]>();
         public List<string> keyList = new List<string>()
         {
             "ParamID", 

@@ -66,7 +66,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblGuildQuitTimes, List<int>> spaceList = new Dictionary<StrucCTblGuildQuitTimes, List<int>>();
         /// <summary>
-        /// Headers outside this list are loaded as "NODEFINE" and saved as empty cells.
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildQuitTimes, string[]> cellList = new Dictionary<StrucCTblGuildQuitTimes, string[]>();
+        /// <summary>
+        /// Headers outside this list are loaded as "NODEFINE"; their cells are kept and written
+        /// back on save.
         /// </summary>
         public  List<string>                    keyList             = new List<string>() {"Times", "Hours"};
         byte[] textBytes;
@@ -90,6 +95,7 @@ namespace Tableload
             m_hTblGuildQuitTimes.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
             // Only the disk path records filePath, so saving works only after a disk load.
@@ -207,6 +213,7 @@ namespace Tableload
 				            }
                             break;
                         case "NODEFINE":
+                            cellList[pTmpDataLine] = strLineArray;
                             break;
                     }
                 }
@@ -265,7 +272,8 @@ namespace Tableload
                                     sb.Append(item.m_nHours.ToString());
                                     break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && indexIndex < cells.Length) sb.Append(cells[indexIndex]);
                                 break;
                         }
                     }

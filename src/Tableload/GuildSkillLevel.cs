@@ -90,7 +90,12 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblGuildSkillLevel, List<int>> spaceList = new Dictionary<StrucCTblGuildSkillLevel, List<int>>();
         /// <summary>
-        /// Expected headers. Unknown headers are loaded as "NODEFINE" and saved empty.
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildSkillLevel, string[]> cellList = new Dictionary<StrucCTblGuildSkillLevel, string[]>();
+        /// <summary>
+        /// Expected headers. Unknown headers are loaded as "NODEFINE"; their cells are kept for
+        /// the save.
         /// </summary>
         public  List<string>                    keyList             = new List<string>() {"ID", "Level", "Name", "Atlas", "Icon", "Desc", "NeedGold", "GuildLevel"};
         /// <summary>
@@ -121,6 +126,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines                                   = new List<string>();
             string fileName                             = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -308,6 +314,7 @@ namespace Tableload
 				            }
                             break;
                         case "NODEFINE":
+                            cellList[pTmpDataLine] = strLineArray;
                             break;
                     }
                 }
@@ -392,7 +399,8 @@ namespace Tableload
                                         sb.Append(item.m_nGuildLevel.ToString());
                                         break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && indexIndex < cells.Length) sb.Append(cells[indexIndex]);
                                     break;
                             }
                         }

@@ -23,6 +23,10 @@ namespace Tableload
 		/// Maps an item to the column indexes whose numeric cells were empty in the source.
 		/// </summary>
 		private Dictionary<StrucCTblInviteAchievement, List<int>> spaceList = new Dictionary<StrucCTblInviteAchievement, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblInviteAchievement, string[]> cellList = new Dictionary<StrucCTblInviteAchievement, string[]>();
 		public List<string> keyList = new List<string>() { "ID", "Name", "Description", "Prize", "Condition", "Times" };
 
 		string filePath;
@@ -52,6 +56,7 @@ namespace Tableload
 			m_hTblInviteAchievement.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 
@@ -108,8 +113,8 @@ namespace Tableload
 				if (!keyList.Contains(colid))
 				{
 					LSLog.Log(LSLogTag.UIResource, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, ids[i]));
-					// Columns not in keyList are mapped to NODEFINE. Their cells are ignored on
-					// load and written back empty on save.
+					// Columns not in keyList are mapped to NODEFINE. Their cells are kept on
+					// load and written back on save.
 					colid = "NODEFINE";
 				}
 
@@ -277,6 +282,7 @@ namespace Tableload
 
 
 						case "NODEFINE":
+							cellList[poNewItem] = values;
 							break;
 					}
 
@@ -362,7 +368,8 @@ namespace Tableload
 
 
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}
@@ -477,6 +484,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblIosGdt> m_hTblIosGdt = new Dictionary<int, StrucCTblIosGdt>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblIosGdt, List<int>> spaceList = new Dictionary<StrucCTblIosGdt, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblIosGdt, string[]> cellList = new Dictionary<StrucCTblIosGdt, string[]>();
 		public List<string> keyList = new List<string>() { "ID", "PlatFormID", "AppID", "UID", "Encrypy_key", "Sign_key" };
 
 		string filePath;
@@ -501,6 +510,7 @@ namespace Tableload
 			m_hTblIosGdt.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 
@@ -676,6 +686,7 @@ namespace Tableload
 
 
 						case "NODEFINE":
+							cellList[poNewItem] = values;
 							break;
 					}
 
@@ -754,7 +765,8 @@ namespace Tableload
 
 
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 								break;
 						}
 					}

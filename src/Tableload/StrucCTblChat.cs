@@ -108,6 +108,7 @@ namespace Tableload
 			m_hTblChat.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -150,8 +151,8 @@ namespace Tableload
 				{
 					LSLog.Log(LSLogTag.LogConfig, 
 						string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, szKeys[i]));
-					// Unknown header columns are mapped to NODEFINE, so their cells are skipped on
-					// load and written back empty on save.
+					// Unknown header columns are mapped to NODEFINE, so their cells are kept on
+					// load and written back on save.
 					notCheckKey = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -291,6 +292,7 @@ namespace Tableload
 							}
 							break;
 					case "NODEFINE":
+						cellList[poItem] = strLines;
 						break;				
 					}
 				}
@@ -361,7 +363,8 @@ namespace Tableload
 								sb.Append(poItem.m_nCD.ToString());
 								break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;							
 						}
 					}
@@ -412,6 +415,10 @@ namespace Tableload
 		/// earlier load are not carried over.
 		/// </summary>
 		private Dictionary<StrucCTblChat, List<int>> spaceList = new Dictionary<StrucCTblChat, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblChat, string[]> cellList = new Dictionary<StrucCTblChat, string[]>();
 		
 		/// <summary>
 		/// all the columns' name of current tableload, MUST BE in the same sequence with StrucCTblChat

@@ -105,6 +105,7 @@ namespace Tableload
 			m_hTblChatEmotion.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -241,6 +242,7 @@ namespace Tableload
 							}
 							break;
 					case "NODEFINE":
+						cellList[poItem] = strLines;
 						break;				
 					}
 				}
@@ -302,7 +304,8 @@ namespace Tableload
 								sb.Append(poItem.m_strName.ToString());
 								break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(poItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 							break;							
 						}
 					}
@@ -348,6 +351,8 @@ namespace Tableload
 		private List<string> oVecLines;
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblChatEmotion, List<int>> spaceList = new Dictionary<StrucCTblChatEmotion, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblChatEmotion, string[]> cellList = new Dictionary<StrucCTblChatEmotion, string[]>();
 		
 		/// <summary>
 		/// all the columns' name of current tableload, MUST BE in the same sequence with StrucCTblChatEmotion

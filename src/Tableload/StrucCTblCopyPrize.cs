@@ -83,6 +83,10 @@ namespace Tableload
 		/// so SaveToFile can write them back blank instead of as 0.
 		/// </summary>
 		private Dictionary<StrucCTblCopyPrize, List<int>> spaceList = new Dictionary<StrucCTblCopyPrize, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblCopyPrize, string[]> cellList = new Dictionary<StrucCTblCopyPrize, string[]>();
 		public List<string> keyList = new List<string>{"CopyId","Comment","CopyPassType","Type","BeginValue","EndValue","Prize","ExtraPrize"};
 		public StringBuilder sb;
 		byte[] textBytes;
@@ -112,6 +116,7 @@ namespace Tableload
 		anIndex.Clear();
 		m_nLastKey = 0;
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		//读取文件
 		string strFile = m_strFile.Replace("$area$", area);
@@ -142,7 +147,7 @@ namespace Tableload
 		}  
 		sr.Close();
 		// Columns are matched by header name, not by position. A reordered file still loads, and
-		// unknown headers become NODEFINE and are ignored.
+		// unknown headers become NODEFINE and their cells are kept for the save.
 		string[] header = oVecLines[1].Split('\t');
 		if( header.Length != keyList.Count )
 		{
@@ -336,6 +341,7 @@ namespace Tableload
                            break;
 
                            case "NODEFINE":
+                               cellList[poItem] = thisLine;
                                break;
 			}
 			j++;
@@ -419,7 +425,8 @@ namespace Tableload
 			                        break;
 			                    
 									case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && idx < cells.Length) sb.Append(cells[idx]);
 									break;
 						}
 						}

@@ -84,6 +84,8 @@ namespace Tableload
 		public static string m_strFile = "gamedata/tbdata/table/copyword";
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblCopyWord, List<int>> spaceList = new Dictionary<StrucCTblCopyWord, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCopyWord, string[]> cellList = new Dictionary<StrucCTblCopyWord, string[]>();
 		public List<string> keyList = new List<string>{"Word","Name","Desc","LevelDesc","Atlas","Icon","BuffID","SkillId","UseSkillInterval","CastSkillCamp","AffixType"};
 		public StringBuilder sb;
 		byte[] textBytes;
@@ -110,6 +112,7 @@ namespace Tableload
 		m_hTblCopyWord.Clear();
 		anIndex.Clear();
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		//读取文件
 		string strFile = m_strFile.Replace("$area$", area);
@@ -377,6 +380,7 @@ namespace Tableload
 			                break;
 			            
 									case "NODEFINE":
+								cellList[poItem] = thisLine;
 								break;
 			}
 			j++;
@@ -463,7 +467,8 @@ namespace Tableload
 			                        break;
 			                    
 									case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && idx < cells.Length) sb.Append(cells[idx]);
 									break;
 						}
 						}

@@ -67,7 +67,7 @@ namespace Tableload
         
 		/// <summary>
 		/// Maps a column position to its header name; unknown headers are stored as "NODEFINE" so
-		/// their cells are skipped on load and written empty on save.
+		/// their cells are kept on load and written back on save.
 		/// </summary>
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		/// <summary>
@@ -76,6 +76,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblGuildStoreLevel> m_hTblGuildStoreLevel = new Dictionary<int, StrucCTblGuildStoreLevel>();
         //---- 记录空白格子位置
         private Dictionary<StrucCTblGuildStoreLevel,List<int>> spaceList = new Dictionary<StrucCTblGuildStoreLevel,List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildStoreLevel,string[]> cellList = new Dictionary<StrucCTblGuildStoreLevel,string[]>();
         /// <summary>
         /// Header names this code understands; a header outside this list gets only a log entry,
         /// not an error.
@@ -117,6 +119,7 @@ namespace Tableload
 			m_hTblGuildStoreLevel.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
 			
@@ -290,6 +293,7 @@ namespace Tableload
 							break;
                         }
                         case "NODEFINE":
+                            cellList[it] = strLine;
                             break;// 新加入枚举跳出
                         default:
 							break;
@@ -353,7 +357,8 @@ namespace Tableload
                                 sb.Append(value.m_nGuildLevel.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(value, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                         }
                     }

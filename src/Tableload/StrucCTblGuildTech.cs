@@ -62,12 +62,14 @@ namespace Tableload
         public StringBuilder sb;
         
 		/// <summary>
-		/// Column position to header name; unknown headers become "NODEFINE" and are skipped.
+		/// Column position to header name; unknown headers become "NODEFINE" and their cells are kept for the save.
 		/// </summary>
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		public Dictionary<int, StrucCTblGuildTech> m_hTblGuildTech = new Dictionary<int, StrucCTblGuildTech>();
         //---- 记录空白格子位置
         private Dictionary<StrucCTblGuildTech,List<int>> spaceList = new Dictionary<StrucCTblGuildTech,List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblGuildTech,string[]> cellList = new Dictionary<StrucCTblGuildTech,string[]>();
         public List<string> keyList = new List<string>
         {
             "Type",
@@ -102,6 +104,7 @@ namespace Tableload
 			m_hTblGuildTech.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
 			
@@ -221,6 +224,7 @@ namespace Tableload
 							break;
                         }
                         case "NODEFINE":
+                            cellList[it] = strLine;
                             break;// 新加入枚举跳出
                         default:
 							break;
@@ -278,7 +282,8 @@ namespace Tableload
                                 sb.Append(value.m_strName.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(value, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                         }
                     }

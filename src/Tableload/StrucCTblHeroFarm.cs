@@ -93,6 +93,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblHeroFarm> m_hTblHeroFarm = new Dictionary<int, StrucCTblHeroFarm>();
         //---- 记录空白格子位置
         private Dictionary<StrucCTblHeroFarm,List<int>> spaceList = new Dictionary<StrucCTblHeroFarm,List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblHeroFarm,string[]> cellList = new Dictionary<StrucCTblHeroFarm,string[]>();
         /// <summary>
         /// Order here is only used for the count check and log; columns are matched by name.
         /// </summary>
@@ -136,6 +138,7 @@ namespace Tableload
 			m_hTblHeroFarm.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
 			string tableName = m_strFile.Replace("$area$", area);
 			
@@ -362,6 +365,7 @@ namespace Tableload
 							break;
                         }
                         case "NODEFINE":
+                            cellList[it] = strLine;
                             break;// 新加入枚举跳出
                         default:
 							break;
@@ -438,7 +442,8 @@ namespace Tableload
                                 sb.Append(value.m_nLevel.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(value, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                                 break;
                         }
                     }

@@ -119,6 +119,8 @@ namespace Tableload
 
 		private Dictionary<int , string > anIndex = new Dictionary<int , string >();
 		private Dictionary<StrucCTblSystem, List<int> > spaceList = new Dictionary<StrucCTblSystem, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblSystem, string[] > cellList = new Dictionary<StrucCTblSystem, string[]>();
 		//....................................(~ ~!)..................................
 		public List< string > keyList = new List< string >() { 
 			"SystemID", "LevelLimit", "Stage", "Vip", "GuildLevel", "Desc", "SourceClass", "Icon", "Tips", "LockedReason", "LockedType", "OpenICON", "ShowOpenAni", "ForecastSortID", "ForecastAtlas", "ForecastSprite", "ForecastSmallSprite", "ForecastDesc"
@@ -153,6 +155,7 @@ namespace Tableload
 			anIndex.Clear();
 			//空格列处理
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			//..............................(~ ~!)................................
 			string newFileName = m_strFile.Replace("$area$", area);
@@ -498,6 +501,7 @@ namespace Tableload
 						break;
 
 					case "NODEFINE":
+						cellList[item] = sLine;
 						break;
 					}
 					j++;
@@ -602,7 +606,8 @@ namespace Tableload
 							sb.Append(item.m_strForecastDesc.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(item, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 					}

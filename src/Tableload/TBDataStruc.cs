@@ -24,6 +24,8 @@ namespace Tableload
 
         //导表工具使用，记录空数据
         private Dictionary<StrucCTblMasterAccessorySkillAttr, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessorySkillAttr, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblMasterAccessorySkillAttr, string[]> cellList = new Dictionary<StrucCTblMasterAccessorySkillAttr, string[]>();
 
 	    /// <summary>
 	    /// These are the column headers this class understands. Only the header count is checked
@@ -62,6 +64,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             var file = m_strFile.Replace("$area$", area);
@@ -106,8 +109,8 @@ namespace Tableload
 				LSLog.Log(LSLogTag.Tool, string.Format("File:{0} has changed, Please Rebuild code!!(*Editor can skip*)", m_strFile));
 			}
 			
-			// Any header not in keyList becomes NODEFINE. Its cells are skipped on load and
-			// written empty on save, which keeps the column positions intact.
+			// Any header not in keyList becomes NODEFINE. Its cells are kept on load and
+			// written back on save, which keeps the column positions intact.
 			for (uint i = 0; i < header2.Length; ++i)
 			{
 				string newTitle = header2[i];
@@ -228,6 +231,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = data;
                             break;
                         default:
                             break;
@@ -312,7 +316,8 @@ namespace Tableload
 				                    sb.Append(Item.m_strDesc.ToString());
 				                    break;
 				                case "NODEFINE":
-				                    sb.Append("");
+				                    string[] cells;
+				                    if (cellList.TryGetValue(Item, out cells) && i < cells.Length) sb.Append(cells[i]);
 				                    break;
 				                default:
 				                    break;
@@ -409,6 +414,8 @@ namespace Tableload
 
         //导表工具使用，记录空数据
         private Dictionary<StrucCTblMasterAccessorySuit, List<int>> spaceList = new Dictionary<StrucCTblMasterAccessorySuit, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblMasterAccessorySuit, string[]> cellList = new Dictionary<StrucCTblMasterAccessorySuit, string[]>();
 
         public List<string> keyList = new List<string> { "SuitID", "SuitName", "SuitItem", "SuitAttr", "Desc" };
 
@@ -433,6 +440,7 @@ namespace Tableload
             m_hTblMasterAccessorySuit.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             var file = m_strFile.Replace("$area$", area);
@@ -559,6 +567,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = data;
                             break;
                         default:
                             break;
@@ -622,7 +631,8 @@ namespace Tableload
                                 sb.Append(Item.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(Item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             default:
                                 break;

@@ -28,6 +28,10 @@ namespace Tableload
         /// instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblFightGrade, List<int>> spaceList = new Dictionary<StrucCTblFightGrade, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblFightGrade, string[]> cellList = new Dictionary<StrucCTblFightGrade, string[]>();
         public List<string> keyList = new List<string>() { "level", "recommendFight", "Cgrade", "Bgrade", "Agrade", "Sgrade", };
 
 
@@ -51,6 +55,7 @@ namespace Tableload
             m_hTblFightGrade.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             //根据area来返回资源
             string name = m_strFile.Replace("$area$", area);
@@ -99,7 +104,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.TableLoad, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, saFieldsIndex[idx]));
                     // An unknown column is kept under "NODEFINE" so its position still counts and
-                    // it is written back as an empty cell.
+                    // its cells are written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load, so it holds only this header.
@@ -317,7 +322,7 @@ namespace Tableload
                             } break;
                         case "NODEFINE":
                             {
-                                //nothing to do;
+                                cellList[oStrucCTblFightGrade] = saFieldsValues;
                             } break;
                     }
                 }
@@ -372,7 +377,10 @@ namespace Tableload
                             case "Bgrade": sb.Append(oSCTblFightGrade.m_nBgrade.ToString()); break;
                             case "Agrade": sb.Append(oSCTblFightGrade.m_nAgrade.ToString()); break;
                             case "Sgrade": sb.Append(oSCTblFightGrade.m_nSgrade.ToString()); break;
-                            case "NODEFINE": sb.Append(""); break;
+                            case "NODEFINE":
+                                string[] cells;
+                                if (cellList.TryGetValue(oSCTblFightGrade, out cells) && idx < cells.Length) sb.Append(cells[idx]);
+                                break;
                         }
                     }
                     // The last column ends the line with CRLF and every other column with a tab.

@@ -81,6 +81,7 @@ public class CTblTopstoneRefine
 		anIndex.Clear();
 		m_nLastKey = 0;
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		var _path = m_strFile.Replace("$area$", area);
 		if (textBytes == null)
@@ -230,6 +231,7 @@ case "Ratio":
  						}
 break;
 case "NODEFINE":
+					cellList[poItem] = strFields;
 break;
 				}
 			}
@@ -294,7 +296,8 @@ case "Ratio":
             				sb.Append(poItem.m_nRatio.ToString());
 break;
 case "NODEFINE":
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(poItem, out cells) && idx < cells.Length) sb.Append(cells[idx]);
 break;
 						}
 					}
@@ -357,6 +360,8 @@ break;
 	public Dictionary<int,List<StrucCTblTopstoneRefine>> m_hTblTopstoneRefine = new Dictionary<int, List<StrucCTblTopstoneRefine>>();
 	private Dictionary<int,string> anIndex = new Dictionary<int, string>();
 	private Dictionary<StrucCTblTopstoneRefine, List<int>> spaceList = new Dictionary<StrucCTblTopstoneRefine, List<int>>();
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblTopstoneRefine, string[]> cellList = new Dictionary<StrucCTblTopstoneRefine, string[]>();
 	public static string m_strFile = "gamedata/tbdata/table/topstonerefine";
 	/// <summary>
 	/// Static and reset by LoadFromFile, so a leading zero-key row fails the load.

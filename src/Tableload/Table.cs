@@ -19,6 +19,8 @@ namespace Tableload
 		public static string                      m_strFile   = @"gamedata/tbdata/table/buddyselect";	//对应的txt文本
 		private Dictionary<int, string>                      anIndex     = new Dictionary<int, string>();
 		private Dictionary<StrucCTblBuddySelect, List<int>> spaceList   = new Dictionary<StrucCTblBuddySelect, List<int>>(); //存储数据为空的表格
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblBuddySelect, string[]> cellList   = new Dictionary<StrucCTblBuddySelect, string[]>();
 		
 		// 策划定义的 Key 列表,当表结构变更时,Key列表不一致,重新生成代码
 		// TemplateID  唯一ID  (#)	(#)
@@ -57,6 +59,7 @@ namespace Tableload
 			m_hTblBuddySelect.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -103,7 +106,7 @@ namespace Tableload
 				var key = strIndexTemp[i];
 				if (!keyList.Contains(key)) {
 					LSLog.Log(LSLogTag.NetWork, $"Load File{m_strFile} has changed, , {strIndexTemp[i]} is New Add, Please Rebuild code!!(*Editor can skip*)");
-					// Unknown columns are read but ignored, and SaveToFile writes them back empty.
+					// Unknown columns are kept per row, and SaveToFile writes their cells back.
 					key = "NODEFINE";	//跳过不识别的key
 				}
 
@@ -214,7 +217,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-
+                                cellList[poItem] = strTemp;
                             }
                             break;
                     }
@@ -274,7 +277,8 @@ namespace Tableload
                                 sb.Append(item.m_nFight.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -449,6 +453,10 @@ namespace Tableload
 		/// Keys are row objects, each mapped to the column indexes that were empty in that row.
 		/// </summary>
 		private Dictionary<StrucCTblBuddySj, List<int>> spaceList   = new Dictionary<StrucCTblBuddySj, List<int>>(); //存储数据为空的表格
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblBuddySj, string[]> cellList   = new Dictionary<StrucCTblBuddySj, string[]>();
 		
 		// 策划定义的 Key 列表,当表结构变更时,Key列表不一致,重新生成代码
 		// ID  id  (#)	(#)	
@@ -509,6 +517,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
@@ -905,7 +914,7 @@ namespace Tableload
                             break;
                         case "NODEFINE":
                             {
-
+                                cellList[poItem] = strTemp;
                             }
                             break;
                     }
@@ -1004,7 +1013,8 @@ namespace Tableload
                                     sb.Append(item.m_nAddDefence.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                             }
                         }

@@ -188,6 +188,10 @@ namespace Tableload
         /// cells were blank in the source, so they are saved blank rather than as 0.
         /// </summary>
         private Dictionary<StrucCTblArtifactGrade, List<int>> spaceList = new Dictionary<StrucCTblArtifactGrade, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblArtifactGrade, string[]> cellList = new Dictionary<StrucCTblArtifactGrade, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public StringBuilder sb;
@@ -226,6 +230,7 @@ namespace Tableload
             m_hTblArtifactGrade.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string m_nFileName = m_strFile.Replace("$area$", area);
@@ -274,8 +279,8 @@ namespace Tableload
             for (uint m = 0; m < titleData.Length; m++)
             {
                 string value = titleData[m];
-                // Unknown headers map to "NODEFINE". Their cells are skipped on load and written
-                // back empty on save, so their contents are lost on a round trip.
+                // Unknown headers map to "NODEFINE". Their cells are kept on load and written
+                // back on save, so their contents survive a round trip.
                 if (!keyList.Contains(value))
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, titleData[m]));
@@ -589,6 +594,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[pItem] = strTok;
                             break;
                         default:
                             break;
@@ -698,7 +704,8 @@ namespace Tableload
                                 sb.Append(eItem.m_nGrade.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(eItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             default:
                                 break;

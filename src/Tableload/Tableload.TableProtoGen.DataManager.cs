@@ -31,6 +31,8 @@ namespace Tableload
 
         //相同字段只占用1个位置
         Dictionary<StrucCTblShenTong, List<int>> spaceList = new Dictionary<StrucCTblShenTong, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblShenTong, string[]> cellList = new Dictionary<StrucCTblShenTong, string[]>();
 
         public static string m_strFile = "gamedata/tbdata/table/shentong";
 
@@ -82,6 +84,7 @@ namespace Tableload
 			m_hTblShenTong.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$", area);
@@ -133,8 +136,8 @@ namespace Tableload
             for (uint j = 0; j < headers.Length; j++)
             {
                 string s = headers[j];
-                // A header not in keyList is mapped to "NODEFINE". Its cells are ignored on load
-                // and written back empty on save.
+                // A header not in keyList is mapped to "NODEFINE". Its cells are kept on load
+                // and written back on save.
                 if ( !keyList.Contains(s))
                 {
                     LSLog.Log(LSLogTag.ClientConfig, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, headers[j]));
@@ -407,6 +410,9 @@ namespace Tableload
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[poItem] = parts;
+                            break;
                         default:
                             break;
                     }
@@ -507,7 +513,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(record, out cells) && i < cells.Length) sb.Append(cells[i]);
                                     break;
                                 }
 
@@ -614,6 +621,8 @@ namespace Tableload
 
         //相同字段只占用1个位置
         Dictionary<StrucCTblShenTongPool, List<int>> spaceList = new Dictionary<StrucCTblShenTongPool, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblShenTongPool, string[]> cellList = new Dictionary<StrucCTblShenTongPool, string[]>();
 
         //上一个key
         public static int m_nLastKey = 0;
@@ -659,6 +668,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
             string file = m_strFile.Replace("$area$", area);
@@ -874,6 +884,9 @@ namespace Tableload
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[poItem] = parts;
+                            break;
                         default:
                             break;
                     }
@@ -955,7 +968,8 @@ namespace Tableload
                                     break;
                                 case "NODEFINE":
                                     {
-                                    sb.Append("");
+                                        string[] cells;
+                                        if (cellList.TryGetValue(record, out cells) && i < cells.Length) sb.Append(cells[i]);
                                         break;
                                     }
 

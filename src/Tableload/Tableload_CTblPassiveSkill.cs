@@ -98,6 +98,10 @@ namespace Tableload
         /// dictionary matches by object reference.
         /// </summary>
         private Dictionary<StrucCTblPassiveSkill, List<Int32>> spaceList = new Dictionary<StrucCTblPassiveSkill, List<Int32>>(); //空白格
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblPassiveSkill, string[]> cellList = new Dictionary<StrucCTblPassiveSkill, string[]>();
 		public List<string> keyList = new List<string> { "PassiveID", "Remark", "PassiveType", "Name", "Desc", "Icon", "BtnDesc", "PassiveTrigger", "TriggerParam", "PassiveEffect", "PassiveEffectParam", "PassiveCountDown" }; //所有关键字
 
 		private string filePath;
@@ -138,6 +142,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filename = m_strFile.Replace("$area$", area);
@@ -181,8 +186,8 @@ namespace Tableload
             for (UInt32 i = 0; i < acolumns.Length; i++)
             {
                 string key = acolumns[i];
-                // Unknown headers become "NODEFINE". Their cells are ignored on load and written
-                // empty on save.
+                // Unknown headers become "NODEFINE". Their cells are kept on load and written
+                // back on save.
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Warning, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, acolumns[i]));
@@ -339,6 +344,7 @@ namespace Tableload
 								}
 								break;
                             case "NODEFINE":
+                                cellList[newItem] = data;
                                 break;
                         }
                         nItemIndex++;
@@ -437,7 +443,8 @@ namespace Tableload
 											sb.Append(oItem.m_nPassiveCountDown.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
 									break;
                             }
                         }

@@ -100,6 +100,10 @@ namespace Tableload
         /// </summary>
         private Dictionary<StrucCTblCopyTips, List<int>> spaceList = new Dictionary<StrucCTblCopyTips, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCopyTips, string[]> cellList = new Dictionary<StrucCTblCopyTips, string[]>();
+        /// <summary>
         /// Header names this class knows; order here does not matter, since columns are matched by
         /// name through anIndex.
         /// </summary>
@@ -143,6 +147,7 @@ namespace Tableload
             m_hTblCopyTips.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var _strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -331,6 +336,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = szCell;
                             break;
                     }
                 }
@@ -409,7 +415,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strLockedReason.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && oCol < cells.Length) sb.Append(cells[oCol]);
                                 break;
                         }
                     }

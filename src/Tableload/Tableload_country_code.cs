@@ -80,6 +80,10 @@ namespace Tableload
         /// blank rather than writing 0.
         /// </summary>
         private Dictionary<StrucCTblCountryCode, List<int>> spaceList = new Dictionary<StrucCTblCountryCode, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblCountryCode, string[]> cellList = new Dictionary<StrucCTblCountryCode, string[]>();
         public List<string> keyList = new List<string>(){
 			"ID",
 			"Comment",
@@ -117,6 +121,7 @@ namespace Tableload
             m_hTblCountryCode.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var _strFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -288,6 +293,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = szCell;
                             break;
                     }
                 }
@@ -355,7 +361,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strIsoCode.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && oCol < cells.Length) sb.Append(cells[oCol]);
                                 break;
                         }
                     }

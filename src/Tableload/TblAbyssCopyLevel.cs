@@ -149,6 +149,8 @@ namespace Tableload
 		Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		public StringBuilder sb;
 		Dictionary<StrucCTblAbyssCopyLevel, List<int>> spaceList = new Dictionary<StrucCTblAbyssCopyLevel, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		Dictionary<StrucCTblAbyssCopyLevel, string[]> cellList = new Dictionary<StrucCTblAbyssCopyLevel, string[]>();
 		public List<string> keyList = new List<string>() 
 			{"CopyID","Level","FightScore","RewardShow","RewardC","RewardB","RewardA","RewardS","monster_Attack","monster_Defense","monster_life","monster_TwoLevel","monster_TwoLevelLv","monster_FiveAttack","monster_FiveDefense","monster_FiveDamageLv","monster_FiveIgnoreLv","boss_Attack","boss_Defense","boss_life","boss_TwoLevel","boss_TwoLevelLv","boss_FiveAttack","boss_FiveDefense","boss_FiveDamageLv","boss_FiveIgnoreLv"};
 		
@@ -184,6 +186,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string areaFile = m_strFile.Replace("$area$", area);
@@ -224,8 +227,8 @@ namespace Tableload
 			}
 			
 			// Columns are matched by header name, not position, so reordering columns in the file
-			// still loads correctly. Unknown names map to NODEFINE and are ignored on load and
-			// written blank on save.
+			// still loads correctly. Unknown names map to NODEFINE, and their cells are kept on load
+			// and written back on save.
 			for(uint k=0;k<kArr.Length;k++)
 			{
 				string columnN = kArr[k];
@@ -908,6 +911,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[oItem] = strSection;
 						break;
 					}
 					j++;
@@ -1050,7 +1054,8 @@ namespace Tableload
 		sb.Append(oItem.m_nboss_FiveIgnoreLv.ToString());	
 	break;
 	case "NODEFINE":
-		sb.Append("");
+		string[] cells;
+		if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 	break;
 							}
 							// Each row is anIndex.Count cells joined by tabs and ends with CRLF.

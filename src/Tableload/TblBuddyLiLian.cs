@@ -100,6 +100,10 @@ namespace Tableload
 		/// write them back as blank instead of "0". Records are looked up by reference.
 		/// </summary>
 		private Dictionary<StrucCTblBuddyLiLian, List<Int32>> spaceList = new Dictionary<StrucCTblBuddyLiLian, List<Int32>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblBuddyLiLian, string[]> cellList = new Dictionary<StrucCTblBuddyLiLian, string[]>();
 
 		//文件目录和名称
 		public static String m_strFile = "gamedata/tbdata/table/buddylilian";
@@ -136,6 +140,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var file = m_strFile.Replace("$area$", area);
@@ -185,7 +190,7 @@ namespace Tableload
 						string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
 							m_strFile,
 							oLineInfo[j]));
-					// Cells under this column are skipped on load and written blank on save.
+					// Cells under this column are kept on load and written back on save.
 					key = "NODEFINE";
 				}
 				if (anIndex.ContainsKey((int)j))
@@ -319,6 +324,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poItem] = oLineInfo2;
 							break;
 					}
 				}
@@ -401,7 +407,8 @@ namespace Tableload
 								sb.Append(poItem.m_nPos.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 								break;
 						}
 

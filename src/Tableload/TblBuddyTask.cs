@@ -74,8 +74,8 @@ namespace Tableload
         public Dictionary<int, List<StrucCTblBuddyTask>> m_hTblBuddyTask = new System.Collections.Generic.Dictionary<int, List< StrucCTblBuddyTask > >( ); /* 保存纪录的哈希表 */
         /// <summary>
         /// Maps column position to column name, so cells are matched by header name rather than by
-        /// position. A header not in keyList maps to "NODEFINE", and its cells are ignored on load
-        /// and written blank on save.
+        /// position. A header not in keyList maps to "NODEFINE", and its cells are kept on load
+        /// and written back on save.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>(); //下标对应的列名；当列为空时，放入NODEFINE
         /// <summary>
@@ -110,6 +110,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filename = m_strFile.Replace("$area$", area);
@@ -339,6 +340,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = strDatas;
                             // Here continue skips to the next cell, the same effect as break.
                             continue;
                     }
@@ -420,7 +422,8 @@ namespace Tableload
                                     sb.Append(poItem.m_nProp.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }
@@ -513,6 +516,10 @@ namespace Tableload
         /// at the start of each load.
         /// </summary>
         Dictionary<StrucCTblBuddyTask, List<int>> spaceList = new Dictionary<StrucCTblBuddyTask, List<int>>(); //空白的单元格
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyTask, string[]> cellList = new Dictionary<StrucCTblBuddyTask, string[]>();
         public StringBuilder sb;
 
         byte[] textBytes;

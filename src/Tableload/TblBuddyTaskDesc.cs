@@ -120,8 +120,8 @@ namespace Tableload
         /// </summary>
         public Dictionary<int, StrucCTblBuddyTaskDesc> m_hTblBuddyTaskDesc = new System.Collections.Generic.Dictionary<int, StrucCTblBuddyTaskDesc>( ); /* 保存纪录的哈希表 */
         /// <summary>
-        /// Maps column position to header name. Unknown headers become "NODEFINE", which is skipped
-        /// on load and written blank on save.
+        /// Maps column position to header name. Unknown headers become "NODEFINE", whose cells are kept
+        /// on load and written back on save.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>(); //下标对应的列名；当列为空时，放入NODEFINE
         #endregion
@@ -150,6 +150,7 @@ namespace Tableload
             m_hTblBuddyTaskDesc.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string filename = m_strFile.Replace("$area$", area);
@@ -426,6 +427,7 @@ namespace Tableload
                             
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = strDatas;
                             // Here continue moves on to the next cell, the same effect as break.
                             continue;
                     }
@@ -508,7 +510,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nStarLevel.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }
@@ -579,6 +582,10 @@ namespace Tableload
         /// load.
         /// </summary>
         Dictionary<StrucCTblBuddyTaskDesc, List<int>> spaceList = new Dictionary<StrucCTblBuddyTaskDesc, List<int>>(); //空白的单元格
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblBuddyTaskDesc, string[]> cellList = new Dictionary<StrucCTblBuddyTaskDesc, string[]>();
         public StringBuilder sb;
         byte[] textBytes;
     };

@@ -100,6 +100,10 @@ namespace Tableload
 		/// instead of "0".
 		/// </summary>
 		private Dictionary<StrucCTblBuddyTier, List<Int32>> spaceList = new Dictionary<StrucCTblBuddyTier, List<Int32>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		private Dictionary<StrucCTblBuddyTier, string[]> cellList = new Dictionary<StrucCTblBuddyTier, string[]>();
 
 		//文件目录和名称
 		public static String m_strFile = "gamedata/tbdata/table/buddytier";
@@ -131,6 +135,7 @@ namespace Tableload
 			m_hTblBuddyTier.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			var file = m_strFile.Replace("$area$", area);
@@ -304,6 +309,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[poItem] = oLineInfo2;
 							break;
 					}
 				}
@@ -379,7 +385,8 @@ namespace Tableload
 							sb.Append(poItem.m_strNeedItemEarth.ToString());
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 					}
 

@@ -64,6 +64,8 @@ namespace Tableload
         public static string m_strFile = @"gamedata/tbdata/table/carddiamond";
         private Dictionary<int, string>  anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCardDiamond, List<int>> spaceList = new Dictionary<StrucCTblCardDiamond, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCardDiamond, string[]> cellList = new Dictionary<StrucCTblCardDiamond, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public System.Text.StringBuilder sb;
@@ -83,6 +85,7 @@ namespace Tableload
             m_hTblCardDiamond.Clear(); 
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string realFileName = m_strFile.Replace ("$area$", area);
             if (textBytes == null)
@@ -263,6 +266,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poTmpItem] = values;
                             break;
                     }
                 }
@@ -316,7 +320,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nLimitDropID.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -58,6 +58,8 @@ namespace Tableload
         public static int m_nLastKey = 0;
         private Dictionary<int, string>  anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblChannelProduct, List<int>> spaceList = new Dictionary<StrucCTblChannelProduct, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblChannelProduct, string[]> cellList = new Dictionary<StrucCTblChannelProduct, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public System.Text.StringBuilder sb;
@@ -78,6 +80,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string realFileName = m_strFile.Replace ("$area$", area);
             if (textBytes == null)
@@ -197,6 +200,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poTmpItem] = values;
                             break;
                     }
                 }
@@ -253,7 +257,8 @@ namespace Tableload
                                     sb.Append(poItem.m_nPayID.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

@@ -65,6 +65,8 @@ namespace Tableload
         public static string m_strFile = @"gamedata/tbdata/table/charmlevel";
         private Dictionary<int, string>  anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblCharmLevel, List<int>> spaceList = new Dictionary<StrucCTblCharmLevel, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblCharmLevel, string[]> cellList = new Dictionary<StrucCTblCharmLevel, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public System.Text.StringBuilder sb;
@@ -84,6 +86,7 @@ namespace Tableload
             m_hTblCharmLevel.Clear(); 
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string realFileName = m_strFile.Replace ("$area$", area);
             if (textBytes == null)
@@ -249,6 +252,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poTmpItem] = values;
                             break;
                     }
                 }
@@ -302,7 +306,8 @@ namespace Tableload
                                 sb.Append(poItem.m_nNextLevel.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -52,6 +52,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblCommonSkillVoice>> m_hTblCommonSkillVoice = new Dictionary<int,List< StrucCTblCommonSkillVoice>>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblCommonSkillVoice, List<int>> spaceList = new Dictionary<StrucCTblCommonSkillVoice, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCommonSkillVoice, string[]> cellList = new Dictionary<StrucCTblCommonSkillVoice, string[]>();
 
 		public static string m_strFile = "gamedata/tbdata/table/commonskillvoice";
 		/// <summary>
@@ -91,6 +93,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 
 			oVecLines = new List<string>();
 			string strBundle = m_strFile.Replace("$area$", area);
@@ -233,6 +236,7 @@ namespace Tableload
 							}
 							break;
 						case "NODEFINE":
+							cellList[item] = arsStr;
 							break;
 						default:
 							break;
@@ -304,7 +308,8 @@ namespace Tableload
 									sb.Append(item.m_strAudio.ToString());
 									break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(item, out cells) && col < cells.Length) sb.Append(cells[col]);
 									break;
 								default:
 									break;

@@ -35,12 +35,14 @@ namespace Tableload
 		public Dictionary<int, StrucCTblCopyLevel> m_hTblCopyLevel = new Dictionary<int, StrucCTblCopyLevel>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblCopyLevel, List<int>> spaceList = new Dictionary<StrucCTblCopyLevel, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCopyLevel, string[]> cellList = new Dictionary<StrucCTblCopyLevel, string[]>();
 
 		public static string m_strFile = "gamedata/tbdata/table/copyLevel";
 
 		/// <summary>
 		/// Header names the loader recognises; any other header column is read as NODEFINE and
-		/// written back as an empty cell.
+		/// its cells are kept and written back on save.
 		/// </summary>
 		public List<string> keyList = new List<string>(){"Level", "AILevel"};
 
@@ -72,6 +74,7 @@ namespace Tableload
 			m_hTblCopyLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			
 			oVecLines = new List<string>();
 			string strBundle = m_strFile.Replace("$area$", area);
@@ -204,6 +207,7 @@ namespace Tableload
 
 							break;
 						case "NODEFINE":
+							cellList[item] = arsStr;
 							break;
 						default:
 							break;
@@ -262,7 +266,8 @@ namespace Tableload
 								sb.Append(item.m_nAILevel.ToString());
 								break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(item, out cells) && col < cells.Length) sb.Append(cells[col]);
 								break;
 							default:
 								break;

@@ -56,6 +56,10 @@ namespace Tableload
 		/// again.
 		/// </summary>
 		Dictionary<StrucCTblGateItemLevelEffect, List<int>> spaceList = new Dictionary<StrucCTblGateItemLevelEffect, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblGateItemLevelEffect, string[]> cellList = new Dictionary<StrucCTblGateItemLevelEffect, string[]>();
 
 
 		public  List<string> keyList=new List<string>
@@ -90,6 +94,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines=new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
@@ -238,6 +243,9 @@ namespace Tableload
 	                        }						
 						}
 						break;
+                        case "NODEFINE":
+                            cellList[st] = ss;
+                            break;
                         default:
                             break;
                         }
@@ -299,7 +307,8 @@ namespace Tableload
 	                     	sb.Append(st.m_nEffectId.ToString ());					
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(st, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 						}

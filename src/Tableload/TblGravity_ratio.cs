@@ -47,6 +47,10 @@ namespace Tableload
 		/// Blank cell positions for each row instance, so save can write them blank again.
 		/// </summary>
 		Dictionary<StrucCTblGravityRatio, List<int>> spaceList = new Dictionary<StrucCTblGravityRatio, List<int>>();
+		/// <summary>
+		/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		/// </summary>
+		Dictionary<StrucCTblGravityRatio, string[]> cellList = new Dictionary<StrucCTblGravityRatio, string[]>();
 
 
 		public  List<string> keyList=new List<string>
@@ -78,6 +82,7 @@ namespace Tableload
 			m_hTblGravityRatio.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines=new List<string>();
             string fileName = m_strFile.Replace("$area$", area);
@@ -176,6 +181,9 @@ namespace Tableload
 							st.m_strRatio=val;
 						}
 						break;
+                        case "NODEFINE":
+                            cellList[st] = ss;
+                            break;
                         default:
                             break;
                         }
@@ -227,7 +235,8 @@ namespace Tableload
 	                     	sb.Append(st.m_strRatio.ToString ());					
 							break;
 						case "NODEFINE":
-							sb.Append("");
+							string[] cells;
+							if (cellList.TryGetValue(st, out cells) && j < cells.Length) sb.Append(cells[j]);
 							break;
 						}
 							}

@@ -73,6 +73,10 @@ namespace Tableload
         /// instead of 0. Lookups work only on the same instances created during loading.
         /// </summary>
         private Dictionary<StrucCTblGuildDonateLevel, List<int>> spaceList = new Dictionary<StrucCTblGuildDonateLevel, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblGuildDonateLevel, string[]> cellList = new Dictionary<StrucCTblGuildDonateLevel, string[]>();
         private string filePath;
         private List<string> oVecLines;
         public System.Text.StringBuilder sb;
@@ -108,6 +112,7 @@ namespace Tableload
 			m_hTblGuildDonateLevel.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var poFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -286,7 +291,7 @@ namespace Tableload
                                 }
                             }
                                 break;
-                        case "NODEFINE": break;
+                        case "NODEFINE": cellList[pItem] = arrLine; break;
                     }
                 }
                 // Level is the unique key. A duplicate stops the load at that row.
@@ -347,7 +352,8 @@ namespace Tableload
                                 sb.Append(rowInfo.m_nBoxPercent.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(rowInfo, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

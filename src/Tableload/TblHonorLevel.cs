@@ -103,6 +103,10 @@ namespace Tableload
         /// SaveToFile can write them back empty instead of as "0".
         /// </summary>
         private Dictionary<StrucCTblHonorLevel, List<int>> spaceList = new Dictionary<StrucCTblHonorLevel, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblHonorLevel, string[]> cellList = new Dictionary<StrucCTblHonorLevel, string[]>();
         
         /// <summary>
         /// Set only on the LoadTableTxt path. After a bundle preload SaveToFile has nowhere to
@@ -151,6 +155,7 @@ namespace Tableload
 			m_hTblHonorLevel.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 
@@ -337,6 +342,7 @@ namespace Tableload
 		                }
 		                case "NODEFINE":
 		                {
+			                cellList[strucCTblHonorLevel] = cols;
 			                break;
 		                }
 	                }
@@ -424,7 +430,8 @@ namespace Tableload
                                 break;
                             case "NODEFINE":
                                 {
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(structCTblHonorLevel, out cells) && k < cells.Length) sb.Append(cells[k]);
                                 }
                                 break;
                         }

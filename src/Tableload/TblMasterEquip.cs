@@ -227,6 +227,9 @@ namespace Tableload
         //相同项列表<项，<列索引>>
         private Dictionary<StrucCTblMasterEquip, List<int>> spaceList =
             new Dictionary<StrucCTblMasterEquip, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblMasterEquip, string[]> cellList =
+            new Dictionary<StrucCTblMasterEquip, string[]>();
 
         /// <summary>
         /// Column names this class understands. Header names not in this list are treated as
@@ -265,6 +268,7 @@ namespace Tableload
             m_hTblMasterEquip.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             var fileName = m_strFile.Replace("$area$", area);
@@ -313,8 +317,8 @@ namespace Tableload
                 if (!keyList.Contains(strNode))
                 {
                     LSLog.Log(LSLogTag.Data, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",  m_strFile, strArrCalart[dwIndex]));
-                     // Unknown columns become "NODEFINE". They are ignored on load and written as
-                     // empty cells on save, so their data is lost on a round trip.
+                     // Unknown columns become "NODEFINE". Their cells are kept on load and written
+                     // back on save, so their data survives a round trip.
                      strNode = "NODEFINE";
                 }
 
@@ -606,6 +610,7 @@ namespace Tableload
                             break;
 
                         case "NODEFINE":
+                            cellList[oData] = strArr;
                             break;
                     }
 
@@ -712,7 +717,8 @@ namespace Tableload
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -105,6 +105,10 @@ namespace Tableload
     /// inherit their Day, column 0 is in the list even though m_nDay is filled in later.
     /// </summary>
     private Dictionary<StrucCTblNewPlayerActivityV2, List<int>> spaceList = new Dictionary<StrucCTblNewPlayerActivityV2, List<int>>();
+    /// <summary>
+    /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+    /// </summary>
+    private Dictionary<StrucCTblNewPlayerActivityV2, string[]> cellList = new Dictionary<StrucCTblNewPlayerActivityV2, string[]>();
 
     private string filePath;
     private List<string> oVecLines;
@@ -147,6 +151,7 @@ namespace Tableload
       anIndex.Clear();
       m_nLastKey = 0;
       spaceList.Clear();
+      cellList.Clear();
       oVecLines = new List<string>();
       string strFile = m_strFile.Replace("$area$", area);
 
@@ -184,7 +189,7 @@ namespace Tableload
       for (nKeyField = 0; nKeyField < preLine.Length; ++nKeyField)
       {
         var key = preLine[nKeyField];
-        // Unknown header names become "NODEFINE" and are skipped on load and written empty on
+        // Unknown header names become "NODEFINE"; their cells are kept on load and written back on
         // save.
         if (!keyList.Contains(key))
         {
@@ -456,6 +461,7 @@ namespace Tableload
               break;
             }
             case "NODEFINE":
+              cellList[item] = line;
               break;
             default:
               break;
@@ -582,7 +588,8 @@ namespace Tableload
                 break;
               }
               case "NODEFINE":
-                sb.Append("");
+                string[] cells;
+                if (cellList.TryGetValue(item, out cells) && nCol < cells.Length) sb.Append(cells[nCol]);
                 break;
               default:
                 break;

@@ -44,6 +44,8 @@ namespace Tableload
         private List<string> oVecLines;
 
         private Dictionary<StrucCTblTownCopy, List<int>> spaceList = new Dictionary<StrucCTblTownCopy, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblTownCopy, string[]> cellList = new Dictionary<StrucCTblTownCopy, string[]>();
 
         public static string m_strFile = "gamedata/tbdata/table/town_copy";
 
@@ -66,6 +68,7 @@ namespace Tableload
             this.m_hTblTownCopy.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             this.oVecLines = new List<string>();
             var af = m_strFile.Replace("$area$", area);
 
@@ -211,6 +214,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[speStrucCTblTownCopy] = asValue;
                             break;
                     }
                 }
@@ -276,7 +280,8 @@ namespace Tableload
                                 sb.Append(struc.m_strDoorUIPos.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(struc, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -15,6 +15,8 @@ public class CTblTownNpcMenu
 	private Dictionary<int,string> anIndex  = new Dictionary<int,string>(); 
 	//键,行列，空格起始列位置
 	private Dictionary<StrucCTblTownNpcMenu,List<int>> spaceList = new Dictionary<StrucCTblTownNpcMenu,List<int>>();
+	// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+	private Dictionary<StrucCTblTownNpcMenu,string[]> cellList = new Dictionary<StrucCTblTownNpcMenu,string[]>();
 	private string filePath;
 	private List<string> oVecLines;
 	public StringBuilder sb;
@@ -43,6 +45,7 @@ public class CTblTownNpcMenu
 		anIndex.Clear();
 		m_nLastKey = 0;
 		spaceList.Clear();
+		cellList.Clear();
 		oVecLines = new List<string>();
 		string filename = m_strFile.Replace("$area$", area);
 
@@ -83,7 +86,7 @@ public class CTblTownNpcMenu
 			if(!keyList.Contains(strKey))
 			{
 				LSLog.Log(LSLogTag.Config,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile,keys[i]));
-				// Unmapped headers load as NODEFINE and save as empty cells.
+				// Unmapped headers load as NODEFINE; their cells are kept and written back on save.
 				strKey = "NODEFINE";
 			}
 
@@ -297,6 +300,7 @@ public class CTblTownNpcMenu
 					}
 					break;
 				case "NODEFINE":
+					cellList[m_oItem] = values;
 					break;
 				}
 			}
@@ -380,7 +384,8 @@ public class CTblTownNpcMenu
 						sb.Append(oValue.m_strDesc.ToString());
 					break;
 					case "NODEFINE":
-						sb.Append("");
+						string[] cells;
+						if (cellList.TryGetValue(oValue, out cells) && j < cells.Length) sb.Append(cells[j]);
 					break;
 							}
 					}

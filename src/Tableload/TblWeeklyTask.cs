@@ -109,6 +109,7 @@ namespace Tableload
 			m_hTblWeeklyTask.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
             if (textBytes == null) 
@@ -154,8 +155,8 @@ namespace Tableload
 				{
 					LSLog.Log(LSLogTag.tblLogTag, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",
 						m_strFile, strTemp[aj]));
-                    // Unknown headers map to NODEFINE so their cells are skipped on load and
-                    // written back empty on save.
+                    // Unknown headers map to NODEFINE so their cells are kept on load and
+                    // written back on save.
                     strkey = "NODEFINE";
 				}
 				// anIndex is cleared at the start of each load.
@@ -325,6 +326,7 @@ namespace Tableload
 							}
 							break;
 					case "NODEFINE":
+						cellList[poItemTemp] = strRow;
 						break;
 					}
 					aq++;
@@ -418,7 +420,8 @@ namespace Tableload
 									sb.Append(pItem.m_strTaskJump.ToString());
 									break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(pItem, out cells) && akt < cells.Length) sb.Append(cells[akt]);
 								break;
 							}
 						}
@@ -472,7 +475,8 @@ namespace Tableload
 									sb.Append(pItem.m_strTaskJump.ToString());
 									break;
 							case "NODEFINE":
-								sb.Append("");
+								string[] cells;
+								if (cellList.TryGetValue(pItem, out cells) && akt < cells.Length) sb.Append(cells[akt]);
 								break;
 							}
 						
@@ -524,6 +528,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblWeeklyTask, List<int>> spaceList = new Dictionary<StrucCTblWeeklyTask, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblWeeklyTask, string[]> cellList = new Dictionary<StrucCTblWeeklyTask, string[]>();
         public List<string> keyList = new List<string>() { "TaskID", "TaskName", "TaskDescription", "TaskType", "minLevelLimit", "maxLevelLimit", "FinishCondition", "AwardID", "TaskDetail", "PlaceHolder", "TaskJump" };
 		public static string m_strFile = "gamedata/tbdata/table/weekly_task";
 	};

@@ -142,6 +142,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 			var file = m_strFile.Replace("$area$", area);
             if (textBytes == null) 
@@ -429,6 +430,7 @@ namespace Tableload
 							}
 							break;
 					case "NODEFINE":
+						cellList[poItemTemp] = strRow;
 						break;
 					}
 					aq++;
@@ -552,7 +554,8 @@ namespace Tableload
 										sb.Append(pItem.m_strAward10.ToString());
 										break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(pItem, out cells) && akt < cells.Length) sb.Append(cells[akt]);
 									break;
 								}
 							}
@@ -633,7 +636,8 @@ namespace Tableload
 										sb.Append(pItem.m_strAward10.ToString());
 										break;
 								case "NODEFINE":
-									sb.Append("");
+									string[] cells;
+									if (cellList.TryGetValue(pItem, out cells) && akt < cells.Length) sb.Append(cells[akt]);
 									break;
 								}
 							
@@ -711,6 +715,8 @@ namespace Tableload
 
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblWorldBoss, List<int>> spaceList = new Dictionary<StrucCTblWorldBoss, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblWorldBoss, string[]> cellList = new Dictionary<StrucCTblWorldBoss, string[]>();
         public List<string> keyList = new List<string>() { "ID", "Dif", "CopyID", "BuddyID", "BossBg", "ShowSkillList", "BuddyDesc", "RecommendFight", "RecommendTeam", "AwardCond", "Award1", "Award2", "Award3", "Award4", "Award5", "Award6", "Award7", "Award8", "Award9", "Award10" };
 		public static string m_strFile = "gamedata/tbdata/table/worldboss";
 		/// <summary>

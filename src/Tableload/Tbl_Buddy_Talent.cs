@@ -93,6 +93,10 @@ namespace Tableload
         /// being written as 0.
         /// </summary>
         private Dictionary<StrucCTblBuddyTalent,List<Int32>> spaceList = new Dictionary<StrucCTblBuddyTalent,List<Int32>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuddyTalent,string[]> cellList = new Dictionary<StrucCTblBuddyTalent,string[]>();
         public List<String> keyList = new List<string>(){"TalentId","Name","Desc","DescNote","Icon","JiHuoStar","ActiveCondition","OldSkillId","NewSkillId","SkillBuff","AutoBuff","BaseAttr"};
         public static String m_strFile = "gamedata/tbdata/table/buddytalent";
 	
@@ -123,6 +127,7 @@ namespace Tableload
             m_hTblBuddyTalent.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string file = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -159,7 +164,7 @@ namespace Tableload
                 if (!keyList.Contains(item))
                 {
                     LSLog.Log(LSLogTag.Default1, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)",m_strFile, headers[i]));
-                    // Columns not listed in keyList are ignored on load and written back empty.
+                    // Columns not listed in keyList are kept on load and written back on save.
                     item = "NODEFINE";
                 }
 
@@ -364,6 +369,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[_struct] = oFields;
                             break;
                     }
                     iZombie+=1;
@@ -453,7 +459,8 @@ namespace Tableload
                                 sb.Append(_struct.m_strBaseAttr.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(_struct, out cells) && iZombie < cells.Length) sb.Append(cells[iZombie]);
                                 break;
                         }
                     }

@@ -59,7 +59,7 @@ namespace Tableload
 
         /// <summary>
         /// Maps a column position to its header name. Headers this code does not know are stored as
-        /// "NODEFINE", so their cells are skipped on load and written back empty on save.
+        /// "NODEFINE", so their cells are kept on load and written back on save.
         /// </summary>
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         /// <summary>
@@ -68,6 +68,10 @@ namespace Tableload
         /// can write them back blank instead of as "0".
         /// </summary>
         private Dictionary<StrucCTblAnswerConfig, List<int>> spaceList = new Dictionary<StrucCTblAnswerConfig, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAnswerConfig, string[]> cellList = new Dictionary<StrucCTblAnswerConfig, string[]>();
 
         public List<string> keyList = new List<string>()
         {
@@ -112,6 +116,7 @@ namespace Tableload
             m_hTblAnswerConfig.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string actualPath = m_strFile.Replace("$area$", area);
@@ -301,6 +306,7 @@ namespace Tableload
                         }
                         break;
                         case "NODEFINE":
+                            cellList[tInfo] = item;
                         break;
 
                     }
@@ -322,7 +328,7 @@ namespace Tableload
         /// <summary>
         /// Writes the table back in the text layout it was read from. LoadFromFile must have run
         /// first so the two header lines exist. Rows come out in dictionary order, and unknown
-        /// columns are written back empty.
+        /// columns are written back with their loaded cells.
         /// </summary>
         public void SaveToFile()
         {
@@ -366,7 +372,8 @@ namespace Tableload
                                 sb.Append(info.m_nanswer_max.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(info, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -483,6 +490,10 @@ namespace Tableload
         /// empty strings, and those already save back blank.
         /// </summary>
         private Dictionary<StrucCTblAnswerQuestion, List<int>> spaceList = new Dictionary<StrucCTblAnswerQuestion, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAnswerQuestion, string[]> cellList = new Dictionary<StrucCTblAnswerQuestion, string[]>();
 
         public List<string> keyList = new List<string>()
         {
@@ -517,6 +528,7 @@ namespace Tableload
             m_hTblAnswerQuestion.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string actualPath = m_strFile.Replace("$area$", area);
@@ -679,6 +691,7 @@ namespace Tableload
                         }
                             break;
                         case "NODEFINE":
+                            cellList[tInfo] = item;
                         break;
 
                     }
@@ -749,7 +762,8 @@ namespace Tableload
                                 sb.Append(info.m_stroption4.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(info, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -835,6 +849,8 @@ namespace Tableload
 
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblAnswerReward, List<int>> spaceList = new Dictionary<StrucCTblAnswerReward, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblAnswerReward, string[]> cellList = new Dictionary<StrucCTblAnswerReward, string[]>();
 
         public List<string> keyList = new List<string>()
         {
@@ -864,6 +880,7 @@ namespace Tableload
             m_hTblAnswerReward.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string actualPath = m_strFile.Replace("$area$", area);
@@ -975,6 +992,7 @@ namespace Tableload
                         }
                             break;
                         case "NODEFINE":
+                            cellList[tInfo] = item;
                         break;
 
                     }
@@ -1026,7 +1044,8 @@ namespace Tableload
                                 sb.Append(info.m_strreward.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(info, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

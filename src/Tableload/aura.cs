@@ -66,6 +66,10 @@ namespace Tableload
         /// object gets its own entry.
         /// </summary>
         private Dictionary<StrucCTblAura, List<int>> spaceList = new Dictionary<StrucCTblAura, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblAura, string[]> cellList = new Dictionary<StrucCTblAura, string[]>();
         public List<string> keyList = new List<string>() { "AuraID", "Description", "Kind", "MainAssetID", "AttachEff" };
         public static string m_strFile = "gamedata/tbdata/table/AuraTemp";
         private string filePath;
@@ -91,6 +95,7 @@ namespace Tableload
             m_hTblAura.Clear();
             anIndex.Clear();
             this.spaceList.Clear();
+            this.cellList.Clear();
             oVecLines = new List<string>();
 
             string realPath = m_strFile.Replace("$area$", area);
@@ -141,7 +146,7 @@ namespace Tableload
                 {
                     LSLog.Log(LSLogTag.Table, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, asKeys[j]));
                     // Columns the code does not recognise are mapped to NODEFINE, so their values
-                    // are skipped on load and written blank on save.
+                    // are kept on load and written back on save.
                     key_ = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -216,6 +221,7 @@ namespace Tableload
                             if (asKeys.Length > nIndex) { pStrucItem.m_strAttachEff = subitem_;};
                             break;
                         case "NODEFINE":
+                            cellList[pStrucItem] = asSub;
                             break;
                         default:
                             break;
@@ -285,7 +291,8 @@ namespace Tableload
                                 sb.Append(pStrucItem.m_strAttachEff.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(pStrucItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

@@ -67,6 +67,8 @@ namespace Tableload
 		public Dictionary<int, List<StrucCTblCommandList>> m_hTblCommandList = new Dictionary<int, List<StrucCTblCommandList>>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblCommandList, List<int>> spaceList = new Dictionary<StrucCTblCommandList, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCommandList, string[]> cellList = new Dictionary<StrucCTblCommandList, string[]>();
 
 
 		private string filePath;
@@ -95,6 +97,7 @@ namespace Tableload
 			anIndex.Clear();
 			m_nLastKey = 0;
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string sAreaFile = m_strFile.Replace("$area$", area);
@@ -147,7 +150,7 @@ namespace Tableload
 				
 
 				// Header names this class does not know are mapped to NODEFINE. Their cells are
-				// skipped on load and written back empty on save.
+				// kept on load and written back on save.
 				if (!keyList.Contains(strKey))
 				{
 					LSLog.Log(LSLogTag.DataTable, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, vecDesc[i]));
@@ -312,6 +315,7 @@ namespace Tableload
                                 } //end if
                                 break;
                             case "NODEFINE" :
+                                cellList[poItem] = strs;
                             break;
                         }
                     } //end if
@@ -407,7 +411,8 @@ namespace Tableload
                                     sb.Append(poItem.m_strIcon6.ToString());
                                 break;
                                 case "NODEFINE" :
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             }
 						} //end if

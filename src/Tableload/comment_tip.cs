@@ -43,6 +43,8 @@ namespace Tableload
 		public Dictionary<int, StrucCTblCommentTip> m_hTblCommentTip = new Dictionary<int, StrucCTblCommentTip>();
 		private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 		private Dictionary<StrucCTblCommentTip, List<int>> spaceList = new Dictionary<StrucCTblCommentTip, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblCommentTip, string[]> cellList = new Dictionary<StrucCTblCommentTip, string[]>();
 
 
 		private string filePath;
@@ -68,6 +70,7 @@ namespace Tableload
 			m_hTblCommentTip.Clear();
 			anIndex.Clear();
 			spaceList.Clear();
+			cellList.Clear();
 			oVecLines = new List<string>();
 
 			string sAreaFile = m_strFile.Replace("$area$", area);
@@ -237,6 +240,7 @@ namespace Tableload
                                 } //end if
                                 break;
                             case "NODEFINE" :
+                                cellList[poItem] = strs;
                             break;
                         }
                     } //end if
@@ -303,7 +307,8 @@ namespace Tableload
                                 sb.Append(poItem.m_strDescription.ToString());
                             break;
                             case "NODEFINE" :
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                         }
 					} //end if

@@ -30,6 +30,10 @@ namespace Tableload
         /// </summary>
         Dictionary<StrucCTblDoor , List<int>> spaceList = new Dictionary<StrucCTblDoor, List<int>>();
         /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblDoor , string[]> cellList = new Dictionary<StrucCTblDoor, string[]>();
+        /// <summary>
         /// Column names this class can parse, in the expected order. The count is compared with the
         /// header on load; a mismatch only logs, and the columns are still matched by name.
         /// </summary>
@@ -125,6 +129,7 @@ namespace Tableload
                 anIndex.Clear();
                 m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
     		string m_strFileActual = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -167,8 +172,8 @@ namespace Tableload
     			if(!this.keyList.Contains(key))
     			{
     				LSLog.Log(LSLogTag.GameLogicTag,string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, arrayFirst[i]));
-    				// Columns that are not in keyList are ignored on load and written as empty
-    				// cells on save.
+    				// Columns that are not in keyList are kept on load and written back
+    				// on save.
     				key = "NODEFINE";
     			}
                 if (this.anIndex.ContainsKey((int)i))
@@ -941,7 +946,7 @@ namespace Tableload
     						}
     						break;
     					
-    						case "NODEFINE":break;
+    						case "NODEFINE":cellList[stItem] = array;break;
     				
     				}
     			}
@@ -1081,9 +1086,12 @@ namespace Tableload
     						
     							case "EnterNextAngle":sb.Append(stItem.m_strEnterNextAngle.ToString());break;
     						
-    							// Unknown columns have no stored value, so their contents are lost
-    							// on save.
-    							case "NODEFINE":sb.Append("");break;
+    							// Unknown columns have their loaded cells kept in cellList, so their contents
+    							// are written back on save.
+    							case "NODEFINE":
+    								string[] cells;
+    								if (cellList.TryGetValue(stItem, out cells) && j < cells.Length) sb.Append(cells[j]);
+    								break;
     					
     					}
                         }

@@ -30,6 +30,10 @@ namespace Tableload
         /// row, so SaveToFile writes them back blank instead of as 0.
         /// </summary>
         private Dictionary<StrucCTblRankCapacity, List<int>> spaceList = new Dictionary<StrucCTblRankCapacity , List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblRankCapacity, string[]> cellList = new Dictionary<StrucCTblRankCapacity , string[]>();
 
         private byte[] textBytes = null;
 
@@ -59,6 +63,7 @@ namespace Tableload
             m_hTblRankCapacity.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string strFileNew = m_strFile.Replace("$area$", area);
@@ -103,8 +108,8 @@ namespace Tableload
                 if (!keyList.Contains(key))
                 {
                     LSLog.Log(LSLogTag.Tableload, String.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, sKeys[i]));
-                    // An unknown header maps to NODEFINE, so its cells are ignored on load and
-                    // written empty on save.
+                    // An unknown header maps to NODEFINE, so its cells are kept on load and
+                    // written back on save.
                     key = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -271,6 +276,7 @@ namespace Tableload
                             break;
                         }
                         case ("NODEFINE"):
+                            cellList[stu] = sLine;
                             break;
                     }
                 }
@@ -345,7 +351,8 @@ namespace Tableload
                         }
                         case ("NODEFINE"):
                         {
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(stu, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                             break;
                         }
                     }

@@ -77,6 +77,8 @@ namespace Tableload
         public Dictionary<Int32 , List<StrucCTblRankReward >> m_hTblRankReward = new Dictionary<Int32 , List<StrucCTblRankReward >>();
         private Dictionary<int, string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblRankReward, List<int>> spaceList = new Dictionary<StrucCTblRankReward , List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblRankReward, string[]> cellList = new Dictionary<StrucCTblRankReward , string[]>();
         /// <summary>
         /// Static, so it is shared by all instances; LoadFromFile resets it. It remembers the
         /// type of the last row that gave a type, for continuation rows.
@@ -107,6 +109,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string strFileNew = m_strFile.Replace("$area$", area);
@@ -231,6 +234,7 @@ namespace Tableload
                             break;
                         }
                         case ("NODEFINE"):
+                            cellList[stu] = sLine;
                             break;
                     }
                 }
@@ -301,7 +305,8 @@ namespace Tableload
                             }
                             case ("NODEFINE"):
                             {
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stu, out cells) && ii < cells.Length) sb.Append(cells[ii]);
                                 break;
                             }
                         }

@@ -49,6 +49,8 @@ namespace Tableload
         private string filePath;
         private Dictionary<int,  string> anIndex  = new Dictionary<int, string>();
 		private Dictionary<StrucCTblGateItemFightScore, List<int>> spaceList = new Dictionary<StrucCTblGateItemFightScore, List<int>>();
+		// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+		private Dictionary<StrucCTblGateItemFightScore, string[]> cellList = new Dictionary<StrucCTblGateItemFightScore, string[]>();
         private List<string> oVecLines;
         public Dictionary<int,  StrucCTblGateItemFightScore> m_hTblGateItemFightScore = new Dictionary<int, StrucCTblGateItemFightScore> ();
         public List<string> keyList = new List<string> {"ID","ItemFightScore","StarFightScore","EffFightScore"};
@@ -70,6 +72,7 @@ namespace Tableload
             m_hTblGateItemFightScore.Clear();
             anIndex.Clear();
 			spaceList.Clear ();
+			cellList.Clear ();
             oVecLines = new List<string>();
             string filename = m_strFile.Replace("$area$",area);
             if(textBytes == null)
@@ -203,6 +206,7 @@ namespace Tableload
                         }
                         case "NODEFINE":
                         {
+                            cellList[item] = strContent;
                             break;
                         }
                     }
@@ -264,7 +268,8 @@ namespace Tableload
 								break;
 							}
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(item, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                             }
                         }

@@ -86,8 +86,12 @@ private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 /// </summary>
 private Dictionary<StrucCTblMasterHalidom, List<int>> spaceList = new Dictionary<StrucCTblMasterHalidom, List<int>>();
 /// <summary>
-/// Column names the loader knows; header cells not in this list are treated as NODEFINE and ignored
-/// on load.
+/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+/// </summary>
+private Dictionary<StrucCTblMasterHalidom, string[]> cellList = new Dictionary<StrucCTblMasterHalidom, string[]>();
+/// <summary>
+/// Column names the loader knows; header cells not in this list are treated as NODEFINE and kept
+/// on load and written back on save.
 /// </summary>
 public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon", "Atlas", "EquipPos", "Attr", "EquipDesc", "UnlockSystemID"};
         private string filePath;
@@ -119,6 +123,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             var fileName = m_strFile.Replace("$area$", area);
@@ -363,6 +368,7 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
                             }
                         case "NODEFINE":
                             {
+                                cellList[oItem] = szOneLinevec;
                                 break;
                             }
                     }
@@ -452,7 +458,8 @@ public List<string> keyList = new List<string>(){"ItemID", "Star", "Name", "Icon
                                     sb.Append(oItem.m_nUnlockSystemID.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }

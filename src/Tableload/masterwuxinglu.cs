@@ -42,6 +42,10 @@ private Dictionary<int, string> anIndex = new Dictionary<int, string>();
 /// Records blank ItemID cells so a save can write them blank again.
 /// </summary>
 private Dictionary<StrucCTblMasterWuXingLu, List<int>> spaceList = new Dictionary<StrucCTblMasterWuXingLu, List<int>>();
+/// <summary>
+/// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+/// </summary>
+private Dictionary<StrucCTblMasterWuXingLu, string[]> cellList = new Dictionary<StrucCTblMasterWuXingLu, string[]>();
 public List<string> keyList = new List<string>(){"ItemID"};
         private string filePath;
         private List<string> oVecLines;
@@ -63,6 +67,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
             m_hTblMasterWuXingLu.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             var fileName = m_strFile.Replace("$area$", area);
@@ -177,6 +182,7 @@ public List<string> keyList = new List<string>(){"ItemID"};
                             }
                         case "NODEFINE":
                             {
+                                cellList[oItem] = szOneLinevec;
                                 break;
                             }
                     }
@@ -230,7 +236,8 @@ public List<string> keyList = new List<string>(){"ItemID"};
                                 sb.Append(oItem.m_nItemID.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                         }
                     }

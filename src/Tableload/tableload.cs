@@ -71,6 +71,10 @@ namespace Tableload
         /// were blank, so SaveToFile writes them back blank and not as 0.
         /// </summary>
         Dictionary<StrucCcopyFiveElements, List<int>> spaceList = new Dictionary<StrucCcopyFiveElements, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCcopyFiveElements, string[]> cellList = new Dictionary<StrucCcopyFiveElements, string[]>();
         public List<string> keyList = new List<string>()
         { 
 "CopyType" , 
@@ -103,6 +107,7 @@ namespace Tableload
             m_hcopyFiveElements.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             // m_strFile contains no "$area$", so area has no effect here.
             string _m_strFile = m_strFile.Replace("$area$", area);
@@ -145,7 +150,7 @@ namespace Tableload
             }
 
             // anIndex maps column position to column name. An unknown header becomes "NODEFINE",
-            // so its cells are skipped and saved blank.
+            // so its cells are kept and written back on save.
             for (uint i = 0; i < descriptionSplits.Length; ++i)
             {
                 string column = descriptionSplits[(int)i];
@@ -352,6 +357,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = valueSplits;
                             break;
                     }
 
@@ -426,7 +432,8 @@ namespace Tableload
                                 sb.Append(line.m_nearth.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append(string.Empty);
+                                string[] cells;
+                                if (cellList.TryGetValue(line, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

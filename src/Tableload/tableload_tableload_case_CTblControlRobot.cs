@@ -64,6 +64,7 @@ namespace Tableload
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
 
             string fileName = m_strFile.Replace("$area$",area);
@@ -210,6 +211,7 @@ namespace Tableload
                             }
                             break;
                         case "NODEFINE":
+                            cellList[stStruc] = strSplit;
                             break;
                     }
                 }
@@ -278,7 +280,8 @@ namespace Tableload
                                     sb.Append(_value.m_nRobotId.ToString());
                                     break;
                                 case "NODEFINE":
-                                    sb.Append("");
+                                    string[] cells;
+                                    if (this.cellList.TryGetValue(_value, out cells) && j < cells.Length) sb.Append(cells[j]);
                                     break;
                             }
                         }
@@ -367,6 +370,8 @@ namespace Tableload
         public StringBuilder sb;
         private Dictionary<int,string> anIndex = new Dictionary<int, string>();
         private Dictionary<StrucCTblControlRobot,List<int>> spaceList = new Dictionary<StrucCTblControlRobot, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        private Dictionary<StrucCTblControlRobot,string[]> cellList = new Dictionary<StrucCTblControlRobot, string[]>();
         public List<string> keyList = new List<string>(){"TypeId","Times","RobotId"};
         private byte[] textBytes;
     }

@@ -97,6 +97,10 @@ namespace Tableload
         /// that exact row were blank in the source and write them back blank instead of as 0.
         /// </summary>
         Dictionary<StrucCTblSeptAward, List<int>> spaceList = new Dictionary<StrucCTblSeptAward, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblSeptAward, string[]> cellList = new Dictionary<StrucCTblSeptAward, string[]>();
 
         /// <summary>
         /// 原始数据文件Key顺序
@@ -132,6 +136,7 @@ namespace Tableload
             // Clearing both together keeps spaceList from pointing at records that are no longer
             // in the table.
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string realPath = m_strFile.Replace("$area$", area);
@@ -180,8 +185,8 @@ namespace Tableload
                 if (keyList.Contains(strKey) == false)
                 {
                     LSLog.Log(LSLogTag.Common, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,  firstLineArr[nIndex]));
-                    // Unknown columns map to "NODEFINE" so their values are skipped on load and
-                    // written back as empty cells on save.
+                    // Unknown columns map to "NODEFINE" so their values are kept on load and
+                    // written back on save.
                     strKey = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -278,6 +283,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = szLineArray;
                             break;
                     }
                     ++nField;
@@ -349,7 +355,8 @@ namespace Tableload
                                 sb.Append(stru.m_strItemDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stru, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

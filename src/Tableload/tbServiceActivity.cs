@@ -121,6 +121,10 @@ namespace Tableload
         /// instead of "0". One list collects every blank integer column of a row.
         /// </summary>
         Dictionary<StrucCTblServiceActivity, List<int>> spaceList = new Dictionary<StrucCTblServiceActivity, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblServiceActivity, string[]> cellList = new Dictionary<StrucCTblServiceActivity, string[]>();
 
         /// <summary>
         /// 原始数据文件Key顺序
@@ -155,6 +159,7 @@ namespace Tableload
             anIndex.Clear();
             // Cleared with the table so it never names records from an earlier load.
             spaceList.Clear();
+            cellList.Clear();
 
             oVecLines = new List<string>();
             string realPath = m_strFile.Replace("$area$", area);
@@ -198,7 +203,7 @@ namespace Tableload
                 if (keyList.Contains(strKey) == false)
                 {
                     LSLog.Log(LSLogTag.Common, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile,  firstLineArr[nIndex]));
-                    // Unknown headers become "NODEFINE": ignored on load, saved as empty cells.
+                    // Unknown headers become "NODEFINE": kept on load, their cells written back on save.
                     strKey = "NODEFINE";
                 }
                 // anIndex is cleared at the start of each load.
@@ -466,6 +471,7 @@ namespace Tableload
 
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = szLineArray;
                             break;
                     }
                     ++nField;
@@ -550,7 +556,8 @@ namespace Tableload
                                 sb.Append(stru.m_nSystemID.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(stru, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -27,6 +27,10 @@ namespace Tableload
         /// write those cells blank again instead of writing 0.
         /// </summary>
         private Dictionary<StrucCTblBuff, List<int>> spaceList = new Dictionary<StrucCTblBuff, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblBuff, string[]> cellList = new Dictionary<StrucCTblBuff, string[]>();
 
         /// <summary>
         /// Both loaders replace "$area$" in this path with the area argument.
@@ -35,7 +39,7 @@ namespace Tableload
 
         /// <summary>
         /// Known column keys. A header key not in this list is mapped to "NODEFINE", and its cells
-        /// are ignored on load and written blank on save.
+        /// are kept on load and written back on save.
         /// </summary>
         public List<string> keyList = new List<string> { "BuffID", "BuffType", "IsTypeUnique", "BuffKind", "BuffLocation", "BuffAttachMode", "LanguageName", "LanguageDescription", "Description", "AttributeEff", "Attribute", "IntervalAddAttribute", "ShowDescpiption", "IsFloat", "ShowType", "ShowPriority", "Priority", "Icon", "AddType", "MaxAdd", "Duration", "StartEffect", "AttachEffect", "EndEffect", "StartSound", "AttachSound", "EndSound", "AuraID", "DefaultAdd", "ReduceAddType", "IconBeReplaced", "KeepOnDead", "KeepOnSwitchHero"};
 
@@ -68,6 +72,7 @@ namespace Tableload
             m_hTblBuff.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             var real = m_strFile.Replace("$area$", area);
             // Bytes cached by PreLoadFileBundle skip this branch, so filePath is not set here and
@@ -675,8 +680,9 @@ namespace Tableload
                                 }
                             }
                             break;
-                        // Cells under unknown headers are dropped.
+                        // Cells under unknown headers are kept for the save.
                         case "NODEFINE":
+                            cellList[item] = Content;
                             break;
 
                     }
@@ -835,7 +841,8 @@ namespace Tableload
                                 sb.Append(v.m_nKeepOnSwitchHero);
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(v, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -71,6 +71,10 @@ namespace Tableload
         /// equality here, so lookup is by object reference.
         /// </summary>
         Dictionary<StrucCTblGuildChallengeCopy, List<int>> spaceList = new Dictionary<StrucCTblGuildChallengeCopy, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildChallengeCopy, string[]> cellList = new Dictionary<StrucCTblGuildChallengeCopy, string[]>();
         public List<string> keyList = new List<string>() { "CopyId", "ChallengeBg", "ChallengeName", "Desc" };
 
         /// <summary>
@@ -97,6 +101,7 @@ namespace Tableload
 			m_hTblGuildChallengeCopy.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
             // Preloaded bytes are only replaced when absent. filePath is only set on this branch,
@@ -223,6 +228,7 @@ namespace Tableload
 						break;
 					}
 					case "NODEFINE":
+						cellList[oItem] = oValue;
 						break;
 					}
 					j++;
@@ -245,7 +251,7 @@ namespace Tableload
 
         /// <summary>
         /// Writes the two kept header lines, then one line per entry with columns in title order.
-        /// Unknown ("NODEFINE") columns are written empty.
+        /// Unknown ("NODEFINE") columns are written back with their loaded cells.
         /// </summary>
         public void SaveToFile()
         {
@@ -285,7 +291,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strDesc.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -75,6 +75,10 @@ namespace Tableload
         /// BossTID) was blank, so saving writes them blank rather than "0".
         /// </summary>
         Dictionary<StrucCTblGuildCopy, List<int>> spaceList = new Dictionary<StrucCTblGuildCopy, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildCopy, string[]> cellList = new Dictionary<StrucCTblGuildCopy, string[]>();
         public List<string> keyList = new List<string>() { "CopyID", "BossTID", "NormalHpPercentReward", "CircleHpPercentReward", "CircleRewardShow", "ProgressRewardShow1", "ProgressRewardShow2" };
 
         /// <summary>
@@ -98,6 +102,7 @@ namespace Tableload
 			m_hTblGuildCopy.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
             // filePath is only assigned when reading from disk, not when preloaded bytes are used.
@@ -260,6 +265,7 @@ namespace Tableload
 						break;
 					}
 					case "NODEFINE":
+						cellList[oItem] = oValue;
 						break;
 					}
 					j++;
@@ -280,7 +286,7 @@ namespace Tableload
 
         /// <summary>
         /// Rebuilds the file from the two kept header lines plus the current entries, in title
-        /// order. NODEFINE columns come out empty.
+        /// order. NODEFINE columns come out with their loaded cells.
         /// </summary>
         public void SaveToFile()
         {
@@ -326,7 +332,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strProgressRewardShow2.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

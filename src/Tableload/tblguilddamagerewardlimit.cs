@@ -54,6 +54,10 @@ namespace Tableload
         /// writes blank instead of "0".
         /// </summary>
         Dictionary<StrucCTblGuildDamageRewardLimit, List<int>> spaceList = new Dictionary<StrucCTblGuildDamageRewardLimit, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        Dictionary<StrucCTblGuildDamageRewardLimit, string[]> cellList = new Dictionary<StrucCTblGuildDamageRewardLimit, string[]>();
         public List<string> keyList = new List<string>() { "Level", "RewardLimit" };
 
         public void PreLoadFileBundle( string path = "", string area = "land", Action<string> callback = null)
@@ -74,6 +78,7 @@ namespace Tableload
 			m_hTblGuildDamageRewardLimit.Clear();
 			anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
 			oVecLines = new List<string>();
             string strAssetName = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -173,6 +178,7 @@ namespace Tableload
 						break;
 					}
 					case "NODEFINE":
+						cellList[oItem] = oValue;
 						break;
 					}
 					j++;
@@ -223,7 +229,8 @@ namespace Tableload
                                 sb.Append(oItem.m_strRewardLimit.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(oItem, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }

@@ -74,8 +74,8 @@ namespace Tableload {
         public StringBuilder sb;
 
         /// <summary>
-        /// Maps a column position to its header name; unknown headers become "NODEFINE" and are
-        /// skipped on load and written empty on save.
+        /// Maps a column position to its header name; unknown headers become "NODEFINE" and their
+        /// cells are kept on load and written back on save.
         /// </summary>
         Dictionary<int, string> anIndex = new Dictionary<int, string>();
 
@@ -84,6 +84,10 @@ namespace Tableload {
         /// by reference. Only the exact object created while parsing finds its blank-column list.
         /// </summary>
         private Dictionary<StrucCTblMasterWuXingLuStar, List<int>> spaceList = new Dictionary<StrucCTblMasterWuXingLuStar, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterWuXingLuStar, string[]> cellList = new Dictionary<StrucCTblMasterWuXingLuStar, string[]>();
         private byte[] textBytes;
 
         public List<string> keyList = new List<string>() { "ItemID","Star","Attr","Consume","LevelMax" };
@@ -116,6 +120,7 @@ namespace Tableload {
             anIndex.Clear();
             m_nLastKey = 0;
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
             var strLoadPath = m_strFile.Replace("$area$", area);
@@ -292,6 +297,9 @@ namespace Tableload {
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[poItem] = strRowArray;
+                            break;
                         default:
                             break;
                     }
@@ -364,7 +372,8 @@ namespace Tableload {
                                 sb.Append(poItem.m_nLevelMax.ToString());
                                 break;
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                                 break;
                             default:
                                 break;

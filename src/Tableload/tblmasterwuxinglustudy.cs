@@ -65,6 +65,10 @@ namespace Tableload {
         /// columns that were blank in the source.
         /// </summary>
         private Dictionary<StrucCTblMasterWuXingLuStudy, List<int>> spaceList = new Dictionary<StrucCTblMasterWuXingLuStudy, List<int>>();
+        /// <summary>
+        /// The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        /// </summary>
+        private Dictionary<StrucCTblMasterWuXingLuStudy, string[]> cellList = new Dictionary<StrucCTblMasterWuXingLuStudy, string[]>();
         private byte[] textBytes;
 
         public List<string> keyList = new List<string>() { "Level","Attr","Consume","StarLimit" };
@@ -91,6 +95,7 @@ namespace Tableload {
             m_hTblMasterWuXingLuStudy.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new System.Collections.Generic.List<string>();
 
             var strLoadPath = m_strFile.Replace("$area$", area);
@@ -234,6 +239,9 @@ namespace Tableload {
                                 }
                             }
                             break;
+                        case "NODEFINE":
+                            cellList[poItem] = strRowArray;
+                            break;
                         default:
                             break;
                     }
@@ -292,7 +300,8 @@ namespace Tableload {
                             sb.Append(poItem.m_nStarLimit.ToString());
                             break;
                         case "NODEFINE":
-                            sb.Append("");
+                            string[] cells;
+                            if (cellList.TryGetValue(poItem, out cells) && j < cells.Length) sb.Append(cells[j]);
                             break;
                         default:
                             break;

@@ -41,6 +41,7 @@ namespace Tableload {
             m_hTblMatch.Clear();
             anIndex.Clear();
             spaceList.Clear();
+            cellList.Clear();
             oVecLines = new List<string>();
             string sFile = m_strFile.Replace("$area$", area);
             if (textBytes == null)
@@ -85,8 +86,8 @@ namespace Tableload {
                 if (!keyList.Contains(skey))
                 {
                     LSLog.Log(LSLogTag.Tools, string.Format("Load File{0} has changed, , {1} is New Add, Please Rebuild code!!(*Editor can skip*)", m_strFile, akeys[i]));
-                    // Unknown header names become "NODEFINE". Their cells are dropped on load and
-                    // written back empty on save.
+                    // Unknown header names become "NODEFINE". Their cells are kept on load and
+                    // written back on save.
                     skey = "NODEFINE";
                 }
 
@@ -372,6 +373,7 @@ namespace Tableload {
                             }
                             break;
                         case "NODEFINE":
+                            cellList[poItem] = aValues;
                             break;
                     }
                 }
@@ -470,7 +472,8 @@ namespace Tableload {
                                 break;
 
                             case "NODEFINE":
-                                sb.Append("");
+                                string[] cells;
+                                if (cellList.TryGetValue(s, out cells) && i < cells.Length) sb.Append(cells[i]);
                                 break;
                         }
                     }
@@ -498,6 +501,8 @@ namespace Tableload {
 
         Dictionary<int,string> anIndex = new Dictionary<int, string>();
         Dictionary<StrucCTblMatch, List<int>> spaceList = new Dictionary<StrucCTblMatch, List<int>>();
+        // The cells of each row that has a NODEFINE column, so the save writes those cells back.
+        Dictionary<StrucCTblMatch, string[]> cellList = new Dictionary<StrucCTblMatch, string[]>();
         /// <summary>
         /// The header names this class parses. A column is matched by exact, case-sensitive name,
         /// not by position.

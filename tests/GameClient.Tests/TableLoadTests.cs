@@ -46,10 +46,41 @@ public class TableLoadTests
         string copy = TestData.Copy();
         File.WriteAllLines(copy + "tbdata/table/itemtypeuse.txt", new[] { "TblItemTypeUse", "id\tbutton1\tbutton2\tsortID\tNote", "7\tUse\tSell\t3\tkeep" });
         File.WriteAllLines(copy + "tbdata/table/scenegroundmove.txt", new[] { "TblSceneGroundMove", "Id\tMoveSpeed\tStr\tNote", "1\t1000\tgrass\tsoft" });
+        // Every other table gets a Note column too, each row a cell of its own; a table without rows gets a row of 1s.
+        var notes = new System.Collections.Generic.Dictionary<string, string[]>();
+        foreach (string file in Directory.GetFiles(copy + "tbdata", "*.txt", SearchOption.AllDirectories))
+        {
+            string[] lines = File.ReadAllLines(file);
+            if (file.EndsWith("itemtypeuse.txt") || file.EndsWith("scenegroundmove.txt"))
+                continue;
+            int width = lines[1].Split('\t').Length;
+            if (lines.Length < 3)
+                lines = new[] { lines[0], lines[1], string.Join("\t", System.Linq.Enumerable.Repeat("1", width)) };
+            lines[1] += "\tNote";
+            for (int i = 2; i < lines.Length; i++)
+            {
+                string[] cells = lines[i].Split('\t');
+                System.Array.Resize(ref cells, width);
+                lines[i] = string.Join("\t", cells) + "\tnote" + i;
+            }
+            File.WriteAllLines(file, lines);
+            notes[file] = lines;
+            File.SetLastWriteTimeUtc(file, new System.DateTime(2000, 1, 1));
+        }
         Assert.True(TestData.LoadTables(copy));
         tablemgr.Instance.SaveAllTables();
         Assert.Equal("7\tUse\tSell\t3\tkeep", File.ReadAllLines(copy + "tbdata/table/itemtypeuse.txt")[2]);
         Assert.Equal("1\t1000\tgrass\tsoft", File.ReadAllLines(copy + "tbdata/table/scenegroundmove.txt")[2]);
+        Assert.True(notes.Count > 300);
+        foreach (var note in notes)
+        {
+            Assert.NotEqual(2000, File.GetLastWriteTimeUtc(note.Key).Year);
+            var lastCells = new System.Collections.Generic.HashSet<string>();
+            foreach (string line in File.ReadAllLines(note.Key))
+                lastCells.Add(line.Substring(line.LastIndexOf('\t') + 1));
+            for (int i = 2; i < note.Value.Length; i++)
+                Assert.True(lastCells.Contains("note" + i), note.Key + " lost note" + i);
+        }
     }
 
     [Fact]
