@@ -156,8 +156,8 @@ public class TcpProtocol : net.Connection
         state = NetState.Connecting;
         try
         {
-            // The socket is passed as state so the callback ends the connect on the socket it
-            // started, even if m_mySocket has since been replaced.
+            // The socket is passed as state so the callback can see whether m_mySocket has since
+            // been closed or replaced.
             m_mySocket.BeginConnect(ip, nPort, OnConnectResult, m_mySocket);
         }
         catch (SocketException se)
@@ -581,6 +581,9 @@ public class TcpProtocol : net.Connection
         try
         {
             Socket socket = (Socket)result.AsyncState;
+            // A connect still pending on a socket that a later Connect or a close has closed ends
+            // here, so it can't report against the new socket; the close sets NotConnected first.
+            if (socket != m_mySocket || state != NetState.Connecting) return;
             if (socket != null)
             {
                 socket.EndConnect(result);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using ProtoBuf;
 using protocol;
@@ -162,6 +164,27 @@ namespace GameClient.Tests
             RpcNet.Instance.ReConnect(ServerType.GateServer, "127.0.0.1", port, 1);
             Assert.True(TestData.Pump(() => closes.Count > 1));
             Assert.Equal(CloseType.ByReConnectFailed, closes[1]);
+        }
+
+        [Fact]
+        public void ConnectAgainWhileConnectPending_KeepsTheNewConnection()
+        {
+            // A listener whose one-place backlog is taken drops further connects, so they stay pending.
+            TcpListener busy = new TcpListener(IPAddress.Loopback, 0);
+            busy.Start(0);
+            using TcpClient filler = new TcpClient();
+            filler.Connect((IPEndPoint)busy.LocalEndpoint);
+            gate = GateConnection.Start("127.0.0.1", ((IPEndPoint)busy.LocalEndpoint).Port, 1);
+            gate.OnClose = closes.Add;
+            RpcNet.Instance.Connect(ServerType.GateServer, "127.0.0.1", server.Port, 1);
+            busy.Stop();
+            Assert.True(TestData.Pump(() => gate.IsConnectTown()), "no session");
+            for (int i = 0; i < 20; i++)
+            {
+                RpcNet.Instance.Update();
+                Thread.Sleep(5);
+            }
+            Assert.Empty(closes);
         }
 
         [Fact]
