@@ -203,9 +203,12 @@ public class TcpProtocol : net.Connection
         try
         {
             int bytesSend = 0;
-            if (m_mySocket != null)
+            // A send still pending on a socket that a reconnect or a close has closed ends here,
+            // so it can't report against the new socket; the close sets NotConnected first.
+            Socket socket = asyncSend.AsyncState as Socket;
+            if (socket != null && socket == m_mySocket && state == NetState.Connected)
             {
-                bytesSend = m_mySocket.EndSend(asyncSend);
+                bytesSend = socket.EndSend(asyncSend);
             }
         }
         catch (SocketException se)
