@@ -138,24 +138,25 @@ public class TcpProtocol : net.Connection
         // into the same packet buffer.
         this.CloseConnectByLocal();
         bool result = true;
-        IPAddress[] address = Dns.GetHostAddresses(strAdd);
-        // Only the first resolved address is tried, and the socket family follows it so IPv6-only
-        // networks work.
-        IPAddress ip = address[0];
-        if (ip.AddressFamily == AddressFamily.InterNetworkV6)
-        {
-            m_mySocket = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
-        }
-        else
-        {
-            m_mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        }
-        m_mySocket.SendBufferSize = bufferSize;
-        m_mySocket.ReceiveBufferSize = bufferSize;
-
-        state = NetState.Connecting;
+        // A name that cannot be resolved is reported like a failed connect.
         try
         {
+            IPAddress[] address = Dns.GetHostAddresses(strAdd);
+            // Only the first resolved address is tried, and the socket family follows it so IPv6-only
+            // networks work.
+            IPAddress ip = address[0];
+            if (ip.AddressFamily == AddressFamily.InterNetworkV6)
+            {
+                m_mySocket = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
+            }
+            else
+            {
+                m_mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            }
+            m_mySocket.SendBufferSize = bufferSize;
+            m_mySocket.ReceiveBufferSize = bufferSize;
+
+            state = NetState.Connecting;
             // The socket is passed as state so the callback can see whether m_mySocket has since
             // been closed or replaced.
             m_mySocket.BeginConnect(ip, nPort, OnConnectResult, m_mySocket);
@@ -165,7 +166,8 @@ public class TcpProtocol : net.Connection
             LSLog.LogException(se);
             ExceptionSolver(se," Connect ");
         }
-        // True only means the connect was started; the outcome arrives in OnConnectResult.
+        // True also when the connect could not be started: that error arrives through OnError, the
+        // outcome of a started connect in OnConnectResult.
         return result;
     }
 

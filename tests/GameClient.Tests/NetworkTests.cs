@@ -188,6 +188,17 @@ namespace GameClient.Tests
         }
 
         [Fact]
+        public void UnresolvableHost_RaisesCloseInsteadOfThrowing()
+        {
+            gate = new GateConnection();
+            gate.OnClose = closes.Add;
+            // A name the resolver rejects without asking the network.
+            gate.Connect("no such host", server.Port, 1);
+            gate.Update();
+            Assert.Equal(new[] { CloseType.ByException }, closes);
+        }
+
+        [Fact]
         public void WatchCenter_CallbackRunsAfterLoginReply()
         {
             StartGate();
