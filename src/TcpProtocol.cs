@@ -137,6 +137,8 @@ public class TcpProtocol : net.Connection
         // Any previous socket is closed first so a reconnect never leaves two sockets delivering
         // into the same packet buffer.
         this.CloseConnectByLocal();
+        // A new connection starts with a fresh close reason, so a ping timeout on it is raised again.
+        m_conClose = new CloseContext();
         bool result = true;
         // A name that cannot be resolved is reported like a failed connect.
         try

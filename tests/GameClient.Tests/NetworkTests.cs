@@ -167,6 +167,20 @@ namespace GameClient.Tests
         }
 
         [Fact]
+        public void PingTimeout_AfterReconnect_IsRaisedAgain()
+        {
+            StartGate();
+            gate.tcpProtocol.SetPingTimeOutError();
+            Assert.True(TestData.Pump(() => closes.Count > 0));
+            RpcNet.Instance.ReConnect(ServerType.GateServer, "127.0.0.1", server.Port, 1);
+            RpcNet.Instance.SafeSend(gate.OpenSession);
+            Assert.True(TestData.Pump(() => gate.IsConnectTown()));
+            gate.tcpProtocol.SetPingTimeOutError();
+            Assert.True(TestData.Pump(() => closes.Count > 1));
+            Assert.Equal(new[] { CloseType.ByPingTimeOut, CloseType.ByPingTimeOut }, closes);
+        }
+
+        [Fact]
         public void ConnectAgainWhileConnectPending_KeepsTheNewConnection()
         {
             // A listener whose one-place backlog is taken drops further connects, so they stay pending.
